@@ -1,5 +1,4 @@
 using darkload_common_info;
-using mygame;
 using System;
 using UnityEngine;
 

@@ -506,7 +506,7 @@ public class Administer_ProductionDetailPanel : MonoBehaviour
                                 Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70352u).title);
                                 return;
                             }
-                            if (data.EquipData.eSlot != EquipSlot.None)
+                            if (data.EquipData.eSlot != eEquipMountSlot.Empty)
                             {
                                 Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(81021u).title);
                                 return;

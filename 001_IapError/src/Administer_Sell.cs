@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using landario;
-using darkcore_err_info;
 using darkload_common_info;
 
 public class Administer_Sell : MonoBehaviour

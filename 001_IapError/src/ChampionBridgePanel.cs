@@ -609,6 +609,7 @@ public class ChampionBridgePanel : UIBasePanel
 	#endregion
 }
 
+#if false // repeat of ChampionBridgeEnemyInfo.cs (the uint copy builds)
 public class ChampionBridgeEnemyInfo
 {
 	public ulong nCuid;
@@ -622,3 +623,4 @@ public class ChampionBridgeEnemyInfo
 	public uint WeaponId;
 	public int WeaponEnchantCount;
 }
+#endif

@@ -1,6 +1,3 @@
-using message.clientServerMessage.enums;
-using message.lobbyServerMessage;
-using message.worldServerMessage;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
-using ContestLowData;
-using ItemLowData;
+using static ContestLowData;
+using static ItemLowData;
 /// <summary>
 /// One reward row; rank type 1 is a place range and type 2 a percentile range.
 /// </summary>

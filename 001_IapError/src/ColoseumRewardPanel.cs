@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using ContestLowData;
+using static ContestLowData;
 public class ColoseumRewardPanel : UIBasePanel {
 
 	public GameObject			CloseBtn;

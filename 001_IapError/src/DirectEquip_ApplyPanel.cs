@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using MessageHandler = MClient.RecvHandler.MessageHandler;
+using MessageHandler = RecvHandler.MessageHandler;
 
 
 // 장비 Direct 장착을 위한 Panel

@@ -1,5 +1,3 @@
-using mifmessages;
-using mifmessages.ioslpmessages;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

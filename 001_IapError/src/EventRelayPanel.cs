@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using garletra.darkload.darkloadlib;
 
 /// <summary>
 /// Relay event screen: shows the current reward step, all step slots, the event dates, and a

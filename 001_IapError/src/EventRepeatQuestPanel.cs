@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using garletra.darkload.darkloadlib;
 
 /// <summary>
 /// One row in the repeat-quest list. A regular quest reward depends only on progress; a daily quest

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using darkload_common_info;
-using darkload_config;
 using landario;
 using UnityEngine;
 

@@ -1,10 +1,9 @@
 using System.Collections;
 using System.Text;
-using TaldeVo.Language;
 using UnityEngine;
 
-using RecvHandler = MClient.RecvHandler;
-using MessageHandler = MClient.RecvHandler.MessageHandler;
+//using RecvHandler = MClient.RecvHandler;
+using MessageHandler = RecvHandler.MessageHandler;
 
 /// <summary>
 /// Death screen for the leader. It offers a return to town, a paid instant revival (one button per

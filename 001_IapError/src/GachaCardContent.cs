@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using netDefine;
 
 /// <summary>
 /// One card in the gacha reveal: shows its back with a floating bob until tapped, then flips to

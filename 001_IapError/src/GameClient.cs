@@ -162,9 +162,9 @@ public class GameClient
 		// Each request follows the same pattern: build the protobuf message, wrap it with its
 		// MessageType, then send it under that same type. The type passed to CreateFunMessage and
 		// the one passed to SendMessage must match.
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHAR_LIST);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_CharList);
 		
-		_funSession.SendMessage(MessageType.REQ_CHAR_LIST, fun_message);
+		_funSession.SendMessage(MessageType.req_CharList, fun_message);
 	}
 	
 	// 캐릭터 생성
@@ -176,9 +176,9 @@ public class GameClient
 		request.nCid = (uint)cid;
 		request.strNick = nick;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CREATE_CHAR);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_CreateChar);
 		
-		_funSession.SendMessage(MessageType.REQ_CREATE_CHAR, fun_message);
+		_funSession.SendMessage(MessageType.req_CreateChar, fun_message);
 	}
 
 	// 캐릭터 삭제
@@ -188,9 +188,9 @@ public class GameClient
 		
 		request.nCuid = cuid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_DELETE_CHAR);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_DeleteChar);
 		
-		_funSession.SendMessage(MessageType.REQ_DELETE_CHAR, fun_message);
+		_funSession.SendMessage(MessageType.req_DeleteChar, fun_message);
 	}
 
 	// 캐릭터 선택
@@ -199,8 +199,8 @@ public class GameClient
 		ReqSelectChar request = new ReqSelectChar();
 		request.nCuid = cuid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SELECT_CHAR);
-		_funSession.SendMessage(MessageType.REQ_SELECT_CHAR, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_SelectChar);
+		_funSession.SendMessage(MessageType.req_SelectChar, fun_message);
 	}
 
 	// 스테이지 입장
@@ -212,8 +212,8 @@ public class GameClient
 		request.nChannelNo = channelno;
 		request.nMonsterId = monsterid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ENTER_STAGE);
-		_funSession.SendMessage(MessageType.REQ_ENTER_STAGE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EnterStage);
+		_funSession.SendMessage(MessageType.req_EnterStage, fun_message);
 	}
 
 	public void ChannelInfo(uint stageid, StageType type)
@@ -221,8 +221,8 @@ public class GameClient
 		ReqChannelInfo request = new ReqChannelInfo();
 		request.nStageId = stageid;
 		request.eStageType = type;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHANNEL_INFO);
-		_funSession.SendMessage(MessageType.REQ_CHANNEL_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChannelInfo);
+		_funSession.SendMessage(MessageType.req_ChannelInfo, fun_message);
 	}
 	
 	// 스킬 사용
@@ -237,9 +237,9 @@ public class GameClient
 		// targets.
 		request.listTargetSuid.AddRange(listTarget);
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_USE_SKILL);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UseSkill);
 		
-		_funSession.SendMessage(MessageType.REQ_USE_SKILL, fun_message);
+		_funSession.SendMessage(MessageType.req_UseSkill, fun_message);
 	}
 
 	// 아이템 장착
@@ -250,9 +250,9 @@ public class GameClient
 		request.eSlot = slot;
 		request.nEquipIuid = equipIuid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EQUIP_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_Equip);
 		
-		_funSession.SendMessage(MessageType.REQ_EQUIP_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_Equip, fun_message);
 	}
 
 	// 아이템 해제
@@ -262,9 +262,9 @@ public class GameClient
 
 		request.nUnEquipIuid = unequipIuid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_UNEQUIP_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UnEquip);
 		
-		_funSession.SendMessage(MessageType.REQ_UNEQUIP_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_UnEquip, fun_message);
 	}
 	
 	// 룬 장착
@@ -275,8 +275,8 @@ public class GameClient
 		request.nRuneSlotType = slottype;
 		request.usSlot = slot;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RUNE_EQUIP);
-		_funSession.SendMessage(MessageType.REQ_RUNE_EQUIP, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RuneEquip);
+		_funSession.SendMessage(MessageType.req_RuneEquip, fun_message);
 	}
 	
 	// 룬 해제
@@ -287,8 +287,8 @@ public class GameClient
 		request.nRuneSlotType = slottype;
 		request.nItemId = itemid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RUNE_UNEQUIP);
-		_funSession.SendMessage(MessageType.REQ_RUNE_UNEQUIP, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UnRuneEquip);
+		_funSession.SendMessage(MessageType.req_UnRuneEquip, fun_message);
 	}
 	
 	// 룬 합성
@@ -298,8 +298,8 @@ public class GameClient
 		// The material ids are appended in the caller's order.
 		request.listMaterialIuid.AddRange(listMaterial);
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RUNE_COMPOSE);
-		_funSession.SendMessage(MessageType.REQ_RUNE_COMPOSE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RuneCompose);
+		_funSession.SendMessage(MessageType.req_RuneCompose, fun_message);
 	}
 	
 	// 프리미엄 슬롯 오픈
@@ -309,8 +309,8 @@ public class GameClient
 		request.nPremiumSlotNum = premiumslotnum;
 		request.nRuneSlotType = slottype;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RUNE_PREMIUM_SLOT_OPEN);
-		_funSession.SendMessage(MessageType.REQ_RUNE_PREMIUM_SLOT_OPEN, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RunePremiumSlotOpen);
+		_funSession.SendMessage(MessageType.req_RunePremiumSlotOpen, fun_message);
 	}
 
 	// 상점 아이템 구매
@@ -320,9 +320,9 @@ public class GameClient
 
 		request.nStoreId = storeId;
 		request.nCount = count;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_BUY_STORE_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_BuyStoreItem);
 		
-		_funSession.SendMessage(MessageType.REQ_BUY_STORE_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_BuyStoreItem, fun_message);
 	}
 
 	public void ExtractionItem(List<ulong> listIuid)
@@ -331,9 +331,9 @@ public class GameClient
 		
 		// All item ids are sent in one request.
 		request.listIuid.AddRange(listIuid);
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXTRACTION_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExtractionItem);
 		
-		_funSession.SendMessage(MessageType.REQ_EXTRACTION_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_ExtractionItem, fun_message);
 	}
 	
 	// 아이템 팔기
@@ -343,9 +343,9 @@ public class GameClient
 		// All sell entries are sent in one message.
 		request.listSellItemInfo.AddRange(listSellItem);
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SELL_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_SellItem);
 		
-		_funSession.SendMessage(MessageType.REQ_SELL_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_SellItem, fun_message);
 	}
 
 	// 아이템 강화
@@ -356,9 +356,9 @@ public class GameClient
 		request.listIuid.AddRange(listIuid);
 		request.nEnchantItemId = enchantItemId;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ENCHANT_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EnchantItem);
 		
-		_funSession.SendMessage(MessageType.REQ_ENCHANT_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_EnchantItem, fun_message);
 	}
 
 	// 소비 아이템 사용
@@ -378,11 +378,11 @@ public class GameClient
 
 		request.nCount = count;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_USE_POTION);
-		_funSession.SendMessage(MessageType.REQ_USE_POTION, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UsePotion);
+		_funSession.SendMessage(MessageType.req_UsePotion, fun_message);
 		// A 10-second response timeout is registered under the response type's name. If
 		// RES_USE_POTION does not arrive in time, OnResponseTimeout hides the indicator.
-		_funSession.SetResponseTimeout(MessageType.RES_USE_POTION.ToString(), 10.0f);
+		_funSession.SetResponseTimeout(MessageType.res_UsePotion.ToString(), 10.0f);
 	}
 	
 	// 강화석 사용
@@ -391,9 +391,9 @@ public class GameClient
 		ReqUpgradeItem request = new ReqUpgradeItem();
 		request.nIuid = iuid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_UPGRADE_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UpgradeItem);
 		
-		_funSession.SendMessage(MessageType.REQ_UPGRADE_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_UpgradeItem, fun_message);
 	}
 
 	// 스킬 레벨업
@@ -402,9 +402,9 @@ public class GameClient
 		ReqUpgradeSkillLv request = new ReqUpgradeSkillLv();
 		request.nSkillId = skillid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_UPGRADE_SKILLLV);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UpgradeSkillLv);
 		
-		_funSession.SendMessage(MessageType.REQ_UPGRADE_SKILLLV, fun_message);
+		_funSession.SendMessage(MessageType.req_UpgradeSkillLv, fun_message);
 	}
 	
 	// 패시브 스킬 레벨업
@@ -413,9 +413,9 @@ public class GameClient
 		ReqUpgradeSkillPassiveLv request = new ReqUpgradeSkillPassiveLv();
 		request.nSkillPassiveId = skillpassiveid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_UPGRADE_SKILL_PASSIVE_LV);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UpgradeSkillPassiveLv);
 		
-		_funSession.SendMessage(MessageType.REQ_UPGRADE_SKILL_PASSIVE_LV, fun_message);
+		_funSession.SendMessage(MessageType.req_UpgradeSkillPassiveLv, fun_message);
 	}
 
 	// 강화석 사용 (장비)
@@ -425,9 +425,9 @@ public class GameClient
 		// The equipment's IUID is always sent, whether or not the cheat path is used.
 		request.nIuid = iuid; // cheat든 아니든, 무조건 해당의 장비의 IUID값을 보냄
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_BLESS_ITEM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_BlessItem);
 
-		_funSession.SendMessage(MessageType.REQ_BLESS_ITEM, fun_message);
+		_funSession.SendMessage(MessageType.req_BlessItem, fun_message);
 	}
 
 	// 엘리트 소환하기
@@ -435,11 +435,11 @@ public class GameClient
 	{
 		ReqSummonSingleElite request = new ReqSummonSingleElite();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SUMMON_SINGLEELITE);
-		_funSession.SendMessage(MessageType.REQ_SUMMON_SINGLEELITE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_SummonSingleElite);
+		_funSession.SendMessage(MessageType.req_SummonSingleElite, fun_message);
 		// Same 10-second timeout as UsePotion, keyed by the RES_SUMMON_SINGLEELITE name that
 		// OnResponseTimeout parses back.
-		_funSession.SetResponseTimeout(MessageType.RES_SUMMON_SINGLEELITE.ToString(), 10.0f);
+		_funSession.SetResponseTimeout(MessageType.res_SummonSingleElite.ToString(), 10.0f);
 	}
 	
 	// 던전 입장하기
@@ -451,9 +451,9 @@ public class GameClient
 		// does not set it.
 		request.isUseCost = usecost;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ENTER_DUNGEON);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EnterDungeon);
 		
-		_funSession.SendMessage(MessageType.REQ_ENTER_DUNGEON, fun_message);
+		_funSession.SendMessage(MessageType.req_EnterDungeon, fun_message);
 	}
 	
 	// 파티 던전 입장하기
@@ -465,9 +465,9 @@ public class GameClient
 		// REQ_ENTER_DUNGEON type.
 		request.listMemberCuid.AddRange(listmembercuid);
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ENTER_DUNGEON);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EnterDungeon);
 		
-		_funSession.SendMessage(MessageType.REQ_ENTER_DUNGEON, fun_message);
+		_funSession.SendMessage(MessageType.req_EnterDungeon, fun_message);
 	}
 
 	// 던전 시작하기
@@ -475,9 +475,9 @@ public class GameClient
 	{
 		ReqStartDungeon request = new ReqStartDungeon();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_START_DUNGEON);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_StartDungeon);
 		
-		_funSession.SendMessage(MessageType.REQ_START_DUNGEON, fun_message);
+		_funSession.SendMessage(MessageType.req_StartDungeon, fun_message);
 	}
 
 	// 무한던전 보상받기
@@ -485,9 +485,9 @@ public class GameClient
 	{
 		ReqRewardInfinityDungeon request = new ReqRewardInfinityDungeon();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_REWARD_INFINITYDUNGEON);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RewardInfinityDungeon);
 		
-		_funSession.SendMessage(MessageType.REQ_REWARD_INFINITYDUNGEON, fun_message);
+		_funSession.SendMessage(MessageType.req_RewardInfinityDungeon, fun_message);
 	}
 
 	// 캐릭터 상태 변화하기
@@ -502,9 +502,9 @@ public class GameClient
 		// send the same wire format.
 		request.infoPosition = Vector3ToPositionInfo(position, angle);
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHANGE_CHAR_STATE);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChangeCharState);
 		
-		_funSession.SendMessage(MessageType.REQ_CHANGE_CHAR_STATE, fun_message);
+		_funSession.SendMessage(MessageType.req_ChangeCharState, fun_message);
 	}
 
 	// 해당 컨텐츠에 입장하기
@@ -518,9 +518,9 @@ public class GameClient
 
 		request.nContentsId = contentsid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ENTER_ROOM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EnterRoom);
 		
-		_funSession.SendMessage(MessageType.REQ_ENTER_ROOM, fun_message);
+		_funSession.SendMessage(MessageType.req_EnterRoom, fun_message);
 	}
 
 	// 해당 컨텐츠 입장하기
@@ -528,27 +528,27 @@ public class GameClient
 	{
 		ReqLoadingComplete request = new ReqLoadingComplete();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_LOADING_COMPLETE);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_LoadingComplete);
 		
-		_funSession.SendMessage(MessageType.REQ_LOADING_COMPLETE, fun_message);
+		_funSession.SendMessage(MessageType.req_LoadingComplete, fun_message);
 	}
 	
 	public void LeaveRoom()
 	{
 		ReqLeaveRoom request = new ReqLeaveRoom();
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_LEAVE_ROOM);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_LeaveRoom);
 
-		_funSession.SendMessage(MessageType.REQ_LEAVE_ROOM, fun_message);
+		_funSession.SendMessage(MessageType.req_LeaveRoom, fun_message);
 	}
 
 	public void GetEnterRoomData()
 	{
 		ReqGetEnterRoomData request = new ReqGetEnterRoomData();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GET_ENTERROOM_DATA);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GetEnterRoomData);
 
-		_funSession.SendMessage(MessageType.REQ_GET_ENTERROOM_DATA, fun_message);
+		_funSession.SendMessage(MessageType.req_GetEnterRoomData, fun_message);
 	}
 	
 	// 부활하기
@@ -558,9 +558,9 @@ public class GameClient
 		request.eType = type;
 		request.eCostType = cost_type;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_REVIVAL);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_Revival);
 		
-		_funSession.SendMessage(MessageType.REQ_REVIVAL, fun_message);
+		_funSession.SendMessage(MessageType.req_Revival, fun_message);
 	}
 	
 	// 어비스 매칭하기
@@ -570,9 +570,9 @@ public class GameClient
 
 		request.isUseCost = usecost;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MATCHING_ABYSS);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_MatchAbyss);
 		
-		_funSession.SendMessage(MessageType.REQ_MATCHING_ABYSS, fun_message);
+		_funSession.SendMessage(MessageType.req_MatchAbyss, fun_message);
 	}
 	
 	// 어비스 매칭취소 하기
@@ -580,9 +580,9 @@ public class GameClient
 	{
 		ReqMatchCancelAbyss request = new ReqMatchCancelAbyss();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MATCHINGCANCEL_ABYSS);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_MatchCancelAbyss);
 		
-		_funSession.SendMessage(MessageType.REQ_MATCHINGCANCEL_ABYSS, fun_message);
+		_funSession.SendMessage(MessageType.req_MatchCancelAbyss, fun_message);
 	}
 	
 	// 경매 입찰하기
@@ -591,9 +591,9 @@ public class GameClient
 		ReqAuctionAbyss request = new ReqAuctionAbyss();
 		request.nBiddingPrice = bidding;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_AUCTION_ABYSS);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_AuctionAbyss);
 		
-		_funSession.SendMessage(MessageType.REQ_AUCTION_ABYSS, fun_message);
+		_funSession.SendMessage(MessageType.req_AuctionAbyss, fun_message);
 	}
 
 	// 챔피언 브릿지 대상자 리스트받기
@@ -601,9 +601,9 @@ public class GameClient
 	{
 		ReqChampionBridgeTargetList request = new ReqChampionBridgeTargetList();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHAMPIONBRIDGE_TARGETLIST);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChampionBridgeTargetList);
 		
-		_funSession.SendMessage(MessageType.REQ_CHAMPIONBRIDGE_TARGETLIST, fun_message);
+		_funSession.SendMessage(MessageType.req_ChampionBridgeTargetList, fun_message);
 	}
 	
 	// 챔피언 브릿지 신청하기
@@ -612,9 +612,9 @@ public class GameClient
 		ReqChampionBridge request = new ReqChampionBridge();
 		request.nTargetCuid = targetCuid;
 		request.isUseCost = usecost;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHAMPIONBRIDGE);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChampionBridge);
 		
-		_funSession.SendMessage(MessageType.REQ_CHAMPIONBRIDGE, fun_message);
+		_funSession.SendMessage(MessageType.req_ChampionBridge, fun_message);
 	}
 	
 	// 챔피언 시작하기
@@ -622,9 +622,9 @@ public class GameClient
 	{
 		ReqChampionBridgeStart request = new ReqChampionBridgeStart();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHAMPIONBRIDGE_START);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChampionBridgeStart);
 		
-		_funSession.SendMessage(MessageType.REQ_CHAMPIONBRIDGE_START, fun_message);
+		_funSession.SendMessage(MessageType.req_ChampionBridgeStart, fun_message);
 	}
 	
 	// 챔피언 브릿지 히스토리 겟
@@ -632,9 +632,9 @@ public class GameClient
 	{
 		ReqChampionBridgeHistory request = new ReqChampionBridgeHistory();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHAMPIONBRIDGE_HISTORY);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChampionBridgeHistory);
 		
-		_funSession.SendMessage(MessageType.REQ_CHAMPIONBRIDGE_HISTORY, fun_message);
+		_funSession.SendMessage(MessageType.req_ChampionBridgeHistory, fun_message);
 	}
 
 	// 챔피언 브릿지 보상받기
@@ -642,9 +642,9 @@ public class GameClient
 	{
 		ReqRewardChampionBridge request = new ReqRewardChampionBridge();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_REWARD_CHAMPIONBRIDGE);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RewardChampionBridge);
 		
-		_funSession.SendMessage(MessageType.REQ_REWARD_CHAMPIONBRIDGE, fun_message);
+		_funSession.SendMessage(MessageType.req_RewardChampionBridge, fun_message);
 	}
 
 	// 메일함 정보 요청하기
@@ -652,9 +652,9 @@ public class GameClient
 	{
 		ReqMailInfo request = new ReqMailInfo();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MAIL_INFO);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_MailInfo);
 		
-		_funSession.SendMessage(MessageType.REQ_MAIL_INFO, fun_message);
+		_funSession.SendMessage(MessageType.req_MailInfo, fun_message);
 	}
 
 	// 해당 메일함 정보 변경하기
@@ -664,9 +664,9 @@ public class GameClient
 		request.nMailid = mailid;
 		request.eUpdateStateType = updatestatetype;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MAIL_INFO_UPDATE);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_MailInfoUpdate);
 		
-		_funSession.SendMessage(MessageType.REQ_MAIL_INFO_UPDATE, fun_message);
+		_funSession.SendMessage(MessageType.req_MailInfoUpdate, fun_message);
 	}
 
 	// 모든 메일함 정보 변경하기
@@ -675,9 +675,9 @@ public class GameClient
 		ReqMailInfoAllUpdate request = new ReqMailInfoAllUpdate();
 		request.eUpdateStateType = updatestatetype;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MAIL_ALL_UPDATE);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_MailInfoAllUpdate);
 		
-		_funSession.SendMessage(MessageType.REQ_MAIL_ALL_UPDATE, fun_message);
+		_funSession.SendMessage(MessageType.req_MailInfoAllUpdate, fun_message);
 	}
 	
 	// 퀘스트 보상받기
@@ -686,9 +686,9 @@ public class GameClient
 		ReqQuestReward request = new ReqQuestReward();
 		request.nQuestId = questid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_QUEST_REWARD);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_QuestReward);
 		
-		_funSession.SendMessage(MessageType.REQ_QUEST_REWARD, fun_message);
+		_funSession.SendMessage(MessageType.req_QuestReward, fun_message);
 	}
 
 	// 데일리 퀘스트 보상
@@ -697,9 +697,9 @@ public class GameClient
 		ReqQuestDailyReward request = new ReqQuestDailyReward();
 		request.nQuid = quid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_QUEST_DAILY_REWARD);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_QuestDailyReward);
 		
-		_funSession.SendMessage(MessageType.REQ_QUEST_DAILY_REWARD, fun_message);
+		_funSession.SendMessage(MessageType.req_QuestDailyReward, fun_message);
 	}
 
 	// 데일리 미션 정보
@@ -708,9 +708,9 @@ public class GameClient
 		ReqMissionDailyReward request = new ReqMissionDailyReward();
 		request.nMuid = muid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MISSION_DAILY_REWARD);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_MissionDailyReward);
 		
-		_funSession.SendMessage(MessageType.REQ_MISSION_DAILY_REWARD, fun_message);
+		_funSession.SendMessage(MessageType.req_MissionDailyReward, fun_message);
 	}
 
 	// 무료 갱신 1회, 유료 갱신 5회 제한
@@ -720,9 +720,9 @@ public class GameClient
 		request.nMuid = muid;
 		request.isFreeRefresh = isFreeRefresh;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MISSION_DAILY_REFRESH);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_MissionDailyRefresh);
 		
-		_funSession.SendMessage(MessageType.REQ_MISSION_DAILY_REFRESH, fun_message);
+		_funSession.SendMessage(MessageType.req_MissionDailyRefresh, fun_message);
 	}
 	
 	public void GuildCreate(string strname, uint nemblem, uint nbackground, GuildAcceptCaseType eacceptcase, uint nchecklv)
@@ -737,8 +737,8 @@ public class GameClient
 		// The guild creation fields are logged before sending.
 		Fun.FunDebug.Log("ReqGuildCreate Name {0} {1} {2} {3} {4}", request.strName, request.nEmblem, request.nBackGround, request.eAcceptCase, request.nCheckLv);
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_CREATE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_CREATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildCreate);
+		_funSession.SendMessage(MessageType.req_GuildCreate, fun_message);
 	}
 	
 	public void GuildDelete(ulong nguildid)
@@ -746,8 +746,8 @@ public class GameClient
 		ReqGuildDelete request = new ReqGuildDelete();
 		request.nGuildId = nguildid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_DELETE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_DELETE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildDelete);
+		_funSession.SendMessage(MessageType.req_GuildDelete, fun_message);
 	}
 	
 	public void GuildAddMember(ulong nguildid)
@@ -755,8 +755,8 @@ public class GameClient
 		ReqGuildAddMember request = new ReqGuildAddMember();
 		request.nGuildId = nguildid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_ADDMEMBER);
-		_funSession.SendMessage(MessageType.REQ_GUILD_ADDMEMBER, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildAddMember);
+		_funSession.SendMessage(MessageType.req_GuildAddMember, fun_message);
 	}
 	
 	public void GuildMemberOrderOut(ulong nguildid, ulong nmembercuid)
@@ -765,8 +765,8 @@ public class GameClient
 		request.nGuildId = nguildid;
 		request.nMemberCuid = nmembercuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_MEMBER_ORDEROUT);
-		_funSession.SendMessage(MessageType.REQ_GUILD_MEMBER_ORDEROUT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildMemberOrderOut);
+		_funSession.SendMessage(MessageType.req_GuildMemberOrderOut, fun_message);
 	}
 	
 	public void GuildLeave(ulong nguildid)
@@ -774,8 +774,8 @@ public class GameClient
 		ReqGuildLeave request = new ReqGuildLeave();
 		request.nGuildId = nguildid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_LEAVE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_LEAVE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildLeave);
+		_funSession.SendMessage(MessageType.req_GuildLeave, fun_message);
 	}
 	
 	public void GuildRanking(uint nlastseedcount)
@@ -783,8 +783,8 @@ public class GameClient
 		ReqGuildRanking request = new ReqGuildRanking();
 		request.nLastSeedCount = nlastseedcount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_RANKING);
-		_funSession.SendMessage(MessageType.REQ_GUILD_RANKING, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildRanking);
+		_funSession.SendMessage(MessageType.req_GuildRanking, fun_message);
 	}
 	
 	public void GuildRecommendation(uint nlastseedcount)
@@ -792,8 +792,8 @@ public class GameClient
 		ReqGuildRecommendation request = new ReqGuildRecommendation();
 		request.nLastSeedCount = nlastseedcount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_RECOMMENDAION);
-		_funSession.SendMessage(MessageType.REQ_GUILD_RECOMMENDAION, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildRecommendation);
+		_funSession.SendMessage(MessageType.req_GuildRecommendation, fun_message);
 	}
 	
 	public void GuildMemberInfo(ulong nguildid)
@@ -801,8 +801,8 @@ public class GameClient
 		ReqGuildMemberInfo request = new ReqGuildMemberInfo();
 		request.nGuildId = nguildid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_MEMBER_INFO);
-		_funSession.SendMessage(MessageType.REQ_GUILD_MEMBER_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildMemberInfo);
+		_funSession.SendMessage(MessageType.req_GuildMemberInfo, fun_message);
 	}
 	
 	public void GuildNoticeUpdate(ulong nguildid, string strnotice)
@@ -811,8 +811,8 @@ public class GameClient
 		request.nGuildId = nguildid;
 		request.strNotice = strnotice;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_NOTICE_UPDATE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_NOTICE_UPDATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildNotice);
+		_funSession.SendMessage(MessageType.req_GuildNotice, fun_message);
 	}
 	
 	public void GuildMemberManagement(ulong nmemberid, GuildPositionType epositiontype)
@@ -821,22 +821,22 @@ public class GameClient
 		request.nMemberId = nmemberid;
 		request.eChangePosition = epositiontype;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_MEMBER_MANAGEMENT);
-		_funSession.SendMessage(MessageType.REQ_GUILD_MEMBER_MANAGEMENT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildMemberManagement);
+		_funSession.SendMessage(MessageType.req_GuildMemberManagement, fun_message);
 	}
 	
 	public void GuildMemberAttendance()
 	{
 		ReqGuildMemberAttendance request = new ReqGuildMemberAttendance();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_MEMBER_ATTENDANCE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_MEMBER_ATTENDANCE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildMemberAttendance);
+		_funSession.SendMessage(MessageType.req_GuildMemberAttendance, fun_message);
 	}
 	
 	public void GuildAttendanceReward()
 	{
 		ReqGuildAttendanceReward request = new ReqGuildAttendanceReward();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_MEMBER_ATTENDANCE_REWARD);
-		_funSession.SendMessage(MessageType.REQ_GUILD_MEMBER_ATTENDANCE_REWARD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildAttendanceReward);
+		_funSession.SendMessage(MessageType.req_GuildAttendanceReward, fun_message);
 	}
 	
 	public void GuildDonation(uint ngold)
@@ -844,22 +844,22 @@ public class GameClient
 		ReqGuildDonation request = new ReqGuildDonation();
 		request.nGold = ngold;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_DONATION);
-		_funSession.SendMessage(MessageType.REQ_GUILD_DONATION, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildDonation);
+		_funSession.SendMessage(MessageType.req_GuildDonation, fun_message);
 	}
 	
 	public void GuildMaxDonationRefresh()
 	{
 		ReqGuildMaxDonationRefresh request = new ReqGuildMaxDonationRefresh();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_MAX_DONATION_INFO_REFRESH);
-		_funSession.SendMessage(MessageType.REQ_GUILD_MAX_DONATION_INFO_REFRESH, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildMaxDonationRefresh);
+		_funSession.SendMessage(MessageType.req_GuildMaxDonationRefresh, fun_message);
 	}
 	
 	public void GuildMainInfo()
 	{
 		ReqGuildMainInfo request = new ReqGuildMainInfo();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_MAIN_INFO);
-		_funSession.SendMessage(MessageType.REQ_GUILD_MAIN_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildMainInfo);
+		_funSession.SendMessage(MessageType.req_GuildMainInfo, fun_message);
 	}
 	
 	public void GuildNoticeBoardAdd(string strnotice)
@@ -867,8 +867,8 @@ public class GameClient
 		ReqGuildNoticeBoardAdd request = new ReqGuildNoticeBoardAdd();
 		request.strNotice = strnotice;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_NOTICE_BOARD_ADD);
-		_funSession.SendMessage(MessageType.REQ_GUILD_NOTICE_BOARD_ADD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildNoticeBoardAdd);
+		_funSession.SendMessage(MessageType.req_GuildNoticeBoardAdd, fun_message);
 	}
 	
 	public void GuildNoticeBoardDelete(ulong nnoticeid)
@@ -876,8 +876,8 @@ public class GameClient
 		ReqGuildNoticeBoardDelete request = new ReqGuildNoticeBoardDelete();
 		request.nNoticeId = nnoticeid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_NOTICE_BOARD_DELETE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_NOTICE_BOARD_DELETE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildNoticeBoardDelete);
+		_funSession.SendMessage(MessageType.req_GuildNoticeBoardDelete, fun_message);
 	}
 	
 	public void GuildNoticeBoardUpdate(ulong nnoticeid, string strnotice)
@@ -886,29 +886,29 @@ public class GameClient
 		request.nNoticeId = nnoticeid;
 		request.strNotice = strnotice;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_NOTICE_BOARD_UPDATE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_NOTICE_BOARD_UPDATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildNoticeBoardUpdate);
+		_funSession.SendMessage(MessageType.req_GuildNoticeBoardUpdate, fun_message);
 	}
 	
 	public void GuildNoticeBoardSelect()
 	{
 		ReqGuildNoticeBoardSelect request = new ReqGuildNoticeBoardSelect();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_NOTICE_BOARD_SELECT);
-		_funSession.SendMessage(MessageType.REQ_GUILD_NOTICE_BOARD_SELECT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildNoticeBoardSelect);
+		_funSession.SendMessage(MessageType.req_GuildNoticeBoardSelect, fun_message);
 	}
 	
 	public void GuildHistorySelect()
 	{
 		ReqGuildHistory request = new ReqGuildHistory();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_HISTORY);
-		_funSession.SendMessage(MessageType.REQ_GUILD_HISTORY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildHistory);
+		_funSession.SendMessage(MessageType.req_GuildHistory, fun_message);
 	}
 	
 	public void GuildBuffList()
 	{
 		ReqGuildBuffList request = new ReqGuildBuffList();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_BUFF_LIST);
-		_funSession.SendMessage(MessageType.REQ_GUILD_BUFF_LIST, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildBuffList);
+		_funSession.SendMessage(MessageType.req_GuildBuffList, fun_message);
 	}
 	
 	public void GuildBuffLvUp(uint nbuffid)
@@ -916,8 +916,8 @@ public class GameClient
 		ReqGuildBuffLvUp request = new ReqGuildBuffLvUp();
 		request.nBuffId = nbuffid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_BUFF_LVUP);
-		_funSession.SendMessage(MessageType.REQ_GUILD_BUFF_LVUP, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildBuffLvUp);
+		_funSession.SendMessage(MessageType.req_GuildBuffLvUp, fun_message);
 	}
 	
 	public void GuildBuffBuy(uint nbuffid)
@@ -925,15 +925,15 @@ public class GameClient
 		ReqGuildBuffBuy request = new ReqGuildBuffBuy();
 		request.nBuffId = nbuffid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_BUFF_BUY);
-		_funSession.SendMessage(MessageType.REQ_GUILD_BUFF_BUY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildBuffBuy);
+		_funSession.SendMessage(MessageType.req_GuildBuffBuy, fun_message);
 	}
 	
 	public void GuildLvUp()
 	{
 		ReqGuildLvUp request = new ReqGuildLvUp();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_LVUP);
-		_funSession.SendMessage(MessageType.REQ_GUILD_LVUP, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildLvUp);
+		_funSession.SendMessage(MessageType.req_GuildLvUp, fun_message);
 	}
 	
 	public void GuildJoinCheckUpdate(uint nchecklv, GuildAcceptCaseType eacceptcase)
@@ -942,39 +942,39 @@ public class GameClient
 		request.nCheckLv = nchecklv;
 		request.eAcceptCase = eacceptcase;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_JOIN_CHECK_UPDATE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_JOIN_CHECK_UPDATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildJoinCheckUpdate);
+		_funSession.SendMessage(MessageType.req_GuildJoinCheckUpdate, fun_message);
 	}
 	
 	public void GuildStandByJoin()
 	{
 		ReqGuildStandByJoin request = new ReqGuildStandByJoin();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_STANDBY_JOIN);
-		_funSession.SendMessage(MessageType.REQ_GUILD_STANDBY_JOIN, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildStandByJoin);
+		_funSession.SendMessage(MessageType.req_GuildStandByJoin, fun_message);
 	}
 
 	// 길드레이드 정보
 	public void GetGuildRaidInfo()
 	{
 		ReqGuildRaidInfo request = new ReqGuildRaidInfo();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_RAID_INFO);
-		_funSession.SendMessage(MessageType.REQ_GUILD_RAID_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildRaidInfo);
+		_funSession.SendMessage(MessageType.req_GuildRaidInfo, fun_message);
 	}
 	
 	// 길드레이드 랭킹
 	public void GetGuildRaidRankingInfo()
 	{
 		ReqGuildRaidRankingInfo request = new ReqGuildRaidRankingInfo();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_RAID_RANKING);
-		_funSession.SendMessage(MessageType.REQ_GUILD_RAID_RANKING, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildRaidRankingInfo);
+		_funSession.SendMessage(MessageType.req_GuildRaidRankingInfo, fun_message);
 	}
 
 	// 월드보스 채널 정보
 	public void GetWorldBossChannel()
 	{
 		ReqWorldBossChannel request = new ReqWorldBossChannel();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_WORLDBOSS_CHANNEL_INFO);
-		_funSession.SendMessage(MessageType.REQ_WORLDBOSS_CHANNEL_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_WorldBossChannel);
+		_funSession.SendMessage(MessageType.req_WorldBossChannel, fun_message);
 	}
 	
 	// 월드보스 정보
@@ -983,8 +983,8 @@ public class GameClient
 		ReqWorldBossInfo request = new ReqWorldBossInfo();
 		request.contentsid = ContentsId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_WORLDBOSS_INFO);
-		_funSession.SendMessage(MessageType.REQ_WORLDBOSS_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_WorldBossInfo);
+		_funSession.SendMessage(MessageType.req_WorldBossInfo, fun_message);
 	}
 	
 	// 채팅하기
@@ -995,8 +995,8 @@ public class GameClient
 		request.strMessage = strmessage;
 		request.strRecverNickName = strrecvernickname;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHATING);
-		_funSession.SendMessage(MessageType.REQ_CHATING, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_Chating);
+		_funSession.SendMessage(MessageType.req_Chating, fun_message);
 	}
 	
 	public void ChatingRoomOut(string strrecvernickname)
@@ -1004,15 +1004,15 @@ public class GameClient
 		ReqChatingRoomOut request = new ReqChatingRoomOut();
 		request.strRecverNickName = strrecvernickname;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHATING_ROOMOUT);
-		_funSession.SendMessage(MessageType.REQ_CHATING_ROOMOUT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChatingRoomOut);
+		_funSession.SendMessage(MessageType.req_ChatingRoomOut, fun_message);
 	}
 	
 	public void PersonChatInfo()
 	{
 		ReqPersonChatInfo request = new ReqPersonChatInfo();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PERSONCHAT_INFO);
-		_funSession.SendMessage(MessageType.REQ_PERSONCHAT_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PersonChatInfo);
+		_funSession.SendMessage(MessageType.req_PersonChatInfo, fun_message);
 	}
 	
 	public void PersonChatSearch(string strnickname)
@@ -1020,15 +1020,15 @@ public class GameClient
 		ReqPersonChatSearch request = new ReqPersonChatSearch();
 		request.strNickName = strnickname;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PERSONCHAT_SEARCH);
-		_funSession.SendMessage(MessageType.REQ_PERSONCHAT_SEARCH, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PersonChatSearch);
+		_funSession.SendMessage(MessageType.req_PersonChatSearch, fun_message);
 	}
 	
 	public void PersonChatList()
 	{
 		ReqPersonChatList request = new ReqPersonChatList();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PERSONCHAT_LIST);
-		_funSession.SendMessage(MessageType.REQ_PERSONCHAT_LIST, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PersonChatList);
+		_funSession.SendMessage(MessageType.req_PersonChatList, fun_message);
 	}
 	
 	public void GuildSearchByName(string strname)
@@ -1036,8 +1036,8 @@ public class GameClient
 		ReqGuildSearchByName request = new ReqGuildSearchByName();
 		request.strName = strname;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_SEARCH_NAME);
-		_funSession.SendMessage(MessageType.REQ_GUILD_SEARCH_NAME, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildSearchByName);
+		_funSession.SendMessage(MessageType.req_GuildSearchByName, fun_message);
 	}
 	
 	public void GuildDungeonMemberInfo(ulong nmemberid)
@@ -1045,8 +1045,8 @@ public class GameClient
 		ReqGuildDungeonMemberInfo request = new ReqGuildDungeonMemberInfo();
 		request.nMemberCuid = nmemberid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_DUNGEON_MEMBER_INFO);
-		_funSession.SendMessage(MessageType.REQ_GUILD_DUNGEON_MEMBER_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildDungeonMemberInfo);
+		_funSession.SendMessage(MessageType.req_GuildDungeonMemberInfo, fun_message);
 	}
 	
 	public void GuildDungeonSimpleClear(uint ndungeonid)
@@ -1054,8 +1054,8 @@ public class GameClient
 		ReqGuildDungeonSimpleClear request = new ReqGuildDungeonSimpleClear();
 		request.nDungeonId = ndungeonid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_DUNGEON_SIMPLE_CLEAR);
-		_funSession.SendMessage(MessageType.REQ_GUILD_DUNGEON_SIMPLE_CLEAR, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildDungeonSimpleClear);
+		_funSession.SendMessage(MessageType.req_GuildDungeonSimpleClear, fun_message);
 	}
 	
 	public void StepClearStoryDungeon(ushort step)
@@ -1063,8 +1063,8 @@ public class GameClient
 		ReqStepClearStoryDungeon request = new ReqStepClearStoryDungeon();
 		request.nStep = step;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SIMPLE_CLEAR_STORY_DUNGEON);
-		_funSession.SendMessage(MessageType.REQ_SIMPLE_CLEAR_STORY_DUNGEON, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_StepClearStoryDungeon);
+		_funSession.SendMessage(MessageType.req_StepClearStoryDungeon, fun_message);
 	}
 
 	// 던전 소탕하기
@@ -1073,15 +1073,15 @@ public class GameClient
 		ReqSweepStoryDungeon request = new ReqSweepStoryDungeon();
 		request.nChapterId = chapterid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SWEEP_STORY_DUNGEON);
-		_funSession.SendMessage(MessageType.REQ_SWEEP_STORY_DUNGEON, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_SweepStoryDungeon);
+		_funSession.SendMessage(MessageType.req_SweepStoryDungeon, fun_message);
 	}
 	
 	public void GuildQuestInfo()
 	{
 		ReqGuildQuestInfo request = new ReqGuildQuestInfo();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_QUEST_INFO);
-		_funSession.SendMessage(MessageType.REQ_GUILD_QUEST_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildQuestInfo);
+		_funSession.SendMessage(MessageType.req_GuildQuestInfo, fun_message);
 	}
 	
 	public void GuildQuestReward(uint nquestid)
@@ -1089,8 +1089,8 @@ public class GameClient
 		ReqGuildQuestReward request = new ReqGuildQuestReward();
 		request.nQuestId = nquestid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_QUEST_REWARD);
-		_funSession.SendMessage(MessageType.REQ_GUILD_QUEST_REWARD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildQuestReward);
+		_funSession.SendMessage(MessageType.req_GuildQuestReward, fun_message);
 	}
 	
 	public void GuildIconChange(uint nemblem, uint nbackground)
@@ -1099,8 +1099,8 @@ public class GameClient
 		request.nEmblem = nemblem;
 		request.nBackGround = nbackground;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_ICON_CHANGE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_ICON_CHANGE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildIconChange);
+		_funSession.SendMessage(MessageType.req_GuildIconChange, fun_message);
 	}
 	
 	public void GuildStandByJoinCancle(ulong nguildid)
@@ -1108,8 +1108,8 @@ public class GameClient
 		ReqGuildStandByJoinCancle request = new ReqGuildStandByJoinCancle();
 		request.nGuildId = nguildid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_STANDBY_JOIN_CANCLE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_STANDBY_JOIN_CANCLE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildStandByJoinCancle);
+		_funSession.SendMessage(MessageType.req_GuildStandByJoinCancle, fun_message);
 	}
 	
 	public void TeleportCharacter(Vector3 position, float angle)
@@ -1117,15 +1117,15 @@ public class GameClient
 		ReqTeleportCharacter request = new ReqTeleportCharacter();
 		// Uses the same conversion as ChangeState.
 		request.infoPosition = Vector3ToPositionInfo(position, angle);
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_TELEPORT_CHARACTER);
-		_funSession.SendMessage (MessageType.REQ_TELEPORT_CHARACTER, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_TeleportCharacter);
+		_funSession.SendMessage (MessageType.req_TeleportCharacter, fun_message);
 	}
 	
 	public void ReloadTable()
 	{
 		ReqReloadTable request = new ReqReloadTable();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RELOAD_TABLE);
-		_funSession.SendMessage (MessageType.REQ_RELOAD_TABLE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ReloadTable);
+		_funSession.SendMessage (MessageType.req_ReloadTable, fun_message);
 	}
 	
 	// 캐시지불
@@ -1134,16 +1134,16 @@ public class GameClient
 		ReqCashPayment request = new ReqCashPayment();
 		request.nCash = ncash;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CASH_PAYMENT);
-		_funSession.SendMessage(MessageType.REQ_CASH_PAYMENT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_CashPayment);
+		_funSession.SendMessage(MessageType.req_CashPayment, fun_message);
 	}
 	
 	// VIP 데일리 보상
 	public void VipDailyReward()
 	{
 		ReqVipDailyReward request = new ReqVipDailyReward();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_VIP_DAILY_REWARD);
-		_funSession.SendMessage(MessageType.REQ_VIP_DAILY_REWARD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_VipDailyReward);
+		_funSession.SendMessage(MessageType.req_VipDailyReward, fun_message);
 	}
 	
 	// 엘라의 축복 구매하기
@@ -1152,8 +1152,8 @@ public class GameClient
 		ReqEllaBlessBuy request = new ReqEllaBlessBuy();
 		request.nBlessId = nblessid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ELLA_BLESS_BUY);
-		_funSession.SendMessage(MessageType.REQ_ELLA_BLESS_BUY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EllaBlessBuy);
+		_funSession.SendMessage(MessageType.req_EllaBlessBuy, fun_message);
 	}
 
 	// 엘라의 축복 아이템 사용
@@ -1164,8 +1164,8 @@ public class GameClient
 		request.nItemId = nitemid;
 		request.nCount = ncount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_USE_ELLA_BLESS_ITEM);
-		_funSession.SendMessage(MessageType.REQ_USE_ELLA_BLESS_ITEM, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UseEllaBlessItem);
+		_funSession.SendMessage(MessageType.req_UseEllaBlessItem, fun_message);
 	}
 	
 	// 창고에 넣기
@@ -1177,8 +1177,8 @@ public class GameClient
 		request.nIuid = niuid;
 		request.nCount = ncount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_INSTROAGE_ITEM);
-		_funSession.SendMessage(MessageType.REQ_INSTROAGE_ITEM, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_InStroageItem);
+		_funSession.SendMessage(MessageType.req_InStroageItem, fun_message);
 	}
 	
 	// 창고에서 빼기
@@ -1190,8 +1190,8 @@ public class GameClient
 		request.nIuid = niuid;
 		request.nCount = ncount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_OUTSTROAGE_ITEM);
-		_funSession.SendMessage(MessageType.REQ_OUTSTROAGE_ITEM, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_OutStroageItem);
+		_funSession.SendMessage(MessageType.req_OutStroageItem, fun_message);
 	}
 	
 	// 룬 변환 
@@ -1200,8 +1200,8 @@ public class GameClient
 		ReqRuneChange request = new ReqRuneChange();
 		request.listMaterialIuid.AddRange(listMaterial);
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RUNE_CHANGE);
-		_funSession.SendMessage(MessageType.REQ_RUNE_CHANGE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RuneChange);
+		_funSession.SendMessage(MessageType.req_RuneChange, fun_message);
 	}
 
 	// 의상 장착
@@ -1210,8 +1210,8 @@ public class GameClient
 		ReqCostumeEquip request = new ReqCostumeEquip();
 		request.nItemId = nItemId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_COSTUME_EQUIP);
-		_funSession.SendMessage(MessageType.REQ_COSTUME_EQUIP, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_CostumeEquip);
+		_funSession.SendMessage(MessageType.req_CostumeEquip, fun_message);
 	}
 	
 	// 의상 해제
@@ -1220,8 +1220,8 @@ public class GameClient
 		ReqCostumeUnEquip request = new ReqCostumeUnEquip();
 		request.nItemId = nItemId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_COSTUME_UNEQUIP);
-		_funSession.SendMessage(MessageType.REQ_COSTUME_UNEQUIP, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_CostumeUnEquip);
+		_funSession.SendMessage(MessageType.req_CostumeUnEquip, fun_message);
 	}
 	
 	// 튜토리얼 완료
@@ -1230,40 +1230,40 @@ public class GameClient
 		ReqTutorialComplete request = new ReqTutorialComplete();
 		request.nTutorialId = nTutorialId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_TUTORIAL_COMPLETE);
-		_funSession.SendMessage(MessageType.REQ_TUTORIAL_COMPLETE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_TutorialComplete);
+		_funSession.SendMessage(MessageType.req_TutorialComplete, fun_message);
 	}
 	
 	// 길드 테스트
 	public void GuildTest(uint nLv)
 	{
 		ReqGuildTest request = new ReqGuildTest();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_TEST);
-		_funSession.SendMessage(MessageType.REQ_GUILD_TEST, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildTest);
+		_funSession.SendMessage(MessageType.req_GuildTest, fun_message);
 	}
 
 	// 이벤트 릴레이
 	public void EventRelayInfo()
 	{
 		ReqEventRelayInfo request = new ReqEventRelayInfo();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EVENT_RELAY_INFO);
-		_funSession.SendMessage(MessageType.REQ_EVENT_RELAY_INFO, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EventRelayInfo);
+		_funSession.SendMessage(MessageType.req_EventRelayInfo, fun_message);
 	}
 
 	//이벤트 릴레이 보상받기
 	public void EventRelayReward()
 	{
 		ReqEventRelayReward request = new ReqEventRelayReward();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EVENT_RELAY_REWARD);
-		_funSession.SendMessage(MessageType.REQ_EVENT_RELAY_REWARD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EventRelayReward);
+		_funSession.SendMessage(MessageType.req_EventRelayReward, fun_message);
 	}
 
 	// 이벤트 릴레이 한방에 보상받기
 	public void EventRelayAllReward()
 	{
 		ReqEventRelayAllReward request = new ReqEventRelayAllReward();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EVENT_RELAY_ALL_REWARD);
-		_funSession.SendMessage(MessageType.REQ_EVENT_RELAY_ALL_REWARD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EventRelayAllReward);
+		_funSession.SendMessage(MessageType.req_EventRelayAllReward, fun_message);
 	}
 	
 	// 차단리스트 추가
@@ -1272,8 +1272,8 @@ public class GameClient
 		ReqBlockListAdd request = new ReqBlockListAdd();
 		request.strNickName = strBlockNickName;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_BLOCKLIST_ADD);
-		_funSession.SendMessage(MessageType.REQ_BLOCKLIST_ADD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_BlockListAdd);
+		_funSession.SendMessage(MessageType.req_BlockListAdd, fun_message);
 	}
 	
 	// 차단리스트 삭제
@@ -1282,8 +1282,8 @@ public class GameClient
 		ReqBlockListDelete request = new ReqBlockListDelete();
 		request.strNickName = strBlockNickName;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_BLOCKLIST_DELETE);
-		_funSession.SendMessage(MessageType.REQ_BLOCKLIST_DELETE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_BlockListDelete);
+		_funSession.SendMessage(MessageType.req_BlockListDelete, fun_message);
 	}
 	
 	// 최초 펫 선택 
@@ -1292,8 +1292,8 @@ public class GameClient
 		ReqFirstPetUpdate request = new ReqFirstPetUpdate();
 		request.nPetId = nPetId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_FIRST_PET_UPDATE);
-		_funSession.SendMessage(MessageType.REQ_FIRST_PET_UPDATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_FirstPetUpdate);
+		_funSession.SendMessage(MessageType.req_FirstPetUpdate, fun_message);
 	}
 
 	// 개인 채팅 - 상대방 메세지 읽음 처리하기
@@ -1302,8 +1302,8 @@ public class GameClient
 		ReqPersonChatReadInfoUpdate request = new ReqPersonChatReadInfoUpdate();
 		request.nSenderCuid = nSenderCuid;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PERSONCHAT_READ_INFO_UPDATE);
-		_funSession.SendMessage(MessageType.REQ_PERSONCHAT_READ_INFO_UPDATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PersonChatReadInfoUpdate);
+		_funSession.SendMessage(MessageType.req_PersonChatReadInfoUpdate, fun_message);
 	}
 	
 	// 던전 입장권 구매
@@ -1313,8 +1313,8 @@ public class GameClient
 		request.eType = eType;
 		request.nBuyCount = nBuyCount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ENTER_DUNGEON_FREETICKET_BUY);
-		_funSession.SendMessage(MessageType.REQ_ENTER_DUNGEON_FREETICKET_BUY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EnterDungeonFreeTicketBuy);
+		_funSession.SendMessage(MessageType.req_EnterDungeonFreeTicketBuy, fun_message);
 	}
 
 	// 던전 엘리트 스테이지 오픈
@@ -1323,8 +1323,8 @@ public class GameClient
 		ReqOpenEliteStageByRuby request = new ReqOpenEliteStageByRuby();
 		request.nStageId = stageid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_OPEN_ELITESTAGE_RUBY);
-		_funSession.SendMessage(MessageType.REQ_OPEN_ELITESTAGE_RUBY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_OpenEliteStageByRuby);
+		_funSession.SendMessage(MessageType.req_OpenEliteStageByRuby, fun_message);
 	}
 
 	// 현재 스테이지 몬스터 킬수 갱신하기
@@ -1333,8 +1333,8 @@ public class GameClient
 		ReqStageMonsterKillCount request = new ReqStageMonsterKillCount();
 		request.nStageId = stageid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_MONSTERKILLCOUNT_STAGE);
-		_funSession.SendMessage(MessageType.REQ_MONSTERKILLCOUNT_STAGE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_StageMonsterKillCount);
+		_funSession.SendMessage(MessageType.req_StageMonsterKillCount, fun_message);
 	}
 
 	/// 제작 관련
@@ -1346,8 +1346,8 @@ public class GameClient
 		request.nDesignId = nDesignId;
 		request.nCount = ncount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_USE_MAKEDESIGN);
-		_funSession.SendMessage(MessageType.REQ_USE_MAKEDESIGN, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UseMakeDesign);
+		_funSession.SendMessage(MessageType.req_UseMakeDesign, fun_message);
 	}
 	
 	// 연금 생성
@@ -1357,8 +1357,8 @@ public class GameClient
 		request.nAlchemyMakeId = nAlchemyMakeId;
 		request.nCount = nCount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ALCHEMY_MAKE_ITEM);
-		_funSession.SendMessage(MessageType.REQ_ALCHEMY_MAKE_ITEM, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_AlchemyMakeItem);
+		_funSession.SendMessage(MessageType.req_AlchemyMakeItem, fun_message);
 	}
 	
 	// 조합 생성
@@ -1368,8 +1368,8 @@ public class GameClient
 		request.nComposeMakeId = nComposeMakeId;
 		request.nIuid = nIuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_COMPOSE_MAKE_ITEM);
-		_funSession.SendMessage(MessageType.REQ_COMPOSE_MAKE_ITEM, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ComposeMakeItem);
+		_funSession.SendMessage(MessageType.req_ComposeMakeItem, fun_message);
 	}
 
 	/// Quick Slot 관련
@@ -1380,8 +1380,8 @@ public class GameClient
 		ReqQuickSlotAdd request = new ReqQuickSlotAdd();
 		request.nSlotNum = nSlotNum;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_QUICKSLOT_ADD);
-		_funSession.SendMessage(MessageType.REQ_QUICKSLOT_ADD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_QuickSlotAdd);
+		_funSession.SendMessage(MessageType.req_QuickSlotAdd, fun_message);
 	}
 
 	///  퀵슬롯의 선택된 아이템 갱신 -> 추가된(null) 공간을 덮어쓰는 방식
@@ -1392,8 +1392,8 @@ public class GameClient
 		request.infoQuickSlot = new QuickSlotInfo();
 		request.infoQuickSlot.nSlotNum = nSlotNum;
 		request.infoQuickSlot.nItemId = nItemId;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_QUICKSLOT_ITEM_UPDATE);
-		_funSession.SendMessage(MessageType.REQ_QUICKSLOT_ITEM_UPDATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_QuickSlotItemUpdate);
+		_funSession.SendMessage(MessageType.req_QuickSlotItemUpdate, fun_message);
 	}
 
 	// 튜토리얼 전용 포션 사용
@@ -1412,8 +1412,8 @@ public class GameClient
 
 		request.nCount = count;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_TUTORIAL_USE_POTION);
-		_funSession.SendMessage(MessageType.REQ_TUTORIAL_USE_POTION, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_TutorialUsePotion);
+		_funSession.SendMessage(MessageType.req_TutorialUsePotion, fun_message);
 	}
 
 	// 콜로세움 보상
@@ -1421,8 +1421,8 @@ public class GameClient
 	{
 		ReqRewardColosseum request = new ReqRewardColosseum();
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_REWARD_COLOSSEUM);
-		_funSession.SendMessage(MessageType.REQ_REWARD_COLOSSEUM, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RewardColosseum);
+		_funSession.SendMessage(MessageType.req_RewardColosseum, fun_message);
 	}
 	
 	// 랭킹 요청
@@ -1432,8 +1432,8 @@ public class GameClient
 		request.eRankingType = type;
 		request.nSubData = subdata;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RANKING);
-		_funSession.SendMessage(MessageType.REQ_RANKING, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_Ranking);
+		_funSession.SendMessage(MessageType.req_Ranking, fun_message);
 	}
 	
 	// 푸쉬 메시지 수신동의 변경
@@ -1442,8 +1442,8 @@ public class GameClient
 		ReqSetPushState request = new ReqSetPushState();
 		request.isNormalPushAgree = agree_normal_push;
 		request.isNightPushAgree = agree_night_push;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SET_PUSH_STATE);
-		_funSession.SendMessage(MessageType.REQ_SET_PUSH_STATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_SetPushState);
+		_funSession.SendMessage(MessageType.req_SetPushState, fun_message);
 	}
 	
 	//월드 채팅 횟수 구매
@@ -1451,8 +1451,8 @@ public class GameClient
 	{
 		ReqWorldChatingCountBuy request = new ReqWorldChatingCountBuy();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_WORLD_CHATING_COUNTBUY);
-		_funSession.SendMessage(MessageType.REQ_WORLD_CHATING_COUNTBUY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_WorldChatingCountBuy);
+		_funSession.SendMessage(MessageType.req_WorldChatingCountBuy, fun_message);
 	}
 	
 	// 장비 교환소 등록하기
@@ -1467,8 +1467,8 @@ public class GameClient
 		request.eItemType = eItemType;
 		request.nCount = nCount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXCHANGEITEM_REGISTER);
-		_funSession.SendMessage(MessageType.REQ_EXCHANGEITEM_REGISTER, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExchangeItemRegister);
+		_funSession.SendMessage(MessageType.req_ExchangeItemRegister, fun_message);
 	}
 	// 장비 교환소 정보 획득하기
 	public void ExchangeItemSelect(ItemType eItemType, uint nItemGroup, uint nItemClass, CostType eCostType, uint nItemId, byte nEnchant)
@@ -1481,8 +1481,8 @@ public class GameClient
 		request.nItemId = nItemId;
 		request.nEnchant = nEnchant;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXCHANGE_ITEMSELECT);
-		_funSession.SendMessage(MessageType.REQ_EXCHANGE_ITEMSELECT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExchangeItemSelect);
+		_funSession.SendMessage(MessageType.req_ExchangeItemSelect, fun_message);
 	}
 	
 	// 장비 교환소 아이템 구입하기
@@ -1492,8 +1492,8 @@ public class GameClient
 		request.nExchangeIdx = nExchangeIdx;
 		request.nCount = nCount;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXHANGEITEM_BUY);
-		_funSession.SendMessage(MessageType.REQ_EXHANGEITEM_BUY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExchangeItemBuy);
+		_funSession.SendMessage(MessageType.req_ExchangeItemBuy, fun_message);
 	}
 
 	// 장비 잠그기
@@ -1504,8 +1504,8 @@ public class GameClient
 		request.nIuid = nIuid;
 		request.isLock = isLock;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EQUIP_LOCK);
-		_funSession.SendMessage(MessageType.REQ_EQUIP_LOCK, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EquipLock);
+		_funSession.SendMessage(MessageType.req_EquipLock, fun_message);
 	}
 	
 	// 닉네임 변경하기
@@ -1514,8 +1514,8 @@ public class GameClient
 		ReqNickNameChange request = new ReqNickNameChange();
 		request.strChangeNick = strChangeNick;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_NICKNAME_CHANGE);
-		_funSession.SendMessage(MessageType.REQ_NICKNAME_CHANGE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_NickNameChange);
+		_funSession.SendMessage(MessageType.req_NickNameChange, fun_message);
 	}
 	
 	// 컨텐츠 튜토리얼 SKIP
@@ -1524,8 +1524,8 @@ public class GameClient
 		ReqSkipTutorial request = new ReqSkipTutorial();
 		request.nTutorialId = nTutorialId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SKIP_TUTORIAL);
-		_funSession.SendMessage(MessageType.REQ_SKIP_TUTORIAL, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_SkipTutorial);
+		_funSession.SendMessage(MessageType.req_SkipTutorial, fun_message);
 	}
 
 	// 교환창에 등록한 내 아이템 정보
@@ -1533,8 +1533,8 @@ public class GameClient
 	{
 		ReqExchangeMyItemList request = new ReqExchangeMyItemList();
 		request.nPageNum = nPageNum;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXCHANGE_MYITEMLIST);
-		_funSession.SendMessage(MessageType.REQ_EXCHANGE_MYITEMLIST, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExchangeMyItemList);
+		_funSession.SendMessage(MessageType.req_ExchangeMyItemList, fun_message);
 	}
 	
 	// 교환창에 등록한 내 아이템 회수
@@ -1543,8 +1543,8 @@ public class GameClient
 		ReqExchangeMyItemRecovery request = new ReqExchangeMyItemRecovery();
 		request.nExchangeIdx = nExchangeIdx;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXCHANGE_MYITEMRECOVERY);
-		_funSession.SendMessage(MessageType.REQ_EXCHANGE_MYITEMRECOVERY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExchangeMyItemRecovery);
+		_funSession.SendMessage(MessageType.req_ExchangeMyItemRecovery, fun_message);
 	}
 	
 	// 교환창에 등록한 내 히스토리 정보 불러오기
@@ -1554,8 +1554,8 @@ public class GameClient
 		request.nPageNum = nPageNum;
 		request.eType = eType;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXCHANGE_MYHISTORY);
-		_funSession.SendMessage(MessageType.REQ_EXCHANGE_MYHISTORY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExchangeMyHistory);
+		_funSession.SendMessage(MessageType.req_ExchangeMyHistory, fun_message);
 	}
 	
 	// 장비교환창 등록 최대 갯수 증가하기
@@ -1563,16 +1563,16 @@ public class GameClient
 	{
 		ReqExchangeMaxCountUp request = new ReqExchangeMaxCountUp();
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_EXCHANGE_MAXCOUNTUP);
-		_funSession.SendMessage(MessageType.REQ_EXCHANGE_MAXCOUNTUP, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ExchangeMaxCountUp);
+		_funSession.SendMessage(MessageType.req_ExchangeMaxCountUp, fun_message);
 	}
 
 	// 파티 생성하기
 	public void PartyCreate()
 	{
 		ReqPartyCreate request = new ReqPartyCreate();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_CREATE);
-		_funSession.SendMessage(MessageType.REQ_PARTY_CREATE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyCreate);
+		_funSession.SendMessage(MessageType.req_PartyCreate, fun_message);
 	}
 
 	// 파티 스테이지 선택하기
@@ -1581,8 +1581,8 @@ public class GameClient
 		ReqPartyStageChoice request = new ReqPartyStageChoice();
 		request.nStageId = nStageId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_STAGE_CHOICE);
-		_funSession.SendMessage(MessageType.REQ_PARTY_STAGE_CHOICE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyStageChoice);
+		_funSession.SendMessage(MessageType.req_PartyStageChoice, fun_message);
 	}
 
 	// 파티 자동 가입 옵션
@@ -1590,8 +1590,8 @@ public class GameClient
 	{
 		ReqPartyAutoJoinOption request = new ReqPartyAutoJoinOption();
 		request.isAutoJoin = isAutoJoinOption;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_AUTO_JOIN_OPTION);
-		_funSession.SendMessage(MessageType.REQ_PARTY_AUTO_JOIN_OPTION, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyAutoJoinOption);
+		_funSession.SendMessage(MessageType.req_PartyAutoJoinOption, fun_message);
 	}
 	
 	// 파티 검색
@@ -1601,8 +1601,8 @@ public class GameClient
 		request.nStageId = nStageId;
 		request.nPageNum = nPageNum;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_SEARCH);
-		_funSession.SendMessage(MessageType.REQ_PARTY_SEARCH, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartySearch);
+		_funSession.SendMessage(MessageType.req_PartySearch, fun_message);
 	}
 	
 	// 파티 가입
@@ -1611,8 +1611,8 @@ public class GameClient
 		ReqPartyJoin request = new ReqPartyJoin();
 		request.nPartyId = nPartyId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_JOIN);
-		_funSession.SendMessage(MessageType.REQ_PARTY_JOIN, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyJoin);
+		_funSession.SendMessage(MessageType.req_PartyJoin, fun_message);
 	}
 	
 	// 파티 가입 대기 -> 파과 시키기
@@ -1621,8 +1621,8 @@ public class GameClient
 		ReqPartyJoinAckUserReject request = new ReqPartyJoinAckUserReject();
 		request.nCuid = nCuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_JOIN_ACK_USER_REJECT);
-		_funSession.SendMessage(MessageType.REQ_PARTY_JOIN_ACK_USER_REJECT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyJoinAckUserReject);
+		_funSession.SendMessage(MessageType.req_PartyJoinAckUserReject, fun_message);
 	}
 	
 	// 파티 가입 대기 -> 허락 시키기
@@ -1631,16 +1631,16 @@ public class GameClient
 		ReqPartyJoinAckUserAccept request = new ReqPartyJoinAckUserAccept();
 		request.nCuid = nCuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_JOIN_ACK_USER_ACCEPT);
-		_funSession.SendMessage(MessageType.REQ_PARTY_JOIN_ACK_USER_ACCEPT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyJoinAckUserAccept);
+		_funSession.SendMessage(MessageType.req_PartyJoinAckUserAccept, fun_message);
 	}
 	
 	// 파티 나가기
 	public void PartyOut()
 	{
 		ReqPartyOut request = new ReqPartyOut();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_OUT);
-		_funSession.SendMessage(MessageType.REQ_PARTY_OUT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyOut);
+		_funSession.SendMessage(MessageType.req_PartyOut, fun_message);
 	}
 	
 	// 파티 멤버 강퇴
@@ -1649,8 +1649,8 @@ public class GameClient
 		ReqPartyMemberOrderOut request = new ReqPartyMemberOrderOut();
 		request.nMemberCuid = nMemberCuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_MEMBER_ORDER_OUT);
-		_funSession.SendMessage(MessageType.REQ_PARTY_MEMBER_ORDER_OUT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyMemberOrderOut);
+		_funSession.SendMessage(MessageType.req_PartyMemberOrderOut, fun_message);
 	}
 
 	// 파티 매니저 변경
@@ -1659,8 +1659,8 @@ public class GameClient
 		ReqPartyManagerChange request = new ReqPartyManagerChange();
 		request.nCuid = nCuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_MANAGER_CHANGE);
-		_funSession.SendMessage(MessageType.REQ_PARTY_MANAGER_CHANGE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyManagerChange);
+		_funSession.SendMessage(MessageType.req_PartyManagerChange, fun_message);
 	}
 	
 	// 파티 멤버 다른 채널로 이동
@@ -1669,8 +1669,8 @@ public class GameClient
 		ReqPartyMemberTeleport request = new ReqPartyMemberTeleport();
 		request.nMemberCuid = nMemberCuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_MEMBER_TELEPORT);
-		_funSession.SendMessage(MessageType.REQ_PARTY_MEMBER_TELEPORT, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyMemberTeleport);
+		_funSession.SendMessage(MessageType.req_PartyMemberTeleport, fun_message);
 	}
 	
 	// 초대 -> 친구에게 초대 보내기
@@ -1679,8 +1679,8 @@ public class GameClient
 		ReqPartyInvitation request = new ReqPartyInvitation();
 		request.nInvitationCuid = nInvitationCuid;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_INVITATION);
-		_funSession.SendMessage(MessageType.REQ_PARTY_INVITATION, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyInvitation);
+		_funSession.SendMessage(MessageType.req_PartyInvitation, fun_message);
 	}
 	
 	// 초대 -> 대기중인 초대 수락
@@ -1690,8 +1690,8 @@ public class GameClient
 		request.nPartyId = nPartyId;
 		request.isApply = isApply;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_INVITATION_APPLY);
-		_funSession.SendMessage(MessageType.REQ_PARTY_INVITATION_APPLY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyInvitationApply);
+		_funSession.SendMessage(MessageType.req_PartyInvitationApply, fun_message);
 	}
 	
 	// 닉네임으로 파티 정보 가져오기
@@ -1700,16 +1700,16 @@ public class GameClient
 		ReqChatingGetPartyId request = new ReqChatingGetPartyId();
 		request.strNick = strNick;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHATING_GET_PARTYID);
-		_funSession.SendMessage(MessageType.REQ_CHATING_GET_PARTYID, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChatingGetPartyId);
+		_funSession.SendMessage(MessageType.req_ChatingGetPartyId, fun_message);
 	}
 
 	// PVP 히스토리 가져오기
 	public void PvPHistory()
 	{
 		ReqPvPHistory request = new ReqPvPHistory();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PVP_HISTORY);
-		_funSession.SendMessage(MessageType.REQ_PVP_HISTORY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PvPHistory);
+		_funSession.SendMessage(MessageType.req_PvPHistory, fun_message);
 	}
 
 	// 조합 이벤트 보상받기
@@ -1719,8 +1719,8 @@ public class GameClient
 		request.nRecipeId = nRecipeId;
 		request.nCount = nCount;
 
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_RECIPE_EVENT_REWARD);
-		_funSession.SendMessage(MessageType.REQ_RECIPE_EVENT_REWARD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_EventCombinationReward);
+		_funSession.SendMessage(MessageType.req_EventCombinationReward, fun_message);
 	}
 	
 	// 파티 초대 신청 거부 옵션
@@ -1729,8 +1729,8 @@ public class GameClient
 		ReqPartyInvitationOption request = new ReqPartyInvitationOption();
 		request.isApply = isApply;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PARTY_INVITATION_OPTION);
-		_funSession.SendMessage(MessageType.REQ_PARTY_INVITATION_OPTION, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_PartyInvitationOption);
+		_funSession.SendMessage(MessageType.req_PartyInvitationOption, fun_message);
 	}
 
 	// 원스토어 상품 구매 (결제 티켓 발급)
@@ -1739,8 +1739,8 @@ public class GameClient
 		ReqOneStoreCashPaymentTID request = new ReqOneStoreCashPaymentTID();
 		request.nStoreId = nStoreId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ONE_STORE_CASH_PAYMENT_TID);
-		_funSession.SendMessage(MessageType.REQ_ONE_STORE_CASH_PAYMENT_TID, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_OneStoreCashPaymentTID);
+		_funSession.SendMessage(MessageType.req_OneStoreCashPaymentTID, fun_message);
 	}
 	
 	// 원스토어 상품 구매 검증 (결재 티켓 발급 받은 것 검증)
@@ -1754,8 +1754,8 @@ public class GameClient
 		// OneStoreCashPaymentTID.
 		request.nPaymentId = paymentId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_ONE_STORE_CASH_PAYMENT_VERIFY);
-		_funSession.SendMessage(MessageType.REQ_ONE_STORE_CASH_PAYMENT_VERIFY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_OneStoreCashPaymentVerify);
+		_funSession.SendMessage(MessageType.req_OneStoreCashPaymentVerify, fun_message);
 	}
 
 	// IAP 결제 티켓 발급하기
@@ -1767,8 +1767,8 @@ public class GameClient
 		// value.
 		request.nStoreType = nStoreType; // 시도할 상점 type ( 구글, 애플 등 )
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_IAP_ISSUE_TID);
-		_funSession.SendMessage(MessageType.REQ_IAP_ISSUE_TID, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_IAPIssueTID);
+		_funSession.SendMessage(MessageType.req_IAPIssueTID, fun_message);
 	}
 	
 	// IAP 결제하기
@@ -1783,8 +1783,8 @@ public class GameClient
 		// This store type must match the one sent to IAPIssueTID for the same payment.
 		request.nStoreType = nStoreType;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_IAP_VERIFY);
-		_funSession.SendMessage(MessageType.REQ_IAP_VERIFY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_IAPVerify);
+		_funSession.SendMessage(MessageType.req_IAPVerify, fun_message);
 	}
 	
 	// 쿠폰 사용하기
@@ -1793,8 +1793,8 @@ public class GameClient
 		ReqUseCoupon request = new ReqUseCoupon();
 		request.strCoupon = strCoupon;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_USE_COUPON);
-		_funSession.SendMessage(MessageType.REQ_USE_COUPON, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UseCoupon);
+		_funSession.SendMessage(MessageType.req_UseCoupon, fun_message);
 	}
 
 	// 푸쉬키 설정하기
@@ -1806,18 +1806,18 @@ public class GameClient
 		request.nClientType = (uint)eClientType;
 		request.strPushKey = strPushKey;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SET_PUSH_KEY);
-		_funSession.SendMessage(MessageType.REQ_SET_PUSH_KEY, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_SetPushKey);
+		_funSession.SendMessage(MessageType.req_SetPushKey, fun_message);
 	}
 
 	// 핑퐁 부르기
 	public void Ping()
 	{
 		ReqPing request = new ReqPing();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_PING);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_Ping);
 		// This is an application-level ping message, separate from the transport ping set in the
 		// TCP options.
-		_funSession.SendMessage(MessageType.REQ_PING, fun_message);
+		_funSession.SendMessage(MessageType.req_Ping, fun_message);
 	}
 
 	// 닉네임 변경 하기 (아이템 대체)
@@ -1826,8 +1826,8 @@ public class GameClient
 		ReqNickNameChangeUseItem request = new ReqNickNameChangeUseItem();
 		request.strChangeNick = strNewNick;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_NICKNAME_CHANGE_ITEM);
-		_funSession.SendMessage(MessageType.REQ_NICKNAME_CHANGE_ITEM, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_NickNameChangeUseItem);
+		_funSession.SendMessage(MessageType.req_NickNameChangeUseItem, fun_message);
 	}
 
 	// 길드명 변경하기 (아이템 대체)
@@ -1836,8 +1836,8 @@ public class GameClient
 		ReqGuildNameChangeUseItem request = new ReqGuildNameChangeUseItem();
 		request.strGuildName = strNewName;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GUILD_NAME_CHANGE);
-		_funSession.SendMessage(MessageType.REQ_GUILD_NAME_CHANGE, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GuildNameChangeUseItem);
+		_funSession.SendMessage(MessageType.req_GuildNameChangeUseItem, fun_message);
 	}
 
 	// 버프 지우기
@@ -1846,8 +1846,8 @@ public class GameClient
 		ReqRemoveBuff request = new ReqRemoveBuff();
 		request.nRemoveBuffIdx = BuffIdx;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_REMOVE_BUFF);
-		_funSession.SendMessage(MessageType.REQ_REMOVE_BUFF, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RemoveBuff);
+		_funSession.SendMessage(MessageType.req_RemoveBuff, fun_message);
 	}
 
 	// 직업업그레이드 하기
@@ -1856,8 +1856,8 @@ public class GameClient
 		ReqUpgradeClass request = new ReqUpgradeClass();
 		request.nUpgradeClassId = UpgradeClassId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_UPGRADE_CLASS);
-		_funSession.SendMessage(MessageType.REQ_UPGRADE_CLASS, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UpgradeClass);
+		_funSession.SendMessage(MessageType.req_UpgradeClass, fun_message);
 	}
 	
 	// 퀘스트 스크롤 사용하기
@@ -1867,8 +1867,8 @@ public class GameClient
 		request.nItemId = ItemId;
 		request.eQuestScrollType = eQuestScrollType;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_USE_QUEST_SCROLL);
-		_funSession.SendMessage(MessageType.REQ_USE_QUEST_SCROLL, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UseQuestScroll);
+		_funSession.SendMessage(MessageType.req_UseQuestScroll, fun_message);
 	}
 	
 	// 퀘스트 스크롤 대기열 취소하기
@@ -1877,8 +1877,8 @@ public class GameClient
 		ReqCancelQuestScroll request = new ReqCancelQuestScroll();
 		request.nQuestId = QuestId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CANCEL_QUEST_SCROLL);
-		_funSession.SendMessage(MessageType.REQ_CANCEL_QUEST_SCROLL, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_CancelQuestScroll);
+		_funSession.SendMessage(MessageType.req_CancelQuestScroll, fun_message);
 	}
 	
 	// 퀘스트 스크롤 보상받기
@@ -1887,23 +1887,23 @@ public class GameClient
 		ReqScrollQuestReward request = new ReqScrollQuestReward();
 		request.nQuestId = QuestId;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_SCROLL_QUEST_REWARD);
-		_funSession.SendMessage(MessageType.REQ_SCROLL_QUEST_REWARD, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ScrollQuestReward);
+		_funSession.SendMessage(MessageType.req_ScrollQuestReward, fun_message);
 	}
 	
 	// 보스 스테이지 시간 회복
 	public void ChargeSingleStageTime()
 	{
 		ReqChargeSingleStageTime request = new ReqChargeSingleStageTime();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_CHARGE_SINGLESTAGE_TIME);
-		_funSession.SendMessage(MessageType.REQ_CHARGE_SINGLESTAGE_TIME, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_ChargeSingleStageTime);
+		_funSession.SendMessage(MessageType.req_ChargeSingleStageTime, fun_message);	
 	}
 
 	public void TakeGuildMaster()
 	{
 		ReqTakeGuildMaster request = new ReqTakeGuildMaster();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_TAKE_GUILDMASTER);
-		_funSession.SendMessage(MessageType.REQ_TAKE_GUILDMASTER, fun_message);
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_TakeGuildMaster);
+		_funSession.SendMessage(MessageType.req_TakeGuildMaster, fun_message);
 	}
 	
 	// 기타 아이템 갯수 갱신
@@ -1911,8 +1911,8 @@ public class GameClient
 	{
 		ReqOtherItemCountRefresh request = new ReqOtherItemCountRefresh();
 		request.nItemId = nItemId;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_OTHER_ITEM_COUNT_REFRESH);
-		_funSession.SendMessage(MessageType.REQ_OTHER_ITEM_COUNT_REFRESH, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_OtherItemCountRefresh);
+		_funSession.SendMessage(MessageType.req_OtherItemCountRefresh, fun_message);	
 	}
 	
 	// 펫아이템 쓰기
@@ -1920,16 +1920,16 @@ public class GameClient
 	{
 		ReqUsePetItem request = new ReqUsePetItem();
 		request.nItemId = itemId;
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_USE_PETITEM);
-		_funSession.SendMessage(MessageType.REQ_USE_PETITEM, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_UsePetItem);
+		_funSession.SendMessage(MessageType.req_UsePetItem, fun_message);	
 	}
 	
 	// 시드 값 가져오기
 	public void GetSeed()
 	{
 		ReqGetSeed request = new ReqGetSeed();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_GET_SEED);
-		_funSession.SendMessage(MessageType.REQ_GET_SEED, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_GetSeed);
+		_funSession.SendMessage(MessageType.req_GetSeed, fun_message);	
 	}
 	
 	// 다른 유저 위치 조회
@@ -1938,8 +1938,8 @@ public class GameClient
 		ReqFindUserLocation request = new ReqFindUserLocation();
 		request.strTargetNick = strTargetNick;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_FIND_USER_LOCATION);
-		_funSession.SendMessage(MessageType.REQ_FIND_USER_LOCATION, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_FindUserLocation);
+		_funSession.SendMessage(MessageType.req_FindUserLocation, fun_message);	
 	}
 	
 	//복수나로 이동하기
@@ -1951,16 +1951,16 @@ public class GameClient
 	  // The cost type is sent with the target nick and index in one request.
 	  request.eCostType = eCostType;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_REVENGE_TELEPORT);
-		_funSession.SendMessage(MessageType.REQ_REVENGE_TELEPORT, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_RevengeTeleport);
+		_funSession.SendMessage(MessageType.req_RevengeTeleport, fun_message);	
 	}
 	
 	// 경매소 조회
 	public void GetAuctionInfo()
 	{
 		ReqAuctionInfo request = new ReqAuctionInfo();
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_AUCTION_INFO);
-		_funSession.SendMessage(MessageType.REQ_AUCTION_INFO, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_AuctionInfo);
+		_funSession.SendMessage(MessageType.req_AuctionInfo, fun_message);	
 	}
 	
 	// 경매소 입찰
@@ -1971,8 +1971,8 @@ public class GameClient
 		request.AuctionCuid = AuctionCuid;
 		request.TenderValue = TenderValue;
 		
-		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_AUCTION_TENDER);
-		_funSession.SendMessage(MessageType.REQ_AUCTION_TENDER, fun_message);	
+		var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_AuctionTender);
+		_funSession.SendMessage(MessageType.req_AuctionTender, fun_message);	
 	}
 	
 	/// <summary>
@@ -2029,9 +2029,9 @@ public class GameClient
 						// The cookie string comes from the second callback, so REQ_LOGIN is never
 						// sent before the cookie is available.
 						request.strCookie = data.InfoStr; // 쿠키 추가
-						var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.REQ_LOGIN);
+						var fun_message = FunapiMessage.CreateFunMessage(request, MessageType.req_Login);
 
-						_funSession.SendMessage(MessageType.REQ_LOGIN, fun_message);
+						_funSession.SendMessage(MessageType.req_Login, fun_message);
 					});
 				});
 		}
@@ -2223,8 +2223,8 @@ public class GameClient
 		switch (t)
 		{
 			// 이 메시지 목록에 해당하는 메시지들은 제한 시간이 있는 메시지임.
-			case MessageType.RES_USE_POTION:
-			case MessageType.RES_SUMMON_SINGLEELITE:
+			case MessageType.res_UsePotion:
+			case MessageType.res_SummonSingleElite:
 			default: // 타임아웃 시 대기 표시창을 닫음
 				Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
 				break;

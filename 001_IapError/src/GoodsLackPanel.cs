@@ -1,5 +1,4 @@
 using UnityEngine;
-using netDefine;
 
 /// <summary>
 /// Popup shown when a currency is short, optionally offering a shortcut to where it can be earned.

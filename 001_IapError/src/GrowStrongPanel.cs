@@ -1,5 +1,4 @@
 using UnityEngine;
-using netDefine;
 
 /// <summary>
 /// Guide popup with shortcuts to enchant, skills, runes and the shop for getting stronger.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using darkload_game;
 
 /// <summary>
 /// Confirmation popup shown before creating a guild, with name, level limit, join rule and emblem.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ContentsLowData;
+using static ContentsLowData;
 
 /// <summary>
 /// 길드 던전 레디 패널

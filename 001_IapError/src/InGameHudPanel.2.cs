@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Spine;
 using System.Collections.Generic;
 
 public partial class InGameHudPanel : UIBasePanel
@@ -419,11 +418,11 @@ public partial class InGameHudPanel : UIBasePanel
         }
         
         
-		SetSlotData(true);
+		SetSlotData(true, null);
 
 		
 
-		PotionUpdate();
+		PotionUpdate(null);
 		SetAutoButton();
 		CameraModeBtn.transform.FindChild("name").GetComponent<UILabel>().text = Immortal<CameraManager>.instance.GetCameraModeName();
 
@@ -522,19 +521,19 @@ public partial class InGameHudPanel : UIBasePanel
 
 		SetUIShowOrHide();
 
-		OnNewPersonMessage();
-		OnMailUpdate();
+		OnNewPersonMessage(null);
+		OnMailUpdate(null);
 
 		InitQuickQustGroup();
 		setWeightDebuff(false);
 		SetActiveBuffDetail(false);
 
-		UpdataQuickSlotLockInfo();
-		UpdateQuickSlotData();
+		UpdataQuickSlotLockInfo(null);
+		UpdateQuickSlotData(null);
 
         StartCoroutine(_IsLoadHud());
 		FadeSprite.gameObject.SetActive(false);
-		OnBossSpawnPercent();
+		OnBossSpawnPercent(null);
 
 		goAreaMonsterAlertPanel.gameObject.SetActive(false);
 
@@ -665,8 +664,8 @@ public partial class InGameHudPanel : UIBasePanel
 		NewMarkQuest.SetActive(tempBool);
 		NewMarkMainMenu.SetActive(tempBool);
 
-		OnNewHudPvpInfoIcon();
-		RefreshGuildMenuDot();
+		OnNewHudPvpInfoIcon(null);
+		RefreshGuildMenuDot(null);
 	}
 
 	bool IsQuestNewMark()

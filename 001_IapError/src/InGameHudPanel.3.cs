@@ -1,4 +1,3 @@
-using DamageNumbersPro;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

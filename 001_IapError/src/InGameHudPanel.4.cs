@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System;
 
 using darkload_common_info;
-using darkload_common_messages;
-using darkload_main_messages;
 using quarotor;
 
 public partial class InGameHudPanel : UIBasePanel {
@@ -732,7 +730,7 @@ public partial class InGameHudPanel : UIBasePanel {
                                 // A currency shortage reported by the server gets the same popup
                                 // as the local check, since balances may have changed between the
                                 // check and the reply.
-                                if (error_check::error_code.SHORTAGE_ASSERT == (error_check::error_code)temp.errCode)
+                                if (darkload_common_info.NetError.NotEnoughMoney == temp.eError)
                                 {
                                     string PopupName = string.Empty;
                                     string msg = string.Format(Immortal<LowDataMgr>.instance.GetLocale(70025).title, UIHelper.GetCostTypeName((eCostType)storeinfo.costType));
@@ -741,7 +739,7 @@ public partial class InGameHudPanel : UIBasePanel {
                                         UIHelper.ShortageToMove((eCostType)storeinfo.costType);
                                     }, null, Immortal<LowDataMgr>.instance.GetLocale(70049).title, Immortal<LowDataMgr>.instance.GetLocale(70005).title, false, true);
                                 }
-                                else if (error_check::error_code.ERR_STORE_ITEM_MONEY == (error_check::error_code)temp.errCode)
+                                else if (darkload_common_info.NetError.StoreItemLimitCountOver == temp.eError)
                                 {
                                     Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70203).title);
                                 }
@@ -789,7 +787,7 @@ public partial class InGameHudPanel : UIBasePanel {
                             {
                                 ResError temp = (darkload_common_info.ResError)message;
 
-                                if (error_check::error_code.SHORTAGE_ASSERT == (error_check::error_code)temp.errCode)
+                                if (darkload_common_info.NetError.NotEnoughMoney == temp.eError)
                                 {
                                     string PopupName = string.Empty;
                                     string msg = string.Format(Immortal<LowDataMgr>.instance.GetLocale(70025).title, UIHelper.GetCostTypeName((eCostType)storeinfo.costType));
@@ -798,7 +796,7 @@ public partial class InGameHudPanel : UIBasePanel {
                                         UIHelper.ShortageToMove((eCostType)storeinfo.costType);
                                     }, null, Immortal<LowDataMgr>.instance.GetLocale(70049).title, Immortal<LowDataMgr>.instance.GetLocale(70005).title, false, true);
                                 }
-                                else if (error_check::error_code.ERR_STORE_ITEM_MONEY == (error_check::error_code)temp.errCode)
+                                else if (darkload_common_info.NetError.StoreItemLimitCountOver == temp.eError)
                                 {
                                     Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70203).title);
                                 }
@@ -845,7 +843,7 @@ public partial class InGameHudPanel : UIBasePanel {
                             {
                                 ResError temp = (darkload_common_info.ResError)message;
 
-                                if (error_check::error_code.SHORTAGE_ASSERT == (error_check::error_code)temp.errCode)
+                                if (darkload_common_info.NetError.NotEnoughMoney == temp.eError)
                                 {
                                     string PopupName = string.Empty;
                                     string msg = string.Format(Immortal<LowDataMgr>.instance.GetLocale(70025).title, UIHelper.GetCostTypeName((eCostType)storeinfo.costType));
@@ -854,7 +852,7 @@ public partial class InGameHudPanel : UIBasePanel {
                                         UIHelper.ShortageToMove((eCostType)storeinfo.costType);
                                     }, null, Immortal<LowDataMgr>.instance.GetLocale(70049).title, Immortal<LowDataMgr>.instance.GetLocale(70005).title, false, true);
                                 }
-                                else if (error_check::error_code.ERR_STORE_ITEM_MONEY == (error_check::error_code)temp.errCode)
+                                else if (darkload_common_info.NetError.StoreItemLimitCountOver == temp.eError)
                                 {
                                     Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70203).title);
                                 }

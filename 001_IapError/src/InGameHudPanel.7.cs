@@ -2,11 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DarkLoad_Client_Define;
 using landario;
-using protocol_game;
-using protocol_game.Utility;
-using UGUI;
 
 public partial class InGameHudPanel : UIBasePanel
 {

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using MessageHandler;
-using TorbeRelUtils;
-using Element;
 using darkload_common_info;
 
 public partial class InGameHudPanel : UIBasePanel

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Element;
 
 /// <summary>
 /// This class has no members.

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Element;
-using MessageHandler;
-using TorbeRelUtils;
 
 /// <summary>
 /// Guide popup for the five infinite-dungeon challenge types. Tabs, image and guide text all follow

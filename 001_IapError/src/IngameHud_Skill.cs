@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using StageInfo;
-using Element;
 using darkload_common_info;
 
 /// <summary>

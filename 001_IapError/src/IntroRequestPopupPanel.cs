@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using MessageHandler;
-using TorbeRelUtils;
-using Element;
 using darkload_common_info;
 
 /// <summary>

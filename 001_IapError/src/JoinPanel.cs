@@ -1,5 +1,4 @@
 using UnityEngine;
-using DarkLoad;
 
 /// <summary>
 /// Sign-up form; the cancel button returns to the login panel.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using DarkLoad;
-using DarkLoad.Data;
 
 /// <summary>
 /// Celebration popup: shows the reached level, plays an effect and sound, then closes itself after

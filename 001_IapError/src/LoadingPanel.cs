@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DarkLoad;
-using DarkLoad.Data;
 
 /// <summary>
 /// Loading screen that picks a random tip for the zone, loads its artwork asynchronously and

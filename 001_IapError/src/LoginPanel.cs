@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using DarkLoad;
 using darkload_common_info;
 using quarotor;
-using DarkLoad.Data;
 
 /// <summary>
 /// Login screen driven by a state machine: touch to start, Google sign-in, terms, auth, server

@@ -88,7 +88,7 @@ public class MClient : Immortal<MClient> {
 
 		// Registered before the AuthClient is built, because the auth reply can arrive as soon as
 		// the connection is created.
-		_recver.AddCBDic( MessageType.kAuthenticationResponse.ToString(), _authentication_cb );
+		_recver.AddCBDic( MessageType.res_Authentication.ToString(), _authentication_cb );
 
 		// Replaces any existing _ac without closing it, so call ClearClient first when retrying
 		// login.
@@ -100,7 +100,7 @@ public class MClient : Immortal<MClient> {
 		// Does nothing when auth is not running, for example after StartGame has closed it, and
 		// then the callback is never registered.
 		if (_ac != null) {
-			_recver.AddCBDic (MessageType.kResServerlist.ToString (), _authentication_cb);
+			_recver.AddCBDic (MessageType.res_ServerListRefresh.ToString (), _authentication_cb);
 			_ac.ServerListRefresh ();
 		}
 	}
@@ -124,14 +124,14 @@ public class MClient : Immortal<MClient> {
 
 		// Registered after the GameClient is created. This still works only if the login reply is
 		// handled after this method returns.
-		_recver.AddCBDic( MessageType.kLoginResponse.ToString(), _login_cb );
+		_recver.AddCBDic( MessageType.res_Login.ToString(), _login_cb );
 	}
 
 	// 캐릭터리스트 얻기
 	public void GetCharList( RecvHandler.MessageHandler _cb = null ) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResCharlist.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_CharList.ToString (), _cb);
 			_gc.GetCharList ();
 		}
 	}
@@ -140,7 +140,7 @@ public class MClient : Immortal<MClient> {
 	public void CreateCharacter ( UInt16 cid, string nick, RecvHandler.MessageHandler _cb = null ) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResCreateCharacter.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_CreateChar.ToString (), _cb);
 			_gc.CreateCharacter ( cid, nick );
 		}
 	}
@@ -149,7 +149,7 @@ public class MClient : Immortal<MClient> {
 	public void DeleteCharacter( UInt64 cuid, RecvHandler.MessageHandler _cb = null ) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResDeleteCharacter.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_DeleteChar.ToString (), _cb);
 			_gc.DeleteCharacter ( cuid );
 		}
 	}
@@ -158,7 +158,7 @@ public class MClient : Immortal<MClient> {
 	public void SelectCharacter(UInt64 cuid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResCharacterSelect.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_SelectChar.ToString (), _cb);
 			_gc.SelectCharacter ( cuid );
 		}
 	}
@@ -167,7 +167,7 @@ public class MClient : Immortal<MClient> {
 	public void EnterStage(UInt32 stageid, landario.StageType type, UInt32 channelno, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResEnterStage.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_EnterStage.ToString (), _cb);
 			// Sends 0 as the monster id, which matches calling the overload below with monsterid
 			// 0.
 			_gc.EnterStage (stageid, type, channelno, 0);
@@ -183,7 +183,7 @@ public class MClient : Immortal<MClient> {
 
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResEnterStage.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_EnterStage.ToString(), _cb);
             _gc.EnterStage(stageid, type, channelno, monsterid);
         }
     }
@@ -192,7 +192,7 @@ public class MClient : Immortal<MClient> {
     public void ChannelInfo(uint stageid, landario.StageType type, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResChannelInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_ChannelInfo.ToString (), _cb);
 			_gc.ChannelInfo (stageid, type);
 		}
 	}
@@ -201,7 +201,7 @@ public class MClient : Immortal<MClient> {
 	public void UseSkill(UInt32 caster_suid, UInt32 skillid, UInt32 notiid, List<UInt32> listTarget, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResUseSkill.ToString (), _cb);
+			_recver.AddCBDic (MessageType.noti_UseSkill.ToString (), _cb);
 			_gc.UseSkill (caster_suid, skillid, notiid, listTarget);
 		}
 	}
@@ -210,7 +210,7 @@ public class MClient : Immortal<MClient> {
 	public void EquipItem(eEquipMountSlot slot, ulong equipIuid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResEquipItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_Equip.ToString (), _cb);
 			// The UI-side slot enum is converted to the protocol's slot type before sending.
 			_gc.EquipItem(NetData.convertEquipMountSlot(slot), equipIuid);
 		}
@@ -220,7 +220,7 @@ public class MClient : Immortal<MClient> {
 	public void UnEquipItem(ulong unequipIuid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResUnEquipItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_UnEquip.ToString (), _cb);
 			_gc.UnEquipItem (unequipIuid);
 		}
 	}
@@ -229,7 +229,7 @@ public class MClient : Immortal<MClient> {
 	public void EquipRune(UInt64 equipiuid, landario.RuneSlotType slottype, UInt32 slot, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResRuneEquip.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_RuneEquip.ToString (), _cb);
 			_gc.EquipRune (equipiuid, slottype, slot);
 		}
 	}
@@ -238,7 +238,7 @@ public class MClient : Immortal<MClient> {
 	public void UnEquipRune(UInt64 unequipiuid, landario.RuneSlotType slottype, UInt32 itemid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResRuneUnequip.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_UnRuneEquip.ToString (), _cb);
 			_gc.UnEquipRune (unequipiuid, slottype, itemid);
 		}
 	}
@@ -247,7 +247,7 @@ public class MClient : Immortal<MClient> {
 	public void ComposeRune(List<UInt64> listMaterial, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResRuneCompose.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_RuneCompose.ToString (), _cb);
 			_gc.ComposeRune (listMaterial);
 		}
 	}
@@ -257,7 +257,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if(_gc != null)
 		{
-			_recver.AddCBDic (MessageType.kResRunePremiumSlotOpen.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_RunePremiumSlotOpen.ToString (), _cb);
 			_gc.RunePremiumSlotOpen(premiumslotnum, slottype);
 		}
 	}
@@ -269,7 +269,7 @@ public class MClient : Immortal<MClient> {
     public void BuyStoreItem(UInt32 storeId, UInt32 count, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResBuyStoreItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_BuyStoreItem.ToString (), _cb);
 			_gc.BuyStoreItem (storeId, count);
 		}
 	}
@@ -278,7 +278,7 @@ public class MClient : Immortal<MClient> {
     public void ExtractionItem(List<UInt64> listIuid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResExtractionItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_ExtractionItem.ToString (), _cb);
 			_gc.ExtractionItem (listIuid);
 		}
 	}
@@ -287,7 +287,7 @@ public class MClient : Immortal<MClient> {
     public void SellItem(List<landario.SellItemInfo> listSellItem, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResSellItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_SellItem.ToString (), _cb);
 			_gc.SellItem (listSellItem);
 		}
 	}
@@ -296,7 +296,7 @@ public class MClient : Immortal<MClient> {
     public void EnchantItem(List<UInt64> listIuid, UInt32 enchantItemId, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResEnchantItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_EnchantItem.ToString (), _cb);
 			_gc.EnchantItem (listIuid, enchantItemId);
 		}
 	}
@@ -309,7 +309,7 @@ public class MClient : Immortal<MClient> {
             if (itemid == 1501003) Immortal<SoundHelper>.instance.PlaySound("pc_transform", "UI", 1f);
 			// The sound check above runs only when _gc exists, so no sound plays while
 			// disconnected.
-			_recver.AddCBDic (MessageType.kResUsePotion.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_UsePotion.ToString (), _cb);
 			_gc.UsePotion (suid, itemid, subdata, count);
 		}
 	}
@@ -318,7 +318,7 @@ public class MClient : Immortal<MClient> {
 	public void UpgradeItem(UInt64 iuid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResUpgradeItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_UpgradeItem.ToString (), _cb);
 			_gc.UpgradeItem (iuid);
 		}
 	}
@@ -327,7 +327,7 @@ public class MClient : Immortal<MClient> {
 	public void UpgradeSkillLv(UInt32 skillid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResUpgradeSkillLv.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_UpgradeSkillLv.ToString (), _cb);
 			_gc.UpgradeSkillLv(skillid);
 		}
 	}
@@ -336,7 +336,7 @@ public class MClient : Immortal<MClient> {
 	public void UpgradeSkillPassiveLv(UInt32 skillpassiveid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResUpgradeSkillPassiveLv.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_UpgradeSkillPassiveLv.ToString (), _cb);
 			_gc.UpgradeSkillPassiveLv(skillpassiveid);
 		}
 	}
@@ -345,7 +345,7 @@ public class MClient : Immortal<MClient> {
 	public void BlessItem(UInt64 iuid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResBlessItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_BlessItem.ToString (), _cb);
 			_gc.BlessItem (iuid);
 		}
 	}
@@ -354,7 +354,7 @@ public class MClient : Immortal<MClient> {
 	public void SummonSingleElite(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResSummonSingleElite.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_SummonSingleElite.ToString (), _cb);
 			_gc.SummonSingleElite ();
 		}
 	}
@@ -363,7 +363,7 @@ public class MClient : Immortal<MClient> {
 	public void EnterDungeon(UInt32 dungeonid, bool usecost = false, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResEnterDungeon.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_EnterDungeon.ToString (), _cb);
 			_gc.EnterDungeon (dungeonid, usecost);
 		}
 	}
@@ -373,7 +373,7 @@ public class MClient : Immortal<MClient> {
     {
 		if (_gc != null) 
         {
-			_recver.AddCBDic (MessageType.kResEnterDungeon.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_EnterDungeon.ToString (), _cb);
 			_gc.EnterDungeon (dungeonid, nmembercuid);
 		}
 	}
@@ -382,7 +382,7 @@ public class MClient : Immortal<MClient> {
 	public void StartDungeon(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResStartDungeon.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_StartDungeon.ToString (), _cb);
 			_gc.StartDungeon ();
 		}
 	}
@@ -391,7 +391,7 @@ public class MClient : Immortal<MClient> {
 	public void RewardInfinityDungeon(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic(MessageType.kResRewardInfinityDungeon.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_RewardInfinityDungeon.ToString(), _cb);
 			_gc.RewardInfinityDungeon();
 		}
 	}
@@ -423,15 +423,15 @@ public class MClient : Immortal<MClient> {
 
 		// Builds and sends the message directly on the session instead of through a GameClient
 		// wrapper. No reply callback is registered.
-		FunMessage fun_message = FunapiMessage.CreateFunMessage( info, MessageType.kReqSavePosition );
-		_gc._funSession.SendMessage( MessageType.kReqSavePosition, fun_message );
+		FunMessage fun_message = FunapiMessage.CreateFunMessage( info, MessageType.req_SavePosition );
+		_gc._funSession.SendMessage( MessageType.req_SavePosition, fun_message );
 	}
 
 	// 진입
 	public void EnterNetworkRoom(landario.RoomType type, RecvHandler.MessageHandler _cb = null, UInt32 channelno = 0, UInt32 contentsid = 0) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResEnterRoom.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_EnterRoom.ToString (), _cb);
 			_gc.EnterRoom (type, channelno, contentsid);
 		}
 	}
@@ -440,7 +440,7 @@ public class MClient : Immortal<MClient> {
 	public void LoadingComplete(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResLoadingCompleteNetworkRoom.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_LoadingComplete.ToString (), _cb);
 			_gc.LoadingCompleteNetworkRoom ();
 		}
 	}
@@ -449,7 +449,7 @@ public class MClient : Immortal<MClient> {
 	public void LeaveNetworkRoom(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResLeaveRoom.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_LeaveRoom.ToString (), _cb);
 			_gc.LeaveRoom ();
 		}
 	}
@@ -466,7 +466,7 @@ public class MClient : Immortal<MClient> {
 	public void Revival(landario.RevivalType type, landario.CostType cost_type, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResRevival.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_Revival.ToString (), _cb);
 			_gc.Revival (type, cost_type);
 		}
 	}
@@ -481,11 +481,11 @@ public class MClient : Immortal<MClient> {
 
 			info.isUseCost = usecost;
 
-			FunMessage fun_message = FunapiMessage.CreateFunMessage( info, MessageType.kReqMatchBlizzardField );
-			_gc._funSession.SendMessage( MessageType.kReqMatchBlizzardField, fun_message );
+			FunMessage fun_message = FunapiMessage.CreateFunMessage( info, MessageType.req_MatchBlizzardField );
+			_gc._funSession.SendMessage( MessageType.req_MatchBlizzardField, fun_message );
 			// Registered after sending. The callback fires when a match is found, not when the
 			// request is acknowledged.
-			_recver.AddCBDic (MessageType.kResMatchSuccessBlizzardField.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MatchBlizzardField.ToString (), _cb);
 		}
 	}
 
@@ -496,8 +496,8 @@ public class MClient : Immortal<MClient> {
 			// Sent directly on the session with no callback registered, so _cb is never used here.
 			quarotor.ReqMatchCancelBlizzardField info = new quarotor.ReqMatchCancelBlizzardField ();
 
-			FunMessage fun_message = FunapiMessage.CreateFunMessage( info, MessageType.kReqMatchCancelBlizzardField );
-			_gc._funSession.SendMessage( MessageType.kReqMatchCancelBlizzardField, fun_message );
+			FunMessage fun_message = FunapiMessage.CreateFunMessage( info, MessageType.req_MatchCancelBlizzardField );
+			_gc._funSession.SendMessage( MessageType.req_MatchCancelBlizzardField, fun_message );
 		}
 	}
 	#endregion // Network Room
@@ -509,7 +509,7 @@ public class MClient : Immortal<MClient> {
 		if (_gc != null) {
 			// The callback waits for the match-success reply, which may come long after the
 			// request.
-			_recver.AddCBDic (MessageType.kResMatchSuccessAbyss.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MatchAbyss.ToString (), _cb);
 			_gc.TryMatchingAbyss (usecost);
 		}
 	}
@@ -520,7 +520,7 @@ public class MClient : Immortal<MClient> {
 		if (_gc != null) {
 			// The cancel reply has its own key, so a pending match-success callback stays
 			// registered after a cancel.
-			_recver.AddCBDic (MessageType.kResMatchCancelAbyss.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MatchCancelAbyss.ToString (), _cb);
 			_gc.CancelMatchingAbyss ();
 		}
 	}
@@ -529,7 +529,7 @@ public class MClient : Immortal<MClient> {
 	public void AuctionAbyss(UInt32 bidding, RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResAuctionAbyss.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_AuctionAbyss.ToString (), _cb);
 			_gc.AuctionAbyss (bidding);
 		}
 	}
@@ -540,7 +540,7 @@ public class MClient : Immortal<MClient> {
 	public void ChampionBridgeTargetList(RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResChballengeUserInfoChampionBridge.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_ChampionBridgeTargetList.ToString (), _cb);
 			_gc.ChampionBridgeTargetList ();
 		}
 	}
@@ -550,7 +550,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null) {
 			// usecost selects whether this challenge is paid for instead of using a free attempt.
-			_recver.AddCBDic (MessageType.kResTryChallengeChampionBridge.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_ChampionBridge.ToString (), _cb);
 			_gc.ChampionBridge (targetCuid, usecost);
 		}
 	}
@@ -559,7 +559,7 @@ public class MClient : Immortal<MClient> {
 	public void StartChampionBridge(RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResChampionBridgeStart.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_ChampionBridgeStart.ToString (), _cb);
 			_gc.StartChampionBridge ();
 		}
 	}
@@ -568,7 +568,7 @@ public class MClient : Immortal<MClient> {
 	public void GetChampionBridgeHistory(RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResChampionBridgeResult.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_ChampionBridgeHistory.ToString (), _cb);
 			_gc.GetChampionBridgeHistory ();
 		}
 	}
@@ -577,7 +577,7 @@ public class MClient : Immortal<MClient> {
 	public void RewardChampionBridge(RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResRewardChampionBridge.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_RewardChampionBridge.ToString (), _cb);
 			_gc.RewardChampionBridge ();
 		}
 	}
@@ -590,7 +590,7 @@ public class MClient : Immortal<MClient> {
 	public void GetMailInfo(RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResMailServerInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MailInfo.ToString (), _cb);
 			_gc.GetMailInfo ();
 		}
 	}
@@ -601,7 +601,7 @@ public class MClient : Immortal<MClient> {
 	public void MailUpdateInfo(UInt64 mailid, landario.MailStateType updatestatetype, RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResMailUpdateInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MailInfoUpdate.ToString (), _cb);
 			_gc.MailUpdateInfo (mailid, updatestatetype);
 		}
 	}
@@ -613,7 +613,7 @@ public class MClient : Immortal<MClient> {
 	public void MailAllUpdateInfo(landario.MailStateType updatestatetype, RecvHandler.MessageHandler _cb = null)
 	{
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResMailAllUpdateInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MailInfoAllUpdate.ToString (), _cb);
 			_gc.MailAllUpdateInfo (updatestatetype);
 		}
 	}
@@ -624,7 +624,7 @@ public class MClient : Immortal<MClient> {
 	public void QuestReward(UInt32 questid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResQuestReward.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_QuestReward.ToString (), _cb);
 			_gc.QuestReward (questid);
 		}
 	}
@@ -633,7 +633,7 @@ public class MClient : Immortal<MClient> {
 	public void QuestDailyReward(UInt64 quid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResQuestDailyReward.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_QuestDailyReward.ToString (), _cb);
 			_gc.QuestDailyReward(quid);
 		}
 	}
@@ -642,7 +642,7 @@ public class MClient : Immortal<MClient> {
 	public void MissionDailyReward(UInt64 muid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResMissionDailyReward.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MissionDailyReward.ToString (), _cb);
 			_gc.MissionDailyReward (muid);
 		}
 	}
@@ -651,7 +651,7 @@ public class MClient : Immortal<MClient> {
 	public void MissionDailyRefresh(UInt64 muid, bool isFreeRefresh, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResMissionDailyRefresh.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_MissionDailyRefresh.ToString (), _cb);
 			_gc.MissionDailyRefresh(muid, isFreeRefresh);
 		}
 	}
@@ -662,7 +662,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildCreate(string strname, UInt32 nemblem, UInt32 nbackground, landario.GuildAcceptCaseType eacceptcase, UInt32 nchecklv, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildCreate.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildCreate.ToString (), _cb);
 			_gc.GuildCreate(strname, nemblem, nbackground, eacceptcase, nchecklv);
 		}
 	}
@@ -671,7 +671,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildDelete(UInt64 nguildid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildDelete.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildDelete.ToString (), _cb);
 			_gc.GuildDelete (nguildid);
 		}
 	}
@@ -680,7 +680,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildAddMember(UInt64 nguildid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildAddMember.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildAddMember.ToString (), _cb);
 			_gc.GuildAddMember (nguildid);
 		}
 	}
@@ -689,7 +689,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildMemberOrderOut(UInt64 nguildid, UInt64 nmembercuid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildMemberOrderOut.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildMemberOrderOut.ToString (), _cb);
 			_gc.GuildMemberOrderOut(nguildid, nmembercuid);
 		}
 	}
@@ -698,7 +698,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildLeave(UInt64 nguildid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildLeave.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildLeave.ToString (), _cb);
 			_gc.GuildLeave (nguildid);
 		}
 	}
@@ -709,7 +709,7 @@ public class MClient : Immortal<MClient> {
 		// nlastseedcount is passed straight to the server, which uses it as a paging cursor for
 		// the ranking list.
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildRanking.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildRanking.ToString (), _cb);
 			_gc.GuildRanking (nlastseedcount);
 		}
 	}
@@ -719,7 +719,7 @@ public class MClient : Immortal<MClient> {
 
 		// Uses the same cursor parameter as GuildRanking, but with a different reply key.
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildRecommendation.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildRecommendation.ToString (), _cb);
 			_gc.GuildRecommendation (nlastseedcount);
 		}
 	}
@@ -728,7 +728,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildMemberInfo(UInt64 nguildid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildMemberInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildMemberInfo.ToString (), _cb);
 			_gc.GuildMemberInfo (nguildid);
 		}
 	}
@@ -737,7 +737,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildNoticeUpdate(UInt64 nguildid, string strnotice, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildNoticeUpdate.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildNotice.ToString (), _cb);
 			_gc.GuildNoticeUpdate (nguildid, strnotice);
 		}
 	}
@@ -746,7 +746,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildMemberManagement(UInt64 nmemberid, landario.GuildPositionType epositiontype, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildMemberManagement.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildMemberManagement.ToString (), _cb);
 			_gc.GuildMemberManagement(nmemberid, epositiontype);
 		}
 	}
@@ -755,7 +755,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildMemberAttendance(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildMemberAttendance.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildMemberAttendance.ToString (), _cb);
 			_gc.GuildMemberAttendance ();
 		}
 	}
@@ -764,7 +764,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildAttendanceReward(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildAttendanceReward.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildAttendanceReward.ToString (), _cb);
 			_gc.GuildAttendanceReward ();
 		}
 	}
@@ -773,7 +773,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildDonation(UInt32 ngold, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildDonation.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildDonation.ToString (), _cb);
 			_gc.GuildDonation(ngold);
 		}
 	}
@@ -782,7 +782,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildMaxDonationRefresh(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildMaxDonationRefresh.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildMaxDonationRefresh.ToString (), _cb);
 			_gc.GuildMaxDonationRefresh();
 		}
 	}
@@ -791,7 +791,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildMainInfo(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildMainInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildMainInfo.ToString (), _cb);
 			_gc.GuildMainInfo ();
 		}
 	}
@@ -800,7 +800,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildNoticeBoardAdd(string strnotice, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildNoticeBoardAdd.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildNoticeBoard.ToString (), _cb);
 			_gc.GuildNoticeBoardAdd (strnotice);
 		}
 	}
@@ -809,7 +809,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildNoticeBoardDelete(UInt64 nnoticeid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildNoticeBoardAdd.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildNoticeBoard.ToString (), _cb);
 			_gc.GuildNoticeBoardDelete(nnoticeid);
 		}
 	}
@@ -818,7 +818,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildNoticeBoardUpdate(UInt64 nnoticeid, string strnotice, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildNoticeBoardAdd.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildNoticeBoard.ToString (), _cb);
 			_gc.GuildNoticeBoardUpdate (nnoticeid, strnotice);
 		}
 	}
@@ -827,7 +827,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildNoticeBoardSelect(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildNoticeBoardAdd.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildNoticeBoard.ToString (), _cb);
 			_gc.GuildNoticeBoardSelect ();
 		}
 	}
@@ -836,7 +836,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildHistorySelect(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildHistorySelect.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildHistory.ToString (), _cb);
 			_gc.GuildHistorySelect();
 		}
 	}
@@ -845,7 +845,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildBuffList(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildBuffList.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildBuffList.ToString (), _cb);
 			_gc.GuildBuffList();
 		}
 	}
@@ -854,7 +854,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildBuffLvUp(UInt32 buffid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildBuffLvUp.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildBuffLvUp.ToString (), _cb);
 			_gc.GuildBuffLvUp(buffid);
 		}
 	}
@@ -863,7 +863,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildBuffBuy(UInt32 buffid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildBuffBuy.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildBuffBuy.ToString (), _cb);
 			_gc.GuildBuffBuy(buffid);
 		}
 	}
@@ -872,7 +872,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildLvUp(RecvHandler.MessageHandler _cb = null) {
 
         if (null != _gc) {
-            _recver.AddCBDic(MessageType.kResGuildLvUp.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_GuildLvUp.ToString(), _cb);
             _gc.GuildLvUp();
         }
 	}
@@ -881,7 +881,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildJoinCheckUpdate(UInt32 nchecklv, landario.GuildAcceptCaseType eacceptcase, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildJoinCheckUpdate.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildJoinCheckUpdate.ToString (), _cb);
 			_gc.GuildJoinCheckUpdate (nchecklv, eacceptcase);
 		}
 	}
@@ -890,7 +890,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildStandByJoin(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildStandByJoin.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildStandByJoin.ToString (), _cb);
 			_gc.GuildStandByJoin ();
 		}
 	}
@@ -902,7 +902,7 @@ public class MClient : Immortal<MClient> {
 	public void Chating(landario.ChatType etype, string strmessage, string strrecvernickname, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResDefaultChating.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_Chating.ToString (), _cb);
 			_gc.Chating (etype, strmessage, strrecvernickname);
 		}
 	}
@@ -911,7 +911,7 @@ public class MClient : Immortal<MClient> {
 	public void ChatingRoomOut(string strrecvernickname, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResDefaultChatRoomOut.ToString (), _cb);
+			_recver.AddCBDic (MessageType.noti_ChatingRoomOut.ToString (), _cb);
 			_gc.ChatingRoomOut (strrecvernickname);
 		}
 	}
@@ -920,7 +920,7 @@ public class MClient : Immortal<MClient> {
 	public void PersonChatInfo(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResPersonChatInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_PersonChatInfo.ToString (), _cb);
 			_gc.PersonChatInfo();
 		}
 	}
@@ -929,7 +929,7 @@ public class MClient : Immortal<MClient> {
 	public void PersonChatSearch(string strnickname, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResPersonChatSearch.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_PersonChatSearch.ToString (), _cb);
 			_gc.PersonChatSearch (strnickname);
 		}
 	}
@@ -938,7 +938,7 @@ public class MClient : Immortal<MClient> {
 	public void PersonChatList(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResPersonChatList.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_PersonChatList.ToString (), _cb);
 			_gc.PersonChatList ();
 		}
 	}
@@ -948,7 +948,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildSearchByName(string strname, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildSearchByName.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildSearchByName.ToString (), _cb);
 			_gc.GuildSearchByName (strname);
 		}
 	}
@@ -957,7 +957,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildDungeonMemberInfo(UInt64 nmemberid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildDungeonMemberInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildDungeonMemberInfo.ToString (), _cb);
 			_gc.GuildDungeonMemberInfo (nmemberid);
 		}
 	}
@@ -966,7 +966,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildDungeonSimpleClear(UInt32 ndungeonid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildDungeonSimpleClear.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildDungeonSimpleClear.ToString (), _cb);
 			_gc.GuildDungeonSimpleClear (ndungeonid);
 		}
 	}
@@ -975,7 +975,7 @@ public class MClient : Immortal<MClient> {
 	public void StepClearStoryDungeon(UInt16 step, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResStepClearStoryDungeon.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_StepClearStoryDungeon.ToString (), _cb);
 			_gc.StepClearStoryDungeon(step);
 		}
 	}
@@ -984,7 +984,7 @@ public class MClient : Immortal<MClient> {
 	public void SweepStoryDungeon(UInt32 chapterid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResSweepStoryDungeon.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_SweepStoryDungeon.ToString (), _cb);
 			_gc.SweepStoryDungeon (chapterid);
 		}
 	}
@@ -993,7 +993,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildQuestInfo(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildQuestInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildQuestInfo.ToString (), _cb);
 			_gc.GuildQuestInfo ();
 		}
 	}
@@ -1002,7 +1002,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildQuestReward(UInt32 nquestid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildQuestReward.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildQuestReward.ToString (), _cb);
 			_gc.GuildQuestReward (nquestid);
 		}
 	}
@@ -1011,7 +1011,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildIconChange(UInt32 nemblem, UInt32 nbackground, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildIconChange.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildIconChange.ToString (), _cb);
 			_gc.GuildIconChange (nemblem, nbackground);
 		}
 	}
@@ -1020,7 +1020,7 @@ public class MClient : Immortal<MClient> {
 	public void GuildStandByJoinCancle(UInt64 nguildid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildStandByJoinCancle.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildStandByJoinCancle.ToString (), _cb);
 			_gc.GuildStandByJoinCancle (nguildid);
 		}
 	}
@@ -1029,7 +1029,7 @@ public class MClient : Immortal<MClient> {
 	public void GetGuildRaidInfo(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildRaidInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildRaidInfo.ToString (), _cb);
 			_gc.GetGuildRaidInfo ();
 		}
 	}
@@ -1038,7 +1038,7 @@ public class MClient : Immortal<MClient> {
 	public void GetGuildRaidRankingInfo(RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGuildRaidRankingInfo.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_GuildRaidRankingInfo.ToString (), _cb);
 			_gc.GetGuildRaidRankingInfo ();
 		}
 	}
@@ -1048,7 +1048,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResWorldBossChannel.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_WorldBossChannel.ToString(), _cb);
             _gc.GetWorldBossChannel();
         }
     }
@@ -1058,7 +1058,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResWorldBossInfo.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_WorldBossInfo.ToString(), _cb);
             _gc.GetWorldBossInfo( ContentsId );
         }
     }
@@ -1067,7 +1067,7 @@ public class MClient : Immortal<MClient> {
 	public void TeleportCharacter(Vector3 position, float angle, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResGmCommandCharacterMove.ToString (), _cb);
+			_recver.AddCBDic (MessageType.noti_TeleportCharacter.ToString (), _cb);
 			_gc.TeleportCharacter(position, angle);
 		}
 	}
@@ -1077,7 +1077,7 @@ public class MClient : Immortal<MClient> {
 		if (_gc != null)
 		{
 			// Registers a null callback, so the reply reaches no caller code through this path.
-			_recver.AddCBDic(MessageType.kResReloadTable.ToString(), null);
+			_recver.AddCBDic(MessageType.res_ReloadTable.ToString(), null);
 			_gc.ReloadTable();
 		}
 	}
@@ -1087,7 +1087,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResCashPayment.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_CashPayment.ToString(), _cb);
             _gc.CashPayment(ncash);
         }
     }
@@ -1107,7 +1107,7 @@ public class MClient : Immortal<MClient> {
     public void EllaBlessBuy(UInt32 nblessid, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResEllaBlessBuy.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_EllaBlessBuy.ToString (), _cb);
 			_gc.EllaBlessBuy(nblessid);
 		}
 	}
@@ -1116,7 +1116,7 @@ public class MClient : Immortal<MClient> {
 	public void UseEllaBlessItem(UInt32 nitemid, UInt32 ncount, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResEllaBlessItemUse.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_UseEllaBlessItem.ToString (), _cb);
 			_gc.UseEllaBlessItem (nitemid, ncount);
 		}
 	}
@@ -1125,7 +1125,7 @@ public class MClient : Immortal<MClient> {
 	public void InStroageItem(landario.ItemType etype, UInt32 nitemid, UInt64 niuid, UInt32 ncount, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResInStroageItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_InStroageItem.ToString (), _cb);
 			_gc.InStroageItem (etype, nitemid, niuid, ncount);
 		}
 	}
@@ -1134,7 +1134,7 @@ public class MClient : Immortal<MClient> {
 	public void OutStroageItem(landario.ItemType etype, UInt32 nitemid, UInt64 niuid, UInt32 ncount, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResOutStroageItem.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_OutStroageItem.ToString (), _cb);
 			_gc.OutStroageItem (etype, nitemid, niuid, ncount);
 		}
 	}
@@ -1143,7 +1143,7 @@ public class MClient : Immortal<MClient> {
 	public void RuneChange(List<UInt64> listMaterial, RecvHandler.MessageHandler _cb = null) {
 
 		if (_gc != null) {
-			_recver.AddCBDic (MessageType.kResRuneChange.ToString (), _cb);
+			_recver.AddCBDic (MessageType.res_RuneChange.ToString (), _cb);
 			_gc.RuneChange (listMaterial);
 		}
 	}
@@ -1152,7 +1152,7 @@ public class MClient : Immortal<MClient> {
     public void CostumeEquip (uint nItemId, RecvHandler.MessageHandler _cb = null) {
 
         if (_gc != null) {
-            _recver.AddCBDic(MessageType.kResCostumeEquip.ToString(), _cb);
+            _recver.AddCBDic(MessageType.noti_Costume.ToString(), _cb);
             _gc.CostumeEquip( nItemId );
         }
     }
@@ -1161,7 +1161,7 @@ public class MClient : Immortal<MClient> {
     public void CostumeUnEquip (uint nItemId, RecvHandler.MessageHandler _cb = null) {
 
         if (_gc != null) {
-            _recver.AddCBDic(MessageType.kResCostumeEquip.ToString(), _cb);
+            _recver.AddCBDic(MessageType.noti_Costume.ToString(), _cb);
             _gc.CostumeUnEquip( nItemId );
         }
     }
@@ -1171,7 +1171,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResTutorialComplete.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_TutorialComplete.ToString(), _cb);
             _gc.TutorialComplete(nTutorialId);
         }
     }
@@ -1181,7 +1181,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResTutorialComplete.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_TutorialComplete.ToString(), _cb);
 
             _gc.GuildTest(nLv);
         }
@@ -1192,7 +1192,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResEventRelayInfo.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_EventRelayInfo.ToString(), _cb);
             _gc.EventRelayInfo();
         }
     }
@@ -1202,7 +1202,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResEventRelayReward.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_EventRelayReward.ToString(), _cb);
             _gc.EventRelayReward();
         }
     }
@@ -1212,7 +1212,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResEventRelayAllReward.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_EventRelayAllReward.ToString(), _cb);
             _gc.EventRelayAllReward();
         }
     }
@@ -1222,7 +1222,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResBlockListAdd.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_BlockListAdd.ToString(), _cb);
             _gc.BlockListAdd( strBlockNickName );
         }
     }
@@ -1232,7 +1232,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResBlockListDelete.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_BlockListDelete.ToString(), _cb);
             _gc.BlockListDelete( strBlockNickName );
         }
     }
@@ -1243,7 +1243,7 @@ public class MClient : Immortal<MClient> {
         {
             // Keyed on the request type name rather than a response name. The callback fires only
             // if the reply is dispatched under that same name.
-            _recver.AddCBDic(MessageType.kReqFirstPetUpdate.ToString(), _cb);
+            _recver.AddCBDic(MessageType.noti_FirstPetUpdate.ToString(), _cb);
             _gc.FirstPetUpdate(nPetId);
         }
     }
@@ -1253,7 +1253,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPersonChatReadUpdate.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PersonChatReadInfoUpdate.ToString(), _cb);
             _gc.PersonChatReadInfoUpdate(nSenderCuid);
         }
     }
@@ -1263,7 +1263,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResEnterDungeonFreeTicketBuy.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_EnterDungeonFreeTicketBuy.ToString(), _cb);
             _gc.EnterDungeonFreeTicketBuy(eType, nBuyCount);
         }
     }
@@ -1273,7 +1273,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResOpenStageByRuby.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_OpenEliteStageByRuby.ToString(), _cb);
             _gc.OpenEliteStageByRuby(stageid);
         }
     }
@@ -1283,7 +1283,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResStageMonsterKillCount.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_StageMonsterKillCount.ToString(), _cb);
             _gc.StageMonsterKillCount(stageid);
         }
     }
@@ -1293,7 +1293,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResUseMakeDesign.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_UseMakeDesign.ToString(), _cb);
             _gc.UseMakeDesign(nDesignId, nCount);
         }
     }
@@ -1303,7 +1303,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResAlchemyMakeItem.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_AlchemyMakeItem.ToString(), _cb);
             _gc.AlchemyMakeItem(nAlchemyMakeId, nCount);
         }
     }
@@ -1313,7 +1313,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResComposeMakeItem.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ComposeMakeItem.ToString(), _cb);
             _gc.ComposeMakeItem(nComposeMakeId, nIuid);
         }
     }
@@ -1323,7 +1323,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResQuickSlotAdd.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_QuickSlotAdd.ToString(), _cb);
             _gc.QuickSlotAdd(nSlotNum);
         }
     }
@@ -1333,7 +1333,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResQuickSlotItemUpdate.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_QuickSlotItemUpdate.ToString(), _cb);
             _gc.QuickSlotItemUpdate(nSlotNum, nItemId);
         }
     }
@@ -1345,7 +1345,7 @@ public class MClient : Immortal<MClient> {
         {
             // 튜토리얼 변신포션 효과음
             if (itemid == 1501003) Immortal<SoundHelper>.instance.PlaySound("pc_transform", "UI", 1f);
-            _recver.AddCBDic(MessageType.kResTutorialUsePotion.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_TutorialUsePotion.ToString(), _cb);
             _gc.TutorialUsePotion(suid, itemid, subdata, count);
         }
     }
@@ -1354,7 +1354,7 @@ public class MClient : Immortal<MClient> {
     public void RewardColosseum(RecvHandler.MessageHandler _cb = null) {
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kResRewardColosseum.ToString(), _cb); 
+			_recver.AddCBDic(MessageType.res_RewardColosseum.ToString(), _cb); 
 			_gc.RewardColosseum();
 		}
 	}
@@ -1366,7 +1366,7 @@ public class MClient : Immortal<MClient> {
         {
             // All ranking types share one reply key, so only the latest callback is kept when
             // several lists are requested at once.
-            _recver.AddCBDic(MessageType.kResRankingList.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_Ranking.ToString(), _cb);
             _gc.Ranking( type, subdata );
         }
     }
@@ -1375,7 +1375,7 @@ public class MClient : Immortal<MClient> {
     public void SetPushState(Boolean agree_normal_push, Boolean agree_night_push, RecvHandler.MessageHandler _cb = null) {
 
         if (_gc != null) {
-            _recver.AddCBDic(MessageType.kResPushChange.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_SetPushState.ToString(), _cb);
             _gc.SetPushState(agree_normal_push, agree_night_push);
         }
     }
@@ -1387,7 +1387,7 @@ public class MClient : Immortal<MClient> {
         {
             // Keyed on the request type name, like several later party and exchange calls. Replies
             // must be dispatched under that name for _cb to run.
-            _recver.AddCBDic(MessageType.kReqChatWorldReset.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_WorldChatingCountBuy.ToString(), _cb);
             _gc.WorldChatingCountBuy();
         }
     }
@@ -1402,7 +1402,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-			_recver.AddCBDic(MessageType.kResExchangeItemRegister.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_ExchangeItemRegister.ToString(), _cb);
             _gc.ExchangeItemRegister(eType, eCostType, nCostVlaue, nItemIuid, nItemId, eItemType, nCount);
         }
     }
@@ -1414,7 +1414,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-			_recver.AddCBDic(MessageType.kResExchangeItemSelect.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_ExchangeItemSelect.ToString(), _cb);
             _gc.ExchangeItemSelect(eItemType, nItemGourp, nItemClass, eCostType, nItemId, nEnchant);
         }
     }
@@ -1423,7 +1423,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResExchangeItemBuy.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ExchangeItemBuy.ToString(), _cb);
             _gc.ExchangeItemBuy(nExchangeIdx, nCount);
         }
     }
@@ -1433,7 +1433,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqEquipLock.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_EquipLock.ToString(), _cb);
             _gc.EquipLock(nIuid, isLock);
         }
     }
@@ -1442,7 +1442,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqNickNameChange.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_NickNameChange.ToString(), _cb);
             _gc.NickNameChange(strChangeNick);
         }
     }
@@ -1451,7 +1451,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqSkipTutorial.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_SkipTutorial.ToString(), _cb);
             _gc.SkipTutorial(nTutorialId);
         }
     }
@@ -1464,7 +1464,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResExchangeSelectCountGet.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ExchangeMyItemList.ToString(), _cb);
             _gc.ExchangeMyItemList(nPageNum);
         }
     }
@@ -1472,7 +1472,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResExchangeMyItemRecovery.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ExchangeMyItemRecovery.ToString(), _cb);
             _gc.ExchangeMyItemRecovery(nExchangeIdx);
         }
     }
@@ -1481,7 +1481,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResExchangeMyHistory.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ExchangeMyHistory.ToString(), _cb);
             _gc.ExchangeMyHistory(nPageNum, eType);
         }
     }
@@ -1490,7 +1490,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResExchangeMaxCountUp.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ExchangeMaxCountUp.ToString(), _cb);
             _gc.ExchangeMaxCountUp();
         }
     }
@@ -1505,7 +1505,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyCreate.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyCreate.ToString(), _cb);
             _gc.PartyCreate();
         }
     }
@@ -1514,7 +1514,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyStageCheck.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyStageChoice.ToString(), _cb);
             _gc.PartyStageChoice(nStageId);
         }
     }
@@ -1522,7 +1522,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyAutoJoinOption.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyAutoJoinOption.ToString(), _cb);
             _gc.PartyAutoJoinOption(isAutoJoin);
         }
     }
@@ -1530,7 +1530,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartySearch.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartySearch.ToString(), _cb);
             _gc.PartySearch(nStageId, nPageNum);
         }
     }
@@ -1538,7 +1538,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyJoin.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyJoin.ToString(), _cb);
             _gc.PartyJoin(nPartyId);
         }
     }
@@ -1546,7 +1546,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyJoinAckUserReject.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyJoinAckUserReject.ToString(), _cb);
             _gc.PartyJoinAckUserReject(nCuid);
         }
     }
@@ -1554,7 +1554,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyJoinAckUserAccept.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyJoinAckUserAccept.ToString(), _cb);
             _gc.PartyJoinAckUserAccept(nCuid);
         }
     } 
@@ -1562,7 +1562,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyOut.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyOut.ToString(), _cb);
             _gc.PartyOut();
         }
     }
@@ -1570,7 +1570,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyMemberOrderOut.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyMemberOrderOut.ToString(), _cb);
             _gc.PartyMemberOrderOut(nMemberCuid);
         }
     }
@@ -1578,7 +1578,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyManagerChange.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyManagerChange.ToString(), _cb);
             _gc.PartyManagerChange(nCuid);
         }
     }
@@ -1586,7 +1586,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyMemberTeleport.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyMemberTeleport.ToString(), _cb);
             _gc.PartyMemberTeleport(nMemberCuid);
         }
     }
@@ -1594,7 +1594,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyInvitation.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyInvitation.ToString(), _cb);
             _gc.PartyInvitation(nInvitationCuid);
         }
     }
@@ -1602,7 +1602,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyInvitationApply.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PartyInvitationApply.ToString(), _cb);
             _gc.PartyInvitationApply( nPartyId, isApply );
         }
     }
@@ -1610,7 +1610,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPartyIdByChat.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ChatingGetPartyId.ToString(), _cb);
             _gc.ChatingGetPartyId(strNick);
         }
     }
@@ -1620,7 +1620,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqPvPHistory.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_PvPHistory.ToString(), _cb);
             _gc.PvPHistory();
         }
     }
@@ -1631,7 +1631,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kReqEventCombinationReward.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_EventCombinationReward.ToString(), _cb);
 			_gc.EventCombinationReward(nRecipeId, nCount);
 		}
 	}
@@ -1640,7 +1640,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kReqPartyInvitationOption.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_PartyInvitationOption.ToString(), _cb);
 			_gc.PartyInvitationOption(isApply);
 		}
 	}
@@ -1655,7 +1655,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kResCashPaymentTIDWithStoreId.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_OneStoreCashPaymentTID.ToString(), _cb);
 			_gc.OneStoreCashPaymentTID(nStoreId);
 		}
 	}
@@ -1668,7 +1668,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kResCashPaymentApiVerifyReceipt.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_OneStoreCashPaymentVerify.ToString(), _cb);
 			_gc.OneStoreCashPaymentVerify(strTxId, strAppId, strSignData, paymentId);
 		}
 	}
@@ -1683,7 +1683,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kResIAPIssueTID.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_IAPIssueTID.ToString(), _cb);
  			_gc.IAPIssueTID(nStoreId, nStoreType);
 		}
 	}
@@ -1696,7 +1696,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kResIAPVerify.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_IAPVerify.ToString(), _cb);
 			_gc.IAPVerify(strTxId, strAppId, strSignData, paymentId, nStoreType);
 		}
 	}
@@ -1705,7 +1705,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if (_gc != null)
 		{
-			_recver.AddCBDic(MessageType.kReqUseCoupon.ToString(), _cb);	
+			_recver.AddCBDic(MessageType.res_UseCoupon.ToString(), _cb);	
 			_gc.UseCoupon(strCoupon);
 		}
 	}
@@ -1714,7 +1714,7 @@ public class MClient : Immortal<MClient> {
 	{
 		if( _gc != null )
 		{
-			_recver.AddCBDic(MessageType.kReqPushKey.ToString(), _cb);
+			_recver.AddCBDic(MessageType.res_SetPushKey.ToString(), _cb);
 			_gc.SetPushKey(eClientType, strPushKey);
 		}
 	}
@@ -1735,7 +1735,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqNickNameChangeUseItem.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_NickNameChangeUseItem.ToString(), _cb);
             _gc.NickNameChangeUseItem(strNewNick);
         }
     }
@@ -1744,7 +1744,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqGuildNameChangeUseItem.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_GuildNameChangeUseItem.ToString(), _cb);
             _gc.GuildNameChangeUseItem(strNewName);
         }
     }
@@ -1762,7 +1762,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResUpgradeClass.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_UpgradeClass.ToString(), _cb);
             _gc.UpgradeClass(UpgradeClassId);
         }
     }
@@ -1771,7 +1771,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResUseQuestScroll.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_UseQuestScroll.ToString(), _cb);
             _gc.UseQuestScroll( ItemId, eQuestScrollType );
         }
     }
@@ -1779,7 +1779,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResCancelQuestScroll.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_CancelQuestScroll.ToString(), _cb);
             _gc.CancelQuestScroll( QuestId );
         }
     }
@@ -1788,7 +1788,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResScrollQuestReward.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ScrollQuestReward.ToString(), _cb);
             _gc.ScrollQuestReward(QuestId);
         }
     }
@@ -1798,7 +1798,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResChargeSingleStageTime.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_ChargeSingleStageTime.ToString(), _cb);
             _gc.ChargeSingleStageTime();
         }
     }
@@ -1809,7 +1809,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResTakeGuildMaster.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_TakeGuildMaster.ToString(), _cb);
             _gc.TakeGuildMaster();
         }
     }
@@ -1829,7 +1829,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqUsePetItem.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_UsePetItem.ToString(), _cb);
             _gc.UsePetItem( ItemId );
         }
     }
@@ -1838,7 +1838,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqAuctionInfo.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_AuctionInfo.ToString(), _cb);
             _gc.GetAuctionInfo();
         }
     }
@@ -1847,7 +1847,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqAuctionTender.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_AuctionTender.ToString(), _cb);
             _gc.AuctionTender(AuctionId , AuctionCuid , TenderValue);
         }
     }
@@ -1864,9 +1864,9 @@ public class MClient : Immortal<MClient> {
             info.EquipIuid = (uint)EquipIuid;
             info.Slot = Slot;
 
-            FunMessage fun_message = FunapiMessage.CreateFunMessage(info, MessageType.kReqCharacterAwake);
-            _gc._funSession.SendMessage(MessageType.kReqCharacterAwake, fun_message);
-            _recver.AddCBDic(MessageType.kResCharacterAwake.ToString(), _cb);
+            FunMessage fun_message = FunapiMessage.CreateFunMessage(info, MessageType.req_CharacterAwake);
+            _gc._funSession.SendMessage(MessageType.req_CharacterAwake, fun_message);
+            _recver.AddCBDic(MessageType.res_CharacterAwake.ToString(), _cb);
         }
     }
     // 각성 확정
@@ -1882,9 +1882,9 @@ public class MClient : Immortal<MClient> {
             info.EquipGroup = EquipGroup;
             info.Slot = Slot;
 
-            FunMessage fun_message = FunapiMessage.CreateFunMessage(info, MessageType.kReqCharacterAwakeSelectOption);
-            _gc._funSession.SendMessage(MessageType.kReqCharacterAwakeSelectOption, fun_message);
-            _recver.AddCBDic(MessageType.kResCharacterAwakeSelectOption.ToString(), _cb);
+            FunMessage fun_message = FunapiMessage.CreateFunMessage(info, MessageType.req_CharacterAwakeSelectOption);
+            _gc._funSession.SendMessage(MessageType.req_CharacterAwakeSelectOption, fun_message);
+            _recver.AddCBDic(MessageType.res_CharacterAwakeSelectOption.ToString(), _cb);
         }
     }
 
@@ -1895,8 +1895,8 @@ public class MClient : Immortal<MClient> {
     public void AddChampionBot()
     {
             quarotor.ReqAddChampionBot info = new quarotor.ReqAddChampionBot();
-            FunMessage fun_message = FunapiMessage.CreateFunMessage(info, MessageType.kResPostAddChampionBot);
-            _gc._funSession.SendMessage(MessageType.kResPostAddChampionBot, fun_message);
+            FunMessage fun_message = FunapiMessage.CreateFunMessage(info, MessageType.req_AddChampionBot);
+            _gc._funSession.SendMessage(MessageType.req_AddChampionBot, fun_message);
     }
 
     // 테스트 서버 타겟 // 시드 얻기
@@ -1905,7 +1905,7 @@ public class MClient : Immortal<MClient> {
         // Requests seed for the account. The reply comes back keyed on kResAddSeed.
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kResAddSeed.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_GetSeed.ToString(), _cb);
             _gc.GetSeed();
         }
     }
@@ -1915,7 +1915,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            _recver.AddCBDic(MessageType.kReqFindUserLocation.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_FindUserLocation.ToString(), _cb);
             _gc.FindUserLocation(strTargetNick);
         }
     }
@@ -1927,7 +1927,7 @@ public class MClient : Immortal<MClient> {
         {
             // nIdx and eCostType are passed through unchanged, and the target is chosen by
             // nickname.
-            _recver.AddCBDic(MessageType.kReqRevengeTeleport.ToString(), _cb);
+            _recver.AddCBDic(MessageType.res_RevengeTeleport.ToString(), _cb);
             _gc.RevengeTeleport(nIdx, strTargetNick, eCostType);
         }
     }

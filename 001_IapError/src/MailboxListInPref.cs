@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using DarkLoad;
-using darkload_game_data;
-using DarkLoad.Data;
 
 /// <summary>
 /// One mailbox row: sender, message, dates, remaining time, an optional reward slot, and a receive

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using LitJson;
-using darkproto;
 using landario;
 using quarotor;
 using darkload_common_info;
-using messages;
 
 /// <summary>
 /// Mail screen with a reward box tab and a message tab; rewards whose expire date has passed are

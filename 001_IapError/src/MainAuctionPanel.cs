@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LitJson;
 using System.Linq;
 using darkload_common_info;
-using darkload_game_data;
 using landario;
 using quarotor;
-using messages;
 
 /// <summary>
 /// Auction screen: lists lots, shows the selected one, and edits the bid with step buttons.

@@ -1,9 +1,5 @@
 using UnityEngine;
-using proto_info;
 using System.Collections.Generic;
-using square.darkscene;
-using Constants_Message_Code;
-using darkcore;
 
 /// <summary>
 /// Shows the unlock conditions for a mirror stage (kill count, story chapter) and its ruby cost,

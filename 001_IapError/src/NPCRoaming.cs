@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using FunMessages;
 
 public class NPCRoaming : MonoBehaviour {
     

@@ -2684,7 +2684,7 @@ public class NetData : Immortal<NetData>
                 equipData.UpdateEnchantTable(data.nEnchant, false);
             }
             equipData.SetData(data);
-            if (data.eSlot == EquipSlot.EquipSlot_NONE && isAddEquipMgr)
+            if (data.eSlot == EquipSlot.ESlot_Empty && isAddEquipMgr)
             {
                 Immortal<AddEquipMgr>.instance.AddEquipItem(data.nIuid, equipData);
             }
@@ -2797,49 +2797,49 @@ public class NetData : Immortal<NetData>
         eEquipMountSlot eMountSlot = eEquipMountSlot.Empty;
         switch (eSlot)
         {
-            case EquipSlot.EquipSlot_NONE: eMountSlot = eEquipMountSlot.Empty; break;
-            case EquipSlot.EquipSlot_WEAPON: eMountSlot = eEquipMountSlot.Weapon; break;
-            case EquipSlot.EquipSlot_SUBWEAPON: eMountSlot = eEquipMountSlot.SubWeapon; break;
-            case EquipSlot.EquipSlot_HELMET: eMountSlot = eEquipMountSlot.Helmet; break;
-            case EquipSlot.EquipSlot_ARMOR: eMountSlot = eEquipMountSlot.Armor; break;
-            case EquipSlot.EquipSlot_PANTS: eMountSlot = eEquipMountSlot.Pants; break;
-            case EquipSlot.EquipSlot_GLOVES: eMountSlot = eEquipMountSlot.Gloves; break;
-            case EquipSlot.EquipSlot_CLOAK: eMountSlot = eEquipMountSlot.Cloak; break;
-            case EquipSlot.EquipSlot_SHOES: eMountSlot = eEquipMountSlot.Shoes; break;
-            case EquipSlot.EquipSlot_NECKLACE: eMountSlot = eEquipMountSlot.Necklace; break;
-            case EquipSlot.EquipSlot_RING1: eMountSlot = eEquipMountSlot.Ring1; break;
-            case EquipSlot.EquipSlot_RING2: eMountSlot = eEquipMountSlot.Ring2; break;
-            case EquipSlot.EquipSlot_RING3: eMountSlot = eEquipMountSlot.Ring3; break;
-            case EquipSlot.EquipSlot_RING4: eMountSlot = eEquipMountSlot.Ring4; break;
-            case EquipSlot.EquipSlot_BELT: eMountSlot = eEquipMountSlot.Belt; break;
-            case EquipSlot.EquipSlot_EARRING1: eMountSlot = eEquipMountSlot.Earring1; break;
-            case EquipSlot.EquipSlot_EARRING2: eMountSlot = eEquipMountSlot.Earring2; break;
+            case EquipSlot.ESlot_Empty: eMountSlot = eEquipMountSlot.Empty; break;
+            case EquipSlot.ESlot_Weapon: eMountSlot = eEquipMountSlot.Weapon; break;
+            case EquipSlot.ESlot_SubWeapon: eMountSlot = eEquipMountSlot.SubWeapon; break;
+            case EquipSlot.ESlot_Helmet: eMountSlot = eEquipMountSlot.Helmet; break;
+            case EquipSlot.ESlot_Armor: eMountSlot = eEquipMountSlot.Armor; break;
+            case EquipSlot.ESlot_Pants: eMountSlot = eEquipMountSlot.Pants; break;
+            case EquipSlot.ESlot_Gloves: eMountSlot = eEquipMountSlot.Gloves; break;
+            case EquipSlot.ESlot_Cloak: eMountSlot = eEquipMountSlot.Cloak; break;
+            case EquipSlot.ESlot_Shoes: eMountSlot = eEquipMountSlot.Shoes; break;
+            case EquipSlot.ESlot_Necklace: eMountSlot = eEquipMountSlot.Necklace; break;
+            case EquipSlot.ESlot_Ring1: eMountSlot = eEquipMountSlot.Ring1; break;
+            case EquipSlot.ESlot_Ring2: eMountSlot = eEquipMountSlot.Ring2; break;
+            case EquipSlot.ESlot_Ring3: eMountSlot = eEquipMountSlot.Ring3; break;
+            case EquipSlot.ESlot_Ring4: eMountSlot = eEquipMountSlot.Ring4; break;
+            case EquipSlot.ESlot_Belt: eMountSlot = eEquipMountSlot.Belt; break;
+            case EquipSlot.ESlot_Earring1: eMountSlot = eEquipMountSlot.Earring1; break;
+            case EquipSlot.ESlot_Earring2: eMountSlot = eEquipMountSlot.Earring2; break;
         }
         return eMountSlot;
     }
 
     public static EquipSlot convertEquipMountSlot(eEquipMountSlot eSlot)
     {
-        EquipSlot eNetSlot = EquipSlot.EquipSlot_NONE;
+        EquipSlot eNetSlot = EquipSlot.ESlot_Empty;
         switch (eSlot)
         {
-            case eEquipMountSlot.Empty: eNetSlot = EquipSlot.EquipSlot_NONE; break;
-            case eEquipMountSlot.Weapon: eNetSlot = EquipSlot.EquipSlot_WEAPON; break;
-            case eEquipMountSlot.SubWeapon: eNetSlot = EquipSlot.EquipSlot_SUBWEAPON; break;
-            case eEquipMountSlot.Helmet: eNetSlot = EquipSlot.EquipSlot_HELMET; break;
-            case eEquipMountSlot.Armor: eNetSlot = EquipSlot.EquipSlot_ARMOR; break;
-            case eEquipMountSlot.Pants: eNetSlot = EquipSlot.EquipSlot_PANTS; break;
-            case eEquipMountSlot.Gloves: eNetSlot = EquipSlot.EquipSlot_GLOVES; break;
-            case eEquipMountSlot.Cloak: eNetSlot = EquipSlot.EquipSlot_CLOAK; break;
-            case eEquipMountSlot.Shoes: eNetSlot = EquipSlot.EquipSlot_SHOES; break;
-            case eEquipMountSlot.Necklace: eNetSlot = EquipSlot.EquipSlot_NECKLACE; break;
-            case eEquipMountSlot.Ring1: eNetSlot = EquipSlot.EquipSlot_RING1; break;
-            case eEquipMountSlot.Ring2: eNetSlot = EquipSlot.EquipSlot_RING2; break;
-            case eEquipMountSlot.Ring3: eNetSlot = EquipSlot.EquipSlot_RING3; break;
-            case eEquipMountSlot.Ring4: eNetSlot = EquipSlot.EquipSlot_RING4; break;
-            case eEquipMountSlot.Belt: eNetSlot = EquipSlot.EquipSlot_BELT; break;
-            case eEquipMountSlot.Earring1: eNetSlot = EquipSlot.EquipSlot_EARRING1; break;
-            case eEquipMountSlot.Earring2: eNetSlot = EquipSlot.EquipSlot_EARRING2; break;
+            case eEquipMountSlot.Empty: eNetSlot = EquipSlot.ESlot_Empty; break;
+            case eEquipMountSlot.Weapon: eNetSlot = EquipSlot.ESlot_Weapon; break;
+            case eEquipMountSlot.SubWeapon: eNetSlot = EquipSlot.ESlot_SubWeapon; break;
+            case eEquipMountSlot.Helmet: eNetSlot = EquipSlot.ESlot_Helmet; break;
+            case eEquipMountSlot.Armor: eNetSlot = EquipSlot.ESlot_Armor; break;
+            case eEquipMountSlot.Pants: eNetSlot = EquipSlot.ESlot_Pants; break;
+            case eEquipMountSlot.Gloves: eNetSlot = EquipSlot.ESlot_Gloves; break;
+            case eEquipMountSlot.Cloak: eNetSlot = EquipSlot.ESlot_Cloak; break;
+            case eEquipMountSlot.Shoes: eNetSlot = EquipSlot.ESlot_Shoes; break;
+            case eEquipMountSlot.Necklace: eNetSlot = EquipSlot.ESlot_Necklace; break;
+            case eEquipMountSlot.Ring1: eNetSlot = EquipSlot.ESlot_Ring1; break;
+            case eEquipMountSlot.Ring2: eNetSlot = EquipSlot.ESlot_Ring2; break;
+            case eEquipMountSlot.Ring3: eNetSlot = EquipSlot.ESlot_Ring3; break;
+            case eEquipMountSlot.Ring4: eNetSlot = EquipSlot.ESlot_Ring4; break;
+            case eEquipMountSlot.Belt: eNetSlot = EquipSlot.ESlot_Belt; break;
+            case eEquipMountSlot.Earring1: eNetSlot = EquipSlot.ESlot_Earring1; break;
+            case eEquipMountSlot.Earring2: eNetSlot = EquipSlot.ESlot_Earring2; break;
         }
         return eNetSlot;
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ContestLowData;
+using static ContestLowData;
 
 public class PartyDetailInfoPanel : UIBasePanel
 {

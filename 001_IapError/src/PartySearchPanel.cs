@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using messages;
 
 /// <summary>
 /// Party browser: a stage filter from the dropdown, a page of results from the server, and join

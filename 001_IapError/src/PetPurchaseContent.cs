@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using messages;
 
 /// <summary>
 /// One pet or ticket buff row: owned or locked state, remaining time, and either a buy button or a

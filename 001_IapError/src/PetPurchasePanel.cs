@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using darkUtil;
 
 /// <summary>
 /// Lists visible pet and ticket buffs sorted by infoArray, with a 3D preview of the selected or

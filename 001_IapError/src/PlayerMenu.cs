@@ -1,11 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Constants_Message_Code;
-using Constants_Item_Code;
-using darkcore;
-using square.darkscene;
-using proto_info;
 
 /// <summary>
 /// Popup menu opened on another player: party invite or join, whisper chat, and block or unblock.

@@ -1,6 +1,4 @@
-using DG.Tweening;
 using UnityEngine;
-using WebSocketSharp;
 
 /// <summary>
 /// Confirmation popup with one or two buttons; the second button stays hidden until SetupCB is

@@ -1,6 +1,4 @@
-using DG.Tweening;
 using UnityEngine;
-using WebSocketSharp;
 
 /// <summary>
 /// Purchase confirmation showing a cost icon and amount; close button, back action and second

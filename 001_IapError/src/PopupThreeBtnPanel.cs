@@ -1,6 +1,4 @@
-using DG.Tweening;
 using UnityEngine;
-using WebSocketSharp;
 
 /// <summary>
 /// Confirmation popup with up to three buttons; each button is shown only when its callback is set.

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using System.Collections.Generic;
-using MessagePacket;
-using message;
 
 public class ProductionPanel : UIBasePanel
 {

@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections;
 using System.Collections.Generic;
-using DarkClientProtocol.DataContainer;
-using dataProtocol.DataContainer;
-using packet_game_user_info_container;
 
 
 public class PrologueGameinfo : GameInfoBase

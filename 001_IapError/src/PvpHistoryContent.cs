@@ -1,4 +1,5 @@
 using UnityEngine;
+using landario;
 
 /// <summary>
 /// One row of the PvP history list; click behaviour depends on whether the entry was a kill or a

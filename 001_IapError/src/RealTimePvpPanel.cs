@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Useful;
-using Network;
-using EZObjectPools;
 
 
 public class RealTimePvpPanel : UIBasePanel
@@ -301,10 +298,10 @@ public class RealTimePvpPanel : UIBasePanel
                                         // A buy of 1 ticket. On an error reply the indicator is
                                         // closed and nothing else changes. On success the count
                                         // label is refreshed from NetData.
-                                        Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(Network.landario.TicketType.TicketType_Abyss, 1, delegate (object message)
+                                        Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.Abyss_Ticket, 1, delegate (object message)
                                         {
                                             Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
-                                            if (message is Network.darkload_common_info.ResError)
+                                            if (message is darkload_common_info.ResError)
                                                 return;
 
                                             LateInitSuppression();
@@ -398,7 +395,7 @@ public class RealTimePvpPanel : UIBasePanel
         Immortal<MClient>.instance.GetChampionBridgeHistory(delegate(object message)
         {
             Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
-            if (message is Network.darkload_common_info.ResError)
+            if (message is darkload_common_info.ResError)
             {
                 UIMgr.OpenPopup(Immortal<LowDataMgr>.instance.GetLocale(70046).title, "ERROR", () =>
                 {
@@ -441,7 +438,7 @@ public class RealTimePvpPanel : UIBasePanel
         Immortal<MClient>.instance.RewardChampionBridge(delegate(object message)
         {
             Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
-            if (message is Network.darkload_common_info.ResError)
+            if (message is darkload_common_info.ResError)
             {
                 UIMgr.OpenPopup(Immortal<LowDataMgr>.instance.GetLocale(70046).title, "ERROR", () =>
                 {
@@ -645,15 +642,15 @@ public class RealTimePvpPanel : UIBasePanel
                 {
                     //서버에..진입하려 한다고..보고
                     Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
-                    Immortal<MClient>.instance.EnterNetworkRoom(Network.landario.RoomType.RoomType_COLOSSEUM, delegate(object message)
+                    Immortal<MClient>.instance.EnterNetworkRoom(landario.RoomType.RT_Colosseum, delegate(object message)
                     {
                         Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
-                        if (message is Network.darkload_common_info.ResError)
+                        if (message is darkload_common_info.ResError)
                         {
-                            Network.darkload_common_info.NetError eErrorCode = (message as Network.darkload_common_info.ResError).eError;
+                            darkload_common_info.NetError eErrorCode = (message as darkload_common_info.ResError).eError;
                             // A server level rejection gets its own toast. Every other error shows
                             // the generic error popup.
-                            if (eErrorCode == Network.darkload_common_info.NetError.NotLevel)
+                            if (eErrorCode == darkload_common_info.NetError.LevelCheckFail)
                             {
                                 Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(8004402).title);
                                 return;
@@ -708,10 +705,10 @@ public class RealTimePvpPanel : UIBasePanel
                         }
 
                         Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
-                        Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(Network.landario.TicketType.TicketType_Colosseum, 1, delegate (object message)
+                        Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.Colosseum_Ticket, 1, delegate (object message)
                         {
                             Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
-                            if (message is Network.darkload_common_info.ResError)
+                            if (message is darkload_common_info.ResError)
                                 return;
 
                             // ticketData is reassigned here, so a later confirm in this same popup
@@ -770,7 +767,7 @@ public class RealTimePvpPanel : UIBasePanel
         Immortal<MClient>.instance.RewardColosseum(delegate(object message)
         {
             Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
-            if (message is Network.darkload_common_info.ResError)
+            if (message is darkload_common_info.ResError)
             {
                 return;
             }
@@ -829,10 +826,10 @@ public class RealTimePvpPanel : UIBasePanel
                                 () =>
                                 {
                                     Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
-                                    Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(Network.landario.TicketType.TicketType_BlizzardField, 1, delegate (object message)
+                                    Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.BlizzardField_Ticket, 1, delegate (object message)
                                     {
                                         Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
-                                        if (message is Network.darkload_common_info.ResError)
+                                        if (message is darkload_common_info.ResError)
                                             return;
 
                                         BlizzardLateInit();

@@ -3,17 +3,9 @@ using UnityEngine;
 using System;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using message;
-using MapToolDefine;
 using Fun;
 
-using File_Info;
-using ICSharpCode.SharpZipLib.Checksums;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.GZip;
 
-using system_data;
-using AndroidDefine;
 
 using ProtoBuf;
 

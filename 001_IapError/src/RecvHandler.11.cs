@@ -1,5 +1,4 @@
 using Fun;
-using Fun.IO;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using funapi.network.fun_message;
 using landario;
 using quarotor;
 using darkload_common_info;
-using _ACTION=SceneManagerCustom._ACTION;
+//using _ACTION=SceneManagerCustom._ACTION;
 
 public partial class RecvHandler
 {
@@ -621,7 +621,7 @@ public partial class RecvHandler
 
                     // RegisterPushToken never fires or clears a one-shot callback, so a callback
                     // stored for that type stays registered.
-                    if (MessageDatas[i].type != MessageType.RegisterPushToken.ToString())
+                    if (MessageDatas[i].type != MessageType.res_SetPushKey.ToString())
                     {
                         if (message_handler_cb.ContainsKey(MessageDatas[i].type) == true)
                         {

@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using ProtoBuf;
 using UnityEngine;
-using PProtocols;
 
 public partial class RecvHandler
 {

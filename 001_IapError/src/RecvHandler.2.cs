@@ -5,7 +5,6 @@ using Fun;
 using darkload_common_info;
 using landario;
 using quarotor;
-using darkload_mclient_messages;
 
 public partial class RecvHandler
 {

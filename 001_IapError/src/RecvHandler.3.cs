@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using quarotor;
 using Fun;
-using darkload_launcher_info;
 using darkload_common_info;
 using landario;
 using System.Linq;

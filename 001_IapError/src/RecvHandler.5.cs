@@ -1,9 +1,7 @@
 using System;
-using CodeStage.AntiCheat.ObscuredTypes;
 using landario;
 using quarotor;
 using Fun;
-using PlayerDataState;
 using UnityEngine;
 using System.Linq;
 

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 
 using landario;
 using quarotor;
-using usequencer;
 using System.Text.RegularExpressions;
 using System;
 
 using Fun;
-using Photon.V3.Enums;
-using Photon.V3.Enums.PunInternal;
-using Photon.V3.Messages;
-using Photon.V3.Operations;
 
 public partial class RecvHandler
 {

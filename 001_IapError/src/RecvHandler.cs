@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System.Linq;
 using System;
 
-using darkload_auth_messages;
 using quarotor;
 using landario;
 

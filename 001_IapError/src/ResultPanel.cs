@@ -1,12 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UExtensions;
 using System;
 using landario;
-using darkload_user_info;
-using darkload_battle_info;
-using darkload_reward_info;
 
 /// <summary>
 /// Result screen after a battle: banner, character pose, reward list and confirm or retry buttons.

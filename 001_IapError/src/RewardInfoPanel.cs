@@ -1,6 +1,6 @@
 using UnityEngine;
-using NetData;
-using ItemLowData;
+using static NetData;
+using static ItemLowData;
 
 /// <summary>
 /// Shows the icon, name and description of one reward.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
-using KLibrary;
-using RecvHandler;
+using static RecvHandler;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DEFINE;
 
 /// <summary>
 /// Values returned by GetCondition, which checks them in this order and reports only the first that

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DEFINE;
 using System.Linq;
 
 /// <summary>

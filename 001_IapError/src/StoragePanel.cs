@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocols;
 using darkload_common_info;
 using landario;
 

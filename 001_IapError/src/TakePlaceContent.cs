@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DarkTonic.MasterAudio;
 
 /// <summary>
 /// One row in the take-place list; it shows where a recipe material can be obtained and jumps the

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DarkTonic.MasterAudio;
 
 /// <summary>
 /// Popup listing every place where a recipe's material can be obtained, above a slot showing the

@@ -1,4 +1,3 @@
-using messages;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

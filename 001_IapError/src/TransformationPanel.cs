@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using messages;
 
 /// <summary>
 /// Lists monster forms. In UnitTransfomaion mode the form is used now; in AutoBattle mode it is

@@ -1,4 +1,3 @@
-using darkutil;
 using System;
 using System.Collections;
 using System.Linq;

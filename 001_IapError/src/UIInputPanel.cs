@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using ImmortalTools;
-using ImmortalData;
 using System;
 
 public class UIInputPanel : UIBasePanel

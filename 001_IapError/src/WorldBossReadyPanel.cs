@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ContentsLowData;
+using static ContentsLowData;
 using quarotor;
 using darkload_common_info;
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kind of value a UIParameter carries.
+/// </summary>
+public enum Parameter
+{
+    Int32,
+}
