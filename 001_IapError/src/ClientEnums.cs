@@ -122,3 +122,4 @@ public enum eStageType { MYSTERYMAN_STORE }
 public enum eUNIT_TYPE { UT_USER }
 public enum eWornSlotType { NONE }
 public enum e_equip_slot { eEquipSlot_Inventory }
+public enum eProduction { }

@@ -143,15 +143,15 @@ public class ExChangeHistoryPanel : MonoBehaviour
     void CreateList(bool _repos = true)
     {
         // BUY is the default if eHistoryType somehow matches no case.
-        landario.ExchangeHistoryType historyType = landario.ExchangeHistoryType.BUY;   //구매
+        landario.ExchangeHistoryType historyType = landario.ExchangeHistoryType.EH_Buy;   //구매
 
         switch (eHistoryType)
         {
             case HistoryType.Sell:
-                historyType = landario.ExchangeHistoryType.SELL;
+                historyType = landario.ExchangeHistoryType.EH_Sold;
                 break;
             case HistoryType.Buy:
-                historyType = landario.ExchangeHistoryType.BUY;
+                historyType = landario.ExchangeHistoryType.EH_Buy;
                 break;
         }
 

@@ -3978,7 +3978,7 @@ public class NetData : Immortal<NetData>
         public eExchangeRegisterType eExchangeRegisterType;
         public EquipItemData EquipData;
         public ItemData ItemData;
-        private eExchangeHistoryType eExchangeHistoryType;
+        private ExchangeHistoryType eExchangeHistoryType;
         public int CostValue;
         public ulong Idx;
         public uint ItemClass;

@@ -700,10 +700,10 @@ public partial class RecvHandler
             eExchangeType eType = eExchangeType.None;
             switch (info.listItems[i].eType)
             {
-                case ExchangeHistoryType.BUY:
+                case ExchangeHistoryType.EH_Buy:
                     eType = eExchangeType.History_Buy;
                     break;
-                case ExchangeHistoryType.SELL:
+                case ExchangeHistoryType.EH_Sold:
                     eType = eExchangeType.History_Sell;
                     break;
                 default:

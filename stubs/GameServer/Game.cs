@@ -1,0 +1,253 @@
+// Stand-in for the game's servers: the replies to each request, with accounts and characters kept in memory.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using darkload_auth_info;
+using darkload_auth_messages;
+using darkload_common_info;
+using Fun;
+using landario;
+using ProtoBuf;
+using quarotor;
+
+public class Game
+{
+    const uint TownStageId = 7001000;
+    const uint PrologueTutorialId = 80001018;
+
+    public class Session
+    {
+        public Account account;
+    }
+
+    public class Account
+    {
+        public ulong auid;
+        public string id;
+        public string authKey;
+        public List<CharDefaultInfo> chars = new List<CharDefaultInfo>();
+    }
+
+    readonly int gamePort;
+    readonly Dictionary<string, Account> accountsById = new Dictionary<string, Account>();
+    ulong nextAuid = 1, nextCuid = 1, nextPaymentId = 1;
+
+    public Game(int gamePort) { this.gamePort = gamePort; }
+
+    public List<FunMessage> Handle(Session session, FunMessage msg)
+    {
+        var replies = new List<FunMessage>();
+        MessageType type;
+        if (!Enum.TryParse(msg.msgtype, out type))
+        {
+            Console.WriteLine("unknown message type {0}", msg.msgtype);
+            return replies;
+        }
+        object req = FunapiMessage.GetMessage(msg, type);
+        Console.WriteLine("<- {0}", type);
+        lock (this)
+        {
+            try
+            {
+                foreach (var (replyType, payload) in Reply(session, type, req))
+                {
+                    Console.WriteLine("-> {0}", replyType);
+                    replies.Add(FunapiMessage.CreateFunMessage(payload, replyType));
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+                var (errorType, error) = Error(ReplyName(type), NetError.GameServerError);
+                replies.Add(FunapiMessage.CreateFunMessage(error, errorType));
+            }
+        }
+        return replies;
+    }
+
+    IEnumerable<(MessageType, object)> Reply(Session session, MessageType type, object req)
+    {
+        Account account = session.account;
+        switch (type)
+        {
+            case MessageType.req_Authentication:
+            {
+                var r = (ReqAuthentication)req;
+                Account a;
+                if (!accountsById.TryGetValue(r.strId ?? "", out a))
+                    accountsById[r.strId ?? ""] = a = new Account { auid = nextAuid++, id = r.strId };
+                a.authKey = Guid.NewGuid().ToString("N");
+                var res = new ResAuthentication { isNormalPushAgree = r.isPushAgree, isNightPushAgree = r.isPushAgree, nAuid = a.auid, strAuthKey = a.authKey, nLastConnectedServerId = 1, strSeed = Guid.NewGuid().ToString("N") };
+                res.listServer.Add(Server());
+                yield return (MessageType.res_Authentication, res);
+                break;
+            }
+            case MessageType.req_ServerListRefresh:
+            {
+                var res = new ResServerListRefresh();
+                res.listServer.Add(Server());
+                yield return (MessageType.res_ServerListRefresh, res);
+                break;
+            }
+            case MessageType.req_GetSeed:
+                yield return (MessageType.res_GetSeed, new ResGetSeed { strSeed = Guid.NewGuid().ToString("N") });
+                break;
+            case MessageType.req_Login:
+            {
+                var r = (ReqLogin)req;
+                session.account = accountsById.Values.FirstOrDefault(a => a.auid == r.nAuid && a.authKey == r.strAuthkey);
+                if (session.account == null)
+                    yield return Error(MessageType.res_Login, NetError.NotMatchingAuthKey);
+                else
+                    yield return (MessageType.res_Login, new ResLogin { nWaitingCount = 0 });
+                break;
+            }
+            case MessageType.req_Ping:
+                yield return (MessageType.res_Pong, new ResPong());
+                break;
+            case MessageType.req_IAPIssueTID:
+            {
+                // A transaction id only; nothing is granted until a purchase is verified, and none is.
+                ulong id = nextPaymentId++;
+                yield return (MessageType.res_IAPIssueTID, new ResIAPIssueTID { nPaymentId = id, strTID = "TID_" + id + "_" + ((ReqIAPIssueTID)req).nStoreId });
+                break;
+            }
+            case MessageType.req_OneStoreCashPaymentTID:
+            {
+                ulong id = nextPaymentId++;
+                yield return (MessageType.res_OneStoreCashPaymentTID, new ResOneStoreCashPaymentTID { nPaymentId = id, strTID = "TID_" + id + "_" + ((ReqOneStoreCashPaymentTID)req).nStoreId });
+                break;
+            }
+            case MessageType.req_IAPVerify:
+            case MessageType.req_OneStoreCashPaymentVerify:
+            case MessageType.req_CashPayment:
+                // No purchase is ever paid here: verification fails and nothing is granted.
+                yield return Error(ReplyName(type), NetError.NotFoundReceipt);
+                break;
+            default:
+                if (account == null && type.ToString().StartsWith("req_"))
+                {
+                    yield return Error(ReplyName(type), NetError.NotMatchingAuthKey);
+                    break;
+                }
+                foreach (var reply in GameReply(account, type, req))
+                    yield return reply;
+                break;
+        }
+    }
+
+    /// <summary>Requests of a logged-in game connection.</summary>
+    IEnumerable<(MessageType, object)> GameReply(Account account, MessageType type, object req)
+    {
+        switch (type)
+        {
+            case MessageType.req_CharList:
+            {
+                var res = new ResCharList();
+                res.listChar.AddRange(account.chars);
+                yield return (MessageType.res_CharList, res);
+                break;
+            }
+            case MessageType.req_CreateChar:
+            {
+                var r = (ReqCreateChar)req;
+                if (string.IsNullOrEmpty(r.strNick) || accountsById.Values.Any(a => a.chars.Any(c => c.strNick == r.strNick)))
+                {
+                    yield return Error(MessageType.res_CreateChar, NetError.DuplicateNickName);
+                    break;
+                }
+                var info = new CharDefaultInfo { nCuid = nextCuid++, nCid = r.nCid, strNick = r.strNick, nLv = 1, strCreateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), infoGuildSmall = new GuildSmallInfo() };
+                account.chars.Add(info);
+                yield return (MessageType.res_CreateChar, new ResCreateChar { infoChar = info });
+                break;
+            }
+            case MessageType.req_DeleteChar:
+            {
+                var r = (ReqDeleteChar)req;
+                account.chars.RemoveAll(c => c.nCuid == r.nCuid);
+                yield return (MessageType.res_DeleteChar, new ResDeleteChar { nCuid = r.nCuid });
+                break;
+            }
+            case MessageType.req_SelectChar:
+            {
+                var r = (ReqSelectChar)req;
+                if (!account.chars.Any(c => c.nCuid == r.nCuid))
+                {
+                    yield return Error(MessageType.res_SelectChar, NetError.WrongData);
+                    break;
+                }
+                var res = new ResSelectChar
+                {
+                    nCuid = r.nCuid, nStageId = TownStageId, eStageType = StageType.StageType_Town,
+                    infoDaily = new DailyInfo(), infoGoldDungeon = new GoldDungeonInfo(), infoIllusionDungeon = new IllusionDungeonInfo(),
+                    infoInfinityDungeon = new InfinityDungeonInfo(), infoGuildDungeon = new GuildDungeonInfo(), infoStoryDungeon = new StoryDungeonInfo(),
+                    infoColosseumRemain = new ColosseumRemainInfo(), infoAbyssRemain = new AbyssRemainInfo(),
+                    infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
+                };
+                res.listCompleteTutorial.Add(PrologueTutorialId);
+                yield return (MessageType.res_SelectChar, res);
+                break;
+            }
+            case MessageType.req_EnterStage:
+            {
+                var r = (ReqEnterStage)req;
+                var me = new MyCharInfo
+                {
+                    nMySuid = 1, infoLevel = new CharLvInfo { nLv = 1 }, infoStatPVE = new CharStatInfo(), infoStatPVP = new CharStatInfo(),
+                    infoMoney = new MoneyInfo(), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
+                    infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
+                };
+                yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = 1, infoMyChar = me });
+                break;
+            }
+            case MessageType.req_MailInfo:
+                yield return (MessageType.res_MailInfo, new ResMailInfo());
+                break;
+            default:
+                yield return Generic(type, req);
+                break;
+        }
+    }
+
+    /// <summary>req_X answered by res_X carrying the request's fields of the same name, or by res_Error naming res_X.</summary>
+    static (MessageType, object) Generic(MessageType type, object req)
+    {
+        MessageType replyType = ReplyName(type);
+        Type cls = FunapiMessage.PayloadType(replyType);
+        if (replyType == type || cls == null)
+            return Error(replyType, NetError.WrongData);
+        object res = Activator.CreateInstance(cls);
+        foreach (PropertyInfo to in cls.GetProperties())
+        {
+            PropertyInfo from = req?.GetType().GetProperty(to.Name);
+            if (to.CanWrite && from != null && to.IsDefined(typeof(ProtoMemberAttribute)) && to.PropertyType.IsAssignableFrom(from.PropertyType))
+                to.SetValue(res, from.GetValue(req));
+        }
+        cls.GetProperty("isSuccess")?.SetValue(res, true);
+        return (replyType, res);
+    }
+
+    /// <summary>The reply a request's name gives: req_X -> res_X; the request itself when MessageType has no res_X.</summary>
+    static MessageType ReplyName(MessageType type)
+    {
+        string name = type.ToString();
+        MessageType reply;
+        if (name.StartsWith("req_") && Enum.TryParse("res_" + name.Substring(4), out reply))
+            return reply;
+        return type;
+    }
+
+    static (MessageType, object) Error(MessageType expected, NetError error)
+    {
+        string name = expected.ToString();
+        if (name.StartsWith("req_"))
+            name = "res_" + name.Substring(4);
+        return (MessageType.res_Error, new ResError { eError = error, strPacketType = name });
+    }
+
+    ServerInfo Server()
+    {
+        return new ServerInfo { nId = 1, strName = "Local", strIp = "127.0.0.1", nPort = (uint)gamePort, nCurrentUserCnt = (uint)accountsById.Count, nMaxUserCnt = 1000, strCreateDate = DateTime.Now.ToString("yyyy-MM-dd"), isCheck = false };
+    }
+}

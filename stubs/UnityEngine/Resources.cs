@@ -1,0 +1,135 @@
+// Stand-in for the Unity engine: Resources, AssetBundle, AsyncOperation and scene loading; missing assets come back as blank placeholders.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
+        public bool allowSceneActivation { get; set; } = true;
+        public int priority { get; set; }
+    }
+
+    public sealed class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+
+    public static class Resources
+    {
+        internal static readonly Dictionary<(string, Type), Object> cache = new Dictionary<(string, Type), Object>();
+        static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
+
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (!cache.TryGetValue((path, systemTypeInstance), out var o))
+                cache[(path, systemTypeInstance)] = o = Placeholder(path, systemTypeInstance);
+            return o;
+        }
+        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
+        public static ResourceRequest LoadAsync(string path, Type type) => new ResourceRequest { asset = Load(path, type), isDone = true, progress = 1f };
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true, progress = 1f };
+        public static void UnloadAsset(Object assetToUnload) { }
+
+        // a prefab: a GameObject carrying the component named like the file, its serialized
+        // component/GameObject fields filled with blank children named after the fields; other assets: a named blank
+        internal static Object Placeholder(string path, Type type)
+        {
+            string file = Path.GetFileNameWithoutExtension(path);
+            if (type != typeof(Object) && type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+            {
+                if (type.IsAbstract) return null;
+                var asset = (Object)Activator.CreateInstance(type, true);
+                asset.name = file;
+                return asset;
+            }
+            var go = new GameObject(file) { dormant = true, placeholder = true };
+            var ct = ComponentType(file);
+            if (ct != null)
+            {
+                var c = go.AddComponent(ct);
+                for (var t = ct; t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (EngineLoop.Serialized(f)) Fill(go, c, f);
+            }
+            return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : go;
+        }
+
+        static void Fill(GameObject go, Component c, FieldInfo f)
+        {
+            var ft = f.FieldType;
+            if (ft == typeof(string)) { if (f.GetValue(c) == null) f.SetValue(c, ""); return; }
+            if (ft.IsArray) { if (f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0)); return; }
+            if (typeof(IList).IsAssignableFrom(ft)) { if (f.GetValue(c) == null) f.SetValue(c, Activator.CreateInstance(ft)); return; }
+            if (ft != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract)) return;
+            var child = new GameObject(f.Name) { placeholder = true };
+            child.transform.SetParent(go.transform, false);
+            f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+        }
+
+        internal static Type ComponentType(string name)
+        {
+            lock (componentTypes)
+            {
+                if (componentTypes.TryGetValue(name, out var t)) return t;
+                foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type[] types;
+                    try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
+                    t = types.FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x) && !x.IsAbstract && !x.IsGenericTypeDefinition);
+                    if (t != null) break;
+                }
+                return componentTypes[name] = t;
+            }
+        }
+    }
+
+    public sealed class AssetBundle : Object
+    {
+        public Object LoadAsset(string name) => Resources.Load(name);
+        public Object LoadAsset(string name, Type type) => Resources.Load(name, type);
+        public T LoadAsset<T>(string name) where T : Object => Resources.Load<T>(name);
+        public Object[] LoadAllAssets(Type type) => new Object[0];
+        public void Unload(bool unloadAllLoadedObjects) => destroyed = true;
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name { get; internal set; }
+        public int buildIndex { get; internal set; }
+    }
+
+    public enum LoadSceneMode { Single, Additive }
+
+    public static class SceneManager
+    {
+        internal static string active = "";
+        static readonly List<string> names = new List<string>();
+        internal static int IndexOf(string name)
+        {
+            if (!names.Contains(name)) names.Add(name);
+            return names.IndexOf(name);
+        }
+        public static Scene GetActiveScene() => new Scene { name = active, buildIndex = IndexOf(active) };
+        public static void LoadScene(string sceneName) => LoadSceneAsync(sceneName);
+        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName);
+        public static AsyncOperation LoadSceneAsync(string sceneName)
+        {
+            var op = new AsyncOperation();
+            EngineLoop.LoadScene(sceneName, op);
+            return op;
+        }
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName);
+    }
+}
