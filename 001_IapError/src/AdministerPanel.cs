@@ -577,7 +577,7 @@ public class AdministerPanel : UIBasePanel
 					if(Immortal<NetData>.instance._userGuildData == null || 
 					   Immortal<NetData>.instance._userGuildData.nGuildId <= 0 ||
 					   Immortal<NetData>.instance._userGuildMemberData == null ||
-					   Immortal<NetData>.instance._userGuildMemberData.ePosition != landario.GuildPositionType.GPT_MASTER)
+					   Immortal<NetData>.instance._userGuildMemberData.ePosition != landario.GuildPositionType.Master)
 					{
 						UIMgr.OpenPopup(string.Empty, Immortal<LowDataMgr>.instance.GetLocale(70437u).title, () => { /*OK*/ });
 						return;

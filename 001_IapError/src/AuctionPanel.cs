@@ -187,16 +187,16 @@ public class AuctionPanel : UIBasePanel
             itemSlot = UIHelper.CreateChildObject<InventorySlot>(slotParent, invenSlotPref);
 
         this.m_isEquip = false;
-        if (AuctionData.infoAuctionItem.eItemType == ItemType.Equipment)
+        if (AuctionData.infoAuctionItem.eItemType == ItemType.Equip)
         {
             itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, AuctionData.infoAuctionItem.nEnchant, AuctionData.infoAuctionItem.isHoly));
             this.m_isEquip = true;
         }
-        else if (AuctionData.infoAuctionItem.eItemType == ItemType.Etc || AuctionData.infoAuctionItem.eItemType == ItemType.Pet)
+        else if (AuctionData.infoAuctionItem.eItemType == ItemType.ETC || AuctionData.infoAuctionItem.eItemType == ItemType.Pet)
         {
             itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
         }
-        else if (AuctionData.infoAuctionItem.eItemType == ItemType.Currency)
+        else if (AuctionData.infoAuctionItem.eItemType == ItemType.Cost)
         {
         }
 

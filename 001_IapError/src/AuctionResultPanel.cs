@@ -117,11 +117,11 @@ public class AuctionResultPanel : UIBasePanel
 			if (itemSlot == null)
 				itemSlot = UIHelper.CreateChildObject<InventorySlot>(slotParent, invenSlotPref);
 
-            if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Equipment)
+            if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Equip)
                 itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, AuctionData.infoAuctionItem.nEnchant, AuctionData.infoAuctionItem.isHoly));
-			else if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Etc || AuctionData.infoAuctionItem.eItemType == landario.ItemType.Pet)
+			else if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.ETC || AuctionData.infoAuctionItem.eItemType == landario.ItemType.Pet)
                 itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
-            else if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Currency)
+            else if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Cost)
             {
             }
 
@@ -240,7 +240,7 @@ public class AuctionResultPanel : UIBasePanel
 		Debug.Log("call in GoTown");
 		// The town is entered by a fixed stage id; errors show the mapped network message and the
 		// scene does not change.
-		Immortal<MClient>.instance.EnterStage(7001000, landario.StageType.Town, 0, (message) =>
+		Immortal<MClient>.instance.EnterStage(7001000, landario.StageType.StageType_Town, 0, (message) =>
 		{
 			if (message is darkload_common_info.ResError)
 			{

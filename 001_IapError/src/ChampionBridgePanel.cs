@@ -321,7 +321,7 @@ public class ChampionBridgePanel : UIBasePanel
 								else
 								{
 									Immortal<UIMgr>.instance.ShowIndicatorPanel (true);
-									Immortal<MClient>.instance.EnterDungeonFreeTicketBuy (landario.TicketType.ChampionBridge, 1, delegate(object message)
+									Immortal<MClient>.instance.EnterDungeonFreeTicketBuy (landario.TicketType.ChampionBridge_Ticket, 1, delegate(object message)
 									                                                      {
 										Immortal<UIMgr>.instance.ShowIndicatorPanel (false);
 										

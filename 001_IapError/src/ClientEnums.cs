@@ -1,13 +1,22 @@
 // Client enums that no file of the tree defines, with the members their callers use.
 // Values are given where callers compare them with table or server numbers (see the comments at the call sites).
 
+// The tree names some of these enums in more than one way; each other name is an alias of one enum.
+global using eEquipSlot = eEquipMountSlot;
+global using eWornSlotType = eEquipMountSlot;
+global using e_equip_slot = eEquipMountSlot;
+global using MARKET_TYPE = eMaketType;
+global using UNIT_TYPE = eUnitType;
+global using UnitTypeFlag = eUnitType;
+global using eUNIT_TYPE = eUnitType;
+
 public enum GAME_MODE { NONE, OPENSTAGE, SINGLE, TOWN, ABYSS, ARENA, COLOSSEUM, BLIZZARD_FIELD, PROLOGUE, GUILD_DUNGEON, STORY, GOLD_DUNGEON, INFINITE_DUNGEON, GUILD_RAID, WORLD_BOSS, MIRROR_DUNGEON, RAID, MAX }
 public enum eCostType { CASH = 0, GOLD = 1, RUBY = 2, DIA = 3, MITHRIL = 4, ACHIEVEMENT = 5, HONOR = 6, HOLYWATER = 7, KINGDOMSCOIN = 8, GUILDCOIN = 9, MILEAGE = 10, VIPPOINT = 11, DARKCOIN = 12, Dollar, Coin, Energy, FairyCoin, JJanTaewoong, Money, NormalGo, OnlyTicket = 99 }
 public enum UnitState { Idle = 1, Move = 2, Skill = 3, Dying = 4, Attack, AttackReady, MoveToAttack, MoveToSkill, MoveToNPC, Stun, Push, Return, Wander, Event, SavePosition, End }
-public enum eUnitType { None, Enemy, Boss, EliteEnemy, Self, Main, Pc, Npc, EventBox, Region_Boss, BlueTeam, MainChar, Player, Human, NPC, PC, MAX }
+public enum eUnitType { None, Enemy, Boss, EliteEnemy, Self, Main, Pc, Npc, EventBox, Region_Boss, BlueTeam, MainChar, Player, Human, NPC, PC, MAX, PLAYER = Player, Character = Player, UT_USER = Player, NORMAL = Player }
 public enum eInvenTabType { All, Accessories, Equip, Etc, Weapon, Armor, NonEquip, MAX }
 public enum eEquipSlotType { None = 0, NONE = 0, Weapon_Main = 1, Weapon_Sub = 2, Helmet = 3, Armor = 4, Pants = 5, Glove = 6, Cloak = 7, Shoes = 8, Necklace = 9, AccessoryNeckLess = 9, Ring = 10, Belt = 11, Earring = 12, Costume = 14, Max }
-public enum eEquipMountSlot { Empty = 0, Start = 0, Weapon = 1, SubWeapon = 2, Helmet = 3, Armor = 4, Pants = 5, Gloves = 6, Cloak = 7, Shoes = 8, Necklace = 9, Ring1 = 10, Ring2 = 11, Ring3 = 12, Ring4 = 13, Belt = 14, Earring1 = 15, Earring2 = 16, Costume = 17, MAX }
+public enum eEquipMountSlot { Empty = 0, Start = 0, Weapon = 1, SubWeapon = 2, Helmet = 3, Armor = 4, Pants = 5, Gloves = 6, Cloak = 7, Shoes = 8, Necklace = 9, Ring1 = 10, Ring2 = 11, Ring3 = 12, Ring4 = 13, Belt = 14, Earring1 = 15, Earring2 = 16, Costume = 17, MAX, NONE = Empty, eEquipSlot_Inventory = Empty }
 public enum eGUILDICON_TYPE { BACKGROUND, ICON }
 public enum eAnimName { Anim_none, Anim_battleidle, Anim_move, Anim_idle, Anim_attack1, Anim_damage, Anim_skill7, Anim_die, Anim_skill1, Anim_skill2, Anim_skill3, Anim_skill4, Anim_skill6, Anim_victory, Anim_attack2, Anim_attack3, Anim_attack4, Anim_intro, Anim_stun }
 public enum eStatusType { PVE, PVP }
@@ -49,7 +58,7 @@ public enum eGUILDSHOP_MAIN_TAB { NORMAL, PREMIUM }
 public enum eGUILDMEMBER_MANAGE_TAB { INFO, APPLY }
 public enum eUnitNameType { NPC, Player, Npc, Enemy }
 public enum eRuneStatusType { attack, attackAdd, defense, hit, magicAttack, magicDefense, maxHpUp, maxMpUp }
-public enum _STATE { TOWN, GAME, OPENSTAGE, ABYSS, ARENA }
+public enum _STATE { NONE, LOGIN, SELECTCHAR, PROLOGUE, TOWN, GAME, OPENSTAGE, STORY, ABYSS, ARENA, COLOSSEUM, INFINITE_DUNGEON, GOLD_DUNGEON, GUILD_DUNGEON, GUILD_RAID, MIRROR_DUNGEON, BLIZZARD_FIELD, WORLD_BOSS }
 public enum eCharacterAwakeStatusType { ATTACK, CRI, DEFENSE, EXP, GIVEDMG, GOLD, HP, MAGIC, RECVDMG, RESIST }
 public enum eUnitSubType { ST_SWORDMAN, ST_ARCHER, ST_MAGICIAN }
 public enum eEventTutorial { INVEN_INGAME_USE_ITEM, INVEN_PAGE_ALL_PAGE, INVENTORY_TOUCH, MENU_BTN_TOUCH, PORTAL_BTN_TOUCH, PRODUCTION_BTN_TOUCH, QUICK_SLOT_TOUCH_SHORT, QUICK_SLOT_USE, SKILL_POINT_ADD }
@@ -67,18 +76,15 @@ public enum eGUILDINFO_HISTORY_TAB { ALL }
 public enum eGachaType { Equip, Rune }
 public enum NoraItemGroupT { AICHIEVE, EVENT, HONOR, SCROLLQUEST }
 public enum TeamType { Team_PVE, Team_Ours, Team_PVP }
-public enum UNIT_TYPE { NORMAL, PLAYER }
 public enum eAccumulateStoreType { Month, MonthMore }
 public enum eContestType { Abyss, Arena, BFD, Colosseum }
 public enum eEquipCategory { Relic }
-public enum eEquipSlot { NONE }
 public enum eEquipStoreType { ENCHANT, ACC, GEM }
-public enum eMaketType { google, onestore }
+public enum eMaketType { google, onestore, GOOGLE = google }
 public enum eTierType { GRADE, TIER }
 public enum eExchangeRegisterType { Exchange_Bundle = 1, Exchange_Division = 2 }
 public enum GrowItemGroupT { ACC, ENCHANT, GEM }
 public enum UnitEvent { Idle, Move }
-public enum UnitTypeFlag { Character }
 public enum eJobType { Default, Knight, Mage }
 public enum ePlatform { AOS }
 public enum eRecommendPopupType { Banner, List, Normal }
@@ -99,8 +105,6 @@ public enum EqquipItemGroupT { EQUIP }
 public enum EtcItemGroupT { ETC }
 public enum GAME_LAYER { GAME_UNIT_LAYER }
 public enum IndexLocale { NOTICE_WIN_CLAN }
-public enum LoginState { GameEnter }
-public enum MARKET_TYPE { GOOGLE }
 public enum PrologueItemGroupT { BASE }
 public enum TEXTLOCALEDATA_TYPE { DefaultTitle }
 public enum eApplyTarget { TARGETTING }
@@ -119,7 +123,4 @@ public enum eRewardItemType { AVATAR }
 public enum eSellType { GACHA }
 public enum eShowCostType { RUNE }
 public enum eStageType { MYSTERYMAN_STORE }
-public enum eUNIT_TYPE { UT_USER }
-public enum eWornSlotType { NONE }
-public enum e_equip_slot { eEquipSlot_Inventory }
 public enum eProduction { }

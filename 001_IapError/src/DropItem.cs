@@ -52,7 +52,7 @@ public class DropItem
             }
             if (DropItemDic[type][i] != null && DropItemDic[type][i].activeSelf == false)
             {
-                if (_data.eItemType == ItemType.ITEM_TYPE_GOLD)
+                if (_data.eItemType == ItemType.Cost)
                 {
                     // Gold reuses only hidden objects with this name, which is set at creation.
                     if (DropItemDic[type][i].name == "coin_idle_01")

@@ -663,12 +663,12 @@ public class ExChangeRegisterPanel : MonoBehaviour
 		{
 			// Split listing is sent as DivideRegister, whole listing as Register. The price is
 			// always in gold.
-			ExchangeType exChangeType = ExchangeType.Register;
+			ExchangeType exChangeType = ExchangeType.Exchange_Bundle;
 			if (!IsAllSellMode)
 			{
-				exChangeType = ExchangeType.DivideRegister;
+				exChangeType = ExchangeType.Exchange_Division;
 			}
-			CostType costType = CostType.GOLD;
+			CostType costType = CostType.Gold;
 			ItemType itemType = (ItemType)SelectItemData.InData.getItemType;
 			string strMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(83064u).title, SelectItemData.InData.strName, SellItemCount.ToString("N0"), UIHelper.GetCostTypeName(costType), SellItemCostValue.ToString("N0"));
 			// Whole and split sales use different confirmation texts with the same arguments:
@@ -819,7 +819,7 @@ public class ExChangeRegisterPanel : MonoBehaviour
 			// The indicator stays up until the server reply arrives, whether the reply is an error
 			// or not.
 			Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
-			Immortal<MClient>.instance.ExchangeItemSelect((ItemType)SelectItemData.InData.getItemType, SelectItemData.InData.getItemGroup, 0u, CostType.GOLD, SelectItemData.InData.itemIdx, 0, delegate(object message)
+			Immortal<MClient>.instance.ExchangeItemSelect((ItemType)SelectItemData.InData.getItemType, SelectItemData.InData.getItemGroup, 0u, CostType.Gold, SelectItemData.InData.itemIdx, 0, delegate(object message)
 			{
 				Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
 				if (!(message is ResError) && Immortal<NetData>.instance._ExChange.ListExChangeData.Count > 0)
@@ -953,7 +953,7 @@ public class ExChangeRegisterPanel : MonoBehaviour
 					{
 					// On these two errors the inventory is rebuilt without moving the scroll and a
 					// popup explains the error. Other errors do nothing.
-					case NetError.FULL_INVEN:
+					case NetError.RewardMaxOver:
 						CreateList(false);
 						UIMgr.OpenPopup(string.Empty, Immortal<LowDataMgr>.instance.GetLocale(83067u).title, delegate
 						{

@@ -327,7 +327,7 @@ public class ExChangeSearchPanel : MonoBehaviour
                             _ItemGroup = 51;
                             break;
                         case LeftSubTabType.Material:
-                            _itemType = ItemType.ItemType_Material;
+                            _itemType = ItemType.Normal;
                             _ItemGroup = 4;
                             break;
                         case LeftSubTabType.Design:
@@ -335,11 +335,11 @@ public class ExChangeSearchPanel : MonoBehaviour
                             _ItemGroup = 6;
                             break;
                         case LeftSubTabType.SkillStone:
-                            _itemType = ItemType.ItemType_Material;
+                            _itemType = ItemType.Normal;
                             _ItemGroup = 3;
                             break;
                         case LeftSubTabType.Etc:
-                            _itemType = ItemType.ItemType_Etc;
+                            _itemType = ItemType.ETC;
                             _ItemGroup = 1;
                             break;
                     }
@@ -349,7 +349,7 @@ public class ExChangeSearchPanel : MonoBehaviour
                 {
                     // Every equip sub tab shares one item type. The group numbers 1–12 follow the
                     // enum order from Weapon to Earring.
-                    _itemType = ItemType.ItemType_Equip;
+                    _itemType = ItemType.Equip;
                     switch (eLeftSubTabType)
                     {
                         case LeftSubTabType.Weapon:
@@ -639,7 +639,7 @@ public class ExChangeSearchPanel : MonoBehaviour
         uint nCID = 0;
         if (IsOnlyMyClassSearch)
         {
-            if (_itemType == ItemType.ItemType_Equip)
+            if (_itemType == ItemType.Equip)
             {
                 // A class id is sent only when the toggle is on and the group is equip 1 or 2
                 // (Weapon and SubWeapon). Otherwise it stays 0, which sends no class filter.

@@ -410,7 +410,7 @@ public class ExpDungeon : MonoBehaviour
 
 		// The only caller, and it always passes solo, but the stage type is not forwarded to the
 		// server call.
-		SendProtocall_EnterStage(landario.StageType.STAGE_TYPE_SOLO);
+		SendProtocall_EnterStage(landario.StageType.StageType_Single);
 	}
 	/// <summary>
 	/// 스토리 던전 입장
@@ -709,7 +709,7 @@ public class FantasyDungeon : MonoBehaviour
 						// This buys one more entry rather than entering. The player taps the slot
 						// again afterwards, so SelectDungeonId from this click is not reused by
 						// this callback.
-						Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.TICKET_FANTASY_DUNGEON, 1, delegate (object message)
+						Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.IllusionDungeon_Ticket, 1, delegate (object message)
 						{
 							Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
 							if (message is darkload_common_info.ResError)

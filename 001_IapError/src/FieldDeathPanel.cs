@@ -302,7 +302,7 @@ public class FieldDeathPanel : UIBasePanel
         Debug.Log("call in GoTown");
 
         // The town scene is loaded only on a non-error response. An error only shows a popup.
-        Immortal<MClient>.instance.EnterStage(7001000, landario.StageType.SAVETYPE_TOWN, 0,
+        Immortal<MClient>.instance.EnterStage(7001000, landario.StageType.StageType_Town, 0,
                (message) =>
                {
                    if (message is darkload_common_info.ResError)

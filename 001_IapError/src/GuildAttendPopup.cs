@@ -178,7 +178,7 @@ public class GuildAttendPopup : UIBasePanel
             for (int i = 0; i < info.listGuildMember.Count; ++i)
             {
                 // 길드장 부길드장만 리스트에 추가
-                if (info.listGuildMember[i].ePosition >= GuildPositionType.VICE_MASTER)
+                if (info.listGuildMember[i].ePosition >= GuildPositionType.SecondMaster)
                 {
                     list_MemberList.Add(new NetData.GuildMemberData(info.listGuildMember[i]));
 

@@ -72,7 +72,7 @@ public class GuildBoardListPref : MonoBehaviour
 
         // When the poster's position is NONE, the level and class icon are cleared. The position
         // label and name are still filled in below.
-        if (boardInfo.stMemberInfo.ePosition == GuildPositionType.NONE)
+        if (boardInfo.stMemberInfo.ePosition == GuildPositionType.NotMember)
         {
             label_Lv.text = string.Empty;
             spr_CharIcon.spriteName = string.Empty;

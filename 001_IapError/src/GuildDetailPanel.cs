@@ -406,7 +406,7 @@ public class GuildDetailPanel : UIBasePanel
             {
                 strDesc = string.Format(Immortal<LowDataMgr>.instance.GetLocale(100107).title, UIHelper.GetTotalSecToString((Immortal<LowDataMgr>.instance.GetConfigValue("GuildJoinLimit") - recvData.nStandByJoinTime) / 1000, true));
             }
-            else if (destGuildData.eAcceptCase == landario.GuildAcceptCaseType.Free) {
+            else if (destGuildData.eAcceptCase == landario.GuildAcceptCaseType.Automatic) {
                 strDesc = Immortal<LowDataMgr>.instance.GetLocale(100110).title;
             }
             else {

@@ -802,7 +802,7 @@ public class GuildDungeon_ReadyPanel : UIBasePanel
                     UIMgr.OpenPopup(string.Empty, string.Format(Immortal<LowDataMgr>.instance.GetLocale(70250).title, nCost), () =>
                     {
                         Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
-                        Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.TicketType_Dungeon_Guild, 1, (object message) =>
+                        Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.GuildDungeon_Ticket, 1, (object message) =>
                         {
                             Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
 

@@ -96,7 +96,7 @@ public class GuildJoinConditionChangePopup : UIBasePanel
         }
         
         // 초기 선택 지정
-        setJoinCondition(landario.GuildAcceptCaseType.Immediately);
+        setJoinCondition(landario.GuildAcceptCaseType.Automatic);
     }
 
     public override void LateInit()
@@ -130,11 +130,11 @@ public class GuildJoinConditionChangePopup : UIBasePanel
         // shows neither.
         switch(eState)
         {
-            case  landario.GuildAcceptCaseType.Immediately:
+            case  landario.GuildAcceptCaseType.Automatic:
                 go_CheckSpr_ConditionImmediatly.SetActive(true);
                 go_CheckSpr_Condition_MasterCheck.SetActive(false);
                 break;
-            case landario.GuildAcceptCaseType.MasterCheck:
+            case landario.GuildAcceptCaseType.Manual:
                 go_CheckSpr_ConditionImmediatly.SetActive(false);
                 go_CheckSpr_Condition_MasterCheck.SetActive(true);
                 break;
@@ -164,7 +164,7 @@ public class GuildJoinConditionChangePopup : UIBasePanel
         LowDataMgr _Low = Immortal<LowDataMgr>.instance;
         
         // 가입 조건 1
-        string strCondition = (_eJoinCondition == landario.GuildAcceptCaseType.Immediately) ? _Low.GetLocale(100009).title : _Low.GetLocale(100008).title;
+        string strCondition = (_eJoinCondition == landario.GuildAcceptCaseType.Automatic) ? _Low.GetLocale(100009).title : _Low.GetLocale(100008).title;
         
         string strMessage = string.Empty;
         strMessage = string.Format(_Low.GetLocale(100121).title,

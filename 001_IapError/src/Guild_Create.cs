@@ -195,12 +195,12 @@ public class Guild_Create : MonoBehaviour
 		_eJoinCondition = eState;
 		switch (eState)
 		{
-			case GuildAcceptCaseType.GuildAcceptCaseType_Automatic:
+			case GuildAcceptCaseType.Automatic:
 				go_CheckSpr_ConditionImmediatly.SetActive(true);
 				go_CheckSpr_Condition_MasterCheck.SetActive(false);
 				break;
 
-			case GuildAcceptCaseType.GuildAcceptCaseType_Master:
+			case GuildAcceptCaseType.Manual:
 				go_CheckSpr_ConditionImmediatly.SetActive(false);
 				go_CheckSpr_Condition_MasterCheck.SetActive(true);
 				break;
@@ -339,7 +339,7 @@ public class Guild_Create : MonoBehaviour
 				{
 					// Having a guild already gets its own localized message; other errors show the
 					// raw error code.
-					case darkload_common_info.NetError.GuildAlreadyHasGuild:
+					case darkload_common_info.NetError.AlreadyGuildJoin:
 						UIMgr.OpenPopup(string.Empty, Immortal<LowDataMgr>.instance.GetLocale(79012).title, () => { return; }, null);
 						break;
 					default:

@@ -1410,7 +1410,7 @@ public class Guild_InfoPage : MonoBehaviour
 			{
 				for (int i = 0; i < Immortal<NetData>.instance._userGuildMemberList.Count; i++)
 				{
-					if (Immortal<NetData>.instance._userGuildMemberList[i].ePosition == GuildPositionType.MASTER)
+					if (Immortal<NetData>.instance._userGuildMemberList[i].ePosition == GuildPositionType.Master)
 					{
 						if (Immortal<NetData>.instance._userGuildMemberList[i].isConnecting == false)
 						{
@@ -1568,7 +1568,7 @@ public class Guild_InfoPage : MonoBehaviour
 	{
 		Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI", 1f);
 		NetData.GuildMemberData myData = Immortal<NetData>.instance._userGuildMemberData;
-		if (myData.ePosition == GuildPositionType.MASTER)
+		if (myData.ePosition == GuildPositionType.Master)
 		{
 			return;
 		}
@@ -1580,13 +1580,13 @@ public class Guild_InfoPage : MonoBehaviour
 		// online blocks the take-over. The loop also stops at the first such member that has a
 		// connect date: if that member logged in within GuildMasterOffTime seconds the take-over
 		// is blocked, otherwise the checks end there.
-		if (myData.ePosition == GuildPositionType.ELDER)
+		if (myData.ePosition == GuildPositionType.EliteMember)
 		{
 			// 부길드장 이상이 접속중이거나 최근 접속했으면 불가
 			List<NetData.GuildMemberData> memberList = Immortal<NetData>.instance._userGuildMemberList;
 			for (int i = 0; i < memberList.Count; i++)
 			{
-				if ((int)memberList[i].ePosition < (int)GuildPositionType.SUB_MASTER)
+				if ((int)memberList[i].ePosition < (int)GuildPositionType.SecondMaster)
 				{
 					continue;
 				}
@@ -1611,7 +1611,7 @@ public class Guild_InfoPage : MonoBehaviour
 				}
 			}
 		}
-		else if (myData.ePosition != GuildPositionType.SUB_MASTER)
+		else if (myData.ePosition != GuildPositionType.SecondMaster)
 		{
 			temp = Immortal<LowDataMgr>.instance.GetLocale(100145u).title;
 			UIMgr.OpenPopup("", temp, () => { });
@@ -1624,7 +1624,7 @@ public class Guild_InfoPage : MonoBehaviour
 		uint takeOverCost = Immortal<LowDataMgr>.instance.GetConfigValue("GuildTakeOverCost");
 		// The confirmation text depends on rank, but both ranks show the same GOLD cost taken from
 		// GuildTakeOverCost.
-		if (myData.ePosition == GuildPositionType.SUB_MASTER)
+		if (myData.ePosition == GuildPositionType.SecondMaster)
 		{
 			msg = string.Format(Immortal<LowDataMgr>.instance.GetLocale(100146u).title, UIHelper.GetCostTypeName(costType), takeOverCost.ToString("N0"));
 		}

@@ -278,7 +278,7 @@ public class Guild_MemberManagePage : MonoBehaviour
 
         for (int _int = 0; _int < _listData.Count; _int++)
         {
-            if (_listData[_int].ePosition == landario.GuildPositionType.Standby)
+            if (_listData[_int].ePosition == landario.GuildPositionType.StandByJoin)
             {
                 list_ApplyMember.Add(_listData[_int]);
             }
@@ -573,7 +573,7 @@ public class Guild_MemberManagePage : MonoBehaviour
         UIMgr.OpenPopup(string.Empty, _sMessage,
             () => {
                 // 확정 버튼 클릭
-                SendProtocall_Membermanagement(script_applyData.inData, landario.GuildPositionType.Null, callbackLateInit);
+                SendProtocall_Membermanagement(script_applyData.inData, landario.GuildPositionType.NotMember, callbackLateInit);
             }, () => { });
     }
 
@@ -817,7 +817,7 @@ public class Guild_MemberManagePage : MonoBehaviour
                     string _sMessage = string.Empty;
 
                     // 거절(신청 취소)
-                    if (epositiontype == landario.GuildPositionType.Null)
+                    if (epositiontype == landario.GuildPositionType.NotMember)
                     {
                         _sMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(100116).title, memberData.strMemberName);
                     }

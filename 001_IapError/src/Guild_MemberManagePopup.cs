@@ -53,10 +53,10 @@ public class Guild_MemberManagePopup : UIBasePanel
 
         // 직위설정
         // 단장, 부단장 , 정예, 단원 순
-        UIParameter.Get(go_Btn_Position[0]).intValue = (int)landario.GuildPositionType.GuildPositionType_Master;
-        UIParameter.Get(go_Btn_Position[1]).intValue = (int)landario.GuildPositionType.GuildPositionType_SubMaster;
-        UIParameter.Get(go_Btn_Position[2]).intValue = (int)landario.GuildPositionType.GuildPositionType_Elite;
-        UIParameter.Get(go_Btn_Position[3]).intValue = (int)landario.GuildPositionType.GuildPositionType_Normal;
+        UIParameter.Get(go_Btn_Position[0]).intValue = (int)landario.GuildPositionType.Master;
+        UIParameter.Get(go_Btn_Position[1]).intValue = (int)landario.GuildPositionType.SecondMaster;
+        UIParameter.Get(go_Btn_Position[2]).intValue = (int)landario.GuildPositionType.EliteMember;
+        UIParameter.Get(go_Btn_Position[3]).intValue = (int)landario.GuildPositionType.GeneralMember;
 
 
         label_Btn_Position = new UILabel[(int)ePOSITION_BTN.Max];
@@ -142,10 +142,10 @@ public class Guild_MemberManagePopup : UIBasePanel
         string sDesc = string.Empty;
         LowDataMgr dTemp = LowDataMgr.instance;
 
-        if (eMyPosition == landario.GuildPositionType.GuildPositionType_Master && ePosition == landario.GuildPositionType.GuildPositionType_Master)
+        if (eMyPosition == landario.GuildPositionType.Master && ePosition == landario.GuildPositionType.Master)
         {
             //단장위임관련
-            string sMaster = UIHelper.GetGuildPositionName(landario.GuildPositionType.GuildPositionType_Master);
+            string sMaster = UIHelper.GetGuildPositionName(landario.GuildPositionType.Master);
             sDesc = string.Format(dTemp.GetLocale(100138).title, sMaster, _memberData.strMemberName, UIHelper.GetGuildPositionName(_memberData.ePosition));
         }
         else
@@ -219,7 +219,7 @@ public class Guild_MemberManagePopup : UIBasePanel
                         () =>
                         {
                             if (callbackChangePosition != null)
-                                callbackChangePosition(_memberData, landario.GuildPositionType.GuildPositionType_Null);
+                                callbackChangePosition(_memberData, landario.GuildPositionType.NotMember);
 
                             Close();
                         },

@@ -543,7 +543,7 @@ public partial class InGameHudPanel : UIBasePanel
 
         // The scene changes only after the server accepts the town stage; on error a popup shows
         // and the scene stays as it is.
-        Immortal<MClient>.instance.EnterStage(7001000, landario.StageType.TOWN, 0, message =>
+        Immortal<MClient>.instance.EnterStage(7001000, landario.StageType.StageType_Town, 0, message =>
         {
             if (message is darkload_common_info.ResError)
             {

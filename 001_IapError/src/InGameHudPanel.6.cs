@@ -38,7 +38,7 @@ public partial class InGameHudPanel : UIBasePanel
 		{
 			UIMgr.OpenPopup(string.Empty, "필드던전으로 전환하시겠습니까?", delegate
 			{
-				Immortal<MClient>.instance.EnterStage(selectMirrorIdx, landario.StageType.FIELD, 0u, delegate(object message)
+				Immortal<MClient>.instance.EnterStage(selectMirrorIdx, landario.StageType.StageType_Multi, 0u, delegate(object message)
 				{
 					Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
 					if (message is darkload_common_info.ResError)

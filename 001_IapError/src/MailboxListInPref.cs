@@ -108,7 +108,7 @@ public class MailboxListInPref : MonoBehaviour
 
         // Receiving is offered only for unopened mail that carries items; all other mail can only
         // be deleted and its remaining time is hidden.
-        if (_mailData.eStateType == landario.MailStateType.MAIL_STATE_NOT && _mailData.nItemCount > 0)
+        if (_mailData.eStateType == landario.MailStateType.Exist && _mailData.nItemCount > 0)
         {
             go_btn_Recv.gameObject.SetActive(true);
             go_btn_Delete.gameObject.SetActive(false);

@@ -330,7 +330,7 @@ public class MailboxPanel : UIBasePanel
 			Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(14006).title);
 			return;
 		}
-		Sendprotocall_AllMainUpdateInfo(MailStateType.Mail_Receive);
+		Sendprotocall_AllMainUpdateInfo(MailStateType.Take);
 	}
 	
 	void callback_RecvItem(NetData.MailData data)
@@ -345,7 +345,7 @@ public class MailboxPanel : UIBasePanel
 			UIMgr.OpenPopup("","기간이 만료된 우편입니다.",()=>{ UpdateListWithUIRefresh(false); });
 			return;
 		}
-		SendProtocall_MailUpdateInfo(data, MailStateType.Mail_Receive);
+		SendProtocall_MailUpdateInfo(data, MailStateType.Take);
 	}
 	
 	void callback_DeleteMessage(NetData.MailData data)
@@ -353,7 +353,7 @@ public class MailboxPanel : UIBasePanel
 		if(data == null)
 			return;
 		
-		SendProtocall_MailUpdateInfo(data, MailStateType.Mail_Del);
+		SendProtocall_MailUpdateInfo(data, MailStateType.Delete);
 	}
 	
 	void SetMailTab(eMAILTAB eTab)

@@ -173,18 +173,18 @@ public class NetData : Immortal<NetData>
         {
             switch (costType)
             {
-                case CostType.CostType_RUBY: nRuby += nChangeValue; break;
-                case CostType.CostType_DIA: nDia += nChangeValue; break;
-                case CostType.CostType_GOLD: nGold += nChangeValue; break;
-                case CostType.CostType_MITHRIL: nMithril += nChangeValue; break;
-                case CostType.CostType_ACHIEVEMENT: nAchievement += nChangeValue; break;
-                case CostType.CostType_HONOR: nHonor += nChangeValue; break;
-                case CostType.CostType_HOLYWATER: nHolyWater += nChangeValue; break;
-                case CostType.CostType_KINGDOMSCOIN: nKingdomsCoin += nChangeValue; break;
-                case CostType.CostType_GUILDCOIN: nGuildMoney += nChangeValue; break;
-                case CostType.CostType_MILEAGE: nMileage += nChangeValue; break;
-                case CostType.CostType_VIPPOINT: nVipToken += nChangeValue; break;
-                case CostType.CostType_DARKCOIN: nDarkcoin += nChangeValue; break;
+                case CostType.Ruby: nRuby += nChangeValue; break;
+                case CostType.Dia: nDia += nChangeValue; break;
+                case CostType.Gold: nGold += nChangeValue; break;
+                case CostType.Mithril: nMithril += nChangeValue; break;
+                case CostType.Achievement: nAchievement += nChangeValue; break;
+                case CostType.Honor: nHonor += nChangeValue; break;
+                case CostType.Holywater: nHolyWater += nChangeValue; break;
+                case CostType.KingdomsCoin: nKingdomsCoin += nChangeValue; break;
+                case CostType.GuildMoney: nGuildMoney += nChangeValue; break;
+                case CostType.Mileage: nMileage += nChangeValue; break;
+                case CostType.VipToken: nVipToken += nChangeValue; break;
+                case CostType.Darkcoin: nDarkcoin += nChangeValue; break;
             }
         }
     }
@@ -1607,7 +1607,7 @@ public class NetData : Immortal<NetData>
 
     public class GuildMemberData
     {
-        public GuildPositionType ePosition = GuildPositionType.Normal;
+        public GuildPositionType ePosition = GuildPositionType.GeneralMember;
         public bool isConnecting;
         public ulong nGuildID;
         public ulong nCuid;
@@ -1645,7 +1645,7 @@ public class NetData : Immortal<NetData>
 
         public void Clear()
         {
-            ePosition = GuildPositionType.None;
+            ePosition = GuildPositionType.NotMember;
             isConnecting = false;
             nGuildID = 0;
             nCuid = 0;
@@ -4195,7 +4195,7 @@ public class NetData : Immortal<NetData>
 
         public void SetData(PartyCharInfo memberInfo)
         {
-            this.isMaster = memberInfo.eClassType == PartyClassType.Master ? true : false;
+            this.isMaster = memberInfo.eClassType == PartyClassType.PCT_Manager ? true : false;
             // Mode numbers from 0 to 11 map to game modes. Any other value leaves the previous
             // mode in place.
             switch (memberInfo.nModeState)

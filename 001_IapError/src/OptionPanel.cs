@@ -1027,7 +1027,7 @@ public class OptionPanel : UIBasePanel
 				{
 					switch ((message as ResError).eError)
 					{
-						case NetError.NOT_EXIST:
+						case NetError.PartyNotExist:
 							Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70401).title);
 							break;
 						case NetError.COUPON_RECEIVED_YET:

@@ -344,7 +344,7 @@ public class PartyMemberMenu : UIBasePanel
 			});
 		};
 
-		landario.StageType stageType = landario.StageType.TOWN;
+		landario.StageType stageType = landario.StageType.StageType_Town;
 		if(_memberData.eCurrentMode == GAME_MODE.OPENSTAGE)
 		{
 			stageType = landario.StageType.QUEST;
@@ -407,7 +407,7 @@ public class PartyMemberMenu : UIBasePanel
 			} else if(eStageType == landario.StageType.STORY) {
 				SingleGameState.SelectStageIdx = nStageId;
 				SceneManagerCustom.instance.ActionEvent(_ACTION.GO_GAME);
-			} else if(eStageType == landario.StageType.TOWN) {
+			} else if(eStageType == landario.StageType.StageType_Town) {
 				OpenStageGameState.SelectStageIdx = nStageId;
 				SceneManagerCustom.instance.ActionEvent(_ACTION.GO_TOWN);
 			}

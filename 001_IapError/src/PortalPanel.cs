@@ -713,7 +713,7 @@ public class PortalPanel : UIBasePanel
                           OpenStageGameState.SelectStageIdx = StageData.stage; // 전장
                           Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_OPENSTAGE, null);
                       }
-                      else if (stageType == landario.StageType.single)
+                      else if (stageType == landario.StageType.StageType_Single)
                       {
                           SingleGameState.SelectStageIdx = StageData.stage;  // 싱글
                           Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_GAME, null);
@@ -826,7 +826,7 @@ public class PortalPanel : UIBasePanel
 		{
             Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI", 1.0f);
 			// 만족하면 엘리트 던전 입장 요청
-			SendProtocall_EnterStage( landario.StageType.single);
+			SendProtocall_EnterStage( landario.StageType.StageType_Single);
 		}
 	}
 

@@ -1479,7 +1479,7 @@ public class QuestPanel : UIBasePanel
 
             if (G_GameInfo.GameMode == GAME_MODE.TOWN)
             {
-                EnterStage(StageData, landario.StageType.OpenStage, flagValue1);
+                EnterStage(StageData, landario.StageType.StageType_Multi, flagValue1);
             }
             else
             {
@@ -1498,7 +1498,7 @@ public class QuestPanel : UIBasePanel
                 {
                     UIMgr.OpenPopup(string.Empty,
                                     Immortal<LowDataMgr>.instance.GetLocale(70055).title,
-                                    () => { EnterStage(StageData, landario.StageType.OpenStage, flagValue1); },
+                                    () => { EnterStage(StageData, landario.StageType.StageType_Multi, flagValue1); },
                                     () => { Immortal<UIMgr>.instance.TeleportCallBack = null; },
                                     Immortal<LowDataMgr>.instance.GetLocale(70028).title,
                                     Immortal<LowDataMgr>.instance.GetLocale(70005).title
@@ -1515,7 +1515,7 @@ public class QuestPanel : UIBasePanel
                 }
                 else
                 {
-                    EnterStage(StageData, landario.StageType.OpenStage, flagValue1);
+                    EnterStage(StageData, landario.StageType.StageType_Multi, flagValue1);
                 }
             }
         }
@@ -1566,12 +1566,12 @@ public class QuestPanel : UIBasePanel
                         () => { }
                     );
                 }
-                else if (stageType == landario.StageType.OpenStage)
+                else if (stageType == landario.StageType.StageType_Multi)
                 {
                     OpenStageGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_OPENSTAGE);
                 }
-                else if (stageType == landario.StageType.SingleStage)
+                else if (stageType == landario.StageType.StageType_Single)
                 {
                     SingleGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_GAME);
@@ -1590,12 +1590,12 @@ public class QuestPanel : UIBasePanel
                         () => { }
                     );
                 }
-                else if (stageType == landario.StageType.OpenStage)
+                else if (stageType == landario.StageType.StageType_Multi)
                 {
                     OpenStageGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_OPENSTAGE);
                 }
-                else if (stageType == landario.StageType.SingleStage)
+                else if (stageType == landario.StageType.StageType_Single)
                 {
                     SingleGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_GAME);
@@ -1668,7 +1668,7 @@ public class QuestPanel : UIBasePanel
 
             if (G_GameInfo.GameMode == GAME_MODE.TOWN)
             {
-                EnterStage(StageData, landario.StageType.OpenStage);
+                EnterStage(StageData, landario.StageType.StageType_Multi);
             }
             else
             {
@@ -1683,7 +1683,7 @@ public class QuestPanel : UIBasePanel
                 {
                     UIMgr.OpenPopup(string.Empty,
                                     Immortal<LowDataMgr>.instance.GetLocale(70055).title,
-                                    () => { EnterStage(StageData, landario.StageType.OpenStage); },
+                                    () => { EnterStage(StageData, landario.StageType.StageType_Multi); },
                                     () => { Immortal<UIMgr>.instance.TeleportCallBack = null; },
                                     Immortal<LowDataMgr>.instance.GetLocale(70028).title,
                                     Immortal<LowDataMgr>.instance.GetLocale(70005).title
@@ -1701,7 +1701,7 @@ public class QuestPanel : UIBasePanel
                 }
                 else
                 {
-                    EnterStage(StageData, landario.StageType.OpenStage);
+                    EnterStage(StageData, landario.StageType.StageType_Multi);
                 }
             }
         }
@@ -1777,7 +1777,7 @@ public class QuestPanel : UIBasePanel
 
             if (G_GameInfo.GameMode == GAME_MODE.TOWN)
             {
-                EnterStage(StageData, landario.StageType.OpenStage);
+                EnterStage(StageData, landario.StageType.StageType_Multi);
             }
             else
             {
@@ -1801,7 +1801,7 @@ public class QuestPanel : UIBasePanel
                 }
                 else
                 {
-                    EnterStage(StageData, landario.StageType.SingleStage);
+                    EnterStage(StageData, landario.StageType.StageType_Single);
                 }
             }
         }

@@ -138,7 +138,7 @@ public partial class RecvHandler
 
 		switch( ptr.eType )
 		{
-			case landario.TicketType.DungeonTicketTypeAbyss: //어비스
+			case landario.TicketType.Abyss_Ticket: //어비스
 			{
 				NetData.TicketData abyssticket = data.GetTicket(eTicket.Abyss_Ticket);
 
@@ -153,7 +153,7 @@ public partial class RecvHandler
 				data.SetTicketData(abyssticket);
 			}
 			break;
-			case landario.TicketType.DungeonTicketTypeBlizzardField: //홍련설원
+			case landario.TicketType.BlizzardField_Ticket: //홍련설원
 			{
 				NetData.TicketData blizzardfieldTicket = data.GetTicket(eTicket.BlizzardField_Ticket);
 
@@ -170,7 +170,7 @@ public partial class RecvHandler
 			break;
 			// For this ticket type the server's nRemainFreeCount is stored into RemainTime, and
 			// FreeRemainCount is left untouched.
-			case landario.TicketType.DungeonTicketTypeCoroseum: // 아레나 이용권
+			case landario.TicketType.Colosseum_Ticket: // 아레나 이용권
 			{
 				NetData.TicketData Ticket = data.GetTicket(eTicket.Colosseum_Ticket);
 
@@ -185,7 +185,7 @@ public partial class RecvHandler
 				data.SetTicketData(Ticket);
 			}
 			break;
-			case landario.TicketType.DungeonTicketTypeChampionBridge: // 샘피온의 다리
+			case landario.TicketType.ChampionBridge_Ticket: // 샘피온의 다리
 			{
 				NetData.TicketData championbridgeTicket = data.GetTicket(eTicket.ChampionBridge_Ticket);
 
@@ -200,7 +200,7 @@ public partial class RecvHandler
 				data.SetTicketData(championbridgeTicket);
 			}
 			break;
-			case landario.TicketType.DungeonTicketTypeFantasyDungeon: //환상의 미궁
+			case landario.TicketType.IllusionDungeon_Ticket: //환상의 미궁
 			{
 				NetData.TicketData Ticket = data.GetTicket(eTicket.FantasyDungeon_Ticket);
 
@@ -215,7 +215,7 @@ public partial class RecvHandler
 				data.SetTicketData(Ticket);
 			}
 			break;
-			case landario.TicketType.DungeonTicketTypeGoldDungeon: // 골드던전
+			case landario.TicketType.GoldDungeon_Ticket: // 골드던전
 			{
 				NetData.TicketData goldticket = data.GetTicket(eTicket.GoldDungeon_Ticket);
 
@@ -230,7 +230,7 @@ public partial class RecvHandler
 				data.SetTicketData(goldticket);
 			}
 			break;
-			case landario.TicketType.DungeonTicketTypeGuildDungeon: //길드던전
+			case landario.TicketType.GuildDungeon_Ticket: //길드던전
 			{
 				NetData.TicketData Ticket = data.GetTicket(eTicket.GuildDungeon_Ticket);
 
@@ -266,7 +266,7 @@ public partial class RecvHandler
 
 		if( ptr.eType == landario.BroadcastingType.BroadcastingTypeBox )
 		{
-			if( ptr.infoIntergrationItem.eItemType == landario.ItemType.ItemEquipment )
+			if( ptr.infoIntergrationItem.eItemType == landario.ItemType.Equip )
 			{
 				ItemLowData.EquipmentInfo equipmentData = Immortal<LowDataMgr>.instance.GetEquipmentData(ptr.infoIntergrationItem.nItemId);
 
@@ -284,7 +284,7 @@ public partial class RecvHandler
 				}
 
 			}
-			else if( ptr.infoIntergrationItem.eItemType == landario.ItemType.ItemRune )
+			else if( ptr.infoIntergrationItem.eItemType == landario.ItemType.Rune )
 			{
 				ItemLowData.RuneInfo runeData = Immortal<LowDataMgr>.instance.GetRuneInfo(ptr.infoIntergrationItem.nItemId);
 
@@ -301,7 +301,7 @@ public partial class RecvHandler
 		}
 		else if( ptr.eType == landario.BroadcastingType.BroadcastingTypeCombineSocket )
 		{
-			if( ptr.infoIntergrationItem.eItemType == landario.ItemType.ItemEquipment )
+			if( ptr.infoIntergrationItem.eItemType == landario.ItemType.Equip )
 			{
 				ItemLowData.EquipmentInfo equipmentData = Immortal<LowDataMgr>.instance.GetEquipmentData(ptr.infoIntergrationItem.nItemId);
 
@@ -435,7 +435,7 @@ public partial class RecvHandler
 			FunDebug.Log("Alchemy Make Item Delete Item Id : {0}, Type : {1}, Count : {2}", ptr.listDeleteItem[i].nItemId, ptr.listDeleteItem[i].eItemType, ptr.listDeleteItem[i].nCount);
 			// Equipment is removed by unique id (nIuid), while stackable items are matched by item
 			// id.
-			if (ptr.listDeleteItem[i].eItemType == landario.ItemType.ItemEquipment)
+			if (ptr.listDeleteItem[i].eItemType == landario.ItemType.Equip)
 			{
 				Immortal<NetData>.instance.RemoveEquipItem(ptr.listDeleteItem[i].nIuid);
 			}
@@ -462,7 +462,7 @@ public partial class RecvHandler
 		for (int j = 0; j < ptr.listAddItem.Count; j++)
 		{
 			FunDebug.Log("Alchemy Make Item Add Item Id : {0}, Type : {1}, Count : {2}", ptr.listAddItem[j].nItemId, ptr.listAddItem[j].eItemType, ptr.listAddItem[j].nCount);
-			if (ptr.listAddItem[j].eItemType == landario.ItemType.ItemEquipment)
+			if (ptr.listAddItem[j].eItemType == landario.ItemType.Equip)
 			{
 				// Group 14 equipment goes to the costume list by item id; it gets no inventory
 				// entry and is not added to the reward list.
@@ -538,7 +538,7 @@ public partial class RecvHandler
 		for (int i = 0; i < ptr.listDeleteItem.Count; i++)
 		{
 			FunDebug.Log("Alchemy Make Item Delete Item Id : {0}, Type : {1}, Count : {2}", ptr.listDeleteItem[i].nItemId, ptr.listDeleteItem[i].eItemType, ptr.listDeleteItem[i].nCount);
-			if (ptr.listDeleteItem[i].eItemType == landario.ItemType.ItemEquipment)
+			if (ptr.listDeleteItem[i].eItemType == landario.ItemType.Equip)
 			{
 				Immortal<NetData>.instance.RemoveEquipItem(ptr.listDeleteItem[i].nIuid);
 			}
@@ -563,7 +563,7 @@ public partial class RecvHandler
 		for (int j = 0; j < ptr.listAddItem.Count; j++)
 		{
 			FunDebug.Log("Alchemy Make Item Add Item Id : {0}, Type : {1}, Count : {2}", ptr.listAddItem[j].nItemId, ptr.listAddItem[j].eItemType, ptr.listAddItem[j].nCount);
-			if (ptr.listAddItem[j].eItemType == landario.ItemType.ItemEquipment)
+			if (ptr.listAddItem[j].eItemType == landario.ItemType.Equip)
 			{
 				if (ptr.listAddItem[j].nItemGroup != 14)
 				{

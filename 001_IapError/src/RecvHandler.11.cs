@@ -151,7 +151,7 @@ public partial class RecvHandler
 
         NotiPvpReward info = obj as NotiPvpReward;
 
-        if( info.ePvpRewardType == PvpRewardType.WIN_REWARD )
+        if( info.ePvpRewardType == PvpRewardType.PRT_Reward )
         {
             Immortal<NetData>.instance._AssetData.SetChange( info.infoChangeMoney );
 
@@ -749,11 +749,11 @@ public partial class RecvHandler
                 , info.listDropItem[i].nItemId, info.listDropItem[i].eItemType, info.listDropItem[i].nItemGroup, info.listDropItem[i].nCount);
 
             // 재화류 및 칭호는 따로 세팅해줌.
-            if (info.listDropItem[i].eItemType == ItemType.MONEY)
+            if (info.listDropItem[i].eItemType == ItemType.Cost)
             {
                 changeMoney.Add((CostType)info.listDropItem[i].nItemGroup, info.listDropItem[i].nCount);
             }
-            else if (info.listDropItem[i].eItemType == ItemType.EQUIP)
+            else if (info.listDropItem[i].eItemType == ItemType.Equip)
             {                
                 // Equipment drops in item group 14 go to the costume list. All other equipment
                 // becomes an inventory item.
@@ -781,7 +781,7 @@ public partial class RecvHandler
                     Immortal<NetData>.instance.AddCostumeList(info.listDropItem[i].nItemId);
                 }
             }
-            else if (info.listDropItem[i].eItemType == ItemType.TICKET)
+            else if (info.listDropItem[i].eItemType == ItemType.Ticket)
             {
                 NetData.TicketData ticket = new NetData.TicketData();
                 // The item group is used directly as the ticket type.
@@ -795,7 +795,7 @@ public partial class RecvHandler
 
                 Immortal<NetData>.instance.AddTicketData(ticket);
             }
-            else if (info.listDropItem[i].eItemType == ItemType.RUNE)
+            else if (info.listDropItem[i].eItemType == ItemType.Rune)
             {
                 NetData.RuneItemData runeItem = new NetData.RuneItemData();
                 runeItem.nItemId = info.listDropItem[i].nItemId;

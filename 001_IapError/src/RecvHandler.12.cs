@@ -380,7 +380,7 @@ public partial class RecvHandler
             {
                 NetData.EnemySpawnData spawnData = new NetData.EnemySpawnData();
 
-                if (listMonster[i].eGrade == MonsterGradeType.NORMAL)
+                if (listMonster[i].eGrade == MonsterGradeType.MGT_Normal)
                     spawnData.enemyType = eUnitType.Enemy;
                 else if (listMonster[i].eGrade == MonsterGradeType.EVENT)
                     spawnData.enemyType = eUnitType.EventBox;

@@ -430,7 +430,7 @@ public partial class RecvHandler
         for( int i = 0; i < Message.listDropItem.Count; i++ )
         {
             FunDebug.Log( "Drop Item Info - Item Id : {0}, Item Type : {1}, Item Group : {2}, Count : {3}", Message.listDropItem[i].nItemId, Message.listDropItem[i].eItemType, Message.listDropItem[i].nItemGroup, Message.listDropItem[i].nCount );
-            if( Message.listDropItem[ i ].eItemType == ItemType.ItemType_Cost )
+            if( Message.listDropItem[ i ].eItemType == ItemType.Cost )
             {
                 // Currency drops are collected into one change set and applied once after the
                 // loop. Group 1 also adds to the in-game gold counter.
@@ -444,7 +444,7 @@ public partial class RecvHandler
                 if( deadUnit != null )
                     DropItem.DropAssets( Message.listDropItem[ i ], deadUnit.cachedTransform, Immortal<CharacterMgr>.instance.Leader.cachedTransform, i * 0.2f );
             }
-            else if( Message.listDropItem[ i ].eItemType == ItemType.ItemType_Equipment )
+            else if( Message.listDropItem[ i ].eItemType == ItemType.Equip )
             {
                 bool bExtraction = false;
 
@@ -509,7 +509,7 @@ public partial class RecvHandler
                 }
                 Singleton<EventListner>.instance.TriggerEvent( "OnGetAlphabet" );
             }
-            else if( Message.listDropItem[ i ].eItemType == ItemType.ItemType_Ticket )
+            else if( Message.listDropItem[ i ].eItemType == ItemType.Ticket )
             {
                 NetData.TicketData ticketData = new NetData.TicketData();
                 ticketData.TicketType = (eTicket)Message.listDropItem[i].nItemGroup;
@@ -524,7 +524,7 @@ public partial class RecvHandler
                 }
                 Immortal<NetData>.instance.AddTicketData( ticketData );
             }
-            else if( Message.listDropItem[ i ].eItemType == ItemType.ItemType_Rune )
+            else if( Message.listDropItem[ i ].eItemType == ItemType.Rune )
             {
                 NetData.RuneItemData runeItemData = new NetData.RuneItemData();
                 runeItemData.nItemId = Message.listDropItem[i].nItemId;
@@ -548,7 +548,7 @@ public partial class RecvHandler
                 {
                     if( Immortal<NetData>.instance.AutoBattle.AutoSellItemDic.ContainsKey(equipTier) == true
                         && Immortal<NetData>.instance.AutoBattle.AutoSellItemDic[equipTier] == true && 
-                        ( Message.listDropItem[ i ].eItemType == ItemType.ItemType_Useable && Message.listDropItem[ i ].nItemGroup == 1 ))
+                        ( Message.listDropItem[ i ].eItemType == ItemType.Use && Message.listDropItem[ i ].nItemGroup == 1 ))
                     {
                         SellItemInfo sellItem = new SellItemInfo();
                         sellItem.nItemId = Message.listDropItem[ i ].nItemId;

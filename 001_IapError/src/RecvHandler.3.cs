@@ -105,7 +105,7 @@ public partial class RecvHandler
 		{
 			FunDebug.Log( "Drop Item Info - Item Id : {0}, Item Type : {1}, Item Group : {2}, Count : {3}", notiRewardMulti.listDropItem[i].nItemId, notiRewardMulti.listDropItem[i].eItemType ,notiRewardMulti.listDropItem[i].nItemGroup, notiRewardMulti.listDropItem[i].nCount );			
 				
-			if( notiRewardMulti.listDropItem[i].eItemType == ItemType.MONEY )
+			if( notiRewardMulti.listDropItem[i].eItemType == ItemType.Cost )
 			{
 				if( notiRewardMulti.listDropItem[i].nItemGroup == 1 )
 				{
@@ -126,7 +126,7 @@ public partial class RecvHandler
 					DropItem.DropAssets( notiRewardMulti.listDropItem[i], unit.cachedTransform, Immortal<CharacterMgr>.instance.Leader.cachedTransform, i * 0.2f );
 				}
 			}
-			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.EQUIPMENT )
+			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.Equip )
 			{							
 				// ListGetEquipId records each item id once, so repeated drops of the same id add
 				// no duplicates.
@@ -196,7 +196,7 @@ public partial class RecvHandler
 								
 				Singleton<EventListner>.instance.TriggerEvent( "OnGetAlphabet" );			
 			}
-			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.TICKET )
+			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.Ticket )
 			{
 				NetData.TicketData ticketData = new NetData.TicketData();
 				
@@ -211,7 +211,7 @@ public partial class RecvHandler
 				
 				Immortal<NetData>.instance.AddTicketData( ticketData );				
 			}
-			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.RUNE )
+			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.Rune )
 			{
 				Debug.Log( "Add Rune : " + notiRewardMulti.listDropItem[i].nItemId );
 				
@@ -225,7 +225,7 @@ public partial class RecvHandler
                 // the bag at slot 0.
                 runeData.nOptionID = notiRewardMulti.listDropItem[i].nAddOption;
 
-				runeData.eRunePage = RuneSlotType.RUNE_SLOT_TYPE_BAG;
+				runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
 				
 				runeData.nSlot = 0;
 				
@@ -242,7 +242,7 @@ public partial class RecvHandler
                 // Only potions of group 1 are auto-sold, under the same buff and tier rule as
                 // relics. The potion is still added to the inventory count below; isSell only
                 // skips the inventory event, the drop effect and the drop object.
-                if (Immortal<NetData>.instance.GetStoreBuff(eStoreBuffType.Pet, eStoreBuffGroup.AutoPotionBuy).RemainSec > 0 && Immortal<NetData>.instance.AutoBattle.AutoSellItemDic.ContainsKey(itemTier) && Immortal<NetData>.instance.AutoBattle.AutoSellItemDic[itemTier] && notiRewardMulti.listDropItem[i].eItemType == ItemType.POTION && notiRewardMulti.listDropItem[i].nItemGroup == 1)
+                if (Immortal<NetData>.instance.GetStoreBuff(eStoreBuffType.Pet, eStoreBuffGroup.AutoPotionBuy).RemainSec > 0 && Immortal<NetData>.instance.AutoBattle.AutoSellItemDic.ContainsKey(itemTier) && Immortal<NetData>.instance.AutoBattle.AutoSellItemDic[itemTier] && notiRewardMulti.listDropItem[i].eItemType == ItemType.Use && notiRewardMulti.listDropItem[i].nItemGroup == 1)
 				{						
 					SellItemInfo sellItemInfo = new SellItemInfo();
 									
@@ -465,7 +465,7 @@ public partial class RecvHandler
 		// An unequipped rune returns to the bag at the slot the server chose, and the gold change
 		// is applied afterward.
 		NetData.RuneItemData runeData = Immortal<NetData>.instance.GetRuneitem( resUnRuneEquip.nUnRuneEquipIuid );		
-		runeData.eRunePage = RuneSlotType.RUNE_SLOT_TYPE_BAG;
+		runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
 		runeData.nSlot = resUnRuneEquip.nBagSlot;
 		Immortal<NetData>.instance.AddRuneItem( runeData );	
 
@@ -497,7 +497,7 @@ public partial class RecvHandler
 
             runeData.nOptionID = resRuneCompose.nOptionId;
 
-            runeData.eRunePage = RuneSlotType.RUNE_SLOT_TYPE_BAG;
+            runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
 
             runeData.nSlot = resRuneCompose.nSlotNum;
 
@@ -518,7 +518,7 @@ public partial class RecvHandler
         // isPvP picks the PvP page; otherwise the skill page's free slot level is set.
         RuneSlotType runeslotType = RuneSlotType.RUNE_SLOT_TYPE_SKILL;
         if (resRuneSoltLvUp.isPvP == true)
-            runeslotType = RuneSlotType.RUNE_SLOT_TYPE_PVP;
+            runeslotType = RuneSlotType.RuneSlotType_PvP;
         else
             runeslotType = RuneSlotType.RUNE_SLOT_TYPE_SKILL;
 			
@@ -593,7 +593,7 @@ public partial class RecvHandler
 				Immortal<NetData>.instance.ListGetEquipId.Add( resBuyStoreItem.listItem[i].nItemId );
 			}					
 
-			if (resBuyStoreItem.listItem[i].eItemType == ItemType.EQUIPMENT)
+			if (resBuyStoreItem.listItem[i].eItemType == ItemType.Equip)
 			{
 				// Equipment group 14 goes to the costume list and never enters the inventory,
 				// gacha or reward lists.
@@ -624,7 +624,7 @@ public partial class RecvHandler
 					Immortal<NetData>.instance.AddCostumeList( resBuyStoreItem.listItem[i].nItemId );
 				}
 			}
-			else if( resBuyStoreItem.listItem[i].eItemType == ItemType.TICKET )
+			else if( resBuyStoreItem.listItem[i].eItemType == ItemType.Ticket )
 			{
 				NetData.TicketData ticketData = new NetData.TicketData();
 				
@@ -637,7 +637,7 @@ public partial class RecvHandler
 				
 				Immortal<NetData>.instance.AddTicketData( ticketData );				
 			}
-			else if( resBuyStoreItem.listItem[i].eItemType == ItemType.RUNE )
+			else if( resBuyStoreItem.listItem[i].eItemType == ItemType.Rune )
 			{
 				NetData.RuneItemData runeData = new NetData.RuneItemData();
 			
@@ -647,7 +647,7 @@ public partial class RecvHandler
                 
                 runeData.nOptionID = resBuyStoreItem.listItem[i].nAddOption;
 
-				runeData.eRunePage = RuneSlotType.RUNE_SLOT_TYPE_BAG;
+				runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
 				
 				runeData.nSlot = 0;
 				
@@ -657,7 +657,7 @@ public partial class RecvHandler
 				
 				Immortal<NetData>.instance.AddGachaData( runeData );
 			}
-			else if( resBuyStoreItem.listItem[i].eItemType == ItemType.MONEY )
+			else if( resBuyStoreItem.listItem[i].eItemType == ItemType.Cost )
 			{
 				// Money items are skipped because money was already applied from infoChangeMoney
 				// above.

@@ -439,9 +439,9 @@ public partial class RecvHandler
             if (Res.eType == landario.DungeonType.NORMAL)
             {
                 // In normal dungeons any grade other than a normal monster is treated as a boss.
-                enemyData.enemyType = (Res.listMonster[i].eGrade != landario.MonsterGradeType.NORMAL_MONSTER ? eUnitType.Boss : eUnitType.Enemy);
+                enemyData.enemyType = (Res.listMonster[i].eGrade != landario.MonsterGradeType.MGT_Normal ? eUnitType.Boss : eUnitType.Enemy);
             }
-            else if (Res.eType == landario.DungeonType.INFINITE)
+            else if (Res.eType == landario.DungeonType.DT_Infinity)
             {
                 Dictionary<uint, MonsterLowData.RespawnInfo> dic = Immortal<LowDataMgr>.instance.GetMonsterSpawnDic(InfiniteDungeonState.SelectStageIdx);
                 // For infinite and story dungeons the table entry for the group must also name the
@@ -455,7 +455,7 @@ public partial class RecvHandler
                 // A gradeType of 0 means a regular enemy; any other value means a boss.
                 enemyData.enemyType = dic[enemyData.MonsterGroup].gradeType == 0 ? eUnitType.Enemy : eUnitType.Boss;
             }
-            else if (Res.eType == landario.DungeonType.STORY)
+            else if (Res.eType == landario.DungeonType.DT_Story)
             {
                 Dictionary<uint, MonsterLowData.RespawnInfo> dic = Immortal<LowDataMgr>.instance.GetMonsterSpawnDic(StoryGameState.SelectStoryChapter);
                 if (dic == null || !dic.ContainsKey(enemyData.MonsterGroup) || dic[enemyData.MonsterGroup].monsterId != enemyData.nCid)
@@ -465,7 +465,7 @@ public partial class RecvHandler
                 }
                 enemyData.enemyType = Immortal<LowDataMgr>.instance.GetMonsterSpawnDic(StoryGameState.SelectStoryChapter)[enemyData.MonsterGroup].gradeType == 0 ? eUnitType.Enemy : eUnitType.Boss;
             }
-            else if (Res.eType == landario.DungeonType.GUILD)
+            else if (Res.eType == landario.DungeonType.DT_Guild)
             {
                 Dictionary<uint, MonsterLowData.RespawnInfo> dic = Immortal<LowDataMgr>.instance.GetMonsterSpawnDic(GuildDungeonState.SelectStageIdx);
                 if (dic == null || !dic.ContainsKey(enemyData.MonsterGroup))

@@ -27,7 +27,7 @@ public partial class RecvHandler
         {
             Immortal<NetData>.instance._nCurrentWeight = tep.nCurrentWeight;
         }
-        if (tep.eType == DungeonType.GOLD)
+        if (tep.eType == DungeonType.DT_GoldDungeon)
         {
             // The credited gold is the result plus the bonus, for example 1000 + 200 = 1200. The
             // bonus alone is also sent to RewardGoldUpdate.
@@ -39,7 +39,7 @@ public partial class RecvHandler
 
             Singleton<EventListner>.instance.TriggerEvent("GoldDungeonEnd", goodsData.nGold);
         }
-        else if (tep.eType == DungeonType.INFINITE)
+        else if (tep.eType == DungeonType.DT_Infinity)
         {
             // On a loss, only the win flag is cleared. The last-clear id is not raised.
             if (!tep.isWin)
@@ -55,7 +55,7 @@ public partial class RecvHandler
 
             Singleton<EventListner>.instance.TriggerEvent("InfiniteDungeonEnd", tep.listItem);
         }
-        else if (tep.eType == DungeonType.STORY)
+        else if (tep.eType == DungeonType.DT_Story)
         {
             if (!tep.isWin)
             {
@@ -109,7 +109,7 @@ public partial class RecvHandler
             {
                 FunDebug.Log($"Infinity Dungeon Result item Info - Item Id : {tep.listItem[i].nItemId}, Item Type : {tep.listItem[i].eItemType}, Item Group : {tep.listItem[i].nItemGroup}, Count : {tep.listItem[i].nCount}");
 
-                if (tep.listItem[i].eItemType == ItemType.Goods)
+                if (tep.listItem[i].eItemType == ItemType.Cost)
                 {
                     goodsData.Add((CostType)(int)tep.listItem[i].nItemGroup, tep.listItem[i].nCount);
                 }
@@ -128,7 +128,7 @@ public partial class RecvHandler
             {
                 FunDebug.Log($"Infinity Dungeon Result item Info - Item Id : {tep.listItem[i].nItemId}, Item Type : {tep.listItem[i].eItemType}, Item Group : {tep.listItem[i].nItemGroup}, Count : {tep.listItem[i].nCount}");
 
-                if (tep.listItem[i].eItemType == ItemType.Goods)
+                if (tep.listItem[i].eItemType == ItemType.Cost)
                 {
                     goodsData.Add((CostType)(int)tep.listItem[i].nItemGroup, tep.listItem[i].nCount);
                 }
@@ -173,23 +173,23 @@ public partial class RecvHandler
             _data.MonsterGroup = tep.listMonster[i].nMonsterGroup;
             // Grades from BOSS upward map to enum value 3 and all others to 1. Blizzard Field then
             // overrides this per grade, and any grade not listed there keeps this default.
-            _data.enemyType = (eUnitType)(tep.listMonster[i].eGrade >= landario.MonsterGradeType.BOSS ? 3 : 1);
+            _data.enemyType = (eUnitType)(tep.listMonster[i].eGrade >= landario.MonsterGradeType.MGT_Normal_Boss ? 3 : 1);
 
             if (G_GameInfo.GameMode == GAME_MODE.BLIZZARD_FIELD)
             {
-                if (tep.listMonster[i].eGrade == MonsterGradeType.NORMAL)
+                if (tep.listMonster[i].eGrade == MonsterGradeType.MGT_Normal)
                 {
                     _data.enemyType = eUnitType.Enemy;
                 }
-                else if (tep.listMonster[i].eGrade == MonsterGradeType.ELITE)
+                else if (tep.listMonster[i].eGrade == MonsterGradeType.MGT_Elite)
                 {
                     _data.enemyType = eUnitType.EliteEnemy;
                 }
-                else if (tep.listMonster[i].eGrade == MonsterGradeType.BOSS)
+                else if (tep.listMonster[i].eGrade == MonsterGradeType.MGT_Normal_Boss)
                 {
                     _data.enemyType = eUnitType.Boss;
                 }
-                else if (tep.listMonster[i].eGrade == MonsterGradeType.REGION_BOSS)
+                else if (tep.listMonster[i].eGrade == MonsterGradeType.MGT_Region_Boss)
                 {
                     _data.enemyType = eUnitType.Region_Boss;
                 }
@@ -591,7 +591,7 @@ public partial class RecvHandler
             NetData.EnemySpawnData _data = new NetData.EnemySpawnData();
             _data.nCid = tep.listMonster[i].nCid;
             _data.MonsterGroup = tep.listMonster[i].nMonsterGroup;
-            _data.enemyType = (eUnitType)(tep.listMonster[i].eGrade >= landario.MonsterGradeType.BOSS ? 3 : 1);
+            _data.enemyType = (eUnitType)(tep.listMonster[i].eGrade >= landario.MonsterGradeType.MGT_Normal_Boss ? 3 : 1);
             _data.nCurrentHp = tep.listMonster[i].nCurrentHp;
             _data.SpawnPos = new Vector3(tep.listMonster[i].infoPosition.infoPosition.x, tep.listMonster[i].infoPosition.infoPosition.y, tep.listMonster[i].infoPosition.infoPosition.z);
             // A monster with zero HP is always hidden, whatever its visible flag says.

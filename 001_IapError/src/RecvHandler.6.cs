@@ -89,10 +89,10 @@ public partial class RecvHandler
 
             switch (_data.listMonster[i].eGrade)
             {
-            case MonsterGradeType.MONSTER_GRADE_NORMAL:
+            case MonsterGradeType.MGT_Normal:
                 _unit.enemyType = eUnitType.Enemy;
                 break;
-            case MonsterGradeType.MONSTER_GRADE_ELITE:
+            case MonsterGradeType.MGT_Elite:
                 _unit.enemyType = eUnitType.EliteEnemy;
                 break;
             // Every grade that is not normal or elite is treated as a boss.
@@ -265,10 +265,10 @@ public partial class RecvHandler
 
             switch (_data.listMonster[i].eGrade)
             {
-            case MonsterGradeType.MONSTER_GRADE_NORMAL:
+            case MonsterGradeType.MGT_Normal:
                 _unit.enemyType = eUnitType.Enemy;
                 break;
-            case MonsterGradeType.MONSTER_GRADE_ELITE:
+            case MonsterGradeType.MGT_Elite:
                 _unit.enemyType = eUnitType.EliteEnemy;
                 break;
             default:
@@ -345,10 +345,10 @@ public partial class RecvHandler
                 NetData.EnemySpawnData _unit = new NetData.EnemySpawnData();
                 switch (_data.listMonster[i].eGrade)
                 {
-                case MonsterGradeType.MONSTER_GRADE_NORMAL:
+                case MonsterGradeType.MGT_Normal:
                     _unit.enemyType = eUnitType.Enemy;
                     break;
-                case MonsterGradeType.MONSTER_GRADE_ELITE:
+                case MonsterGradeType.MGT_Elite:
                     _unit.enemyType = eUnitType.EliteEnemy;
                     break;
                 default:
@@ -582,7 +582,7 @@ public partial class RecvHandler
         Fun.FunDebug.Log("OnNotifyResultChampionBridge_Game");
         NotiResultChampionBridge _data = obj as NotiResultChampionBridge;
 
-        bool isTimeOver = (_data.eReason == DungeonResultReason.DUNGEON_RESULT_REASON_TIME_OUT)? true:false;
+        bool isTimeOver = (_data.eReason == DungeonResultReason.Result_TimeOver)? true:false;
 
         NetData _data2 = Immortal<NetData>.instance;
         // Comparing nWinCuid with the local cuid decides the win; the cast to int matches the type

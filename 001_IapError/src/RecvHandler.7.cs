@@ -23,7 +23,7 @@ public partial class RecvHandler
             // && binds tighter than ||, so the mail is dropped when it is a blind-tab mail whose
             // expiry has passed, or whenever its state is anything other than unread. The expiry
             // string is parsed only for blind-tab mail and is compared against local time.
-            if (Info.stMailInfo.eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.stMailInfo.strExpireDate) - System.DateTime.Now).TotalSeconds <= 0 || Info.stMailInfo.eStateType != landario.MailStateType.MAIL_UN_READ)
+            if (Info.stMailInfo.eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.stMailInfo.strExpireDate) - System.DateTime.Now).TotalSeconds <= 0 || Info.stMailInfo.eStateType != landario.MailStateType.Exist)
             {
                 Immortal<NetData>.instance._MailList.Remove(tmpMailData);
             }
@@ -56,12 +56,12 @@ public partial class RecvHandler
 		// non-money items pass an empty change.
 		NetData.ChangeMonyInfo_Client Addinfo = new NetData.ChangeMonyInfo_Client();
 
-		if (Info.stTakeItem.eItemType == landario.ItemType.ITEM_MONEY)
+		if (Info.stTakeItem.eItemType == landario.ItemType.Cost)
 		{
 			// For money, nItemGroup is read as the CostType and nCount as the amount.
 			Addinfo.Add((landario.CostType)Info.stTakeItem.nItemGroup, Info.stTakeItem.nCount);
 		}
-		else if (Info.stTakeItem.eItemType == landario.ItemType.ITEM_EQUIP)
+		else if (Info.stTakeItem.eItemType == landario.ItemType.Equip)
 		{
 			// Equipment in group 14 is not added as an inventory equip item. Only its item id goes
 			// to AddCostumeList, and no AddItemToInven event is raised.
@@ -94,7 +94,7 @@ public partial class RecvHandler
 				Immortal<NetData>.instance.AddCostumeList(Info.stTakeItem.nItemId);
 			}
 		}
-		else if (Info.stTakeItem.eItemType == landario.ItemType.ITEM_TICKET)
+		else if (Info.stTakeItem.eItemType == landario.ItemType.Ticket)
 		{
 			NetData.TicketData TicketInfo = new NetData.TicketData();
 			TicketInfo.TicketType = (eTicket)Info.stTakeItem.nItemGroup;
@@ -112,7 +112,7 @@ public partial class RecvHandler
 
 			Immortal<NetData>.instance.AddTicketData(TicketInfo);
 		}
-        else if (Info.stTakeItem.eItemType == landario.ItemType.ITEM_RUNE)
+        else if (Info.stTakeItem.eItemType == landario.ItemType.Rune)
         {
             Debug.Log("Add Rune : " + Info.stTakeItem.nItemId);
 
@@ -185,7 +185,7 @@ public partial class RecvHandler
 			{
                 // Same precedence as the single update: blind-tab mail past expiry, or any mail no
                 // longer unread, is removed.
-                if (Info.listMailInfo[i].eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.listMailInfo[i].strExpireDate) - System.DateTime.Now).TotalSeconds <= 0 || Info.listMailInfo[i].eStateType != landario.MailStateType.MAIL_UN_READ)
+                if (Info.listMailInfo[i].eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.listMailInfo[i].strExpireDate) - System.DateTime.Now).TotalSeconds <= 0 || Info.listMailInfo[i].eStateType != landario.MailStateType.Exist)
                 {
                     Immortal<NetData>.instance._MailList.Remove(tmpMailData);
                 }
@@ -218,11 +218,11 @@ public partial class RecvHandler
 			// iteration, so money is credited one entry at a time.
 			NetData.ChangeMonyInfo_Client Addinfo = new NetData.ChangeMonyInfo_Client();
 
-			if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.ITEM_MONEY)
+			if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.Cost)
 			{
 				Addinfo.Add((landario.CostType)TakeAllInfo.listTakeItem[i].nItemGroup, TakeAllInfo.listTakeItem[i].nCount);
 			}
-			else if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.ITEM_EQUIP)
+			else if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.Equip)
 			{
 				if (TakeAllInfo.listTakeItem[i].nItemGroup != 14)
 				{
@@ -249,7 +249,7 @@ public partial class RecvHandler
 					Immortal<NetData>.instance.AddCostumeList(TakeAllInfo.listTakeItem[i].nItemId);
 				}
 			}
-			else if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.ITEM_TICKET)
+			else if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.Ticket)
 			{
 				NetData.TicketData TicketInfo = new NetData.TicketData();
 				TicketInfo.TicketType = (eTicket)TakeAllInfo.listTakeItem[i].nItemGroup;
@@ -265,7 +265,7 @@ public partial class RecvHandler
 
 				Immortal<NetData>.instance.AddTicketData(TicketInfo);
 			}
-            else if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.ITEM_RUNE)
+            else if (TakeAllInfo.listTakeItem[i].eItemType == landario.ItemType.Rune)
             {
                 Debug.Log("Add Rune : " + TakeAllInfo.listTakeItem[i].nItemId);
 
@@ -333,7 +333,7 @@ public partial class RecvHandler
 		{
             // Here the parentheses group the blind-tab expiry test explicitly. This gives the same
             // result as the condition in the update handlers.
-            if (Info.stMailInfo.eStateType != landario.MailStateType.MAIL_UN_READ || (Info.stMailInfo.eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.stMailInfo.strExpireDate) - System.DateTime.Now).TotalSeconds <= 0))
+            if (Info.stMailInfo.eStateType != landario.MailStateType.Exist || (Info.stMailInfo.eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.stMailInfo.strExpireDate) - System.DateTime.Now).TotalSeconds <= 0))
             {
                 Immortal<NetData>.instance._MailList.Remove(tmpMailData);
             }
@@ -346,7 +346,7 @@ public partial class RecvHandler
         {
             // A new mail is stored only if the keep rule holds. Otherwise the notification changes
             // nothing, but MailUpdate still fires.
-            if (!(Info.stMailInfo.eStateType != landario.MailStateType.MAIL_UN_READ || (Info.stMailInfo.eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.stMailInfo.strExpireDate) - System.DateTime.Now).TotalSeconds <= 0)))
+            if (!(Info.stMailInfo.eStateType != landario.MailStateType.Exist || (Info.stMailInfo.eTabType == landario.MailTabType.MAILTAB_BLIND && (System.DateTime.Parse(Info.stMailInfo.strExpireDate) - System.DateTime.Now).TotalSeconds <= 0)))
             {
                 NetData.MailData mailData = new NetData.MailData();
                 mailData.Set(Info.stMailInfo);
@@ -584,11 +584,11 @@ public partial class RecvHandler
 		for (int i = 0; i < Info.listDropItem.Count; ++i)
 		{
 			Fun.FunDebug.Log("Drop Item Info - Item Id : {0}, Item Type : {1}, Item Group : {2}, Count : {3}", Info.listDropItem[i].nItemId, Info.listDropItem[i].eItemType, Info.listDropItem[i].nItemGroup, Info.listDropItem[i].nCount);
-			if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_MONEY)
+			if (Info.listDropItem[i].eItemType == landario.ItemType.Cost)
 			{
 				AddMyItem.Add((landario.CostType)Info.listDropItem[i].nItemGroup, Info.listDropItem[i].nCount);
 			}
-			else if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_EQUIP)
+			else if (Info.listDropItem[i].eItemType == landario.ItemType.Equip)
 			{
 				if (Info.listDropItem[i].nItemGroup != 14)
 				{
@@ -615,7 +615,7 @@ public partial class RecvHandler
 					Immortal<NetData>.instance.AddCostumeList(Info.listDropItem[i].nItemId);
 				}
 			}
-            else if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_TICKET)
+            else if (Info.listDropItem[i].eItemType == landario.ItemType.Ticket)
             {
                 NetData.TicketData TicketInfo = new NetData.TicketData();
                 TicketInfo.TicketType = (eTicket)Info.listDropItem[i].nItemGroup;
@@ -631,7 +631,7 @@ public partial class RecvHandler
 
                 Immortal<NetData>.instance.AddTicketData(TicketInfo);
             }
-            else if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_RUNE)
+            else if (Info.listDropItem[i].eItemType == landario.ItemType.Rune)
             {
                 NetData.RuneItemData RuneInfo = new NetData.RuneItemData();
 
@@ -727,11 +727,11 @@ public partial class RecvHandler
 		{
 			Fun.FunDebug.Log("Drop Item Info - Item Id : {0}, Item Type : {1}, Item Group : {2}, Count : {3}", Info.listDropItem[i].nItemId, Info.listDropItem[i].eItemType, Info.listDropItem[i].nItemGroup, Info.listDropItem[i].nCount);
 
-			if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_MONEY)
+			if (Info.listDropItem[i].eItemType == landario.ItemType.Cost)
 			{
 				AddMyItem.Add((landario.CostType)Info.listDropItem[i].nItemGroup, Info.listDropItem[i].nCount);
 			}
-			else if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_EQUIP)
+			else if (Info.listDropItem[i].eItemType == landario.ItemType.Equip)
 			{
 				if (Info.listDropItem[i].nItemGroup != 14)
 				{
@@ -757,7 +757,7 @@ public partial class RecvHandler
 					Immortal<NetData>.instance.AddCostumeList(Info.listDropItem[i].nItemId);
 				}
 			}
-            else if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_TICKET)
+            else if (Info.listDropItem[i].eItemType == landario.ItemType.Ticket)
             {
                 NetData.TicketData TicketInfo = new NetData.TicketData();
                 TicketInfo.TicketType = (eTicket)Info.listDropItem[i].nItemGroup;
@@ -773,7 +773,7 @@ public partial class RecvHandler
 
                 Immortal<NetData>.instance.AddTicketData(TicketInfo);
             }
-            else if (Info.listDropItem[i].eItemType == landario.ItemType.ITEM_RUNE)
+            else if (Info.listDropItem[i].eItemType == landario.ItemType.Rune)
             {
                 NetData.RuneItemData RuneInfo = new NetData.RuneItemData();
 

@@ -72,7 +72,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
             FunDebug.Log("Drop Item Info - Item Id : {0}, Item Type : {1}, Item Group : {2}, Count : {3}"
                 , recvInfo.listDropItem[i].nItemId, recvInfo.listDropItem[i].eItemType, recvInfo.listDropItem[i].nItemGroup, recvInfo.listDropItem[i].nCount);
 
-            if (recvInfo.listDropItem[i].eItemType == landario.ItemType.Asset)
+            if (recvInfo.listDropItem[i].eItemType == landario.ItemType.Cost)
             {
                 // For Asset drops, nItemGroup is read as the currency type and nCount as the
                 // amount.
@@ -237,7 +237,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
         if(recvInfo.infoGuildSmall != null)
             recvguildMemberData.ePosition = recvInfo.infoGuildSmall.ePositionType;
         else //ResList가 아닌 처음 가입할 때는 null이므로 기본 직위를 설정해준다
-            recvguildMemberData.ePosition = GuildPositionType.GUILD_JOIN;        
+            recvguildMemberData.ePosition = GuildPositionType.StandByJoin;        
 
         // The own member record is set before the position check, so a pending applicant is also
         // recorded with GUILD_JOIN.
@@ -246,7 +246,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
         // A position of MEMBER or higher means the join is already accepted, so the guild id is
         // set and the guild page opens. Any other case, including a null infoGuildSmall, is
         // treated as a pending application.
-        if(recvInfo.infoGuildSmall != null && recvInfo.infoGuildSmall.ePositionType >= GuildPositionType.MEMBER)
+        if(recvInfo.infoGuildSmall != null && recvInfo.infoGuildSmall.ePositionType >= GuildPositionType.GeneralMember)
         {
             Immortal<NetData>.instance._userGuildData.nGuildId = recvInfo.nGuildId;
             Singleton<EventListner>.instance.TriggerEvent("changeGuildPageState", eGUILDPAGESTATE.Main_Info);
@@ -442,7 +442,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
 
             // Asset rewards are skipped here. Unlike the mission reward, this reply applies no
             // currency change, and plain items send no AddItemToInven event.
-            if (recvInfo.listRewardItem[i].eItemType == ItemType.Asset)
+            if (recvInfo.listRewardItem[i].eItemType == ItemType.Cost)
             {
                 continue;
             }
@@ -595,13 +595,13 @@ public partial class RecvHandler : Singleton<RecvHandler>
 
         switch(recvInfo.eBoardType)
         {
-            case GuildNoticeBoardType.ADD :
+            case GuildNoticeBoardType.GuildBoardType_Add :
                 for (int i = 0; i < recvInfo.listNoticeBoardInfo.Count ; i++)
                 {
                     Immortal<NetData>.instance._guildBoardList.Add(recvInfo.listNoticeBoardInfo[i]);
                 }
                 break;
-            case GuildNoticeBoardType.DEL :
+            case GuildNoticeBoardType.GuildBoardType_Delete :
                 for (int i = 0; i < recvInfo.listNoticeBoardInfo.Count; i++)
                 {
                     // In DEL, the loop stops at the first notice that is found and removed. Any
@@ -614,12 +614,12 @@ public partial class RecvHandler : Singleton<RecvHandler>
                     }
                 }
                 break;
-            case GuildNoticeBoardType.ALL :
+            case GuildNoticeBoardType.GuildBoardType_Select :
                 // ALL swaps in the reply's list object itself, so the board and the reply share
                 // one list.
                 Immortal<NetData>.instance._guildBoardList = recvInfo.listNoticeBoardInfo;
                 break;
-            case GuildNoticeBoardType.CHANGE :
+            case GuildNoticeBoardType.GuildBoardType_Update :
                 for (int i = 0; i < recvInfo.listNoticeBoardInfo.Count; i++)
                 {
                     for (int j = 0; j < Immortal<NetData>.instance._guildBoardList.Count; j++)

@@ -375,7 +375,7 @@ public partial class RecvHandler
             );
         // Only a member still waiting to join is removed. A member with the same cuid at any other
         // position stays in the list, and no event fires.
-        if (memberData != null && memberData.ePosition == GuildPositionType.Grade8_JoinWait)
+        if (memberData != null && memberData.ePosition == GuildPositionType.StandByJoin)
         {
             //UI에도 반영
             Immortal<NetData>.instance._userGuildMemberList.Remove(memberData);
@@ -456,7 +456,7 @@ public partial class RecvHandler
                          , data.infoStroageItem.nCount);
 
         //장비아이템을 보관했을경우
-        if (data.infoStroageItem.eItemType == ItemType.ItemType_Equip)
+        if (data.infoStroageItem.eItemType == ItemType.Equip)
         {
             NetData.EquipItemData target = Immortal<NetData>.instance.GetEquipitem(data.infoStroageItem.nIuid);
             if (target != null)
@@ -469,7 +469,7 @@ public partial class RecvHandler
             }
         }
         //다른 종류의 아이템을 보관시킴.
-        else if (data.infoStroageItem.eItemType != ItemType.ItemType_Cash)
+        else if (data.infoStroageItem.eItemType != ItemType.Cost)
         {
             NetData.ItemData target = Immortal<NetData>.instance.GetItem(data.infoStroageItem.nItemId);
             if (target != null)
@@ -503,7 +503,7 @@ public partial class RecvHandler
                          , data.infoStroageItem.nCount);
 
         //장비아이템을 보관했을경우
-        if (data.infoStroageItem.eItemType == ItemType.ItemType_Equip)
+        if (data.infoStroageItem.eItemType == ItemType.Equip)
         {
             NetData.EquipItemData target = Immortal<NetData>.instance.GetEquipitem(data.infoStroageItem.nIuid);
             if (target != null)
@@ -516,7 +516,7 @@ public partial class RecvHandler
             }
         }
         //다른 종류의 아이템을 보관시킴.
-        else if (data.infoStroageItem.eItemType != ItemType.ItemType_Cash)
+        else if (data.infoStroageItem.eItemType != ItemType.Cost)
         {
             NetData.ItemData target = Immortal<NetData>.instance.GetItem(data.infoStroageItem.nItemId);
             if (target != null)
@@ -708,11 +708,11 @@ public partial class RecvHandler
                         , data.nCurrentWeight
                         );
 
-            if (data.listRewardItem[i].eItemType == ItemType.ItemType_Cash)   //아이템 타입이 재화인경우 처리
+            if (data.listRewardItem[i].eItemType == ItemType.Cost)   //아이템 타입이 재화인경우 처리
             {
                 tempCost.Add((CostType)(int)data.listRewardItem[i].nItemGroup, data.listRewardItem[i].nCount);
             }
-            else if (data.listRewardItem[i].eItemType == ItemType.ItemType_Equip)
+            else if (data.listRewardItem[i].eItemType == ItemType.Equip)
             {
                 // Equip rewards whose group equals the costume item type go to the costume list,
                 // not to the equipment inventory.
@@ -759,7 +759,7 @@ public partial class RecvHandler
                     Immortal<NetData>.instance.SetTicketData(ticket);
                 }
             }
-            else if (data.listRewardItem[i].eItemType == ItemType.ItemType_Rune)
+            else if (data.listRewardItem[i].eItemType == ItemType.Rune)
             {
                 Debug.Log("Add Rune : " + data.listRewardItem[i].nItemId);
                 NetData.RuneItemData newRuneItemData = new NetData.RuneItemData();

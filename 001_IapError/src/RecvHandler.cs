@@ -490,7 +490,7 @@ public partial class RecvHandler
 
             ChatMgr.AddChatList(UIHelper.GetChatType(resSelectChar.listChatInfo[i].eChatType), resSelectChar.listChatInfo[i]);
             // A notice goes into both the general chat list and the notice list.
-            if(resSelectChar.listChatInfo[i].eChatType == ChatType.NOTICE)
+            if(resSelectChar.listChatInfo[i].eChatType == ChatType.Chat_GmNotice)
             {
                 ChatMgr.AddNoticeData(resSelectChar.listChatInfo[i]);
             }

@@ -325,7 +325,7 @@ public partial class RecvHandler
         NetData.instance._ExChange.RegisterCurCount = info.nExchangeCurCount;
 
         //아이템 삭제
-        if(info.infoDeleteItem.eItemType == ItemType.EQUIPMENT)
+        if(info.infoDeleteItem.eItemType == ItemType.Equip)
         {
             NetData.instance.RemoveEquipItem(info.infoDeleteItem.nIuid);
         }
@@ -413,7 +413,7 @@ public partial class RecvHandler
 
         // Only the item name lookup differs by type; if the table has no entry for the id, no
         // toast is shown, but the register count is still updated.
-        if(info.infoSoldExchange.infoExchangeItem.eItemType == ItemType.EQUIPMENT)
+        if(info.infoSoldExchange.infoExchangeItem.eItemType == ItemType.Equip)
         {
             var data = Immortal<LowDataMgr>.instance.GetEquipmentData(info.infoSoldExchange.infoExchangeItem.nItemId);
             if (data != null)
@@ -582,7 +582,7 @@ public partial class RecvHandler
         {
             FunDebug.Log("OnResSkipTutorial_Game - Reward ItemId : {0}", info.listRewardItem[i].nItemId);
 
-            if(info.listRewardItem[i].eItemType == ItemType.EQUIPMENT)
+            if(info.listRewardItem[i].eItemType == ItemType.Equip)
             {
                 // 코스튬일때
                 if (info.listRewardItem[i].nItemGroup == 14)

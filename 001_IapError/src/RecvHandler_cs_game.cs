@@ -28,7 +28,7 @@ public partial class RecvHandler
             {
                 Fun.FunDebug.Log("NotiChating Info - eChatType: {0}, strMessage: {1}, nSenderCuid: {2}, strSenderNickName : {3}, nRecverCiud : {4}, strRecverNickName : {5}, Sender Cid : {6}, Sender Level : {7}, Sender Guild Name : {8} ", Resp.listChatInfo[i].eChatType, Resp.listChatInfo[i].strMessage, Resp.listChatInfo[i].nSenderCuid, Resp.listChatInfo[i].strSenderNickName, Resp.listChatInfo[i].nRecverCiud, Resp.listChatInfo[i].strRecverNickName, Resp.listChatInfo[i].nCid, Resp.listChatInfo[i].nLv, Resp.listChatInfo[i].strGuildName);
 
-                if (Resp.listChatInfo[i].eChatType == landario.ChatType.Whisper)
+                if (Resp.listChatInfo[i].eChatType == landario.ChatType.Chat_Person)
                 {
                     // Whispers we sent come back to us as well; skipping our own nickname keeps us
                     // out of the whisper partner list. The message itself still reaches
@@ -40,14 +40,14 @@ public partial class RecvHandler
                 }
 
                 //공지 추가.
-                if (Resp.listChatInfo[i].eChatType == landario.ChatType.Notice)
+                if (Resp.listChatInfo[i].eChatType == landario.ChatType.Chat_GmNotice)
                 {
                     ChatMgr.AddNoticeData(Resp.listChatInfo[i]);
                 }
 
                 // Whispers are private, so they get no speech bubble over the character. Every
                 // other type, notices included, gets one.
-                if (Resp.listChatInfo[i].eChatType != landario.ChatType.Whisper) //귓속말 이외로 왔을때에만 말풍선
+                if (Resp.listChatInfo[i].eChatType != landario.ChatType.Chat_Person) //귓속말 이외로 왔을때에만 말풍선
                 {
 
                     CharacterMgr mgr = Immortal<CharacterMgr>.instance;
@@ -134,7 +134,7 @@ public partial class RecvHandler
             {
                 Fun.FunDebug.Log("NotiChating Delete Info - eChatType: {0}, strMessage: {1}, nSenderCuid: {2}, strSenderNickName : {3}, nRecverCiud : {4}, strRecverNickName : {5} ", Resp.listChatInfo[i].eChatType, Resp.listChatInfo[i].strMessage, Resp.listChatInfo[i].nSenderCuid, Resp.listChatInfo[i].strSenderNickName, Resp.listChatInfo[i].nRecverCiud, Resp.listChatInfo[i].strRecverNickName);
 
-                if (Resp.listChatInfo[i].eChatType == landario.ChatType.Whisper)
+                if (Resp.listChatInfo[i].eChatType == landario.ChatType.Chat_Person)
                 {
                     // Our own sent whispers are left out of the partner list, as in the live chat
                     // handler.
@@ -366,7 +366,7 @@ public partial class RecvHandler
                         Singleton<EventListner>.instance.TriggerEvent("changeGuildPageState", eGUILDPAGESTATE.Main_Info);
                         Singleton<EventListner>.instance.TriggerEvent("refreshUserStatus");
                         break;
-                    case landario.GuildManagementType.GuildManagement_Join:
+                    case landario.GuildManagementType.ManagementType_Join:
                         // After joining, the guild is removed from our pending applications so it
                         // is no longer listed as waiting.
                         NetData.GuildData mylocalData = userData._userGuildApplyList.Find(indata =>
@@ -379,9 +379,9 @@ public partial class RecvHandler
                         if (mylocalData != null)
                             userData._userGuildApplyList.Remove(mylocalData);
 
-                        Singleton<EventListner>.instance.TriggerEvent("GuildMyInfo", landario.GuildManagementType.GuildManagement_Join);
+                        Singleton<EventListner>.instance.TriggerEvent("GuildMyInfo", landario.GuildManagementType.ManagementType_Join);
                         break;
-                    case landario.GuildManagementType.GuildManagement_ForceOut:
+                    case landario.GuildManagementType.ManagementType_OderOut:
                         //내정보 변경.
                         userData._userGuildData.Clear();
                         // Being forced out resets guild info, our member entry, the member list
@@ -407,7 +407,7 @@ public partial class RecvHandler
                 {
                     case landario.GuildManagementType.GuildManagement_Create:
                         //자신을 포함한 길드원들 길드 표시기 정보 변경.
-                        if (Resp.ePositionType > landario.GuildPositionType.GuildPosition_Newpbie)
+                        if (Resp.ePositionType > landario.GuildPositionType.GeneralMember)
                         {
                             unit.MainUnitData.nGuildId = Resp.infoGuild.nGuildId;
                             unit.MainUnitData.strGuildName = Resp.infoGuild.strName;
@@ -419,11 +419,11 @@ public partial class RecvHandler
                         break;
                     // Joining leaves the tag fields as they are, but the name UI is still
                     // refreshed below.
-                    case landario.GuildManagementType.GuildManagement_Join:
+                    case landario.GuildManagementType.ManagementType_Join:
                         break;
-                    case landario.GuildManagementType.GuildManagement_ForceOut:
-                    case landario.GuildManagementType.GuildManagement_Secession:
-                    case landario.GuildManagementType.GuildManagement_DisBand:
+                    case landario.GuildManagementType.ManagementType_OderOut:
+                    case landario.GuildManagementType.ManagementType_Leave:
+                    case landario.GuildManagementType.ManagementType_Delete:
                         //모든 길드 표시기 정보 변경.
                         unit.MainUnitData.nGuildId = 0;
                         unit.MainUnitData.strGuildName = string.Empty;
@@ -544,17 +544,17 @@ public partial class RecvHandler
 
             switch (Resp.eType)
             {
-                case landario.GuildMemberUpdateType.GuildMemberUpdateType_Add:
+                case landario.GuildMemberUpdateType.MemberUpdateType_In:
                     userData.AddGuildMemeberInfo(userData._userGuildMemberList, Resp.infoMember);
 
                     // A newbie entry means an applicant waiting for approval, so the member
                     // management tab gets a badge.
-                    if (Resp.infoMember.ePosition == landario.GuildPositionType.GuildPosition_Newpbie) //신입일 경우라면 길마에게 승인 대기자가 왔다는 표시.
+                    if (Resp.infoMember.ePosition == landario.GuildPositionType.GeneralMember) //신입일 경우라면 길마에게 승인 대기자가 왔다는 표시.
                     {
                         Singleton<EventListner>.instance.TriggerEvent("SetMainTabDot", eGUILDPAGESTATE.Main_MemberManagement, true);
                     }
                     break;
-                case landario.GuildMemberUpdateType.GuildMemberUpdateType_Remove:
+                case landario.GuildMemberUpdateType.MemberUpdateType_Out:
                     // Removal matches by nCuid only; the other fields of infoMember are not used.
                     userData.RemoveGuildMemeberInfo(userData._userGuildMemberList, Resp.infoMember.nCuid);
                     break;

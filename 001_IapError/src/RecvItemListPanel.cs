@@ -61,7 +61,7 @@ public class RecvItemListPanel : UIBasePanel
 		LowDataMgr lowData = Immortal<LowDataMgr>.instance;
 		for(int i = 0; i < list_StoreRecvList.Count; ++i)
 		{
-			if (list_StoreRecvList[i].eItemType == landario.ItemType.ItemType_Equip)
+			if (list_StoreRecvList[i].eItemType == landario.ItemType.Equip)
 			{
 				list_Equip.Add(Immortal<NetData>.instance.GetEquipitem(list_StoreRecvList[i].nIuid));
 			}
@@ -80,7 +80,7 @@ public class RecvItemListPanel : UIBasePanel
 				else
 					list_Item.Add(new KeyValuePair<ItemLowData.DataInfo, int>(lowData.GetAssetData((eCostType)list_StoreRecvList[i].nItemGroup), list_StoreRecvList[i].nCount));
 			}
-			else if(list_StoreRecvList[i].eItemType == landario.ItemType.ItemType_Rune)
+			else if(list_StoreRecvList[i].eItemType == landario.ItemType.Rune)
 			{
 				list_Rune.Add(lowData.GetRuneInfo(list_StoreRecvList[i].nItemId));
 			}
@@ -111,7 +111,7 @@ public class RecvItemListPanel : UIBasePanel
 
 		LowDataMgr lowData = Immortal<LowDataMgr>.instance;
 
-		if (recvItemInfo.eItemType == landario.ItemType.ItemType_Equip)
+		if (recvItemInfo.eItemType == landario.ItemType.Equip)
 		{
 			list_Equip.Add(Immortal<NetData>.instance.GetEquipitem(recvItemInfo.nIuid));
 		}
@@ -126,7 +126,7 @@ public class RecvItemListPanel : UIBasePanel
 				list_Item[findIndex] = new KeyValuePair<ItemLowData.DataInfo, int>(
 					list_Item[findIndex].Key, recvItemInfo.nCount + list_Item[findIndex].Value);
 		}
-		else if (recvItemInfo.eItemType == landario.ItemType.ItemType_Rune)
+		else if (recvItemInfo.eItemType == landario.ItemType.Rune)
 		{
 			list_Rune.Add(lowData.GetRuneInfo(recvItemInfo.nItemId));
 		}

@@ -530,15 +530,15 @@ public class RunePage : UIBasePanel
         // server change before redrawing.
         for (int i = 0; i < listRuneItemDatas.Count; i++)
         {
-            if (listRuneItemDatas[i].eRunePage == RuneSlotType.PVE)
+            if (listRuneItemDatas[i].eRunePage == RuneSlotType.RuneSlotType_PvE)
             {
                 dicRuneList[eRuneTab.PVE].Add(listRuneItemDatas[i]);
             }
-            else if (listRuneItemDatas[i].eRunePage == RuneSlotType.PVP)
+            else if (listRuneItemDatas[i].eRunePage == RuneSlotType.RuneSlotType_PvP)
             {
                 dicRuneList[eRuneTab.PVP].Add(listRuneItemDatas[i]);
             }
-            else if (listRuneItemDatas[i].eRunePage == RuneSlotType.None)
+            else if (listRuneItemDatas[i].eRunePage == RuneSlotType.RuneSlotType_None)
             {
                 // While composing or changing with a table chosen, only inventory runes of that
                 // table's tier are listed. This keeps other tiers from being picked as material.
@@ -680,12 +680,12 @@ public class RunePage : UIBasePanel
         if (m_eTab == eRuneTab.PVE)
         {
             arrTargetSlot = arrRuneSlot_PVE;
-            ePage = RuneSlotType.PVE;
+            ePage = RuneSlotType.RuneSlotType_PvE;
         }
         else if (m_eTab == eRuneTab.PVP)
         {
             arrTargetSlot = arrRuneSlot_PVP;
-            ePage = RuneSlotType.PVP;
+            ePage = RuneSlotType.RuneSlotType_PvP;
 
         }
 
@@ -737,14 +737,14 @@ public class RunePage : UIBasePanel
     NetData.RuneItemData getRuneData(eRuneTab tab, uint nSlot)
     {
         NetData _NetData = Immortal<NetData>.instance;
-        RuneSlotType ePage = RuneSlotType.PVE;
+        RuneSlotType ePage = RuneSlotType.RuneSlotType_PvE;
         if (tab == eRuneTab.PVP)
         {
-            ePage = RuneSlotType.PVP;
+            ePage = RuneSlotType.RuneSlotType_PvP;
         }
         else if (tab == eRuneTab.PVE)
         {
-            ePage = RuneSlotType.PVE;
+            ePage = RuneSlotType.RuneSlotType_PvE;
         }
 
         return _NetData.GetMountRune(ePage, nSlot);
@@ -797,7 +797,7 @@ public class RunePage : UIBasePanel
             ComposeTable = Immortal<LowDataMgr>.instance.GetRuneComposeInfo((byte)iRuneTier);
             for (int i = 0; i < listMyRuneData.Count; i++)
             {
-                if (listMyRuneData[i].eRunePage != RuneSlotType.None)
+                if (listMyRuneData[i].eRunePage != RuneSlotType.RuneSlotType_None)
                 {
                     continue;
                 }
@@ -840,7 +840,7 @@ public class RunePage : UIBasePanel
             ChangeTable = Immortal<LowDataMgr>.instance.GetRuneChangeInfo((byte)iRuneTier);
             for (int i = 0; i < listMyRuneData.Count; i++)
             {
-                if (listMyRuneData[i].eRunePage != RuneSlotType.None)
+                if (listMyRuneData[i].eRunePage != RuneSlotType.RuneSlotType_None)
                 {
                     continue;
                 }
@@ -895,17 +895,17 @@ public class RunePage : UIBasePanel
         Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI");
 
         string titleName = string.Empty;
-        RuneSlotType ePage = RuneSlotType.PVE;
+        RuneSlotType ePage = RuneSlotType.RuneSlotType_PvE;
         LowDataMgr _lowData = Immortal<LowDataMgr>.instance;
         if (m_eTab == eRuneTab.PVE)
         {
             titleName = _lowData.GetLocale(70110).title;
-            ePage = RuneSlotType.PVE;
+            ePage = RuneSlotType.RuneSlotType_PvE;
         }
         else if (m_eTab == eRuneTab.PVP)
         {
             titleName = _lowData.GetLocale(70111).title;
-            ePage = RuneSlotType.PVP;
+            ePage = RuneSlotType.RuneSlotType_PvP;
         }
         else
         {
@@ -1141,7 +1141,7 @@ public class RunePage : UIBasePanel
 
         Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI");
 
-        if (runeSlot.RuneData.eRunePage == RuneSlotType.None)
+        if (runeSlot.RuneData.eRunePage == RuneSlotType.RuneSlotType_None)
         {
             setSelectRuneSlotInfo_Left(null);
             if (right_RuneSlotData.RuneData != null && right_RuneSlotData.RuneData.nIuid == runeSlot.RuneData.nIuid)
@@ -1269,7 +1269,7 @@ public class RunePage : UIBasePanel
         }
 
         // Only runes mounted on a PVE or PVP page can be removed.
-        if (left_RuneSlotData.RuneData.eRunePage != RuneSlotType.PVE && left_RuneSlotData.RuneData.eRunePage != RuneSlotType.PVP)
+        if (left_RuneSlotData.RuneData.eRunePage != RuneSlotType.RuneSlotType_PvE && left_RuneSlotData.RuneData.eRunePage != RuneSlotType.RuneSlotType_PvP)
         {
             UIMgr.OpenPopup(string.Empty, "아직 장착되지 않은 룬 입니다.", () =>
             {
@@ -1653,7 +1653,7 @@ public class RunePage : UIBasePanel
         }
         ComposeResultData = null;
 
-        if (data.eRunePage != RuneSlotType.None)
+        if (data.eRunePage != RuneSlotType.RuneSlotType_None)
         {
             Debug.Log("장착중인건 안됨");
             return false;
@@ -1695,7 +1695,7 @@ public class RunePage : UIBasePanel
         }
         ChangeResultData = null;
 
-        if (data.eRunePage != RuneSlotType.None)
+        if (data.eRunePage != RuneSlotType.RuneSlotType_None)
         {
             Debug.Log("장착중인건 안됨");
             return false;
@@ -2184,7 +2184,7 @@ public class RunePage : UIBasePanel
             ComposeResultData.nItemId = _composeResultinfo.nItemId;
             ComposeResultData.nOptionID = _composeResultinfo.nOptionId;
             ComposeResultData.nSlot = _composeResultinfo.nSlotNum;
-            ComposeResultData.eRunePage = RuneSlotType.None;
+            ComposeResultData.eRunePage = RuneSlotType.RuneSlotType_None;
 
             ComposeResultData.RuneTable = _lowData.GetRuneInfo(_composeResultinfo.nItemId);
             ComposeResultData.SetData(ComposeResultData);
@@ -2248,7 +2248,7 @@ public class RunePage : UIBasePanel
         ChangeResultData.nItemId = _changeResultinfo.nItemId;
         ChangeResultData.nOptionID = _changeResultinfo.nOptionId;
         ChangeResultData.nSlot = 0;
-        ChangeResultData.eRunePage = RuneSlotType.None;
+        ChangeResultData.eRunePage = RuneSlotType.RuneSlotType_None;
 
         ChangeResultData.RuneTable = _lowData.GetRuneInfo(_changeResultinfo.nItemId);
         ChangeResultData.SetData(ChangeResultData);

@@ -970,7 +970,7 @@ public class StoragePanel : UIBasePanel
                 return;
             }
             // Equipment always moves one piece at a time, with no quantity prompt.
-            SendProtocall_MoveToStorage(ItemType.ITEM_EQUIP_ITEM, InItemSlot.InData.itemIdx, (uint)InItemSlot.InData.Iuid, 1);
+            SendProtocall_MoveToStorage(ItemType.Equip, InItemSlot.InData.itemIdx, (uint)InItemSlot.InData.Iuid, 1);
         }
         else if (InItemSlot.InData.ItemData != null)
         {
@@ -1038,7 +1038,7 @@ public class StoragePanel : UIBasePanel
         {
             // Taking equipment out checks no capacity here; any bag limit is left to the server's
             // reply.
-            SendProtocall_MoveToInventory(ItemType.ITEM_EQUIP_ITEM, OutItemSlot.InData.itemIdx, (uint)OutItemSlot.InData.Iuid, 1);
+            SendProtocall_MoveToInventory(ItemType.Equip, OutItemSlot.InData.itemIdx, (uint)OutItemSlot.InData.Iuid, 1);
         }
         else if (OutItemSlot.InData.ItemData != null)
         {

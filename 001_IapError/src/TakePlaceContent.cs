@@ -169,7 +169,7 @@ public class TakePlaceContent : MonoBehaviour
             //콘솔모드 일떈 그냥 관문으로 시작.
             if (G_GameInfo.GameMode == GAME_MODE.TOWN)
             {
-                EnterStage(stageData, landario.StageType.ST_OPENSTAGE);
+                EnterStage(stageData, landario.StageType.StageType_Multi);
             }
             else
             {
@@ -185,7 +185,7 @@ public class TakePlaceContent : MonoBehaviour
                 {
                     //비원정대에서 관문으로 바로 이동 요청이거나, 목적지가 현재 내가있는 관문이 아니다.
                     UIMgr.OpenPopup(string.Empty, Immortal<LowDataMgr>.instance.GetLocale(70055).title, () => {
-                        EnterStage(stageData, landario.StageType.ST_OPENSTAGE);
+                        EnterStage(stageData, landario.StageType.StageType_Multi);
                     }, () => {
                         Immortal<UIMgr>.instance.TeleportCallBack = null;
                     }, Immortal<LowDataMgr>.instance.GetLocale(70028).title, Immortal<LowDataMgr>.instance.GetLocale(70005).title);
@@ -203,7 +203,7 @@ public class TakePlaceContent : MonoBehaviour
                     else
                     {
                         //관문으로 튕김
-                        EnterStage(stageData, landario.StageType.ST_OPENSTAGE);
+                        EnterStage(stageData, landario.StageType.StageType_Multi);
                     }
                 }
             }
@@ -259,14 +259,14 @@ public class TakePlaceContent : MonoBehaviour
                     return;
                 }
 
-                if (stageType == landario.StageType.ST_OPENSTAGE)    // 실시간
+                if (stageType == landario.StageType.StageType_Multi)    // 실시간
                 {
                     // The selected stage index is stored before the scene action fires, so the new
                     // scene can read the target stage.
                     OpenStageGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_OPENSTAGE);
                 }
-                else if (stageType == landario.StageType.ST_ONESTAGE)   // 네트워크
+                else if (stageType == landario.StageType.StageType_Single)   // 네트워크
                 {
                     SingleGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_GAME);
@@ -286,12 +286,12 @@ public class TakePlaceContent : MonoBehaviour
                     return;
                 }
 
-                if (stageType == landario.StageType.ST_OPENSTAGE)    // 실시간
+                if (stageType == landario.StageType.StageType_Multi)    // 실시간
                 {
                     OpenStageGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_OPENSTAGE);
                 }
-                else if (stageType == landario.StageType.ST_ONESTAGE)   // 네트워크
+                else if (stageType == landario.StageType.StageType_Single)   // 네트워크
                 {
                     SingleGameState.SelectStageIdx = StageData.stage;
                     Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_GAME);

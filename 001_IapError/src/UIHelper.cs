@@ -1799,7 +1799,7 @@ public class UIHelper
 		case darkload_common_info.NetError.ERROR_INVALID_INVENTORY_INDEX:
 			result = Immortal<LowDataMgr>.instance.GetLocale(70186u).title;
 			break;
-		case darkload_common_info.NetError.ERROR_NOT_PARTY:
+		case darkload_common_info.NetError.NotPartyMember:
 			result = instance.GetLocale(70427u).title;
 			break;
 		case darkload_common_info.NetError.ERROR_PARTY_DUPLICATE_INVITE:
@@ -1817,7 +1817,7 @@ public class UIHelper
 		case darkload_common_info.NetError.ERROR_QUEST_CANT_PLAY:
 			result = Immortal<LowDataMgr>.instance.GetLocale(70468u).title;
 			break;
-		case darkload_common_info.NetError.ERROR_PARTY_IS_FULL:
+		case darkload_common_info.NetError.PartyFullMember:
 			result = Immortal<LowDataMgr>.instance.GetLocale(70423u).title;
 			break;
 		case darkload_common_info.NetError.ERROR_COUNT_UNIT_ISGROWTH:
@@ -1849,13 +1849,13 @@ public class UIHelper
 		string empty = string.Empty;
 		switch (type)
 		{
-		case landario.MailSenderType.SYSTEM:
+		case landario.MailSenderType.SenderType_System:
 			empty = Immortal<LowDataMgr>.instance.GetLocale(14002u).title;
 			break;
-		case landario.MailSenderType.GM:
+		case landario.MailSenderType.SenderType_GM:
 			empty = Immortal<LowDataMgr>.instance.GetLocale(14001u).title;
 			break;
-		case landario.MailSenderType.GUILD:
+		case landario.MailSenderType.SenderType_GuildMaster:
 			empty = Immortal<LowDataMgr>.instance.GetLocale(14003u).title;
 			break;
 		case landario.MailSenderType.USER:
@@ -2129,22 +2129,22 @@ public class UIHelper
 		string empty = string.Empty;
 		switch (ePosition)
 		{
-		case landario.GuildPositionType.NONE:
+		case landario.GuildPositionType.NotMember:
 			empty = "탈퇴한 길드원";
 			break;
-		case landario.GuildPositionType.MEMBER:
+		case landario.GuildPositionType.GeneralMember:
 			empty = Immortal<LowDataMgr>.instance.GetLocale(100060u).title;
 			break;
-		case landario.GuildPositionType.OFFICER:
+		case landario.GuildPositionType.EliteMember:
 			empty = Immortal<LowDataMgr>.instance.GetLocale(100056u).title;
 			break;
-		case landario.GuildPositionType.MANAGER:
+		case (landario.GuildPositionType)6: // MANAGER: no such rank in landario.GuildPositionType
 			empty = Immortal<LowDataMgr>.instance.GetLocale(100055u).title;
 			break;
-		case landario.GuildPositionType.VICEMASTER:
+		case landario.GuildPositionType.SecondMaster:
 			empty = Immortal<LowDataMgr>.instance.GetLocale(100054u).title;
 			break;
-		case landario.GuildPositionType.MASTER:
+		case landario.GuildPositionType.Master:
 			empty = Immortal<LowDataMgr>.instance.GetLocale(100053u).title;
 			break;
 		default:

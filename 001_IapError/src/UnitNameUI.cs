@@ -98,7 +98,7 @@ public class UnitNameUI : MonoBehaviour
             }
             else if ((G_GameInfo.GameMode == GAME_MODE.ARENA || G_GameInfo.GameMode == GAME_MODE.COLOSSEUM))
             {
-                MAIN_MEMBER_INFO _MainMemeberInfo = CharacterMgr.instance.Leader.MainUnitData;
+                NetData.UnitData _MainMemeberInfo = CharacterMgr.instance.Leader.MainUnitData;
                 // The local player's own name is pale yellow; everyone else with a Unit is red.
                 if (_MainMemeberInfo.nSuid == _nSuid)
                 {

@@ -71,7 +71,7 @@ public class WorldBossChannelPanel : UIBasePanel
                 }
             }
 
-            Immortal<MClient>.instance.EnterNetworkRoom(landario.RoomType.WORLD_BOSS, (message) =>
+            Immortal<MClient>.instance.EnterNetworkRoom(landario.RoomType.RT_WorldRaid, (message) =>
             {
                 if (message is ResError)
                 {

@@ -68,7 +68,7 @@ public class WorldBossReadyPanel : UIBasePanel
             }
 
             // Quick entry always requests channel 0.
-            Immortal<MClient>.instance.EnterNetworkRoom(landario.RoomType.WORLD_BOSS, (message) =>
+            Immortal<MClient>.instance.EnterNetworkRoom(landario.RoomType.RT_WorldRaid, (message) =>
             {
                 if (message is ResError)
                 {

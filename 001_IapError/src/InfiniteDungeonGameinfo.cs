@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Game info of the infinite dungeon; IsWin is cleared by the end reply on a loss.
+/// </summary>
+public class InfiniteDungeonGameinfo : GameInfoBase
+{
+    public static bool IsWin = true;
+
+    public EnemySpawner _EnemySpawner;
+
+    public override GAME_MODE GameMode
+    {
+        get { return GAME_MODE.INFINITE_DUNGEON; }
+    }
+
+    protected override void InitSpawnEnemy()
+    {
+        base.InitSpawnEnemy();
+
+        GameObject spawnInstance = (GameObject)Instantiate(Resources.Load("InGameData/EnemySpawner"));
+        _EnemySpawner = spawnInstance.GetComponent<EnemySpawner>();
+        _EnemySpawner.SpawnStart(InfiniteDungeonState.SelectStageIdx, 0);
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene state of the title and login screen (GO_LOGIN): loads the login scene and opens
+/// LoginPanel. GameEnter is false from here until the player leaves for the game.
+/// </summary>
+public class LoginState : SceneStateBase
+{
+    public static bool GameEnter = false;
+
+    public override void OnEnter(System.Action callback)
+    {
+        GameEnter = false;
+        SceneName = "Login";
+        base.OnEnter(callback);
+
+        LoadLevelAsync(SceneName);
+    }
+
+    void OnLevelWasLoaded(int level)
+    {
+        if (Application.loadedLevelName == SceneName)
+        {
+            UIMgr.Open("LoginPanel");
+        }
+    }
+
+    public override void OnExit(System.Action callback)
+    {
+        GameEnter = true;
+        base.OnExit(callback);
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Base of the scene states that SceneManagerCustom puts on its persistent object. OnEnter runs
+/// the caller's callback (it closes the old UI); the state then loads its scene and builds the
+/// game when OnLevelWasLoaded reports SceneName.
+/// </summary>
+public abstract class SceneStateBase : MonoBehaviour
+{
+    protected string SceneName;
+
+    public virtual void OnEnter(Action callback)
+    {
+        if (callback != null)
+        {
+            callback();
+        }
+    }
+
+    public virtual void OnExit(Action callback)
+    {
+        if (callback != null)
+        {
+            callback();
+        }
+    }
+
+    protected void LoadLevelAsync(string sceneName)
+    {
+        Application.LoadLevelAsync(sceneName);
+    }
+
+    /// <summary>
+    /// Gives the new scene its camera (CameraManager makes one when the scene has none).
+    /// </summary>
+    public virtual void CameraSetting()
+    {
+        Immortal<CameraManager>.instance.Setup();
+    }
+}

@@ -1,0 +1,93 @@
+// The start: does the engine's part. It loads the first scene (a GameObject carrying the start class),
+// runs the frame loop of the engine stand-in and reads typed commands from standard input.
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+namespace Example
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            EngineLoop.RealTime = true;
+            LoadScene(args.Contains("tool") ? "CharacterTool" : "GameStart");
+            var input = new BlockingCollection<string>();
+            new Thread(() => { string l; while ((l = Console.ReadLine()) != null) input.Add(l); input.CompleteAdding(); }) { IsBackground = true }.Start();
+            while (!EngineLoop.QuitRequested && !input.IsCompleted)
+            {
+                EngineLoop.Tick();
+                while (input.TryTake(out string line)) Console.Write(Run(line));
+                Thread.Sleep(15);
+            }
+        }
+
+        /// <summary>The first scene: one GameObject carrying the scene's start class.</summary>
+        public static GameObject LoadScene(string startClass)
+        {
+            return new GameObject(startClass, typeof(UIMgr).Assembly.GetType(startClass));
+        }
+
+        /// <summary>Runs one typed command and returns what it prints.</summary>
+        public static string Run(string line)
+        {
+            string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return "";
+            GameObject go = words.Length > 1 ? Find(words[1]) : null;
+            switch (words[0])
+            {
+                case "click":
+                    if (go == null) return "no object " + words.ElementAtOrDefault(1) + "\n";
+                    UICamera.Notify(go, "OnClick", null);
+                    return "";
+                case "type":
+                    UIInput input = go == null ? null : go.GetComponentInChildren<UIInput>();
+                    if (input == null) return "no input " + words.ElementAtOrDefault(1) + "\n";
+                    input.value = words.Length > 2 ? words[2] : "";
+                    return "";
+                case "wait":
+                    int frames = words.Length > 1 ? int.Parse(words[1]) : 1;
+                    for (int i = 0; i < frames; i++) { EngineLoop.Tick(); Thread.Sleep(5); }
+                    return "";
+                case "show":
+                    return Show();
+                case "quit":
+                    Application.Quit();
+                    return "";
+            }
+            return "commands: click <path>, type <path> <text>, show, wait <frames>, quit\n";
+        }
+
+        /// <summary>The panels open now, each with the text of its active labels (path from the panel: text).</summary>
+        public static string Show()
+        {
+            var sb = new StringBuilder();
+            foreach (UIBasePanel panel in Object.FindObjectsOfType<UIBasePanel>())
+            {
+                sb.AppendLine("[" + panel.name + "]");
+                foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())
+                    if (!string.IsNullOrEmpty(label.text))
+                        sb.AppendLine("  " + PathOf(label.transform, panel.transform) + ": " + label.text);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>An active object by its path, or by the end of its path (for example "LoginPanel/BtnStart").</summary>
+        public static GameObject Find(string path)
+        {
+            return Object.FindObjectsOfType<Transform>()
+                .Where(t => t.gameObject.activeInHierarchy && ("/" + PathOf(t, null)).EndsWith("/" + path.Trim('/')))
+                .OrderBy(t => PathOf(t, null).Length).Select(t => t.gameObject).FirstOrDefault();
+        }
+
+        static string PathOf(Transform t, Transform top)
+        {
+            string path = t.name;
+            for (Transform p = t.parent; p != null && p != top; p = p.parent) path = p.name + "/" + path;
+            return top != null ? top.name + "/" + path : path;
+        }
+    }
+}
