@@ -65,20 +65,20 @@ namespace Example
         public static string Show()
         {
             var sb = new StringBuilder();
-            foreach (UIBasePanel panel in Object.FindObjectsOfType<UIBasePanel>())
+            foreach (UIBasePanel panel in UnityEngine.Object.FindObjectsOfType<UIBasePanel>())
             {
                 sb.AppendLine("[" + panel.name + "]");
                 foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())
                     if (!string.IsNullOrEmpty(label.text))
                         sb.AppendLine("  " + PathOf(label.transform, panel.transform) + ": " + label.text);
             }
-            return sb.ToString();
+            return sb.AppendLine("-- end of show").ToString();
         }
 
         /// <summary>An active object by its path, or by the end of its path (for example "LoginPanel/BtnStart").</summary>
         public static GameObject Find(string path)
         {
-            return Object.FindObjectsOfType<Transform>()
+            return UnityEngine.Object.FindObjectsOfType<Transform>()
                 .Where(t => t.gameObject.activeInHierarchy && ("/" + PathOf(t, null)).EndsWith("/" + path.Trim('/')))
                 .OrderBy(t => PathOf(t, null).Length).Select(t => t.gameObject).FirstOrDefault();
         }

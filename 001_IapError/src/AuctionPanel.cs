@@ -189,19 +189,19 @@ public class AuctionPanel : UIBasePanel
         this.m_isEquip = false;
         if (AuctionData.infoAuctionItem.eItemType == ItemType.Equip)
         {
-            itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, AuctionData.infoAuctionItem.nEnchant, AuctionData.infoAuctionItem.isHoly));
+            itemSlot.SetData(new InventorySlotInData((eItemType)AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, AuctionData.infoAuctionItem.nEnchant, AuctionData.infoAuctionItem.isHoly));
             this.m_isEquip = true;
         }
         else if (AuctionData.infoAuctionItem.eItemType == ItemType.ETC || AuctionData.infoAuctionItem.eItemType == ItemType.Pet)
         {
-            itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
+            itemSlot.SetData(new InventorySlotInData((eItemType)AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
         }
         else if (AuctionData.infoAuctionItem.eItemType == ItemType.Cost)
         {
         }
 
         // user Asset
-        this._eCostType = AuctionData.infoAuctionItem.eCostType;
+        this._eCostType = (eCostType)AuctionData.infoAuctionItem.eCostType;
 
         // price
         this.nMyBindingPrice = 0;

@@ -118,15 +118,15 @@ public class AuctionResultPanel : UIBasePanel
 				itemSlot = UIHelper.CreateChildObject<InventorySlot>(slotParent, invenSlotPref);
 
             if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Equip)
-                itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, AuctionData.infoAuctionItem.nEnchant, AuctionData.infoAuctionItem.isHoly));
+                itemSlot.SetData(new InventorySlotInData((eItemType)AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, AuctionData.infoAuctionItem.nEnchant, AuctionData.infoAuctionItem.isHoly));
 			else if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.ETC || AuctionData.infoAuctionItem.eItemType == landario.ItemType.Pet)
-                itemSlot.SetData(new InventorySlotInData(AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
+                itemSlot.SetData(new InventorySlotInData((eItemType)AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
             else if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Cost)
             {
             }
 
 			// user Asset
-			this._eCostType = AuctionData.infoAuctionItem.eCostType;
+			this._eCostType = (eCostType)AuctionData.infoAuctionItem.eCostType;
 
 			// price
             this.nLastPrice = AuctionData.infoAuctionItem.nCost;

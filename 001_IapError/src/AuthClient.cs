@@ -10,7 +10,7 @@ public class AuthClient
 	private string _account = string.Empty;
 	private string _push_key = string.Empty;
 	private bool _push_agree = true;
-	darkload_auth_info.ClientType _client_type = darkload_auth_info.ClientType.FIREBASE;
+	darkload_auth_info.ClientType _client_type = darkload_auth_info.ClientType.Google;
 	private string _email = string.Empty;
 	private string _phone_number = string.Empty;
 

@@ -473,7 +473,7 @@ public class CharacterMgr : Immortal<CharacterMgr>
         }
     }
 
-    public List<SkillAbility.SelectUnitData> GetLiveTarget(Unit Owner, Vector3 pos, bool pvpTargetting = false)
+    public List<SkillAbility.SelectUnitData> GetLiveTarget(Unit Owner, Vector3 pos = default(Vector3), bool pvpTargetting = false)
     {
         var result = new List<SkillAbility.SelectUnitData>();
         // In single mode with a boss present, the main unit and elite enemies only target each

@@ -13,12 +13,12 @@ global using eUNIT_TYPE = eUnitType;
 public enum GAME_MODE { NONE, OPENSTAGE, SINGLE, TOWN, ABYSS, ARENA, COLOSSEUM, BLIZZARD_FIELD, PROLOGUE, GUILD_DUNGEON, STORY, GOLD_DUNGEON, INFINITE_DUNGEON, GUILD_RAID, WORLD_BOSS, MIRROR_DUNGEON, RAID, MAX }
 public enum eCostType { CASH = 0, GOLD = 1, RUBY = 2, DIA = 3, MITHRIL = 4, ACHIEVEMENT = 5, HONOR = 6, HOLYWATER = 7, KINGDOMSCOIN = 8, GUILDCOIN = 9, MILEAGE = 10, VIPPOINT = 11, DARKCOIN = 12, Dollar, Coin, Energy, FairyCoin, JJanTaewoong, Money, NormalGo, OnlyTicket = 99 }
 public enum UnitState { Idle = 1, Move = 2, Skill = 3, Dying = 4, Attack, AttackReady, MoveToAttack, MoveToSkill, MoveToNPC, Stun, Push, Return, Wander, Event, SavePosition, End }
-public enum eUnitType { None, Enemy, Boss, EliteEnemy, Self, Main, Pc, Npc, EventBox, Region_Boss, BlueTeam, MainChar, Player, Human, NPC, PC, MAX, PLAYER = Player, Character = Player, UT_USER = Player, NORMAL = Player }
+public enum eUnitType { None = 0, Enemy = 1, Npc = 2, Boss = 3, EliteEnemy, EventBox, Region_Boss, MAX, NPC = Npc, Self = None, Main = None, Pc = None, BlueTeam = None, MainChar = None, Player = None, Human = None, PC = None, PLAYER = None, Character = None, UT_USER = None, NORMAL = None }
 public enum eInvenTabType { All, Accessories, Equip, Etc, Weapon, Armor, NonEquip, MAX }
 public enum eEquipSlotType { None = 0, NONE = 0, Weapon_Main = 1, Weapon_Sub = 2, Helmet = 3, Armor = 4, Pants = 5, Glove = 6, Cloak = 7, Shoes = 8, Necklace = 9, AccessoryNeckLess = 9, Ring = 10, Belt = 11, Earring = 12, Costume = 14, Max }
 public enum eEquipMountSlot { Empty = 0, Start = 0, Weapon = 1, SubWeapon = 2, Helmet = 3, Armor = 4, Pants = 5, Gloves = 6, Cloak = 7, Shoes = 8, Necklace = 9, Ring1 = 10, Ring2 = 11, Ring3 = 12, Ring4 = 13, Belt = 14, Earring1 = 15, Earring2 = 16, Costume = 17, MAX, NONE = Empty, eEquipSlot_Inventory = Empty }
 public enum eGUILDICON_TYPE { BACKGROUND, ICON }
-public enum eAnimName { Anim_none, Anim_battleidle, Anim_move, Anim_idle, Anim_attack1, Anim_damage, Anim_skill7, Anim_die, Anim_skill1, Anim_skill2, Anim_skill3, Anim_skill4, Anim_skill6, Anim_victory, Anim_attack2, Anim_attack3, Anim_attack4, Anim_intro, Anim_stun }
+public enum eAnimName { Anim_none, Anim_battleidle, Anim_move, Anim_idle, Anim_attack1, Anim_attack2, Anim_attack3, Anim_attack4, Anim_skill1, Anim_skill2, Anim_skill3, Anim_skill4, Anim_skill5, Anim_skill6, Anim_skill7, Anim_damage, Anim_die, Anim_victory, Anim_intro, Anim_stun }
 public enum eStatusType { PVE, PVP }
 public enum PrevReturnType { Not, None, Hide, Close, HideAndLastDepth, HideEnvetReady }
 public enum eUnitClassType { NONE = 0, Knight = 1000, Paladin = 1110, SwordMaster = 1120, Archer = 2000, Ranger = 2110, BowMaster = 2120, Magician = 3000, Mage = 3110, Priest = 3120, NEUTRAL = 9999, NORMAL = 99999 }
@@ -68,10 +68,10 @@ public enum NPCState { Idle, MoveEnd, Move }
 public enum ePassiveGroup { Carve, Grace, Training, MAX }
 public enum eCHATTYPE { GUILD = 8 }
 public enum eInvenFilterType { Weapon = 8, Armor = 32, Acessories = 128, Etc = 65536, Storage = 131072 }
-public enum GuildEmblemFlag { BG = 1, BG_Emblem = 2, Emblem = 4 }
+public enum GuildEmblemFlag { BG = 1, Emblem = 2, BG_Emblem = 4 }
 public enum PreItemGroupT { GACHA, GOLD, PACKAGE, PET_N_TICKET, RUBY }
 public enum eStoreType { Accumulate, EquipGrow, Goods, Package, PrologueRemain }
-public enum ChampionBridgeHistoryType { Attack_Success, Attack_Fail, Defense_Success, Defense_Fail }
+public enum ChampionBridgeHistoryType { Attack_Success = 1, Attack_Fail = 2, Defense_Success = 3, Defense_Fail = 4 }
 public enum eGUILDINFO_HISTORY_TAB { ALL }
 public enum eGachaType { Equip, Rune }
 public enum NoraItemGroupT { AICHIEVE, EVENT, HONOR, SCROLLQUEST }
@@ -124,3 +124,4 @@ public enum eSellType { GACHA }
 public enum eShowCostType { RUNE }
 public enum eStageType { MYSTERYMAN_STORE }
 public enum eProduction { }
+public class ToastMessageLowData { public enum ToastMessageID { OK = 70005, ID_Msg_CreateCharacter_Empty = 70214, ID_Msg_CreateCharacter_WrongCnt, ID_Msg_CreateCharacter_VacantStr, ID_Msg_CreateCharacter_SpecialStr, ID_Msg_CreateCharacter_BadNameForm, ID_Msg_CreateCharacter_ErrorFilter, ID_Msg_CreateCharacter_AskCreate, ID_Msg_CreateCharacter_ErrorExist, ID_Msg_CreateCharacter_ErrorOthers, ID_Msg_CreateCharacter_ConfirmName, ID_Msg_CreateCharacter_Help } }

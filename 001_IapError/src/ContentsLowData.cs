@@ -5,6 +5,7 @@ using System;
 
 public class ContentsLowData
 {
+	public enum EffectType { None = 0, PhyPlus = 1, MagPlus = 2, SpdPlus = 3 }
 
 	public Dictionary<short, ContentsGroupInfo> ContentsGroupInfoDic = new Dictionary<short, ContentsGroupInfo>();
 	public Dictionary<uint, GoldDungeonDataInfo> GoldDungeonDataInfoDic = new Dictionary<uint, GoldDungeonDataInfo>();

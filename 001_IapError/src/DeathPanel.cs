@@ -222,7 +222,7 @@ public class DeathPanel : UIBasePanel
         {
             // The timed revival request is resent every second until the leader's state changes.
             if (Immortal<CharacterMgr>.instance.Leader.CurrentState == UnitState.Dying)
-                Immortal<MClient>.instance.Revival(eRevivalCode.REVIVAL_REMAIN_TIME, eCostType.RUBY);
+                Immortal<MClient>.instance.Revival(landario.RevivalType.Revival_Free, landario.CostType.Ruby);
             else
                 yield break;
 
@@ -271,7 +271,7 @@ public class DeathPanel : UIBasePanel
             }
         }
 
-        Immortal<MClient>.instance.EnterStage(7001000, eStageType.MYSTERYMAN_STORE, 0, (object message) =>
+        Immortal<MClient>.instance.EnterStage(7001000, landario.StageType.StageType_Town, 0, (object message) =>
         {
             if (message is darkload_common_info.ResError)
             {
@@ -304,7 +304,7 @@ public class DeathPanel : UIBasePanel
 
         // No local state is changed on revive. The panel closes from Update once the leader stops
         // dying.
-        Immortal<MClient>.instance.Revival(eRevivalCode.REVIVAL_IMMEDIATELY, _eCostType[selectType]);
+        Immortal<MClient>.instance.Revival(landario.RevivalType.Revival_Cost, (landario.CostType)_eCostType[selectType]);
 
     }
 

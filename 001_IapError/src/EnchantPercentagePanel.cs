@@ -44,7 +44,7 @@ public class EnchantPercentagePanel : UIBasePanel
         for (int i = 0; i < nTierList.Length; ++i)
         {
             key = string.Format(tier, nTierList[i]);
-            int percentage = lowMgr.GetConfigValue(key);
+            int percentage = (int)lowMgr.GetConfigValue(key);
             // Config values are stored scaled by 10000, e.g. 2500 becomes 0.25. The locale format
             // decides how it is shown.
             list_TierPercent.Add((float)percentage / 10000);

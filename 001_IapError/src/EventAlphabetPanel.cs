@@ -121,7 +121,7 @@ public class EventAlphabetPanel : MonoBehaviour
 		}
 		if (content.IsMaxReward)
 		{
-			Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70408u).title, null);
+			Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70408u).title);
 		}
 		else if (content.IsGetReward())
 		{
@@ -136,7 +136,7 @@ public class EventAlphabetPanel : MonoBehaviour
 				{
 					return;
 				}
-				Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70391u).title, null);
+				Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70391u).title);
 				// Refreshing through NowCreate redraws every visible row so counts reflect the
 				// claim.
 				this.OnGetAlphabet(null);
@@ -144,7 +144,7 @@ public class EventAlphabetPanel : MonoBehaviour
 		}
 		else
 		{
-			Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70393u).title, null);
+			Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70393u).title);
 		}
 	}
 

@@ -288,7 +288,7 @@ public class EventPanel : UIBasePanel
 		this.InitMainTablList();
 		if (this.ListMainTab.Count <= 0)
 		{
-			Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(79013u).title, null);
+			Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(79013u).title);
 			Immortal<UIMgr>.instance.Prev(1);
 			return;
 		}

@@ -670,12 +670,12 @@ public class ExChangeRegisterPanel : MonoBehaviour
 			}
 			CostType costType = CostType.Gold;
 			ItemType itemType = (ItemType)SelectItemData.InData.getItemType;
-			string strMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(83064u).title, SelectItemData.InData.strName, SellItemCount.ToString("N0"), UIHelper.GetCostTypeName(costType), SellItemCostValue.ToString("N0"));
+			string strMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(83064u).title, SelectItemData.InData.strName, SellItemCount.ToString("N0"), UIHelper.GetCostTypeName((eCostType)costType), SellItemCostValue.ToString("N0"));
 			// Whole and split sales use different confirmation texts with the same arguments:
 			// name, count, currency and price.
 			if (IsAllSellMode)
 			{
-				strMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(83063u).title, SelectItemData.InData.strName, SellItemCount.ToString("N0"), UIHelper.GetCostTypeName(costType), SellItemCostValue.ToString("N0"));
+				strMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(83063u).title, SelectItemData.InData.strName, SellItemCount.ToString("N0"), UIHelper.GetCostTypeName((eCostType)costType), SellItemCostValue.ToString("N0"));
 			}
 			UIMgr.OpenPopup(string.Empty, strMessage, delegate
 			{
@@ -959,7 +959,7 @@ public class ExChangeRegisterPanel : MonoBehaviour
 						{
 						}, null, string.Empty, string.Empty, false);
 						break;
-					case NetError.NO_CLEAR_TRADE:
+					case NetError.ExchangeItemAlreadyBuyOrReturn:
 						CreateList(false);
 						UIMgr.OpenPopup(string.Empty, Immortal<LowDataMgr>.instance.GetLocale(83068u).title, delegate
 						{

@@ -319,7 +319,7 @@ public class ExChangeSearchPanel : MonoBehaviour
                     switch (eLeftSubTabType)
                     {
                         case LeftSubTabType.Alchemy:
-                            _itemType = ItemType.ItemType_Alchemy;
+                            _itemType = ItemType.Use;
                             // Alchemy and Design both send ItemType_Alchemy, and Material and
                             // SkillStone both send ItemType_Material. They are told apart only by
                             // _ItemGroup. Alchemy sends 51, which is the lower bound of the
@@ -331,7 +331,7 @@ public class ExChangeSearchPanel : MonoBehaviour
                             _ItemGroup = 4;
                             break;
                         case LeftSubTabType.Design:
-                            _itemType = ItemType.ItemType_Alchemy;
+                            _itemType = ItemType.Use;
                             _ItemGroup = 6;
                             break;
                         case LeftSubTabType.SkillStone:
@@ -554,7 +554,7 @@ public class ExChangeSearchPanel : MonoBehaviour
                             {
                                 switch ((message as darkload_common_info.ResError).eError)
                                 {
-                                    case darkload_common_info.NetError.ERROR_EXCHANGE_ALREADY_BUY:
+                                    case darkload_common_info.NetError.ExchangeItemAlreadyBuyOrReturn:
                                         SendProtocall_ExchangeSearch(false);
                                         UIMgr.OpenPopup(string.Empty, Immortal<LowDataMgr>.instance.GetLocale(83067).title, () => { }, null, string.Empty, string.Empty, false, true);
                                         break;
@@ -600,7 +600,7 @@ public class ExChangeSearchPanel : MonoBehaviour
                                     {
                                         switch ((message as darkload_common_info.ResError).eError)
                                         {
-                                            case darkload_common_info.NetError.ERROR_EXCHANGE_ALREADY_BUY:
+                                            case darkload_common_info.NetError.ExchangeItemAlreadyBuyOrReturn:
                                                 SendProtocall_ExchangeSearch(false);
                                                 UIMgr.OpenPopup(string.Empty, Immortal<LowDataMgr>.instance.GetLocale(83067).title, () => { }, null, string.Empty, string.Empty, false, true);
                                                 break;

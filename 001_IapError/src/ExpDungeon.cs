@@ -196,7 +196,7 @@ public class ExpDungeon : MonoBehaviour
 			{
 				NetData.DropItemInfo dropItemInfo = new NetData.DropItemInfo();
 				dropItemInfo.EquipInfo = Immortal<LowDataMgr>.instance.GetEquipmentData(list[i].itemLink);
-				dropItemInfo.Cnt = (int)list[i].rewardValue;
+				dropItemInfo.Cnt = (uint)list[i].rewardValue;
 				if (dropItemInfo.EquipInfo != null)
 					ListRewardData.Add(dropItemInfo);
 			}
@@ -204,7 +204,7 @@ public class ExpDungeon : MonoBehaviour
 			{
 				NetData.DropItemInfo dropItemInfo = new NetData.DropItemInfo();
 				dropItemInfo.ItemInfo = Immortal<LowDataMgr>.instance.GetItemData(list[i].itemLink);
-				dropItemInfo.Cnt = (int)list[i].rewardValue;
+				dropItemInfo.Cnt = (uint)list[i].rewardValue;
 				if (dropItemInfo.ItemInfo != null)
 					ListRewardData.Add(dropItemInfo);
 			}

@@ -335,8 +335,8 @@ public class FieldDeathPanel : UIBasePanel
         // The indicator stays up until the callback, which hides it for both outcomes.
         Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
 
-        Immortal<MClient>.instance.Revival(landario.RevivalType.REVIVAL_THIS_JUM
-            , _eCostType[selIdx]
+        Immortal<MClient>.instance.Revival(landario.RevivalType.Revival_Cost
+            , (landario.CostType)_eCostType[selIdx]
             , (message) =>
             {
                 Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
@@ -364,7 +364,7 @@ public class FieldDeathPanel : UIBasePanel
 
         Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
 
-        Immortal<MClient>.instance.Revival(landario.RevivalType.REVIVAL_THIS_POS
+        Immortal<MClient>.instance.Revival(landario.RevivalType.Revival_Free
             , landario.CostType.COST_FREE
             , (message) =>
             {

@@ -150,7 +150,7 @@ public class GoldDungeonContent : MonoBehaviour {
 									// Buying a ticket does not enter the dungeon; the parent only
 									// refreshes its ticket display and the player must click
 									// again.
-									Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.eDungeon_Gold, 1, delegate(object message) {
+									Immortal<MClient>.instance.EnterDungeonFreeTicketBuy(landario.TicketType.GoldDungeon_Ticket, 1, delegate(object message) {
 										Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
 										if(message is darkload_common_info.ResError){
 											//실패
@@ -165,7 +165,7 @@ public class GoldDungeonContent : MonoBehaviour {
 								}
 							}, ()=> {
 								//취소
-							}, Immortal<LowDataMgr>.instance.GetLocale(70028u).title, string.Empty, isCustom:false, bBtnCloseHide:true);
+							}, Immortal<LowDataMgr>.instance.GetLocale(70028u).title, string.Empty, ButtonChange:false, useclosebtn:false);
 						}
 					}
 				}else{
@@ -181,7 +181,7 @@ public class GoldDungeonContent : MonoBehaviour {
 								SendEnterDungeon(false);
 							}, ()=> {
 								//취소
-							}, Immortal<LowDataMgr>.instance.GetLocale(70028u).title, string.Empty, isCustom:false, bBtnCloseHide:true);
+							}, Immortal<LowDataMgr>.instance.GetLocale(70028u).title, string.Empty, ButtonChange:false, useclosebtn:false);
 						}
 					}
 
@@ -214,7 +214,7 @@ public class GoldDungeonContent : MonoBehaviour {
 			// The leader is forced to Idle before leaving the scene, unless it is dying or already
 			// ended.
 			if(mainUnit.CurrentState!=UnitState.Dying && mainUnit.CurrentState != UnitState.End){
-				mainUnit.ChangeState(UnitState.Idle, setSpawnState:false);
+				mainUnit.ChangeState(UnitState.Idle);
 			}
 
 

@@ -116,6 +116,6 @@ public class GrowStrongPanel : UIBasePanel
         Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI");
         CloseFunc();
 
-        UIMgr.OpenStorePremium(netDefine.ePreStoreType.PACKAGE);
+        UIMgr.OpenStorePremium(ePreStoreType.PACKAGE);
     }
 }

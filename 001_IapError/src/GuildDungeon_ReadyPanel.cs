@@ -639,7 +639,7 @@ public class GuildDungeon_ReadyPanel : UIBasePanel
 
         // The player's own row is always marked as selected, and selecting it is ignored, because
         // the player always enters.
-        if (drawMemberList[nIdx].nCuid == Immortal<NetData>.instance.MainUnit.nCuid)
+        if ((int)drawMemberList[nIdx].nCuid == Immortal<NetData>.instance.MainUnit.nCuid)
         {
             isAlreadyExist = true;
         }
@@ -681,7 +681,7 @@ public class GuildDungeon_ReadyPanel : UIBasePanel
         Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI", 1f);
 
         // 본인 클릭 시 넘어간다.
-        if (script.inData.nCuid == Immortal<NetData>.instance.MainUnit.nCuid)
+        if ((int)script.inData.nCuid == Immortal<NetData>.instance.MainUnit.nCuid)
         {
             return;
         }

@@ -7,6 +7,7 @@ using System;
 /// </summary>
 public class GuildEmblemPref : MonoBehaviour
 {
+    public enum eVisibleSpr { PUSH = (int)GuildEmblemFlag.BG_Emblem | (int)GuildEmblemFlag.Emblem }
     public GameObject go_Center;
     public GameObject[] go_Lock;
     public UILabel[] label_LockLv;
@@ -16,6 +17,8 @@ public class GuildEmblemPref : MonoBehaviour
     public UISprite[] spr_SelectLine; // [0]:아이콘, [1]: 배경
 
     private int nVisibleSprFlag = 0;
+    /// <summary>The layers of setVisibleSpr's flag, by the sprite they show.</summary>
+    public enum VisibleSpr { BG = GuildEmblemFlag.BG, ICON = GuildEmblemFlag.Emblem, BACKGROUND = GuildEmblemFlag.BG_Emblem }
     private System.Action<GameObject> _callbackSelected = null;
     private GuildLowData.EmblemInfo[] _TableData = new GuildLowData.EmblemInfo[2];
 

@@ -82,8 +82,8 @@ public class GuildHistoryPref : MonoBehaviour
                 break;
             case 9:
                 // 9	길드 상점 구매	[c96400]%s[-]님이 [c96400]%s[-]{을,를} 구매했습니다. 부럽군요!
-                StoreLowData.DataInfo info = Immortal<LowDataMgr>.instance.GetStoreData((uint)int.Parse(_HitoryData.strTemp2));
-                string storeName = Immortal<LowDataMgr>.instance.GetLocale(info.productName).title;
+                StoreLowData.DataInfo storeInfo = Immortal<LowDataMgr>.instance.GetStoreData((uint)int.Parse(_HitoryData.strTemp2));
+                string storeName = Immortal<LowDataMgr>.instance.GetLocale(storeInfo.productName).title;
 
                 label_Desc.text = string.Format(noughtDesc, _HitoryData.strTemp1, storeName);
                 break;

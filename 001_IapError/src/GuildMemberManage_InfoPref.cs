@@ -97,7 +97,7 @@ public class GuildMemberManage_InfoPref : MonoBehaviour
             // 직위 변경 권한 없음
             go_btn_Management.SetActive(false);
         }
-        else if (memberData.nCuid == _data.MainUnit.nCuid) 
+        else if ((int)memberData.nCuid == _data.MainUnit.nCuid) 
         {
             // 본인은 안보임
             go_btn_Management.SetActive(false);

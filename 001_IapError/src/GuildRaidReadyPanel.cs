@@ -325,7 +325,7 @@ public class GuildRaidReadyPanel : UIBasePanel
 				return;
 			}
 
-			Immortal<MClient>.instance.EnterNetworkRoom( landario.RoomType.eROOM_TYPE_GUILD_DUNGEON, ( message ) => {
+			Immortal<MClient>.instance.EnterNetworkRoom( landario.RoomType.RT_GuildRaid, ( message ) => {
 				
 				if( message is darkload_common_info.ResError ) 
 				{

@@ -132,7 +132,7 @@ public class Guild_Create : MonoBehaviour
 		if (DropDownList_LevelLimit != null)
 		{
 			// Default index 0 selects the minimum level.
-			DropDownList_LevelLimit.setDropDownList(list_LevelValue, setLimitLevel, defaultIdx: 0);
+			DropDownList_LevelLimit.setDropDownList(list_LevelValue, setLimitLevel, setSortIdx: 0);
 		}
 
 		setJoinCondition(0);

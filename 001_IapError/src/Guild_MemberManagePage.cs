@@ -258,7 +258,7 @@ public class Guild_MemberManagePage : MonoBehaviour
         {
             // Only entries ranked Volitional or higher count as guild members. Standby entries in
             // the same shared list are applicants and go to list_ApplyMember instead.
-            if (_listData[_int].ePosition >= landario.GuildPositionType.Volitional)
+            if (_listData[_int].ePosition >= landario.GuildPositionType.GeneralMember)
             {
                 list_GuildMember.Add(_listData[_int]);
             }
@@ -484,7 +484,7 @@ public class Guild_MemberManagePage : MonoBehaviour
     private void callbackPopup_ChangePosition(NetData.GuildMemberData _memberData, landario.GuildPositionType eHopePosition)
     {
         // 추방
-        if (eHopePosition < landario.GuildPositionType.Volitional)
+        if (eHopePosition < landario.GuildPositionType.GeneralMember)
         {
             SendProtocall_MemberOut(_memberData, callbackLateInit);
         }
@@ -554,7 +554,7 @@ public class Guild_MemberManagePage : MonoBehaviour
         UIMgr.OpenPopup(string.Empty, _sMessage, 
             () => { 
                 // 확정 버튼 클릭
-                SendProtocall_Membermanagement(script_applyData.inData, landario.GuildPositionType.Volitional, callbackLateInit);
+                SendProtocall_Membermanagement(script_applyData.inData, landario.GuildPositionType.GeneralMember, callbackLateInit);
             }, () => { });
     }
 
@@ -822,7 +822,7 @@ public class Guild_MemberManagePage : MonoBehaviour
                         _sMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(100116).title, memberData.strMemberName);
                     }
                     // 승진
-                    else if (memberData.ePosition < landario.GuildPositionType.Volitional)
+                    else if (memberData.ePosition < landario.GuildPositionType.GeneralMember)
                     {
                         _sMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(100115).title, memberData.strMemberName);
 

@@ -469,7 +469,7 @@ public partial class InGameHudPanel : UIBasePanel {
 				ResultStr	+=	"Result GetGoldValue 10M : "	+	TotalGetGold + "\n";
                 Debug.Log(">>>>>>>>>>>>>>>>>>> Test End");
                 Debug.Log(ResultStr);
-				UIMgr.OpenPopup("결과", ResultStr);
+				UIMgr.OpenPopup("결과", ResultStr, null);
 				break;
 			}
 			// Yields one frame before the next window starts, so the two windows are not exactly

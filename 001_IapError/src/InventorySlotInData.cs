@@ -339,7 +339,7 @@ public class InventorySlotInData
 				// nEnchant three above SAFE_ENCHANT, the count is 10 * (1 + 3) = 40. At or below
 				// it, the count is dissolveValue itself.
 				if (equipData.nEnchant > GameDefine.SAFE_ENCHANT)
-					nCnt = nCnt * (1 + (equipData.nEnchant - GameDefine.SAFE_ENCHANT));
+					nCnt = (uint)(nCnt * (1 + (equipData.nEnchant - GameDefine.SAFE_ENCHANT)));
 			}
 				
 			return nCnt;

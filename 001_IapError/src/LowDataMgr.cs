@@ -1020,7 +1020,7 @@ public class LowDataMgr : Immortal<LowDataMgr>
 		return retList;
 	}
 
-	public SkillTablesLowData.AbilityInfo GetSkillInfo_NotiId(uint nSkillId, uint nNotiId)
+	public SkillTablesLowData.AbilityInfo GetSkillInfo_NotiId(uint nSkillId, uint nNotiId = 1)
 	{
 		for (int i = 0; i < _SkillTablesLowData.AbilityInfoList.Count; i++)
 		{

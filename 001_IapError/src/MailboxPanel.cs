@@ -411,7 +411,7 @@ public class MailboxPanel : UIBasePanel
 		
 		for(int i=0; i<recvMailList.Count; i++)
 		{
-			if(recvMailList[i].eTabType == MailTabType.Massage)	//메세지
+			if(recvMailList[i].eTabType == MailTabType.TabType_Message)	//메세지
 			{
 				if(eCurrentTab == eMAILTAB.MESSAGE)
 				{
@@ -419,7 +419,7 @@ public class MailboxPanel : UIBasePanel
 				}
 				SetActiveTabDot(eMAILTAB.MESSAGE, true);
 			} 
-			else if(recvMailList[i].eTabType == MailTabType.Inven)	//보상받기
+			else if(recvMailList[i].eTabType == MailTabType.TabType_ItemBox)	//보상받기
 			{
 				// Expired rewards are dropped before the dot check, so they neither list nor light
 				// the dot.

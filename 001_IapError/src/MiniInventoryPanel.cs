@@ -229,7 +229,7 @@ public class MiniInventoryPanel : UIBasePanel
     /// among them, the first one becomes selected, so TabArr must not be empty. Returns the tab
     /// that ends up selected.
     /// </summary>
-    public eInvenTabType SetInvenTabType(eInvenTabType[] TabArr)
+    public eInvenTabType SetInvenTabType(params eInvenTabType[] TabArr)
     {
         initTabFocusSpr();
         NowTabTypeArr = TabArr;
@@ -606,7 +606,7 @@ public class MiniInventoryPanel : UIBasePanel
             //종류순
             if((slot1.EquipData != null) && (slot2.EquipData != null))
             {
-                if(slot1.EquipData.eSlot == eEquipSlotType.AccessoryNeckLess || slot2.EquipData.eSlot == eEquipSlotType.AccessoryNeckLess)
+                if(slot1.EquipData.eSlot == eEquipMountSlot.Necklace || slot2.EquipData.eSlot == eEquipMountSlot.Necklace)
                 {				
 					if(slot1.EquipData.eSlot > slot2.EquipData.eSlot)
                         return -1;

@@ -169,7 +169,7 @@ public class MirrorConditionPanel : UIBasePanel
         }
         else
         {
-            var lstMonsterInfo = Immortal<LowDataMgr>.instance.GetMonsterInfoList(nStageidx);
+            var lstMonsterInfo = Immortal<LowDataMgr>.instance.GetMonsterInfoList(nStageidx, 0);
             // With no monster given, the first monster listed for the stage is used.
             nEnterMonsterIdx = lstMonsterInfo[0].monsterId;
         }
@@ -389,7 +389,7 @@ public class MirrorConditionPanel : UIBasePanel
         }
 
         Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
-        Immortal<MClient>.instance.EnterStage(stageTable.stage, landario.StageType.ENTER_MIRROR_STAGE_TYPE, 0, 0, (object message) => {
+        Immortal<MClient>.instance.EnterStage(stageTable.stage, landario.StageType.StageType_Single, 0, 0, (object message) => {
             Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
 
             if (message is darkload_common_info.ResError)

@@ -767,7 +767,7 @@ public class NetData : Immortal<NetData>
                 return;
             }
 
-            eType = data.eItemType;
+            eType = (eItemType)data.eItemType;
             Id = data.nItemId;
         }
     }
@@ -1152,7 +1152,7 @@ public class NetData : Immortal<NetData>
             {
                 return;
             }
-            this.Type = info.eType;
+            this.Type = (ChampionBridgeHistoryType)info.eType;
             this.AfterTimeSec = info.nAfterTimeSec;
             this.ChangeRanking = info.nChangeRanking;
             this.Ranking = info.nRanking;
@@ -1478,7 +1478,7 @@ public class NetData : Immortal<NetData>
 
         public void Set(MailInfo mailInfo)
         {
-            this.eItemType = mailInfo.eItemType;
+            this.eItemType = (eItemType)mailInfo.eItemType;
             this.eSenderType = mailInfo.eSenderType;
             this.eStateType = mailInfo.eStateType;
             this.eTabType = mailInfo.eTabType;
@@ -1734,7 +1734,7 @@ public class NetData : Immortal<NetData>
             }
 
             this.QuestId = info.nQuestId;
-            this.ItemType = info.eItemType;
+            this.ItemType = (eItemType)info.eItemType;
             this.CurrentCount = info.nCurrentCount;
             this.GoalCount = info.nGoalCount;
             this.ItemId = info.nItemId;
@@ -3064,7 +3064,7 @@ public class NetData : Immortal<NetData>
         {
             if (RuneItemDatas[nRune].nSlot == nSlot && RuneItemDatas[nRune].eRunePage == ePage)
             {
-                if (ePage == RuneSlotType.RuneSlotType_PAGE3 || ePage == RuneSlotType.RuneSlotType_PAGE2)
+                if (ePage == RuneSlotType.RuneSlotType_PvE || ePage == RuneSlotType.RuneSlotType_PvP)
                 {
                     RuneItemDatas.RemoveAt(nRune);
                     return;
@@ -4007,8 +4007,8 @@ public class NetData : Immortal<NetData>
                 return;
             }
             this.eExchangeType = type;
-            this.eCostType = data.eCostType;
-            this.eExchangeRegisterType = data.eType;
+            this.eCostType = (eCostType)data.eCostType;
+            this.eExchangeRegisterType = (eExchangeRegisterType)data.eType;
             this.CostValue = data.nCostValue;
             this.Idx = data.nIdx;
             this.ItemClass = data.nItemClass;
@@ -4038,7 +4038,7 @@ public class NetData : Immortal<NetData>
             }
 
             this.eExchangeType = type;
-            this.eCostType = data.eCostType;
+            this.eCostType = (eCostType)data.eCostType;
             this.eExchangeHistoryType = data.eType;
             this.CostValue = (int)data.nCostValue;
             this.SellerCuid = data.nCuid;

@@ -1030,10 +1030,10 @@ public class OptionPanel : UIBasePanel
 						case NetError.PartyNotExist:
 							Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70401).title);
 							break;
-						case NetError.COUPON_RECEIVED_YET:
+						case NetError.AlreadyUseCoupon:
 							Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70402).title);
 							break;
-						case NetError.COUPON_EXPIRED:
+						case NetError.CantUseCoupon:
 							Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70403).title);
 							break;
 					}

@@ -65,7 +65,7 @@ public class PartyInviteContent : MonoBehaviour
         {
             // Stage parties share one fixed title; other content types use their enum value
             // directly as the locale key.
-            if (PartyInfo.eStageIdx == eContentType.STAGE)
+            if ((int)PartyInfo.eStageIdx == (int)eContentType.STAGE)
             {
                 TitleLbl.text = Immortal<LowDataMgr>.instance.GetLocale(90002).title;
             }

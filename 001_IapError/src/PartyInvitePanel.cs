@@ -133,7 +133,7 @@ public class PartyInvitePanel : UIBasePanel
                 {
                     // When the party or user no longer exists, the list is redrawn without
                     // repositioning so the stale entry can drop out.
-                    case darkload_common_info.NetError.PARTY_APPLY_NOT_FOUND_PARTY:
+                    case darkload_common_info.NetError.PartyNotExist:
                         Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(78030).title);
                         OnPartyInviteCreateList(null);
                         break;

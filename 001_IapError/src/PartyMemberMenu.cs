@@ -347,7 +347,7 @@ public class PartyMemberMenu : UIBasePanel
 		landario.StageType stageType = landario.StageType.StageType_Town;
 		if(_memberData.eCurrentMode == GAME_MODE.OPENSTAGE)
 		{
-			stageType = landario.StageType.QUEST;
+			stageType = landario.StageType.StageType_Multi;
 		}
 
 		uint currnetStageIdx = NetData.instance.nStageId;
@@ -401,10 +401,10 @@ public class PartyMemberMenu : UIBasePanel
 				string msg = UIHelper.GetNetErrorMessage(error);
 				UIMgr.OpenPopup (string.Empty, msg, () => {
 				}, null, string.Empty, string.Empty, false);
-			} else if(eStageType == landario.StageType.QUEST) {
+			} else if(eStageType == landario.StageType.StageType_Multi) {
 				OpenStageGameState.SelectStageIdx = nStageId;
 				SceneManagerCustom.instance.ActionEvent(_ACTION.GO_OPENSTAGE);
-			} else if(eStageType == landario.StageType.STORY) {
+			} else if(eStageType == landario.StageType.StageType_Single) {
 				SingleGameState.SelectStageIdx = nStageId;
 				SceneManagerCustom.instance.ActionEvent(_ACTION.GO_GAME);
 			} else if(eStageType == landario.StageType.StageType_Town) {

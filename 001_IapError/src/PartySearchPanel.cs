@@ -213,7 +213,7 @@ public class PartySearchPanel : UIBasePanel
 				// When the requested page is past the last one, the search resets to page 0 and is
 				// sent again on the next frame. The same callback is kept, so the caller still
 				// gets its refresh.
-				if (error == darkload_common_info.NetError.PARTY_MAXPAGENUMOVER)
+				if (error == darkload_common_info.NetError.PartyOverPage)
 				{
 					TempCoroutine.instance.NextFrame(delegate ()
 					 {

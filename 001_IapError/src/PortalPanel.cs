@@ -708,7 +708,7 @@ public class PortalPanel : UIBasePanel
                       PlayerPrefs.Save();
 
                       // 스테이지 타입에 따른 스테이지 정보, 로비 정보 셋팅
-                      if (stageType == landario.StageType.ofg)
+                      if (stageType == landario.StageType.StageType_Multi)
                       {
                           OpenStageGameState.SelectStageIdx = StageData.stage; // 전장
                           Immortal<SceneManagerCustom>.instance.ActionEvent(_ACTION.GO_OPENSTAGE, null);
@@ -775,7 +775,7 @@ public class PortalPanel : UIBasePanel
 		}
 
         Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI", 1.0f);
-		SendProtocall_EnterStage( landario.StageType.ofg );
+		SendProtocall_EnterStage( landario.StageType.StageType_Multi );
 	}
 
 	private void OnClick_MirrorEnterBtn(GameObject go)

@@ -80,7 +80,7 @@ public class ProductionRecipeContent : MonoBehaviour
         // shows nothing stale. NameLbl is not cleared and can keep the previous name.
         if(RecipeListInfo != null)
         {
-            if(RecipeListInfo.recipeItemType == ItemMakingLowData.RecipeItemType.Item)
+            if(RecipeListInfo.recipeItemType == (int)eItemType.EQUIP)
             {
                 ItemLowData.EquipmentInfo EquipInfo = Immortal<LowDataMgr>.instance.GetEquipmentData(RecipeListInfo.recipeItemId);
                 if(EquipInfo != null)

@@ -1033,7 +1033,7 @@ public class PrologueGameinfo : GameInfoBase
 
 		// Entering the lounge stage has to succeed before the tutorial flags are cleared and the
 		// scene changes. On an error only a popup is shown, and IsPrologueEnd stays true.
-		Immortal<MClient>.instance.EnterStage( 7001000, landario.StageType.DIRECT_LOUNGE, 0, delegate(object message)
+		Immortal<MClient>.instance.EnterStage( 7001000, landario.StageType.StageType_Town, 0, delegate(object message)
 		{
 			if ( message is darkload_common_info.ResError )
 			{

@@ -186,18 +186,18 @@ public class RankingPanel : UIBasePanel
         ChampionBridgeInfoBase.SetActive(false);
         ColoseumInfoBase.SetActive(false);
         SortGrid.gameObject.SetActive(false);
-        landario.RankingType eType = landario.RankingType.RT_CLASS;
+        landario.RankingType eType = landario.RankingType.Rank_Exp;
         switch (eLeftTabType)
         {
             case LeftTabType.Level:
                 SortGrid.gameObject.SetActive(true);
-                eType = landario.RankingType.RT_CLASS;
+                eType = landario.RankingType.Rank_Exp;
                 break;
             case LeftTabType.ChampionBridge:
-                eType = landario.RankingType.RT_GUILD;
+                eType = landario.RankingType.Rank_Champion_Bridge;
                 break;
             case LeftTabType.Coloseum:
-                eType = landario.RankingType.RT_MONSTER;
+                eType = landario.RankingType.Rank_Colosseum;
                 break;
         }
 

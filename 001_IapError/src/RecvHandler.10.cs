@@ -264,7 +264,7 @@ public partial class RecvHandler
 
 		string strMessage = string.Empty;
 
-		if( ptr.eType == landario.BroadcastingType.BroadcastingTypeBox )
+		if( ptr.eType == landario.BroadcastingType.Broadcasting_Item_Get )
 		{
 			if( ptr.infoIntergrationItem.eItemType == landario.ItemType.Equip )
 			{
@@ -299,7 +299,7 @@ public partial class RecvHandler
 				strMessage = string.Format(Immortal<LowDataMgr>.instance.GetLocale(70304).title, ptr.strNickName, UIMgr.GetTierColorToBBCode(itemData.itemTier), UIMgr.GetTierName(itemData.itemTier, false), Immortal<LowDataMgr>.instance.GetLocale(itemData.itemName).title);
 			}
 		}
-		else if( ptr.eType == landario.BroadcastingType.BroadcastingTypeCombineSocket )
+		else if( ptr.eType == landario.BroadcastingType.Broadcasting_Item_Enchant )
 		{
 			if( ptr.infoIntergrationItem.eItemType == landario.ItemType.Equip )
 			{

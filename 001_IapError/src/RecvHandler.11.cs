@@ -20,7 +20,7 @@ public partial class RecvHandler
         if( Immortal<NetData>.instance._partyInfo.nPartyIdx == info.nPartyId )
         {
             Immortal<NetData>.instance._partyInfo.SetMember(info.infoMember);
-            Singleton<EventListner>.instance.TriggerEvent<object>("SetPartyInfo", null);
+            Singleton<EventListner>.instance.TriggerEvent("SetPartyInfo", null);
         }                     
     }
 
@@ -462,7 +462,7 @@ public partial class RecvHandler
         {
             if (Immortal<NetData>.instance.nMyTeamid == info.infoRevivalChar.nTeamId)
             {
-                if (info.infoRevivalChar.eCharType == CharacterType.USER || info.infoRevivalChar.eCharType == CharacterType.USER_LEADER)
+                if (info.infoRevivalChar.eCharType == CharacterType.Player || info.infoRevivalChar.eCharType == CharacterType.USER_LEADER)
                     info.infoRevivalChar.nTeamId = 0;
             }
         }
@@ -528,7 +528,7 @@ public partial class RecvHandler
        
         // The death panel, chat message and toast are shown only when the revived character is the
         // local main unit.
-        if (info.infoRevivalChar.nCuid == Immortal<NetData>.instance.MainUnit.nCuid)
+        if (info.infoRevivalChar.nCuid == (ulong)Immortal<NetData>.instance.MainUnit.nCuid)
         {
             Singleton<EventListner>.instance.TriggerEvent("closeDeathPanel", null);
 
@@ -802,7 +802,7 @@ public partial class RecvHandler
                 runeItem.nIuid = info.listDropItem[i].nIuid;
                 runeItem.nOptionID = info.listDropItem[i].nAddOption;
                 // New runes are placed on the current page at slot 0.
-                runeItem.eRunePage = RuneSlotType.CUR_PAGE;
+                runeItem.eRunePage = RuneSlotType.RuneSlotType_None;
                 runeItem.nSlot = 0;
                 Immortal<NetData>.instance.AddRuneItem(runeItem);
 

@@ -382,7 +382,7 @@ public partial class RecvHandler
 
                 if (listMonster[i].eGrade == MonsterGradeType.MGT_Normal)
                     spawnData.enemyType = eUnitType.Enemy;
-                else if (listMonster[i].eGrade == MonsterGradeType.EVENT)
+                else if (listMonster[i].eGrade == MonsterGradeType.MGT_Box)
                     spawnData.enemyType = eUnitType.EventBox;
 
                 else
@@ -454,7 +454,7 @@ public partial class RecvHandler
 
             // Region boss stages use second-based spawn timers. All other stages use the elite
             // percentage, and 100 or more activates the single boss.
-            if (eStageType == StageType.REGIONBOSSDUNGEON)
+            if (eStageType == StageType.StageType_Multi)
             {
                 Immortal<NetData>.instance.dtOpenStageBossSpawnTime = DateTime.Now.AddSeconds(nRegionBossRemainTime);
                 Immortal<NetData>.instance.dtOpenStageEventBoxSpawnTime = DateTime.Now.AddSeconds(nBoxRemainTime);
@@ -498,7 +498,7 @@ public partial class RecvHandler
                 // On a server DB error the client state is torn down and the app goes back to
                 // login. The pending callback is not invoked and its slot is left set, so it can
                 // still fire if a matching message ever arrives.
-                if (info.eError == darkload_common_info.ErrorCode.UNKNOWN_SERVER_DB_ERROR)
+                if (info.eError == darkload_common_info.NetError.DBError)
                 {
                     UIMgr.DeleteData();
                     Immortal<MClient>.instance.ClearClient();
@@ -507,7 +507,7 @@ public partial class RecvHandler
                     UIMgr.OpenPopup(string.Empty, "서버 에러 로그인 화면으로 갑니다", () => { }, null, Immortal<LowDataMgr>.instance.GetLocale((uint)TEXTLOCALEDATA_TYPE.DefaultTitle).title);
                     return;
                 }
-                else if (info.eError == ErrorCode.GUILD_RAID_NOT_FINISH_END_TIME)
+                else if (info.eError == NetError.GUILD_RAID_NOT_FINISH_END_TIME)
                 {
                     if (Immortal<CharacterMgr>.instance.Leader != null)
                     {
@@ -517,7 +517,7 @@ public partial class RecvHandler
                         }
                     }
                 }
-                else if (info.eError == ErrorCode.USE_ITEM_STORE_BUFF_1 && info.nData != 0)
+                else if (info.eError == NetError.USE_ITEM_STORE_BUFF_1 && info.nData != 0)
                 {
                     Immortal<MClient>.instance.OtherItemCountRefresh((uint)info.nData);
                 }

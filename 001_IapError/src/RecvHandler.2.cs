@@ -492,7 +492,7 @@ public partial class RecvHandler
                     Immortal<NetData>.instance._dropItemObjectData.AddItemObject(equipItemData);
                 }
             }
-            else if( Message.listDropItem[ i ].eItemType == ItemType.ItemType_AlphabetItem && Message.listDropItem[ i ].nItemGroup == 1 )
+            else if( Message.listDropItem[ i ].eItemType == ItemType.Event && Message.listDropItem[ i ].nItemGroup == 1 )
             {
                 // Stacks onto an existing entry, or creates a new entry if none exists.
                 NetData.ItemData itemData = Immortal<NetData>.instance.GetItem( Message.listDropItem[ i ].nItemId );
@@ -531,7 +531,7 @@ public partial class RecvHandler
                 runeItemData.nIuid = Message.listDropItem[i].nIuid;
                 runeItemData.nOptionID = Message.listDropItem[i].nAddOption;
                 // New runes are placed on the equip page with slot 0.
-                runeItemData.eRunePage = RuneSlotType.EquipPage;
+                runeItemData.eRunePage = RuneSlotType.RuneSlotType_None;
                 runeItemData.nSlot = 0;
 
                 Immortal<NetData>.instance.AddRuneItem(runeItemData);

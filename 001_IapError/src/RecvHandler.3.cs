@@ -173,7 +173,7 @@ public partial class RecvHandler
 					}
 				}
 			}
-			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.ALPHABET && notiRewardMulti.listDropItem[i].nItemGroup == 1 )
+			else if( notiRewardMulti.listDropItem[i].eItemType == ItemType.Event && notiRewardMulti.listDropItem[i].nItemGroup == 1 )
 			{
 				// Group 1 alphabet items stack on an existing entry by id. A new entry is created
 				// only when none exists.
@@ -516,11 +516,11 @@ public partial class RecvHandler
         FunDebug.Log(" Rune SlotLvUp Info - Rune Slot Type : {0}, Slog : {1}", resRuneSoltLvUp.nRuneSoltLv, resRuneSoltLvUp.isPvP);
 
         // isPvP picks the PvP page; otherwise the skill page's free slot level is set.
-        RuneSlotType runeslotType = RuneSlotType.RUNE_SLOT_TYPE_SKILL;
+        RuneSlotType runeslotType = RuneSlotType.RuneSlotType_PvE;
         if (resRuneSoltLvUp.isPvP == true)
             runeslotType = RuneSlotType.RuneSlotType_PvP;
         else
-            runeslotType = RuneSlotType.RUNE_SLOT_TYPE_SKILL;
+            runeslotType = RuneSlotType.RuneSlotType_PvE;
 			
 		Immortal<NetData>.instance.SetRunePageFreeSlotLevel( runeslotType, resRuneSoltLvUp.nRuneSoltLv );
 		

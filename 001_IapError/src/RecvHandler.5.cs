@@ -97,7 +97,7 @@ public partial class RecvHandler
 
             return;
         }
-        else if (tep.eType == DungeonType.EXPEDITION)
+        else if (tep.eType == DungeonType.DT_Guild)
         {
             if (!tep.isWin)
             {
@@ -120,7 +120,7 @@ public partial class RecvHandler
             Singleton<EventListner>.instance.TriggerEvent("GuildDungeonEnd", true, tep.listItem);
             return;
         }
-        else if (tep.eType == DungeonType.ENHANCE)
+        else if (tep.eType == DungeonType.DT_Illusion)
         {
             // Unlike the other types there is no early return on a loss. The win flag travels with
             // the event.

@@ -325,7 +325,7 @@ public partial class RecvHandler
             {
                 // Points are added to every unit whose suid matches the last scorer, before the
                 // refresh event that follows.
-                Immortal<CharacterMgr>.instance.AllUnits[i].PointValue += (int)_data.nAddAbyssPoint;
+                Immortal<CharacterMgr>.instance.AllUnits[i].PointValue += (uint)_data.nAddAbyssPoint;
             }
         }
 
@@ -735,7 +735,7 @@ public partial class RecvHandler
                                             _data.listMailInfo[i].nEnchant);
 
             // 만료된 우편은 패스(수령 불가능.)
-            if (_data.listMailInfo[i].eStateType != MailStateType.MAIL_STATE_OPEN) continue;
+            if (_data.listMailInfo[i].eStateType != MailStateType.Exist) continue;
 
             // 직접입력 (cheat, 클라이언트 체험판)
             if (_data.listMailInfo[i].eTabType == MailTabType.MAIL_TAB_CUSTOM)

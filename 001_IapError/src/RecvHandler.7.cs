@@ -122,7 +122,7 @@ public partial class RecvHandler
             RuneInfo.nIuid = Info.stTakeItem.nIuid;
             RuneInfo.nOptionID = Info.stTakeItem.nAddOption;
             // Received runes are placed on the general rune page at slot 0.
-            RuneInfo.eRunePage = landario.RuneSlotType.RUNESLOT_TYPE_GENERAL;
+            RuneInfo.eRunePage = landario.RuneSlotType.RuneSlotType_None;
             RuneInfo.nSlot = 0;
 
             Immortal<NetData>.instance.AddRuneItem(RuneInfo);
@@ -274,7 +274,7 @@ public partial class RecvHandler
                 RuneInfo.nItemId = TakeAllInfo.listTakeItem[i].nItemId;
                 RuneInfo.nIuid = TakeAllInfo.listTakeItem[i].nIuid;
                 RuneInfo.nOptionID = TakeAllInfo.listTakeItem[i].nAddOption;
-                RuneInfo.eRunePage = landario.RuneSlotType.RUNESLOT_TYPE_GENERAL;
+                RuneInfo.eRunePage = landario.RuneSlotType.RuneSlotType_None;
                 RuneInfo.nSlot = 0;
 
                 Immortal<NetData>.instance.AddRuneItem(RuneInfo);
@@ -638,7 +638,7 @@ public partial class RecvHandler
                 RuneInfo.nItemId = Info.listDropItem[i].nItemId;
                 RuneInfo.nIuid = Info.listDropItem[i].nIuid;
                 RuneInfo.nOptionID = Info.listDropItem[i].nAddOption;
-                RuneInfo.eRunePage = landario.RuneSlotType.RUNESLOT_TYPE_GENERAL;
+                RuneInfo.eRunePage = landario.RuneSlotType.RuneSlotType_None;
                 RuneInfo.nSlot = 0;
 
                 Immortal<NetData>.instance.AddRuneItem(RuneInfo);
@@ -780,7 +780,7 @@ public partial class RecvHandler
                 RuneInfo.nItemId = Info.listDropItem[i].nItemId;
                 RuneInfo.nIuid = Info.listDropItem[i].nIuid;
                 RuneInfo.nOptionID = Info.listDropItem[i].nAddOption;
-                RuneInfo.eRunePage = landario.RuneSlotType.RUNESLOT_TYPE_GENERAL;
+                RuneInfo.eRunePage = landario.RuneSlotType.RuneSlotType_None;
                 RuneInfo.nSlot = 0;
 
                 Immortal<NetData>.instance.AddRuneItem(RuneInfo);

@@ -82,7 +82,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
             {
                 // Equip.Extra items are not inventory equipment. They are added to the costume
                 // list, and no AddItemToInven event is sent for them.
-                if(recvInfo.listDropItem[i].nItemGroup != (uint)Equip.Extra)
+                if(recvInfo.listDropItem[i].nItemGroup != (uint)eEquipSlotType.Costume)
                 {
                     NetData.EquipItemData itemData = new NetData.EquipItemData();
                     itemData.eSlot = eEquipMountSlot.Empty;
@@ -126,7 +126,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
                 itemData.nIuid = recvInfo.listDropItem[i].nIuid;
                 itemData.nOptionID = recvInfo.listDropItem[i].nAddOption; //옵션 추가
                 // New runes always go to the Normal page at slot 0.
-                itemData.eRunePage = RuneSlotType.Normal;
+                itemData.eRunePage = RuneSlotType.RuneSlotType_None;
                 itemData.nSlot = 0;
                 Immortal<NetData>.instance.AddRuneItem(itemData);
                 Singleton<EventListner>.instance.TriggerEvent("RunePageUpdate");
@@ -448,7 +448,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
             }
             else if (recvInfo.listRewardItem[i].eItemType == ItemType.Equip)
             {
-                if(recvInfo.listRewardItem[i].nItemGroup != (uint)Equip.Extra)
+                if(recvInfo.listRewardItem[i].nItemGroup != (uint)eEquipSlotType.Costume)
                 {
                     NetData.EquipItemData itemData = new NetData.EquipItemData();
                     itemData.eSlot = eEquipMountSlot.Empty;
@@ -486,7 +486,7 @@ public partial class RecvHandler : Singleton<RecvHandler>
                 itemData.nItemId = recvInfo.listRewardItem[i].nItemId;
                 itemData.nIuid = recvInfo.listRewardItem[i].nIuid;
                 itemData.nOptionID = recvInfo.listRewardItem[i].nAddOption; //옵션 추가
-                itemData.eRunePage = RuneSlotType.Normal;
+                itemData.eRunePage = RuneSlotType.RuneSlotType_None;
                 itemData.nSlot = 0;
                 Immortal<NetData>.instance.AddRuneItem(itemData);
                 Singleton<EventListner>.instance.TriggerEvent("RunePageUpdate");

@@ -320,7 +320,7 @@ public partial class RecvHandler
             switch (data.eKickoutType)
             {
                 //콜로세움 전투 종료 남은 시간에 의한 추방 안내
-                case KickoutType.KickoutType_ColosseumService_End:
+                case KickoutType.Kick_RunOutofTime:
                     Singleton<EventListner>.instance.TriggerEvent(EventListner.EventName.ColosseumEnd, null);
                     break;
             }
@@ -585,7 +585,7 @@ public partial class RecvHandler
         newRuneItemData.nItemId = data.nItemId;
         newRuneItemData.nIuid = data.nRuneIuid;
         newRuneItemData.nOptionID = data.nOptionId;
-        newRuneItemData.eRunePage = RuneSlotType.RuneSlotType_RunePage0;    //바뀔때는 개별삽입이기에 일단 0으로세팅
+        newRuneItemData.eRunePage = RuneSlotType.RuneSlotType_None;    //바뀔때는 개별삽입이기에 일단 0으로세팅
         newRuneItemData.nSlot = 0;  //바뀔때는 개별삽입이기에 일단 0으로세팅
 
         Immortal<NetData>.instance.AddRuneItem(newRuneItemData);
@@ -619,7 +619,7 @@ public partial class RecvHandler
                 // When the costume is taken off, an active Unit-type buff decides the model
                 // through its transform data. Only without such a buff does the default resource
                 // apply.
-                Buff buffHistory = unit._BuffController.Buffs.Find(delegate (Buff inBuff) { return inBuff.BuffTable.buffType == (int)LowDataMgr.BuffType.Unit; });
+                Buff buffHistory = unit._BuffController.Buffs.Find(delegate (Buff inBuff) { return inBuff.BuffTable.buffType == (int)landario.BuffType.TransformPotion; });
                 if (buffHistory != null)
                 {
                     resourceID = Immortal<LowDataMgr>.instance.GetTransformInfo(buffHistory.BuffData.BuffSudIndex).resourceId;
@@ -716,7 +716,7 @@ public partial class RecvHandler
             {
                 // Equip rewards whose group equals the costume item type go to the costume list,
                 // not to the equipment inventory.
-                if (data.listRewardItem[i].nItemGroup != (uint)ItemType.ItemType_Costume) //코스튬이 아닌것만 장비에 추가.
+                if (data.listRewardItem[i].nItemGroup != (uint)eEquipSlotType.Costume) //코스튬이 아닌것만 장비에 추가.
                 {
                     NetData.EquipItemData addEquipItemData = new NetData.EquipItemData();
                     // A new equipment reward starts unmounted, in the Empty slot.
@@ -740,7 +740,7 @@ public partial class RecvHandler
                 }
             }
             //아이템 타입이 티켓인 경우
-            else if (data.listRewardItem[i].eItemType == ItemType.ItemType_Count)
+            else if (data.listRewardItem[i].eItemType == ItemType.Ticket)
             {
                 // For count-type rewards, the item group is read as an eTicket. The reward count
                 // is added to that ticket's free count, or starts a new ticket with it.
@@ -767,7 +767,7 @@ public partial class RecvHandler
                 newRuneItemData.nIuid = data.listRewardItem[i].nIuid;
                 newRuneItemData.nOptionID = data.listRewardItem[i].nAddOption;
                 // As in the rune change handler, a reward rune starts on page 0, slot 0.
-                newRuneItemData.eRunePage = RuneSlotType.RuneSlotType_RunePage0;    //바뀔때는 개별삽입이기에 일단 0으로세팅
+                newRuneItemData.eRunePage = RuneSlotType.RuneSlotType_None;    //바뀔때는 개별삽입이기에 일단 0으로세팅
                 newRuneItemData.nSlot = 0;  //바뀔때는 개별삽입이기에 일단 0으로세팅
 
                 Immortal<NetData>.instance.AddRuneItem(newRuneItemData);

@@ -479,7 +479,7 @@ public partial class RecvHandler
         NetData.PartyMemberInfo info = Immortal<NetData>.instance._partyInfo.GetMemberInfo((int)data.nCuid);
         if (info != null)
         {
-            info.nCurrentStageIdx = (int)data.nStageId;
+            info.nCurrentStageIdx = data.nStageId;
             info.nChannelNum = data.nChannelNo;
 
             // Values outside 0–11 match no case and leave eCurrentMode as it was, while the stage

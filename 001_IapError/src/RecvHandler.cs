@@ -488,7 +488,7 @@ public partial class RecvHandler
             if (!nData.MainNickName.Equals(resSelectChar.listChatInfo[i].strSenderNickName))
                 ChatMgr.AddPersonChattingData(resSelectChar.listChatInfo[i]);
 
-            ChatMgr.AddChatList(UIHelper.GetChatType(resSelectChar.listChatInfo[i].eChatType), resSelectChar.listChatInfo[i]);
+            ChatMgr.AddChatList(UIHelper.GetChatType((eChatType)resSelectChar.listChatInfo[i].eChatType), resSelectChar.listChatInfo[i]);
             // A notice goes into both the general chat list and the notice list.
             if(resSelectChar.listChatInfo[i].eChatType == ChatType.Chat_GmNotice)
             {
@@ -663,8 +663,8 @@ public partial class RecvHandler
         // The world chat count is applied only when the field was present in the message.
         // Otherwise the value ChatMgr already holds is kept.
         if (true == resSelectChar.nWorldChatingCountSpecified) ChatMgr.WorldChattingCount = (int)resSelectChar.nWorldChatingCount;
-        nData._ExChange.RegisterCurCount = (int)resSelectChar.nExchangeCurCount;
-        nData._ExChange.RegisterMaxCount = (int)resSelectChar.nExchangeMaxCount;
+        nData._ExChange.RegisterCurCount = resSelectChar.nExchangeCurCount;
+        nData._ExChange.RegisterMaxCount = resSelectChar.nExchangeMaxCount;
         GameDefine._GameOptionData.PartyInvitePermit = resSelectChar.isPartyInvitationOption;
 
         // The growth list is read only when it is not null. The monthly goods list below is read

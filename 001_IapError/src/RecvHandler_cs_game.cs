@@ -74,7 +74,7 @@ public partial class RecvHandler
 
                 // Every chat type, whispers included, ends up in the general chat list, after the
                 // whisper and notice handling above.
-                ChatMgr.AddChatList(UIHelper.GetChatType(Resp.listChatInfo[i].eChatType), Resp.listChatInfo[i]);
+                ChatMgr.AddChatList(UIHelper.GetChatType((eChatType)Resp.listChatInfo[i].eChatType), Resp.listChatInfo[i]);
             }
         }
 
@@ -144,7 +144,7 @@ public partial class RecvHandler
                     }
                 }
 
-                ChatMgr.AddChatList(UIHelper.GetChatType(Resp.listChatInfo[i].eChatType), Resp.listChatInfo[i]);
+                ChatMgr.AddChatList(UIHelper.GetChatType((eChatType)Resp.listChatInfo[i].eChatType), Resp.listChatInfo[i]);
             }
         }
 
@@ -356,7 +356,7 @@ public partial class RecvHandler
 
             // Our own guild state changes only when the notice is about our character. The
             // name-tag refresh further down applies to any loaded unit.
-            if (Resp.nCuid == userData.MainUnit.nCuid)
+            if (Resp.nCuid == (ulong)userData.MainUnit.nCuid)
             {
                 switch (Resp.eType)
                 {
@@ -514,7 +514,7 @@ public partial class RecvHandler
             for (int i = 0; i < Resp.listGuildPositionInfo.Count; i++)
             {
                 //넷데이터 와 멤버 리스트 포지션 변경.
-                if (Resp.listGuildPositionInfo[i].nMemberId == userData.MainUnit.nCuid)
+                if (Resp.listGuildPositionInfo[i].nMemberId == (ulong)userData.MainUnit.nCuid)
                     userData._userGuildMemberData.ePosition = Resp.listGuildPositionInfo[i].eType;
 
                 NetData.GuildMemberData mylocalData = userData._userGuildMemberList.Find(indata =>

@@ -65,7 +65,7 @@ public class RecvItemListPanel : UIBasePanel
 			{
 				list_Equip.Add(Immortal<NetData>.instance.GetEquipitem(list_StoreRecvList[i].nIuid));
 			}
-			else if(list_StoreRecvList[i].eItemType == landario.ItemType.ItemType_Rare)
+			else if(list_StoreRecvList[i].eItemType == landario.ItemType.Cost)
 			{
 				// Rare entries are matched by the item id their cost type maps to, so repeated
 				// grants of the same cost type can merge into one row.
@@ -115,7 +115,7 @@ public class RecvItemListPanel : UIBasePanel
 		{
 			list_Equip.Add(Immortal<NetData>.instance.GetEquipitem(recvItemInfo.nIuid));
 		}
-		else if (recvItemInfo.eItemType == landario.ItemType.ItemType_Rare)
+		else if (recvItemInfo.eItemType == landario.ItemType.Cost)
 		{
 			int findIndex = list_Item.FindIndex(delegate(KeyValuePair<ItemLowData.DataInfo, int> inData) {
 				return inData.Key.itemId == UIHelper.GetCostItemId((eCostType)recvItemInfo.nItemGroup);

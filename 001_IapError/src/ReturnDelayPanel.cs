@@ -157,7 +157,7 @@ public class ReturnDelayPanel : UIBasePanel {
 	{
 		// The town entry uses stage 7001000 as a story stage; the scene changes only after the
 		// server replies without an error.
-		Immortal<MClient>.instance.EnterStage(7001000 , StageType.STORY_STAGE , 0u , (message) => 
+		Immortal<MClient>.instance.EnterStage(7001000 , StageType.StageType_Town , 0u , (message) => 
 		{
 			if(message is darkload_common_info.ResError)
 			{

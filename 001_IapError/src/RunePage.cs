@@ -1915,7 +1915,7 @@ public class RunePage : UIBasePanel
                 {
                     // The story lock error shows a toast only while the last cleared chapter is
                     // below the configured RuneOpenStoryClearId. Otherwise nothing is shown.
-                    case darkload_common_info.NetError.ePACKET_ANS_FAIL_OPEN_STORY:
+                    case darkload_common_info.NetError.RuneOpenCheckFail:
                         {
                             uint _StoryId = Immortal<LowDataMgr>.instance.GetConfigValue("RuneOpenStoryClearId");
                             if (Immortal<NetData>.instance.nLastClearStoryChapterId < _StoryId)
@@ -1962,7 +1962,7 @@ public class RunePage : UIBasePanel
                 darkload_common_info.NetError error_num = (message as darkload_common_info.ResError).eError;
                 switch (error_num)
                 {
-                    case darkload_common_info.NetError.ePACKET_ANS_FAIL_OPEN_STORY:
+                    case darkload_common_info.NetError.RuneOpenCheckFail:
                         {
                             uint _StoryId = Immortal<LowDataMgr>.instance.GetConfigValue("RuneOpenStoryClearId");
                             if (Immortal<NetData>.instance.nLastClearStoryChapterId < _StoryId)
@@ -2016,7 +2016,7 @@ public class RunePage : UIBasePanel
                 darkload_common_info.NetError error_num = (message as darkload_common_info.ResError).eError;
                 switch (error_num)
                 {
-                    case darkload_common_info.NetError.ePACKET_ANS_FAIL_OPEN_STORY:
+                    case darkload_common_info.NetError.RuneOpenCheckFail:
                         {
                             uint _StoryId = Immortal<LowDataMgr>.instance.GetConfigValue("RuneOpenStoryClearId");
                             if (Immortal<NetData>.instance.nLastClearStoryChapterId < _StoryId)
@@ -2073,7 +2073,7 @@ public class RunePage : UIBasePanel
                 darkload_common_info.NetError error_num = (message as darkload_common_info.ResError).eError;
                 switch (error_num)
                 {
-                    case darkload_common_info.NetError.ePACKET_ANS_FAIL_OPEN_STORY:
+                    case darkload_common_info.NetError.RuneOpenCheckFail:
                         {
                             uint _StoryId = Immortal<LowDataMgr>.instance.GetConfigValue("RuneOpenStoryClearId");
                             if (Immortal<NetData>.instance.nLastClearStoryChapterId < _StoryId)
@@ -2275,7 +2275,7 @@ public class RunePage : UIBasePanel
                 darkload_common_info.NetError error_num = (message as darkload_common_info.ResError).eError;
                 switch (error_num)
                 {
-                    case darkload_common_info.NetError.ePACKET_ANS_FAIL_OPEN_STORY:
+                    case darkload_common_info.NetError.RuneOpenCheckFail:
                         {
                             uint _StoryId = Immortal<LowDataMgr>.instance.GetConfigValue("RuneOpenStoryClearId");
                             if (Immortal<NetData>.instance.nLastClearStoryChapterId < _StoryId)

@@ -115,7 +115,7 @@ public class SelectClassPanel : UIBasePanel
 							if(message is darkload_common_info.ResError) 
                             {
                                 //캐릭터 이름이 이미 사용중인 경우
-                                if(((darkload_common_info.ResError)message).eError == darkload_common_info.EErrorType.EE_HaveCharName)
+                                if(((darkload_common_info.ResError)message).eError == darkload_common_info.NetError.DuplicateNickName)
                                 {
                                     // A name that is already taken gets its own message. Every
                                     // other error shows a generic text followed by the enum name

@@ -578,7 +578,7 @@ public class SelectUnitPanel : UIBasePanel
 
             // Guild details appear only for ranks at or above SUB_MASTER; lower ranks are shown as
             // having no guild.
-            if (string.IsNullOrEmpty(unit.strGuildName) || unit.eGuildPos < GuildMemberData.eGUILD_POSITION.SUB_MASTER)
+            if (string.IsNullOrEmpty(unit.strGuildName) || unit.eGuildPos < landario.GuildPositionType.SecondMaster)
             {
                 RightGuildLbl.text = Immortal<LowDataMgr>.instance.GetLocale(100001).title;           // "가입한 혈맹이 없습니다."
                 RightGuildPos.text = "-";

@@ -36,7 +36,7 @@ public class SoundHelper : Immortal<SoundHelper>
         public float PauseTime = 0.0f;
     }
 
-    public void PlaySound(string name, string path, float Volume = 1.0f)
+    public void PlaySound(string name, string path = "UI", float Volume = 1.0f)
     {
         
         // Only the last path segment of name is used as the asset name; the full name still keys

@@ -220,7 +220,7 @@ public class StageRewardContent : UnityEngine.MonoBehaviour
     /// This overwrites the label that UpdateData set. Only item names are shortened to thousands;
     /// equipment counts are always printed in full.
     /// </summary>
-    public void SetName(uint _cnt, bool IsInName)
+    public void SetName(uint _cnt, bool IsInName = false)
     {
         if (DropInfo != null)
         {

@@ -121,7 +121,7 @@ public class StoragePanel : UIBasePanel
         // detail panels.
         initInventoryList();
         initStorageList();
-        simpleAsset.SetShowAssetType(SimpleAssetInPanel.eSimpleAssetType.STAM | SimpleAssetInPanel.eSimpleAssetType.GOLD | SimpleAssetInPanel.eSimpleAssetType.GEM);
+        simpleAsset.SetShowAssetType((int)(SimpleAssetInPanel.eAsset.GOLD | SimpleAssetInPanel.eAsset.RUBY | SimpleAssetInPanel.eAsset.DIA));
         Singleton<EventListner>.instance.TriggerEvent("SimpleAssetUpdate");
 	}
 

@@ -55,6 +55,8 @@ public class StoreLowData {
         public uint itemLink { get { return EncryptHelper.GSecureUINT(_itemLink); } set { _itemLink = EncryptHelper.SSecureUINT(value); } }
         private uint _rewardValue;
         public uint rewardValue { get { return EncryptHelper.GSecureUINT(_rewardValue); } set { _rewardValue = EncryptHelper.SSecureUINT(value); } }
+        /// <summary>The number of items the entry gives (its rewardValue), as the purchase toasts call it.</summary>
+        public uint count { get { return rewardValue; } }
         private uint _bonusValue;
         public uint bonusValue { get { return EncryptHelper.GSecureUINT(_bonusValue); } set { _bonusValue = EncryptHelper.SSecureUINT(value); } }
         private uint _mailage;

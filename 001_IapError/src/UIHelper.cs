@@ -2066,6 +2066,30 @@ public class UIHelper
 		}
 	}
 
+	/// <summary>
+	/// Puts tr and every child under it on layer.
+	/// </summary>
+	public static void SetChildLayer(Transform tr, int layer)
+	{
+		tr.gameObject.layer = layer;
+		foreach (Transform child in tr)
+		{
+			SetChildLayer(child, layer);
+		}
+	}
+
+	/// <summary>
+	/// Takes the player to where the short currency is earned (the table's first quick move).
+	/// </summary>
+	public static void ShortageToMove(eCostType costType)
+	{
+		GoodsInfoLowData.NeedGoodSQuickInfo info = Immortal<LowDataMgr>.instance.GetLackGoodsInfo(costType);
+		if (info != null && info.quickMove1 != null && info.quickMove1.list != null)
+		{
+			Immortal<UIMgr>.instance.QuickMove(info.quickMove1.list);
+		}
+	}
+
 	public static string GetStatusStr(uint StatusType, float StatusValue)
 	{
 		// Unlisted status types return this fixed text.

@@ -1790,7 +1790,7 @@ public class UIMgr : Immortal<UIMgr>
     /// <summary>
     /// Created lazily under the System group and reused, so calls only toggle its active state.
     /// </summary>
-    public void ShowIndicatorPanel(bool active)
+    public void ShowIndicatorPanel(bool active = true)
     {
         if (_IndicatorPanel == null)
         {

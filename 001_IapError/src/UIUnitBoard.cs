@@ -197,7 +197,7 @@ public class UIUnitBoard : MonoBehaviour
         }
         else
         {
-            resourceId = Immortal<LowDataMgr>.instance.GetUnitData(Immortal<NetData>.instance.MainUnit.nCid).resourceId;
+            resourceId = Immortal<LowDataMgr>.instance.GetUnitData((ulong)Immortal<NetData>.instance.MainUnit.nCid).resourceId;
         }
 
         return resourceId;

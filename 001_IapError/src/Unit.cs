@@ -1690,7 +1690,7 @@ public class Unit : MonoBehaviour
 	/// The return value is true only for a miss (damType 1). A non-positive currentHp forces death
 	/// even when isDie is false.
 	/// </summary>
-	public virtual bool TakeDamage(Unit attacker, int Dam, int currentHp, int currentMp, int damType, bool isDie, bool isSkillDamage)
+	public virtual bool TakeDamage(Unit attacker, int Dam, int currentHp, int currentMp, int damType, bool isDie, bool isSkillDamage = false)
 	{
         if (!isDie && UnitType != eUnitType.None)
         {

@@ -540,6 +540,82 @@ namespace darkload_common_info {
         [global::ProtoBuf.ProtoEnum(Name = @"NotEnoughGuildWarTargetMember", Value = 1127)]
         NotEnoughGuildWarTargetMember = 1127,
 
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_EXCHANGE_ALREADY_CANCELED", Value = 1128)]
+        ERROR_EXCHANGE_ALREADY_CANCELED = 1128,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"CHAMPION_BRIDGE_NOT_WIN_TARGET", Value = 2001)]
+        CHAMPION_BRIDGE_NOT_WIN_TARGET = 2001,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"CHAMPION_BRIDGE_NOT_EXIST_TARGET", Value = 2002)]
+        CHAMPION_BRIDGE_NOT_EXIST_TARGET = 2002,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"CHAMPION_BRIDGE_TARGET_MY_RANK_INVERT", Value = 2003)]
+        CHAMPION_BRIDGE_TARGET_MY_RANK_INVERT = 2003,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"EVENT_REWARD_TIME_NO", Value = 2004)]
+        EVENT_REWARD_TIME_NO = 2004,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"PARTY_APPLY_NOT_FOUND_USER", Value = 2005)]
+        PARTY_APPLY_NOT_FOUND_USER = 2005,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"Web_Error_prior_party_no_room", Value = 2006)]
+        Web_Error_prior_party_no_room = 2006,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"PK_RESULT_FAIL_PARTY_RECRUITING", Value = 2007)]
+        PK_RESULT_FAIL_PARTY_RECRUITING = 2007,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"GUILD_RAID_NOT_FINISH_END_TIME", Value = 2008)]
+        GUILD_RAID_NOT_FINISH_END_TIME = 2008,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"USE_ITEM_STORE_BUFF_1", Value = 2009)]
+        USE_ITEM_STORE_BUFF_1 = 2009,
+
+        // Codes that only the client's error texts name (UIHelper.GetNetErrorMessage); 3001-3022 are unused by the server.
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_SESSION", Value = 3001)]
+        ERR_SESSION = 3001,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_RECV_PACKET_HEADER", Value = 3002)]
+        ERR_RECV_PACKET_HEADER = 3002,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_INAPPROPRIATE_FORMAT_PROTOCOL", Value = 3003)]
+        ERR_INAPPROPRIATE_FORMAT_PROTOCOL = 3003,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_EXCEEDED_MAX_LIMITE", Value = 3004)]
+        ERR_EXCEEDED_MAX_LIMITE = 3004,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_CLIENT_VERSION", Value = 3005)]
+        ERR_CLIENT_VERSION = 3005,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_INVALID_PACKET", Value = 3006)]
+        ERR_INVALID_PACKET = 3006,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_CONNECT_FAILED", Value = 3007)]
+        ERR_CONNECT_FAILED = 3007,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_CLIENT_DISCONNECTED", Value = 3008)]
+        ERR_CLIENT_DISCONNECTED = 3008,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_RECV_PACKET", Value = 3009)]
+        ERR_RECV_PACKET = 3009,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_NOT_RECEIVE_RESPONSE", Value = 3010)]
+        ERR_NOT_RECEIVE_RESPONSE = 3010,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERR_USER_IP_FAILD", Value = 3011)]
+        ERR_USER_IP_FAILD = 3011,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_INVALID_INVENTORY_INDEX", Value = 3012)]
+        ERROR_INVALID_INVENTORY_INDEX = 3012,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_PARTY_DUPLICATE_INVITE", Value = 3013)]
+        ERROR_PARTY_DUPLICATE_INVITE = 3013,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_NOT_QUEST_DAILY", Value = 3014)]
+        ERROR_NOT_QUEST_DAILY = 3014,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_QUEST_NOT_STEP_REWARD", Value = 3015)]
+        ERROR_QUEST_NOT_STEP_REWARD = 3015,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_QUEST_NOT_ENOUGH_CHANGETICKET", Value = 3016)]
+        ERROR_QUEST_NOT_ENOUGH_CHANGETICKET = 3016,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_QUEST_CANT_PLAY", Value = 3017)]
+        ERROR_QUEST_CANT_PLAY = 3017,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_COUNT_UNIT_ISGROWTH", Value = 3018)]
+        ERROR_COUNT_UNIT_ISGROWTH = 3018,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_GUILDCHAT_FAIL_POSITION", Value = 3019)]
+        ERROR_GUILDCHAT_FAIL_POSITION = 3019,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_GUILDNOTICE_FAIL_POSITION", Value = 3020)]
+        ERROR_GUILDNOTICE_FAIL_POSITION = 3020,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_GUILDEXPEL_FAIL_POSITION", Value = 3021)]
+        ERROR_GUILDEXPEL_FAIL_POSITION = 3021,
+        [global::ProtoBuf.ProtoEnum(Name = @"ERROR_GUILDDIS_FAIL_POSITION", Value = 3022)]
+        ERROR_GUILDDIS_FAIL_POSITION = 3022,
+
         /// <summary>
         /// 9999 stands apart from the numbered action codes, so they can grow upward without
         /// reaching it.

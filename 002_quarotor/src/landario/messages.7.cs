@@ -101,7 +101,16 @@ namespace landario
         Player = 2,
             
         [global::ProtoBuf.ProtoEnum(Name = @"Bot", Value = 3)]
-        Bot = 3
+        Bot = 3,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"USER_LEADER", Value = 4)]
+        USER_LEADER = 4,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"SLAVE", Value = 5)]
+        SLAVE = 5,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"PET", Value = 6)]
+        PET = 6
     }
     
     [global::ProtoBuf.ProtoContract(Name = @"ChatType")]
@@ -265,6 +274,9 @@ namespace landario
         [global::ProtoBuf.ProtoEnum(Name = @"Darkcoin", Value = 12)]
         Darkcoin = 12,
             
+        [global::ProtoBuf.ProtoEnum(Name = @"COST_FREE", Value = 13)]
+        COST_FREE = 13,
+            
         [global::ProtoBuf.ProtoEnum(Name = @"OnlyTicket", Value = 99)]
         OnlyTicket = 99
     }
@@ -350,7 +362,10 @@ namespace landario
         DT_GuildRaid = 7,
             
         [global::ProtoBuf.ProtoEnum(Name = @"DT_WorldBoss", Value = 8)]
-        DT_WorldBoss = 8
+        DT_WorldBoss = 8,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"NORMAL", Value = 9)]
+        NORMAL = 9
     }
     
     [global::ProtoBuf.ProtoContract(Name = @"EllaBlessGroup")]
@@ -541,7 +556,10 @@ namespace landario
         Automatic = 0,
             
         [global::ProtoBuf.ProtoEnum(Name = @"Manual", Value = 1)]
-        Manual = 1
+        Manual = 1,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"None", Value = 2)]
+        None = 2
     }
     
     [global::ProtoBuf.ProtoContract(Name = @"GuildActivityType")]
@@ -654,7 +672,10 @@ namespace landario
         ManagementType_Delete = 4,
             
         [global::ProtoBuf.ProtoEnum(Name = @"ManagementType_Leave", Value = 5)]
-        ManagementType_Leave = 5
+        ManagementType_Leave = 5,
+            
+        [global::ProtoBuf.ProtoEnum(Name = @"GuildManagement_Create", Value = 6)]
+        GuildManagement_Create = 6
     }
     
     [global::ProtoBuf.ProtoContract(Name = @"GuildMemberUpdateType")]

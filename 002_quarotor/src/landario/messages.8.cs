@@ -30,7 +30,9 @@ namespace landario
     [global::ProtoBuf.ProtoEnum(Name=@"Event", Value=7)]
     Event = 7,			
     [global::ProtoBuf.ProtoEnum(Name=@"ETC", Value=99)]
-    ETC = 99
+    ETC = 99,
+    [global::ProtoBuf.ProtoEnum(Name=@"Pet", Value=8)]
+    Pet = 8
   }
   
   /// <summary>
@@ -61,7 +63,9 @@ namespace landario
     [global::ProtoBuf.ProtoEnum(Name=@"SenderType_GuildMaster", Value=2)]
     SenderType_GuildMaster = 2,
     [global::ProtoBuf.ProtoEnum(Name=@"SenderType_Max", Value=3)]
-    SenderType_Max = 3
+    SenderType_Max = 3,
+    [global::ProtoBuf.ProtoEnum(Name=@"USER", Value=4)]
+    USER = 4
   }
   
   /// <summary>
@@ -90,7 +94,11 @@ namespace landario
     [global::ProtoBuf.ProtoEnum(Name=@"TabType_Message", Value=0)]
     TabType_Message = 0,
     [global::ProtoBuf.ProtoEnum(Name=@"TabType_ItemBox", Value=1)]
-    TabType_ItemBox = 1
+    TabType_ItemBox = 1,
+    [global::ProtoBuf.ProtoEnum(Name=@"MAIL_TAB_CUSTOM", Value=2)]
+    MAIL_TAB_CUSTOM = 2,
+    [global::ProtoBuf.ProtoEnum(Name=@"MAILTAB_BLIND", Value=3)]
+    MAILTAB_BLIND = 3
   }
   
   /// <summary>
@@ -224,7 +232,13 @@ namespace landario
     [global::ProtoBuf.ProtoEnum(Name=@"PRT_Over_Daily_Honor", Value=3)]
     PRT_Over_Daily_Honor = 3,
     [global::ProtoBuf.ProtoEnum(Name=@"PRT_Same_Account", Value=4)]
-    PRT_Same_Account = 4
+    PRT_Same_Account = 4,
+    [global::ProtoBuf.ProtoEnum(Name=@"WIN_STREAK_REWARD", Value=5)]
+    WIN_STREAK_REWARD = 5,
+    [global::ProtoBuf.ProtoEnum(Name=@"WIN_STREAK_LAST_REWARD", Value=6)]
+    WIN_STREAK_LAST_REWARD = 6,
+    [global::ProtoBuf.ProtoEnum(Name=@"LOSE_STREAK_LAST_REWARD", Value=7)]
+    LOSE_STREAK_LAST_REWARD = 7
   }
   
   /// <summary>
@@ -387,7 +401,13 @@ namespace landario
     [global::ProtoBuf.ProtoEnum(Name=@"QuestScrollType_GetItem", Value=1)]
     QuestScrollType_GetItem = 1,
     [global::ProtoBuf.ProtoEnum(Name=@"QuestScrollType_Alchemy", Value=2)]
-    QuestScrollType_Alchemy = 2
+    QuestScrollType_Alchemy = 2,
+    [global::ProtoBuf.ProtoEnum(Name=@"A_FREE_QUTEST", Value=3)]
+    A_FREE_QUTEST = 3,
+    [global::ProtoBuf.ProtoEnum(Name=@"B_3DAY_QUEST", Value=4)]
+    B_3DAY_QUEST = 4,
+    [global::ProtoBuf.ProtoEnum(Name=@"C_BILLING", Value=5)]
+    C_BILLING = 5
   }
   
   /// <summary>
@@ -556,7 +576,7 @@ namespace landario
   }
     
   /// <summary>
-  /// There is no zero member. Only values 1 and 2 are named.
+  /// There is no zero member.
   /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ServerExitType")]
   public enum ServerExitType
@@ -565,7 +585,9 @@ namespace landario
     [global::ProtoBuf.ProtoEnum(Name=@"Exit_Block", Value=1)]
     Exit_Block = 1,
     [global::ProtoBuf.ProtoEnum(Name=@"Exit_ServerCheck", Value=2)]
-    Exit_ServerCheck = 2
+    Exit_ServerCheck = 2,
+    [global::ProtoBuf.ProtoEnum(Name=@"GAMESERVER_ERROR", Value=3)]
+    GAMESERVER_ERROR = 3
   }
   
   /// <summary>

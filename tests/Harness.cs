@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>The server stand-in, started once for all tests on free ports of this machine.</summary>
+    public static class Server
+    {
+        static readonly Lazy<int[]> ports = new Lazy<int[]>(Start);
+
+        /// <summary>Auth, game and data ports.</summary>
+        public static int[] Ports => ports.Value;
+
+        static int[] Start()
+        {
+            int[] p = { FreePort(), FreePort(), FreePort() };
+            string[] args = { "--auth-port", p[0].ToString(), "--game-port", p[1].ToString(), "--data-port", p[2].ToString() };
+            new Thread(() => global::Program.Main(args)) { IsBackground = true }.Start();
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", p[1])) return p; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            throw new TimeoutException("server stand-in did not start");
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+    }
+
+    /// <summary>The start program in a process of its own, driven by the commands a person types.</summary>
+    public sealed class Client : IDisposable
+    {
+        readonly Process process;
+        readonly BlockingCollection<string> lines = new BlockingCollection<string>();
+        readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        public string LastShow = "";
+
+        public Client(string account)
+        {
+            int[] ports = Server.Ports;
+            var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
+            {
+                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+            };
+            info.Environment["GAME_SERVER_HOST"] = "127.0.0.1";
+            info.Environment["GAME_AUTH_PORT"] = ports[0].ToString();
+            info.Environment["GAME_DATA_PORT"] = ports[2].ToString();
+            info.Environment["GAME_DATA_DIR"] = dataDir;
+            info.Environment["GAME_ACCOUNT_ID"] = account;
+            process = Process.Start(info);
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+        }
+
+        public void Send(string command) => process.StandardInput.WriteLine(command);
+
+        /// <summary>The open panels with their labels, as `show` prints them.</summary>
+        public string Show()
+        {
+            Send("show");
+            var sb = new StringBuilder();
+            string line;
+            while (lines.TryTake(out line, 30000) && !line.StartsWith("-- "))
+                sb.AppendLine(line);
+            return LastShow = sb.ToString();
+        }
+
+        /// <summary>Shows until the text appears, and returns that show.</summary>
+        public string WaitFor(string text, int seconds = 60)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < seconds)
+            {
+                if (Show().Contains(text)) return LastShow;
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException("no \"" + text + "\" in:\n" + LastShow);
+        }
+
+        public void Dispose()
+        {
+            try { Send("quit"); if (!process.WaitForExit(5000)) process.Kill(true); } catch (Exception) { }
+            try { Directory.Delete(dataDir, true); } catch (Exception) { }
+        }
+    }
+}
