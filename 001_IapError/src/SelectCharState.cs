@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Scene state of character select (GO_SELECTCHAR), entered with the character list in NetData:
 /// SelectUnitPanel shows the characters; with none, character creation (SelectClassPanel) opens
-/// instead. Both close the start loading panel.
+/// instead. Both close the start loading panel; the state closes the scene-change one.
 /// </summary>
 public class SelectCharState : SceneStateBase
 {
@@ -19,6 +19,7 @@ public class SelectCharState : SceneStateBase
     {
         if (Application.loadedLevelName == SceneName)
         {
+            Immortal<UIMgr>.instance.SetLoadingPanel(false, null);
             UIMgr.Open(Immortal<NetData>.instance.UnitDatas.Count > 0 ? "SelectUnitPanel" : "SelectClassPanel");
         }
     }

@@ -285,12 +285,12 @@ namespace Fun
     {
         public static void Log(string format, params object[] args)
         {
-            Console.WriteLine(args == null || args.Length == 0 ? format : string.Format(format, args));
+            UnityEngine.Debug.Log(args == null || args.Length == 0 ? format : string.Format(format, args));
         }
 
         public static void LogWarning(string format, params object[] args)
         {
-            Console.WriteLine("Warning: " + (args == null || args.Length == 0 ? format : string.Format(format, args)));
+            UnityEngine.Debug.LogWarning((args == null || args.Length == 0 ? format : string.Format(format, args)));
         }
 
         public static void Assert(bool condition)

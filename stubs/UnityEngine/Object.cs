@@ -123,6 +123,8 @@ namespace UnityEngine
             c.go = this;
             components.Add(c);
             if (c is MonoBehaviour mb) EngineLoop.behaviours.Add(mb);
+            // a component of a placeholder gets its serialized fields filled, as a prefab's would be
+            if (placeholder) Resources.FillFields(this, c);
             if (activeInHierarchy) EngineLoop.Awaken(c);
             return c;
         }

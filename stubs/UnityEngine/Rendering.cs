@@ -55,7 +55,8 @@ namespace UnityEngine
         public Material[] sharedMaterials { get => _materials; set => _materials = value ?? new Material[0]; }
         public Material[] materials { get => _materials; set => sharedMaterials = value; }
         public Material sharedMaterial { get => _materials.Length > 0 ? _materials[0] : null; set => _materials = new[] { value }; }
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
+        // the material of a prefab is missing art: a blank one stands in on first use
+        public Material material { get => sharedMaterial ?? (sharedMaterial = new Material((Shader)null)); set => sharedMaterial = value; }
         public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
         public int sortingOrder { get; set; }

@@ -53,26 +53,58 @@ namespace UnityEngine
             }
             var go = new GameObject(file) { dormant = true, placeholder = true };
             var ct = ComponentType(file);
-            if (ct != null)
-            {
-                var c = go.AddComponent(ct);
-                for (var t = ct; t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
-                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (EngineLoop.Serialized(f)) Fill(go, c, f);
-            }
+            if (ct != null) go.AddComponent(ct);
             return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : go;
+        }
+
+        internal static void FillFields(GameObject go, Component c)
+        {
+            for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (EngineLoop.Serialized(f)) Fill(go, c, f);
         }
 
         static void Fill(GameObject go, Component c, FieldInfo f)
         {
             var ft = f.FieldType;
             if (ft == typeof(string)) { if (f.GetValue(c) == null) f.SetValue(c, ""); return; }
+            if (ft.IsArray && IsObject(ft.GetElementType()) && (f.GetValue(c) as Array)?.Length > 0 != true)
+            {
+                // an array of objects: ArrayLength blank children "1", "2"... under a blank child named after the field
+                var holder = Blank(go.transform, f.Name, typeof(GameObject)) as GameObject;
+                var array = Array.CreateInstance(ft.GetElementType(), ArrayLength);
+                for (int i = 0; i < ArrayLength; i++) array.SetValue(Blank(holder.transform, (i + 1).ToString(), ft.GetElementType()), i);
+                f.SetValue(c, array);
+                return;
+            }
             if (ft.IsArray) { if (f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0)); return; }
-            if (typeof(IList).IsAssignableFrom(ft)) { if (f.GetValue(c) == null) f.SetValue(c, Activator.CreateInstance(ft)); return; }
-            if (ft != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract)) return;
-            var child = new GameObject(f.Name) { placeholder = true };
-            child.transform.SetParent(go.transform, false);
-            f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+            if (typeof(IList).IsAssignableFrom(ft))
+            {
+                var list = f.GetValue(c) as IList ?? (IList)Activator.CreateInstance(ft);
+                f.SetValue(c, list);
+                // a list of objects: ArrayLength blank children, as for an array
+                var et = ft.IsGenericType ? ft.GetGenericArguments()[0] : null;
+                if (list.Count == 0 && et != null && IsObject(et))
+                {
+                    var holder = Blank(go.transform, f.Name, typeof(GameObject)) as GameObject;
+                    for (int i = 0; i < ArrayLength; i++) list.Add(Blank(holder.transform, (i + 1).ToString(), et));
+                }
+                return;
+            }
+            if (IsObject(ft)) f.SetValue(c, Blank(go.transform, f.Name, ft));
+        }
+
+        const int ArrayLength = 20;
+        static bool IsObject(Type t) => t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+
+        static object Blank(Transform parent, string name, Type t)
+        {
+            // the child's own component is blank: its fields are filled only when it is asked for again
+            var child = new GameObject(name);
+            child.transform.SetParent(parent, false);
+            object blank = t == typeof(GameObject) ? child : t == typeof(Transform) ? child.transform : (object)child.AddComponent(t);
+            child.placeholder = true;
+            return blank;
         }
 
         internal static Type ComponentType(string name)
@@ -97,7 +129,8 @@ namespace UnityEngine
         public Object LoadAsset(string name) => Resources.Load(name);
         public Object LoadAsset(string name, Type type) => Resources.Load(name, type);
         public T LoadAsset<T>(string name) where T : Object => Resources.Load<T>(name);
-        public Object[] LoadAllAssets(Type type) => new Object[0];
+        // a blank bundle holds one blank asset of the kind asked for, named after the bundle (no materials)
+        public Object[] LoadAllAssets(Type type) => type == typeof(Material) ? new Object[0] : new[] { LoadAsset(name, type == typeof(object) ? typeof(Object) : type) };
         public void Unload(bool unloadAllLoadedObjects) => destroyed = true;
     }
 }

@@ -22,6 +22,8 @@ namespace UnityEngine
             task = Task.Run(() => Fetch(url));
         }
 
+        static readonly string[] BundleKinds = { ".assetbundle", ".texture", ".atlastexture", ".sound" };
+
         static async Task<(byte[], string)> Fetch(string url)
         {
             try
@@ -29,6 +31,8 @@ namespace UnityEngine
                 if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
                 {
                     var path = new Uri(url).LocalPath;
+                    // an asset bundle file that is not there is missing art: it loads as a blank bundle
+                    if (!File.Exists(path) && Array.IndexOf(BundleKinds, Path.GetExtension(path)) >= 0) return (new byte[0], null);
                     return File.Exists(path) ? (File.ReadAllBytes(path), null) : (new byte[0], "Couldn't open file " + path);
                 }
                 using (var reply = await http.GetAsync(url))
