@@ -8,8 +8,6 @@ using System.Text;
 using System.Threading;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     /// <summary>The server stand-in, started once for all tests on free ports of this machine.</summary>
@@ -93,6 +91,70 @@ namespace Tests
                 Thread.Sleep(200);
             }
             throw new TimeoutException("no \"" + text + "\" in:\n" + LastShow);
+        }
+
+        public void Click(string path) => Send("click " + path);
+
+        public void Type(string path, string text) => Send("type " + path + " " + text);
+
+        static int names;
+
+        /// <summary>A short character name no other test uses.</summary>
+        public static string NewName() => "P" + Interlocked.Increment(ref names);
+
+        /// <summary>Loading, the login screen, the terms, the auth server, then the game server: ends on character select or creation.</summary>
+        public string LogIn()
+        {
+            WaitFor("[LoginPanel]", 90);
+            Click("LoginPanel/TouchBack");
+            WaitFor("[TermsPanel]");
+            Click("TermsPanel/AllAgreementBtn");
+            Click("TermsPanel/AgreementBtn");
+            WaitFor("ServerBtn/name: Local");
+            Click("LoginPanel/TouchBack");
+            return WaitForAny("[SelectClassPanel]", "[SelectUnitPanel]");
+        }
+
+        /// <summary>Creates a character of the first class on the creation screen; ends on character select.</summary>
+        public string CreateCharacter(string name)
+        {
+            Type("SelectClassPanel/InputNickName", name);
+            Click("SelectClassPanel/CreateBtn");
+            WaitFor("[PopupPanel]");
+            Click("PopupPanel/Button/1");
+            return WaitFor("[SelectUnitPanel]");
+        }
+
+        /// <summary>Enters the game with the selected character; ends in town with the loading screen closed.</summary>
+        public string EnterTown()
+        {
+            Click("SelectUnitPanel/EnterBtn");
+            var watch = Stopwatch.StartNew();
+            while (!(Show().Contains("[InGameHudPanel]") && !LastShow.Contains("[LoadingPanel]")) && watch.Elapsed.TotalSeconds < 60)
+                Thread.Sleep(200);
+            return LastShow;
+        }
+
+        /// <summary>A new client of a new account, logged in with a new character, in town.</summary>
+        public static Client InTown()
+        {
+            var client = new Client("account-" + Guid.NewGuid().ToString("N"));
+            client.LogIn();
+            client.CreateCharacter(NewName());
+            client.EnterTown();
+            return client;
+        }
+
+        public string WaitForAny(params string[] texts)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < 60)
+            {
+                foreach (string text in texts)
+                    if (Show().Contains(text)) return LastShow;
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException("none of \"" + string.Join("\", \"", texts) + "\" in:\n" + LastShow);
         }
 
         public void Dispose()

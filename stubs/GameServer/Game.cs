@@ -11,7 +11,7 @@ using landario;
 using ProtoBuf;
 using quarotor;
 
-public class Game
+public partial class Game
 {
     const uint TownStageId = 7001000;
     const uint PrologueTutorialId = 80001018;
@@ -205,6 +205,14 @@ public class Game
                 yield return (MessageType.res_MailInfo, new ResMailInfo());
                 break;
             default:
+                IEnumerable<(MessageType, object)> replies = ItemReply(account, type, req) ?? StoreReply(account, type, req) ?? SocialReply(account, type, req)
+                    ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? DungeonReply(account, type, req);
+                if (replies != null)
+                {
+                    foreach (var reply in replies)
+                        yield return reply;
+                    break;
+                }
                 yield return Generic(type, req);
                 break;
         }
@@ -217,15 +225,25 @@ public class Game
         Type cls = FunapiMessage.PayloadType(replyType);
         if (replyType == type || cls == null)
             return Error(replyType, NetError.WrongData);
-        object res = Activator.CreateInstance(cls);
+        object res = Copy(req, Activator.CreateInstance(cls));
+        // a nested message of the reply gets the request's fields of the same name too (ResQuickSlotAdd.infoQuickSlot.nSlotNum)
         foreach (PropertyInfo to in cls.GetProperties())
-        {
-            PropertyInfo from = req?.GetType().GetProperty(to.Name);
-            if (to.CanWrite && from != null && to.IsDefined(typeof(ProtoMemberAttribute)) && to.PropertyType.IsAssignableFrom(from.PropertyType))
-                to.SetValue(res, from.GetValue(req));
-        }
+            if (to.CanWrite && to.GetValue(res) == null && to.PropertyType.IsDefined(typeof(ProtoContractAttribute)))
+                to.SetValue(res, Copy(req, Activator.CreateInstance(to.PropertyType)));
         cls.GetProperty("isSuccess")?.SetValue(res, true);
         return (replyType, res);
+    }
+
+    /// <summary>The request's fields copied into the message's fields of the same name and type.</summary>
+    static object Copy(object req, object to)
+    {
+        foreach (PropertyInfo p in to.GetType().GetProperties())
+        {
+            PropertyInfo from = req?.GetType().GetProperty(p.Name);
+            if (p.CanWrite && from != null && p.IsDefined(typeof(ProtoMemberAttribute)) && p.PropertyType.IsAssignableFrom(from.PropertyType))
+                p.SetValue(to, from.GetValue(req));
+        }
+        return to;
     }
 
     /// <summary>The reply a request's name gives: req_X -> res_X; the request itself when MessageType has no res_X.</summary>

@@ -129,8 +129,16 @@ namespace UnityEngine
         public Object LoadAsset(string name) => Resources.Load(name);
         public Object LoadAsset(string name, Type type) => Resources.Load(name, type);
         public T LoadAsset<T>(string name) where T : Object => Resources.Load<T>(name);
-        // a blank bundle holds one blank asset of the kind asked for, named after the bundle (no materials)
-        public Object[] LoadAllAssets(Type type) => type == typeof(Material) ? new Object[0] : new[] { LoadAsset(name, type == typeof(object) ? typeof(Object) : type) };
+        // a blank bundle holds one blank asset named after it: a texture, a sound or a prefab by the bundle's extension
+        readonly Type mainType = typeof(GameObject);
+        public AssetBundle() { }
+        internal AssetBundle(string path)
+        {
+            name = Path.GetFileNameWithoutExtension(path);
+            string kind = Path.GetExtension(path);
+            mainType = kind == ".texture" || kind == ".atlastexture" ? typeof(Texture2D) : kind == ".sound" ? typeof(AudioClip) : typeof(GameObject);
+        }
+        public Object[] LoadAllAssets(Type type) => type.IsAssignableFrom(mainType) ? new[] { LoadAsset(name, mainType) } : new Object[0];
         public void Unload(bool unloadAllLoadedObjects) => destroyed = true;
     }
 }

@@ -50,7 +50,7 @@ namespace UnityEngine
         public string error => isDone ? task.Result.error : null;
         public byte[] bytes => isDone ? task.Result.body : new byte[0];
         public string text => isDone ? Encoding.UTF8.GetString(task.Result.body) : "";
-        public AssetBundle assetBundle => isDone && error == null ? bundle ??= new AssetBundle { name = Path.GetFileNameWithoutExtension(new Uri(url).LocalPath) } : null;
+        public AssetBundle assetBundle => isDone && error == null ? bundle ??= new AssetBundle(new Uri(url).LocalPath) : null;
         public void Dispose() { }
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
     }
