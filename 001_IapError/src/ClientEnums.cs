@@ -47,7 +47,7 @@ public enum eGUILDJOIN_TAB { APPLY, RECOMMEND, RANK }
 public enum eETC_UnUsable { Alchemy_Material, EquipEnchantScroll, ETC, SkillEnchantScroll }
 public enum eChatCheckMessage { Normal = 1, World = 2, Party = 4, Guild = 8, System = 16, Max = 32 }
 public enum eQuickMoveFirstValue { Inventory, Quest, Battle, Dungeon, EllaBless, Event, Exchange, Guild, Option, Pet, Portal, Production, Rank, Rune, Store, UpgradeClass }
-public enum ChattingMainTab { Whisper }
+public enum ChattingMainTab { Normal, Whisper }
 public enum eTEXTID { TIME_MINITUE, EXCHANGE_HISTORY, EXCHANGE_HISTORY_ALL_ITEM_COUNT, EXCHANGE_HISTORY_EMPTY, EXCHANGE_HISTORY_GOODS, EXCHANGE_HISTORY_ITEM_NAME, EXCHANGE_HISTORY_TIME, EXCHANGE_INFO, EXCHANGE_SEARCH, EXHANGE_REGISTER, LIMIT_LEVEL, TIME_HOUR, TIME_SECOND, END }
 public enum eRECOMMENDPOPUP { BuyCount, Normal, PackagePopup, Banner }
 public enum SkillType { Attack = 1, Projecttile = 2, Buff = 3, Heal = 4, Provoke = 6, AddMp = 7 }

@@ -186,6 +186,9 @@ public partial class Game
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
                 };
                 res.listCompleteTutorial.Add(PrologueTutorialId);
+                res.listSkill.AddRange(SelectChar(account, r.nCuid));
+                res.listEquipItem.AddRange(BagOf(account).equips);
+                res.listOtherItem.AddRange(BagOf(account).others);
                 yield return (MessageType.res_SelectChar, res);
                 break;
             }
@@ -194,16 +197,20 @@ public partial class Game
                 var r = (ReqEnterStage)req;
                 var me = new MyCharInfo
                 {
-                    nMySuid = 1, infoLevel = new CharLvInfo { nLv = 1 }, infoStatPVE = new CharStatInfo(), infoStatPVP = new CharStatInfo(),
-                    infoMoney = new MoneyInfo(), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
+                    nMySuid = 1, infoLevel = new CharLvInfo { nLv = 1 }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
+                    infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
                     infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
                 };
                 yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = 1, infoMyChar = me });
                 break;
             }
             case MessageType.req_MailInfo:
-                yield return (MessageType.res_MailInfo, new ResMailInfo());
+            {
+                var mail = new ResMailInfo();
+                mail.listMailInfo.AddRange(Mailbox(account));
+                yield return (MessageType.res_MailInfo, mail);
                 break;
+            }
             default:
                 IEnumerable<(MessageType, object)> replies = ItemReply(account, type, req) ?? StoreReply(account, type, req) ?? SocialReply(account, type, req)
                     ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? DungeonReply(account, type, req);

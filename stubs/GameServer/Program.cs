@@ -10,6 +10,9 @@ using funapi.network.fun_message;
 
 public static class Program
 {
+    /// <summary>The data tables folder the game reads its store rows from.</summary>
+    public static string DataDir;
+
     /// <summary>Arguments: --auth-port N --game-port N --data-port N --data-dir PATH (all optional).</summary>
     public static void Main(string[] args)
     {
@@ -26,7 +29,7 @@ public static class Program
                 default: throw new ArgumentException("unknown argument " + args[i]);
             }
         }
-        dataDir = Path.GetFullPath(dataDir ?? FindDataDir());
+        DataDir = dataDir = Path.GetFullPath(dataDir ?? FindDataDir());
         var game = new Game(gamePort);
 
         var tcp = new TcpListener(IPAddress.Loopback, gamePort);

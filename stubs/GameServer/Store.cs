@@ -1,16 +1,66 @@
 // Stand-in for the game's servers: the replies about the store, purchases and VIP.
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using darkload_common_info;
 using Fun;
+using landario;
+using quarotor;
 
 public partial class Game
 {
+    readonly Dictionary<Account, MoneyInfo> wallets = new Dictionary<Account, MoneyInfo>();
+
+    /// <summary>The account's money, starting with the gold Character_BaseProvide gives its first character's class.</summary>
+    MoneyInfo Wallet(Account account)
+    {
+        MoneyInfo m;
+        if (!wallets.TryGetValue(account, out m))
+        {
+            uint cid = account.chars.Select(c => c.nCid).FirstOrDefault();
+            wallets[account] = m = new MoneyInfo { nGold = (uint)Rows("Character_BaseProvide#1.json")
+                .Where(r => (uint)r["classId_ui"] == cid && (int)r["itemType_b"] == (int)ItemType.Cost && (int)r["itemGroup_b"] == 1).Sum(r => (int)r["value_i"]) };
+        }
+        return m;
+    }
+
+    static IEnumerable<JsonNode> Rows(string table)
+    {
+        return JsonNode.Parse(File.ReadAllText(Path.Combine(Program.DataDir, table))).AsArray();
+    }
+
     /// <summary>The replies to a request about the store, purchases and VIP, or null where the generic reply serves.</summary>
     IEnumerable<(MessageType, object)> StoreReply(Account account, MessageType type, object req)
     {
         switch (type)
         {
+            case MessageType.req_BuyStoreItem:
+                return new[] { BuyStoreItem(account, (ReqBuyStoreItem)req) };
             default:
                 return null;
         }
+    }
+
+    /// <summary>A store row bought with game money: the cost is taken from the wallet, the row's package items are given.</summary>
+    (MessageType, object) BuyStoreItem(Account account, ReqBuyStoreItem r)
+    {
+        JsonNode row = Rows("Store_Data#1.json").FirstOrDefault(x => (uint)x["storeId_ui"] == r.nStoreId);
+        if (row == null || r.nCount == 0)
+            return Error(MessageType.res_BuyStoreItem, NetError.WrongData);
+        MoneyInfo m = Wallet(account);
+        long cost = (long)(uint)row["costValue_ui"] * r.nCount;
+        var change = new ChangeMoneyInfo();
+        switch ((int)row["costType_b"])
+        {
+            case 1 when m.nGold >= cost: m.nGold -= (uint)cost; change.nGold = (int)-cost; break;
+            case 2 when m.nRuby >= cost: m.nRuby -= (uint)cost; change.nRuby = (int)-cost; break;
+            case 3 when m.nDia >= cost: m.nDia -= (uint)cost; change.nDia = (int)-cost; break;
+            default: return Error(MessageType.res_BuyStoreItem, NetError.NotEnoughMoney);
+        }
+        var res = new ResBuyStoreItem { infoChangeMoney = change, nBuyCount = (int)r.nCount };
+        foreach (JsonNode p in Rows("Store_PackageData#1.json").Where(x => (uint)x["storeId_ui"] == r.nStoreId))
+            res.listItem.Add(new IntergrationItemInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nCount = (int)((uint)p["rewardValue_ui"] * r.nCount) });
+        return (MessageType.res_BuyStoreItem, res);
     }
 }

@@ -99,9 +99,16 @@ namespace UnityEngine
 
         static object Blank(Transform parent, string name, Type t)
         {
-            // the child's own component is blank: its fields are filled only when it is asked for again
+            // a behaviour field of an ancestor's type refers to that ancestor, as a prefab's would (no endless nesting)
+            if (typeof(MonoBehaviour).IsAssignableFrom(t))
+                for (var a = parent; a != null; a = a.parent)
+                    if (a.gameObject.GetComponents(t).Length > 0) return a.gameObject.GetComponents(t)[0];
+            // the child's own component gets its fields filled too, as in a prefab
             var child = new GameObject(name);
             child.transform.SetParent(parent, false);
+            bool nested = false;
+            for (var a = parent; a != null && !nested; a = a.parent) nested = a.gameObject.GetComponents(t).Length > 0;
+            child.placeholder = !nested;
             object blank = t == typeof(GameObject) ? child : t == typeof(Transform) ? child.transform : (object)child.AddComponent(t);
             child.placeholder = true;
             return blank;
@@ -116,7 +123,7 @@ namespace UnityEngine
                 {
                     Type[] types;
                     try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
-                    t = types.FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x) && !x.IsAbstract && !x.IsGenericTypeDefinition);
+                    t = types.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase) && typeof(Component).IsAssignableFrom(x) && !x.IsAbstract && !x.IsGenericTypeDefinition);
                     if (t != null) break;
                 }
                 return componentTypes[name] = t;

@@ -1,0 +1,81 @@
+using Xunit;
+
+namespace Tests
+{
+    public class ItemTests
+    {
+        const string Detail = "m_InfoGroup/1/ItemDetailPanelParent/DetailPanelPref(Clone)/";
+
+        [Fact]
+        public void StartItemsAreInTheBagAndAPotionIsUsed()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("invenGrid/0/label_Count: 20");
+                client.Click("m_InfoGroup/1/invenGrid/0");
+                Assert.Contains("label_Name: Health potion", client.WaitFor("DetailPanelPref(Clone)/label_Name"));
+                client.Click(Detail + "btn_Use");
+                client.WaitFor("invenGrid/0/label_Count: 19");
+            }
+        }
+
+        [Fact]
+        public void TheStartWeaponIsUnequippedAndEquipped()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("label_Atk: 10");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                Assert.Contains("label_Name: Sword", client.WaitFor("DetailPanelPref(Clone)/label_Name"));
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Atk: 0");
+                client.Click("m_InfoGroup/1/invenGrid/0");
+                client.WaitFor(Detail + "label_Name: Sword");
+                client.Click(Detail + "btn_Equip");
+                client.WaitFor("label_Atk: 10");
+            }
+        }
+
+        [Fact]
+        public void AnUnequippedWeaponIsExtracted()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("label_Atk: 10");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.WaitFor("DetailPanelPref(Clone)/label_Name: Sword");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Atk: 0");
+                client.Click("m_InfoGroup/1/invenGrid/0");
+                client.WaitFor(Detail + "label_Name: Sword");
+                client.Click(Detail + "btn_Extraction");
+                client.WaitFor("m_InfoGroup/5/label_weight_CurValue: 10");
+                client.Click("m_InfoGroup/5/btn_Extraction");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("m_InfoGroup/5/label_weight_CurValue: 0");
+            }
+        }
+
+        [Fact]
+        public void APotionIsSoldForItsTablePrice()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("invenGrid/0/label_Count: 20");
+                client.Click("m_InfoGroup/1/invenGrid/0");
+                client.WaitFor(Detail + "label_Name: Health potion");
+                client.Click(Detail + "btn_Sell");
+                client.WaitFor("[ItemDevide/ItemDevidePanel]");
+                client.Click("ItemDevidePanel/go_btn_Ok");
+                client.WaitFor("label_GetCostValue: 5");
+                client.Click("m_InfoGroup/6/btn_Sell");
+                Assert.Contains("invenGrid/0/label_Count: 19", client.WaitFor("label_HaveAssetValue: 1,005"));
+            }
+        }
+    }
+}
