@@ -135,12 +135,14 @@ namespace Tests
             return LastShow;
         }
 
-        /// <summary>A new client of a new account, logged in with a new character, in town.</summary>
-        public static Client InTown()
+        /// <summary>A new client of a new account, logged in with a new character of the given level, in town.</summary>
+        public static Client InTown(uint level = 1)
         {
             var client = new Client("account-" + Guid.NewGuid().ToString("N"));
             client.LogIn();
-            client.CreateCharacter(NewName());
+            string name = NewName();
+            Game.LevelForTest[name] = level;
+            client.CreateCharacter(name);
             client.EnterTown();
             return client;
         }

@@ -27,7 +27,13 @@ public partial class Game
         public string id;
         public string authKey;
         public List<CharDefaultInfo> chars = new List<CharDefaultInfo>();
+        public CharDefaultInfo selected;
     }
+
+    /// <summary>The level a character starts at: 1, or the level a test set for its name before creating it.</summary>
+    public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, uint> LevelForTest = new System.Collections.Concurrent.ConcurrentDictionary<string, uint>();
+
+    static uint StartLevel(string nick) => nick != null && LevelForTest.TryGetValue(nick, out uint level) ? level : 1;
 
     readonly int gamePort;
     readonly Dictionary<string, Account> accountsById = new Dictionary<string, Account>();
@@ -157,7 +163,7 @@ public partial class Game
                     yield return Error(MessageType.res_CreateChar, NetError.DuplicateNickName);
                     break;
                 }
-                var info = new CharDefaultInfo { nCuid = nextCuid++, nCid = r.nCid, strNick = r.strNick, nLv = 1, strCreateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), infoGuildSmall = new GuildSmallInfo() };
+                var info = new CharDefaultInfo { nCuid = nextCuid++, nCid = r.nCid, strNick = r.strNick, nLv = StartLevel(r.strNick), strCreateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), infoGuildSmall = new GuildSmallInfo() };
                 account.chars.Add(info);
                 yield return (MessageType.res_CreateChar, new ResCreateChar { infoChar = info });
                 break;
@@ -185,8 +191,9 @@ public partial class Game
                     infoColosseumRemain = new ColosseumRemainInfo(), infoAbyssRemain = new AbyssRemainInfo(),
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
                 };
+                account.selected = account.chars.First(c => c.nCuid == r.nCuid);
                 res.listCompleteTutorial.Add(PrologueTutorialId);
-                res.listSkill.AddRange(SelectChar(account, r.nCuid));
+                res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
                 res.listOtherItem.AddRange(BagOf(account).others);
                 yield return (MessageType.res_SelectChar, res);
@@ -197,7 +204,7 @@ public partial class Game
                 var r = (ReqEnterStage)req;
                 var me = new MyCharInfo
                 {
-                    nMySuid = 1, infoLevel = new CharLvInfo { nLv = 1 }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
+                    nMySuid = 1, infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1 }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
                     infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
                     infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
                 };

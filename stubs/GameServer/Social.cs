@@ -35,25 +35,24 @@ public partial class Game
         }
     }
 
-    /// <summary>The character each account has selected, and each character's skill levels by skill id.</summary>
-    readonly Dictionary<Account, CharDefaultInfo> selectedChar = new Dictionary<Account, CharDefaultInfo>();
+    /// <summary>Each character's skill levels by skill id.</summary>
     readonly Dictionary<ulong, Dictionary<uint, uint>> skillLevels = new Dictionary<ulong, Dictionary<uint, uint>>();
     const uint RenameTicketId = 1870001;
 
-    /// <summary>Selects the character and gives its skills: its class's rows of SkillTables_Info, from level 1.</summary>
-    IEnumerable<SkillInfo> SelectChar(Account account, ulong cuid)
+    /// <summary>The selected character's skills: its class's rows of SkillTables_Info, from level 1.</summary>
+    IEnumerable<SkillInfo> Skills(Account account)
     {
-        CharDefaultInfo c = selectedChar[account] = account.chars.First(x => x.nCuid == cuid);
+        CharDefaultInfo c = account.selected;
         Dictionary<uint, uint> levels;
-        if (!skillLevels.TryGetValue(cuid, out levels))
-            skillLevels[cuid] = levels = Rows("SkillTables_Info#1.json").Where(x => (uint)x["unitIdx_ui"] == c.nCid).ToDictionary(x => (uint)x["skillIdx_ui"], x => 1u);
+        if (!skillLevels.TryGetValue(c.nCuid, out levels))
+            skillLevels[c.nCuid] = levels = Rows("SkillTables_Info#1.json").Where(x => (uint)x["unitIdx_ui"] == c.nCid).ToDictionary(x => (uint)x["skillIdx_ui"], x => 1u);
         return levels.Select(l => new SkillInfo { nSkillId = l.Key, nLv = l.Value });
     }
 
     /// <summary>One level up for as many of the skill's cost items as the new level.</summary>
     (MessageType, object) UpgradeSkill(Account account, uint skillId)
     {
-        Dictionary<uint, uint> levels = skillLevels[selectedChar[account].nCuid];
+        Dictionary<uint, uint> levels = skillLevels[account.selected.nCuid];
         JsonNode row = Rows("SkillTables_Info#1.json").FirstOrDefault(x => (uint)x["skillIdx_ui"] == skillId);
         uint lv;
         if (row == null || !levels.TryGetValue(skillId, out lv) || lv >= (uint)row["maxLevel_ui"])
@@ -78,7 +77,7 @@ public partial class Game
             return Error(MessageType.res_NickNameChangeUseItem, NetError.DuplicateNickName);
         bag.others.First(o => o.nItemId == RenameTicketId).nInvenCount--;
         bag.others.RemoveAll(o => o.nInvenCount <= 0);
-        selectedChar[account].strNick = nick;
+        account.selected.strNick = nick;
         return (MessageType.res_NickNameChangeUseItem, new ResNickNameChangeUseItem { strChangeNick = nick });
     }
 
