@@ -89,7 +89,7 @@ public partial class Game
             yield return Error(MessageType.res_Chating, NetError.WrongData);
             yield break;
         }
-        CharDefaultInfo me = selectedChar[account];
+        CharDefaultInfo me = account.selected;
         yield return (MessageType.res_Chating, new ResChating());
         var noti = new NotiChating();
         noti.listChatInfo.Add(new ChatInfo { eChatType = r.eChatType, strMessage = r.strMessage, nSenderCuid = me.nCuid, strSenderNickName = me.strNick, strRecverNickName = r.strRecverNickName, nLv = me.nLv, nRegDate = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
@@ -105,7 +105,7 @@ public partial class Game
     {
         if (partyOf.ContainsKey(account))
             return Error(MessageType.res_PartyCreate, NetError.WrongData);
-        CharDefaultInfo me = selectedChar[account];
+        CharDefaultInfo me = account.selected;
         var res = new ResPartyCreate { nPartyId = partyOf[account] = nextPartyId++ };
         res.listMember.Add(new PartyCharInfo { nCuid = me.nCuid, nCid = me.nCid, strNick = me.strNick, nLevel = me.nLv, nStageId = TownStageId, nChannelNo = 1 });
         return (MessageType.res_PartyCreate, res);

@@ -111,6 +111,9 @@ namespace UnityEngine
             child.placeholder = !nested;
             object blank = t == typeof(GameObject) ? child : t == typeof(Transform) ? child.transform : (object)child.AddComponent(t);
             child.placeholder = true;
+            // a grid or table of a prefab holds its rows: ArrayLength blank rows "1", "2"...
+            if (t.Name == "UIGrid" || t.Name == "UITable")
+                for (int i = 0; i < ArrayLength; i++) Blank(child.transform, (i + 1).ToString(), typeof(GameObject));
             return blank;
         }
 
