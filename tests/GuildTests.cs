@@ -7,6 +7,25 @@ namespace Tests
     public class GuildTests
     {
         [Fact]
+        public void Explore()
+        {
+            using (var client = Client.InTown(20))
+            {
+                client.Click("InGameHudPanel/go_btn_Guild");
+                client.WaitFor("label_btn_Intro_Create: Found a guild");
+                client.Click("btn_Intro_Create");
+                client.WaitFor("label_CreatePrice: 500");
+                client.Type("guildCreatePage/input", "Abc");
+                client.Click("goCreateBtn");
+                System.Threading.Thread.Sleep(2000);
+                System.Console.Error.WriteLine("SHOW1 " + client.Show());
+                client.Click("goBtn_Ok");
+                System.Threading.Thread.Sleep(3000);
+                System.Console.Error.WriteLine("SHOW2 " + client.Show());
+                System.IO.File.WriteAllText("/tmp/jg2.out", client.LastShow);
+            }
+        }
+        [Fact]
         public void FoundingAGuildIsRefusedBelowTheFoundingLevel()
         {
             using (var client = Client.InTown())

@@ -196,6 +196,7 @@ public partial class Game
                 res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
                 res.listOtherItem.AddRange(BagOf(account).others);
+                res.nCurrentWeight = Weight(BagOf(account));
                 yield return (MessageType.res_SelectChar, res);
                 break;
             }

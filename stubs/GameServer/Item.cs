@@ -135,10 +135,12 @@ public partial class Game
 
     static HpMpInfo HpMp() => new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 };
 
-    /// <summary>Attack and defence: the sums of the mounted equipment's rows.</summary>
+    /// <summary>Attack and defence: the sums of the mounted equipment's rows; max weight: the class's row.</summary>
     CharStatInfo Stats(Account account)
     {
         List<JsonNode> rows = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).Select(e => EquipRow(e.nItemId)).ToList();
-        return new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]) };
+        uint cid = account.selected?.nCid ?? account.chars.Select(c => c.nCid).FirstOrDefault();
+        float weight = Rows("Character_BaseData#1.json").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
+        return new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight };
     }
 }

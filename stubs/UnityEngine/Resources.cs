@@ -104,13 +104,9 @@ namespace UnityEngine
                 for (var a = parent; a != null; a = a.parent)
                     if (a.gameObject.GetComponents(t).Length > 0) return a.gameObject.GetComponents(t)[0];
             // the child's own component gets its fields filled too, as in a prefab
-            var child = new GameObject(name);
+            var child = new GameObject(name) { placeholder = true };
             child.transform.SetParent(parent, false);
-            bool nested = false;
-            for (var a = parent; a != null && !nested; a = a.parent) nested = a.gameObject.GetComponents(t).Length > 0;
-            child.placeholder = !nested;
             object blank = t == typeof(GameObject) ? child : t == typeof(Transform) ? child.transform : (object)child.AddComponent(t);
-            child.placeholder = true;
             // a grid or table of a prefab holds its rows: ArrayLength blank rows "1", "2"...
             if (t.Name == "UIGrid" || t.Name == "UITable")
                 for (int i = 0; i < ArrayLength; i++) Blank(child.transform, (i + 1).ToString(), typeof(GameObject));
