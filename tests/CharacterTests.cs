@@ -101,5 +101,21 @@ namespace Tests
                 Assert.Contains("Grid/0/NickNameLbl: " + name, client.WaitFor("[SelectUnitPanel]"));
             }
         }
+
+        [Fact]
+        public void TheStartTransformationPotionTurnsTheKnightIntoAWolfOnce()
+        {
+            using (var client = Client.InTown())
+            {
+                client.WaitFor("PotionButton/3/Label: 1");
+                // the HUD reads a potion button's type from its name ("2" is Trans); the placeholder names the buttons 1..3
+                client.Click("InGameHudPanel/PotionButton/2");
+                client.WaitFor("TransformationPanel/CurTransformaionLbl: Wolf");
+                client.Click("TransformationPanel/TransformationBtn");
+                Assert.DoesNotContain("[Transformation/TransformationPanel]", client.WaitFor("PotionButton/3/Label: 0"));
+                client.Click("InGameHudPanel/PotionButton/2");
+                Assert.DoesNotContain("[Transformation/TransformationPanel]", client.WaitFor("infoLabel: 물약이 부족합니다."));
+            }
+        }
     }
 }

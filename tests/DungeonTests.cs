@@ -6,7 +6,7 @@ namespace Tests
     public class DungeonTests
     {
         [Fact]
-        public void InfiniteTowerEntersWithTheServersMonstersAndReturnsToTown()
+        public void InfiniteTowerEntersAndReturnsToTownOutOfBattle()
         {
             using (var client = Client.InTown())
             {
@@ -17,9 +17,25 @@ namespace Tests
                 client.Click("SelectDungeonPanel/InfiniteStartBtn");
                 string dungeon = client.WaitFor("go_btn_Portal/name: Town");
                 Assert.DoesNotContain("[SelectDungeonPanel]", dungeon);
+                client.Click("InGameHudPanel/go_btn_Portal");
+                Assert.Contains("go_btn_Inven/name: Bag", client.WaitFor("go_btn_Portal/name: Portal"));
+            }
+        }
+
+        [Fact]
+        public void InfiniteTowerFightIsWonByHitsAndItsResultReturnsToTown()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Dungeon");
+                client.Click("SelectDungeonPanel/DungeonGroup/2");
+                client.WaitFor("InfiniteDungeonGrid/0/FloorLevelLbl: 1층");
+                client.Click("SelectDungeonPanel/InfiniteStartBtn");
+                client.WaitFor("go_btn_Portal/name: Town");
                 client.Click("InGameHudPanel/AutoButton");
                 client.WaitFor("MainTargetLbl: Wolf");
-                client.Click("InGameHudPanel/go_btn_Portal");
+                Assert.Contains("ResultPanel/VictoryLbl: Clear", client.WaitFor("[Result/ResultPanel]"));
+                client.Click("ResultPanel/OkBtn");
                 Assert.Contains("go_btn_Inven/name: Bag", client.WaitFor("go_btn_Portal/name: Portal"));
             }
         }

@@ -87,15 +87,29 @@ namespace Tests
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed.TotalSeconds < seconds)
             {
-                if (Show().Contains(text)) return LastShow;
+                if (Show().Contains(text) && Settled(text)) return LastShow;
                 Thread.Sleep(200);
             }
             throw new TimeoutException("no \"" + text + "\" in:\n" + LastShow);
         }
 
-        public void Click(string path) => Send("click " + path);
+        /// <summary>Clicks the object, once it is there.</summary>
+        public void Click(string path) => Until("click " + path, "no object " + path);
 
-        public void Type(string path, string text) => Send("type " + path + " " + text);
+        /// <summary>Types into the input, once it is there.</summary>
+        public void Type(string path, string text) => Until("type " + path + " " + text, "no input " + path);
+
+        void Until(string command, string refusal)
+        {
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                Send(command);
+                if (!Show().Contains(refusal)) return;
+                Thread.Sleep(200);
+            } while (watch.Elapsed.TotalSeconds < 30);
+            throw new TimeoutException(refusal + " in:\n" + LastShow);
+        }
 
         static int names;
 
@@ -130,8 +144,11 @@ namespace Tests
         {
             Click("SelectUnitPanel/EnterBtn");
             var watch = Stopwatch.StartNew();
-            while (!(Show().Contains("[InGameHudPanel]") && !LastShow.Contains("[LoadingPanel]")) && watch.Elapsed.TotalSeconds < 60)
+            while (!(Show().Contains("[InGameHudPanel]") && !LastShow.Contains("[LoadingPanel]")))
+            {
+                if (watch.Elapsed.TotalSeconds > 90) throw new TimeoutException("not in town:\n" + LastShow);
                 Thread.Sleep(200);
+            }
             return LastShow;
         }
 
@@ -147,13 +164,20 @@ namespace Tests
             return client;
         }
 
+        /// <summary>A few frames later the text is still there: the show then has the labels the same frames fill.</summary>
+        bool Settled(string text)
+        {
+            Thread.Sleep(400);
+            return Show().Contains(text);
+        }
+
         public string WaitForAny(params string[] texts)
         {
             var watch = Stopwatch.StartNew();
             while (watch.Elapsed.TotalSeconds < 60)
             {
                 foreach (string text in texts)
-                    if (Show().Contains(text)) return LastShow;
+                    if (Show().Contains(text) && Settled(text)) return LastShow;
                 Thread.Sleep(200);
             }
             throw new TimeoutException("none of \"" + string.Join("\", \"", texts) + "\" in:\n" + LastShow);

@@ -77,5 +77,51 @@ namespace Tests
                 Assert.Contains("invenGrid/0/label_Count: 19", client.WaitFor("label_HaveAssetValue: 1,005"));
             }
         }
+
+        [Fact]
+        public void TheStartSwordIsLockedFromItsDetail()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("label_Atk: 10");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.WaitFor("DetailPanelPref(Clone)/label_btn_Lock: Lock");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Lock");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.WaitFor("DetailPanelPref(Clone)/label_btn_Lock: Unlock");
+            }
+        }
+
+        [Fact]
+        public void AScrollBoughtFromTheShortagePopupEnchantsTheSword()
+        {
+            const string Sword = "goEquipSlot/1/exampleInventorySlotPref(Clone)", Enchant = "AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Enchant";
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("label_Atk: 10");
+                client.Click(Sword);
+                client.Click(Enchant);
+                client.Click("btn_NormalEnchant");
+                client.WaitFor("InfoLabel: Not enough Weapon enchant scroll.");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("ItemDescLbl: Enchants a weapon by one level.");
+                client.Click("StorePanel/BuyBtn");
+                client.WaitFor("[Store/PopupBuyPanel]");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("Grid_recvItemList/0/label_Name: Weapon enchant scroll");
+                client.Click("StorePanel/BackBtn");
+                client.Click("StorePanel/BackBtn");
+                string bag = client.WaitFor("label_weightValue:");
+                Assert.Matches(@"label_weightValue: \d+\.\d% \(\d+/1,000\)", bag);
+                client.Click(Sword);
+                client.Click(Enchant);
+                client.Click("btn_NormalEnchant");
+                client.WaitFor("enchantGrid/0/label_EnchantGrade: +1");
+                client.Click("m_mainTab/1");
+                client.WaitFor("label_Atk: 12");
+            }
+        }
     }
 }

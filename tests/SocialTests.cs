@@ -30,5 +30,119 @@ namespace Tests
                 Assert.Contains("PartyGroup(Clone)/UnitSlot/1/label_Lv: Lv.1", client.WaitFor("PartyGroup(Clone)/UnitSlot/1/label_Name: " + name));
             }
         }
+
+        static string Name(Client client) => client.Show().Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
+
+        /// <summary>b says hello in town chat; a opens the menu on b's line.</summary>
+        static void OpenMenuOn(Client a, Client b, string bName)
+        {
+            b.Click("InGameHudPanel/go_btn_ChatGroup");
+            b.WaitFor("[Chatting/ChattingPanel]");
+            b.Type("ChattingPanel/InputMessage", "hello");
+            b.Click("ChattingPanel/sendBtn");
+            a.Click("InGameHudPanel/go_btn_ChatGroup");
+            a.WaitFor("m_chatGrid/0/label_Name: " + bName);
+            a.Click("m_chatGrid/0/label_Name");
+            a.WaitFor("[Minimap/PlayerMenu]");
+        }
+
+        /// <summary>a invites b from b's chat line; b sees the invitation from a.</summary>
+        static void Invite(Client a, Client b, string aName, string bName)
+        {
+            OpenMenuOn(a, b, bName);
+            a.Click("PlayerMenu/go_btn_PartyInvite");
+            b.WaitFor("PartyGrid/0/PartyList/1/Center/nickname: " + aName);
+        }
+
+        [Fact]
+        public void WhisperReachesTheNamedPlayer()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                OpenMenuOn(a, b, bName);
+                a.Click("PlayerMenu/go_btn_PersonChat");
+                a.WaitFor("PersonGrid/0/NickNameLbl: " + bName);
+                a.Type("ChattingPanel/InputMessage", "psst");
+                a.Click("ChattingPanel/sendBtn");
+                a.WaitFor("m_chatGrid/0/label_Message: psst");
+                b.Click("ChattingPanel/goTabBtns/2");
+                b.WaitFor("PersonGrid/0/NickNameLbl: " + aName);
+                b.Click("ChattingPanel/PersonGrid/0");
+                Assert.Contains("m_chatGrid/0/label_Name: " + aName, b.WaitFor("m_chatGrid/0/label_Message: psst"));
+            }
+        }
+
+        [Fact]
+        public void BlockedPlayersChatNoLongerArrives()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string bName = Name(b);
+                OpenMenuOn(a, b, bName);
+                a.Click("PlayerMenu/go_btn_Ignore");
+                a.WaitFor("ToastMessagePanel/infoLabel: The player was blocked.");
+                System.Threading.Thread.Sleep(2500);
+                b.Type("ChattingPanel/InputMessage", "again");
+                b.Click("ChattingPanel/sendBtn");
+                b.WaitFor("label_Message: again");
+                System.Threading.Thread.Sleep(2000);
+                Assert.DoesNotContain("label_Message: again", a.Show());
+            }
+        }
+
+        [Fact]
+        public void AcceptedInviteShowsBothInTheParty()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                Invite(a, b, aName, bName);
+                b.Click("PartyGrid/0/SignupBtn");
+                Assert.Contains("PartyGroup(Clone)/UnitSlot/1/label_Name: " + aName, b.WaitFor("PartyGroup(Clone)/UnitSlot/2/label_Name: " + bName));
+                a.WaitFor("ToastMessagePanel/infoLabel: " + bName + " joined the party.");
+            }
+        }
+
+        [Fact]
+        public void RefusedInviteIsToldToTheInviter()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                Invite(a, b, aName, bName);
+                b.Click("PartyGrid/0/CancelBtn");
+                a.WaitFor("ToastMessagePanel/infoLabel: " + bName + " declined the party invitation.");
+                Assert.DoesNotContain("UnitSlot/2/label_Name", a.Show());
+            }
+        }
+
+        [Fact]
+        public void LeavingThePartyTakesMeOffTheLeadersList()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                Invite(a, b, aName, bName);
+                b.Click("PartyGrid/0/SignupBtn");
+                a.WaitFor("UnitSlot/2/label_Name: " + bName);
+                b.Click("ChattingPanel/closeBtn");
+                b.Click("PartyGroup(Clone)/go_PartyBtn");
+                b.WaitFor("[PartyGroup/PartyManagePanel]");
+                b.Click("PartyManagePanel/go_btn_PartyOut");
+                b.WaitFor("ToastMessagePanel/infoLabel: You left the party.");
+                Assert.DoesNotContain("UnitSlot/1/label_Name", b.Show());
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (a.Show().Contains("UnitSlot/2/label_Name: " + bName) && watch.Elapsed.TotalSeconds < 30)
+                    System.Threading.Thread.Sleep(200);
+                Assert.Contains("UnitSlot/1/label_Name: " + aName, a.LastShow);
+                Assert.DoesNotContain("UnitSlot/2/label_Name: " + bName, a.LastShow);
+            }
+        }
     }
 }

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The store: buying with game money, and a real-money purchase that the billing leaves unpaid.</summary>
+    /// <summary>The store: buying with game money, a real-money purchase that the billing leaves unpaid, Ella's blessing, coupons.</summary>
     public class StoreTests
     {
         [Fact]
@@ -36,6 +36,44 @@ namespace Tests
                 string shown = client.WaitFor("InfoLabel: The payment was not completed.");
                 Assert.Contains("label_Value/2: 0", shown);
                 Assert.DoesNotContain("[RecvItemList/RecvItemListPanel]", shown);
+            }
+        }
+
+        [Fact]
+        public void EllaBlessingIsBoughtWithGold()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/EllaBlessBtn");
+                client.WaitFor("PercentLbl: Blessing : 0.0%");
+                client.Click("EllaBlessBtnGroup/1");
+                client.WaitFor("InfoLabel: Buy the blessing?");
+                client.Click("PopupPanel/Button/1");
+                string shown = client.WaitFor("infoLabel: The blessing was bought.");
+                Assert.Contains("PercentLbl: Blessing : 10.0%", shown);
+                Assert.Contains("InGameHudPanel/EllaTimeLbl: 10.0%", shown);
+                client.Click("EllaBlessPanel/CloseBtn");
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("[Store/StorePanel]");
+                client.WaitFor("label_Value/1: 800");
+            }
+        }
+
+        [Fact]
+        public void ACouponIsTakenOnceOnly()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Option");
+                client.WaitFor("[OptionPanel]");
+                client.Click("OptionPanel/CuponBtn");
+                client.Type("OptionPanel/InputCupon", "WELCOME");
+                client.Click("OptionPanel/CuponOkBtn");
+                client.WaitFor("infoLabel: The coupon was used.");
+                client.Click("OptionPanel/CuponBtn");
+                client.Type("OptionPanel/InputCupon", "WELCOME");
+                client.Click("OptionPanel/CuponOkBtn");
+                client.WaitFor("infoLabel: This coupon was already used.");
             }
         }
     }

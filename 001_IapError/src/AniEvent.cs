@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Receives the animation events of a unit's model: the event's int is handed to callBack, which
-/// the skill scripts set for the hits of their skills.
+/// Receives the animation events of a unit's model: the event's int is the hit (notice) index. A
+/// skill script that handles its own hits sets callBack; otherwise the hit goes to the skill in use.
 /// </summary>
 public class AniEvent : MonoBehaviour
 {
@@ -14,6 +14,10 @@ public class AniEvent : MonoBehaviour
         if (callBack != null)
         {
             callBack(idx);
+        }
+        else if (Owner != null && Owner._SkillController != null)
+        {
+            Owner._SkillController.UseSkill(Owner.UseSkillIdx, idx);
         }
     }
 }

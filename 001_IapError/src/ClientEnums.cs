@@ -28,7 +28,7 @@ public enum AbilityType { attack, defense, magicAttack, magicDefense, attackAdd,
 public enum eGUILD_ALIGN { WEEKPOINT, POSITION, TOTALPOINT, LASTTIME, CONNECT, LEVEL, RAIDDAMAGE, MAX }
 public enum eGUILD_MEMBERPOWER_CATEGORY { MEMBER_VOTE, BOARD_READ, BOARD_WRITE, MEMBER_JOINACCEPT, RECV_ACHIEVEREWARD, ATTEND, BUFF_BUY, BUFF_LEVELUP, DONATION, GUILD_EMBLEMCHANGE, GUILD_JOINCONDITIONCHANGE, GUILD_LEVELUP, GUILD_NOTICE_EDIT, GUILD_SHOP, MEMBER_POSITIONCHANGE, MEMBER_POSITIONCHANGE_VALUE }
 public enum eQuestType { None, Scroll, Daily, Main, Mission, Repeat, Achievement, Tutorial }
-public enum eSTAGEIDX { NONE, STAGE_3, STAGE_4, STAGE_5, STAGE_6, STAGE_7, STAGE_1, STAGE_2, STAGE_8, TOWN_UNDINE, TOWN_ISABEL }
+public enum eSTAGEIDX { NONE = 0, STAGE_1 = 7002000, STAGE_2 = 7003000, STAGE_3 = 7004000, STAGE_4 = 7005000, STAGE_5 = 7006000, STAGE_6 = 7007000, STAGE_7 = 7008000, STAGE_8 = 7009000, TOWN_ISABEL = 7001000, TOWN_UNDINE = 7010000 }
 public enum eItemType { None = 0, Goods = 1, Ticket = 2, Equip = 3, EQUIP = 3, EQUIPMENT = 3, Non_Usable = 4, ETC_UnUsable = 4, Usable = 5, ETC_Usable = 5, Rune = 6, Event = 7 }
 public enum eStoreMainType { Normal, Premium, Equipment, PrologueRside, RegularPurchase, Regular }
 public enum _ACTION { GO_GAME, GO_LOGIN, GO_OPENSTAGE, GO_ABYSS, GO_ARENA, GO_TOWN, GO_COLOSSEUM, GO_GOLD_DUNGEON, GO_GUILD_DUNGEON, GO_INFINITE_DUNGEON, GO_SELECTCHAR, GO_STORY, GO_WORLD_BOSS, GO_BLIZZARD_FIELD, GO_EMPTYSCENE, GO_GUILD_RAID, GO_MIRROR_DUNGEON, GO_PROLOGUE, GO_PVPGAME, GO_RAIDGAME }
@@ -42,7 +42,7 @@ public enum eEquipGroupType { Accessories, Armor, Weapon, Max }
 public enum eGUILDEMBLEM_TAB { ICON, BACKGROUND, MAX }
 public enum ChattingSendType { Guild, Party, Normal, World }
 public enum eBuffType { HPPotionRecover_addPer, Attack, Attack_absolute, AttackAdd_absolute, AttackAdd_Per, AttackSpeed, AvoidRate, BuffType_Inven_weight_debuff, CriticalRate, DecDamage_absolute, DecDamage_Per, Def, Defffence_absolute, Hit_absolute, Hit_Per, HolyAttack_absolute, HolyDefense_absolute, HPPotion, MagicAtack, MagicAttack_absolute, ManaShield, MpRecover_absolute, Speed, Stun, StunResist_absolute, Transformation }
-public enum eGUILDDUNGEON_TYPE { EAST, NORTH, SOUTH, WEST, MAX }
+public enum eGUILDDUNGEON_TYPE { EAST = 1, WEST, SOUTH, NORTH, MAX }
 public enum eGUILDJOIN_TAB { APPLY, RECOMMEND, RANK }
 public enum eETC_UnUsable { Alchemy_Material, EquipEnchantScroll, ETC, SkillEnchantScroll }
 public enum eChatCheckMessage { Normal = 1, World = 2, Party = 4, Guild = 8, System = 16, Max = 32 }

@@ -12,6 +12,26 @@ public class GoldDungeonGameinfo : GameInfoBase
         get { return GAME_MODE.GOLD_DUNGEON; }
     }
 
+    protected override void InitDatas()
+    {
+        base.InitDatas();
+        Singleton<EventListner>.instance.RegisterListner("GoldDungeonEnd", OnDungeonEnd);
+    }
+
+    protected override void OnDestroy()
+    {
+        Singleton<EventListner>.instance.RemoveEvent("GoldDungeonEnd", OnDungeonEnd);
+        base.OnDestroy();
+    }
+
+    /// <summary>
+    /// The gold dungeon always ends in the result panel, with the gold won.
+    /// </summary>
+    void OnDungeonEnd(object gold)
+    {
+        OpenResult(true, new System.Collections.Generic.List<landario.IntergrationItemInfo> { new landario.IntergrationItemInfo { nItemId = 1601004u, nCount = (int)gold } });
+    }
+
     protected override void InitSpawnEnemy()
     {
         base.InitSpawnEnemy();

@@ -14,6 +14,24 @@ public class InfiniteDungeonGameinfo : GameInfoBase
         get { return GAME_MODE.INFINITE_DUNGEON; }
     }
 
+    protected override void InitDatas()
+    {
+        base.InitDatas();
+        IsWin = true;
+        Singleton<EventListner>.instance.RegisterListner("InfiniteDungeonEnd", OnDungeonEnd);
+    }
+
+    protected override void OnDestroy()
+    {
+        Singleton<EventListner>.instance.RemoveEvent("InfiniteDungeonEnd", OnDungeonEnd);
+        base.OnDestroy();
+    }
+
+    void OnDungeonEnd(object items)
+    {
+        OpenResult(IsWin, items as System.Collections.Generic.List<landario.IntergrationItemInfo>);
+    }
+
     protected override void InitSpawnEnemy()
     {
         base.InitSpawnEnemy();

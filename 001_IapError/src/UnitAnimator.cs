@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -90,6 +91,7 @@ public class UnitAnimator
         {
             return false;
         }
+        AddHitEvents(anim, Animation[clipName]);
 
         bool played = queued ? Animation.CrossFadeQueued(clipName, crossTime) != null : Animation.Play(clipName);
         CurrentAnimState = Animation[clipName] ?? new AnimationState();
@@ -98,6 +100,22 @@ public class UnitAnimator
             CurrentAnimState.time = 0f;
         }
         return played;
+    }
+
+    /// <summary>
+    /// The model's clips (art, not in the tree) carry the hit events of attacks and skills: an
+    /// attack or skill clip gets, on its first play, one "OnAniEvent" a hit index of the unit's skills.
+    /// </summary>
+    void AddHitEvents(eAnimName anim, AnimationState state)
+    {
+        if (anim < eAnimName.Anim_attack1 || anim > eAnimName.Anim_skill7 || state == null || state.clip.events.Length > 0 || owner == null || owner._SkillController == null)
+        {
+            return;
+        }
+        foreach (uint idx in owner._SkillController.Skills.Where(s => s.SkillAbilityInfo != null).SelectMany(s => s.SkillAbilityInfo).Select(a => a.notiIdx).Distinct())
+        {
+            state.clip.AddEvent(new AnimationEvent { functionName = "OnAniEvent", intParameter = (int)idx });
+        }
     }
 
     public bool IsPlaying(eAnimName anim)

@@ -14,6 +14,7 @@ public partial class Game
         public uint id;
         public DungeonType type;
         public Dictionary<uint, int> hp = new Dictionary<uint, int>();
+        public Dictionary<uint, uint> cid = new Dictionary<uint, uint>();
     }
 
     readonly Dictionary<Account, Fight> fights = new Dictionary<Account, Fight>();
@@ -33,6 +34,7 @@ public partial class Game
                         : Rows("Contents_GoldDungeonData#1.json").Any(x => (uint)x["contentsIdx_ui"] == r.nDungeonId) ? DungeonType.DT_GoldDungeon : DungeonType.DT_Story,
                 };
                 var res = new ResEnterDungeon { nDungeonId = r.nDungeonId, eType = fight.type, infoMyChar = MyChar(account) };
+                fight.hp[1] = (int)res.infoMyChar.infoHpMp.nCurrentHp;
                 // the monsters the dungeon's Monster_Respawn rows name, each with the hit points of its Monster_BaseData row
                 uint suid = 1000;
                 foreach (JsonNode row in Rows("Monster_Respawn#1.json").Where(x => (uint)x["stage_ui"] == r.nDungeonId))
@@ -42,15 +44,53 @@ public partial class Game
                     for (uint i = 0; i < (uint)row["maxNum_ui"]; i++, suid++)
                     {
                         fight.hp[suid] = hp;
+                        fight.cid[suid] = cid;
                         res.listMonster.Add(new MonsterInfo { nSuid = suid, nCid = cid, nMaxHp = (uint)hp, nMonsterGroup = (uint)row["monsterGroup_us"],
                             eGrade = (int)row["gradeType_b"] == 0 ? MonsterGradeType.MGT_Normal : MonsterGradeType.MGT_Elite });
                     }
                 }
                 return new[] { (MessageType.res_EnterDungeon, (object)res) };
             }
+            case MessageType.req_UseSkill:
+            {
+                var r = (ReqUseSkill)req;
+                Fight fight;
+                if (!fights.TryGetValue(account, out fight)) return new (MessageType, object)[0];
+                JsonNode ability = Rows("SkillTables_Ability#1.json").FirstOrDefault(x => (uint)x["skillIdx_ui"] == r.nSkillId && (uint)x["notiIdx_ui"] == r.nNotiId);
+                float rate = ability != null ? (float)ability["factorRate_f"] : 1f;
+                // a hit of the player: rate x (class strength + equipped attack) less the monster's defence; of a monster: its attack
+                JsonNode caster = MonsterRow(fight, r.nCasterSuid);
+                uint cid = account.selected?.nCid ?? 0;
+                var noti = new NotiUseSkill { nCasterSuid = r.nCasterSuid, nSkillId = r.nSkillId, nNotiId = r.nNotiId, nCasterCurrentMp = 100 };
+                foreach (uint suid in r.listTargetSuid.Where(fight.hp.ContainsKey))
+                {
+                    int damage = caster != null ? (int)(uint)caster["monsterAttack_ui"]
+                        : (int)(rate * (Rows("Character_BaseData#1.json").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(account).fAtk))
+                          - (int)(uint)(MonsterRow(fight, suid)?["monsterDefense_ui"] ?? 0);
+                    damage = System.Math.Min(System.Math.Max(damage, 1), fight.hp[suid]);
+                    fight.hp[suid] -= damage;
+                    noti.listTargetInfo.Add(new SkillTargetInfo { nSuid = suid, nDamage = -damage, eType = DamageType.Hit, nCurrentHp = fight.hp[suid], nCurrentMp = 100, isDie = fight.hp[suid] == 0 });
+                }
+                var replies = new List<(MessageType, object)> { (MessageType.noti_UseSkill, noti) };
+                bool lost = fight.hp[1] == 0;
+                if (lost || fight.hp.All(x => x.Key == 1 || x.Value == 0))
+                {
+                    fights.Remove(account);
+                    replies.Add((MessageType.noti_ResultDungeon, new NotiResultDungeon { isWin = !lost, eType = fight.type, nLastClearDungeonId = lost ? 0 : fight.id,
+                        nBonusGold = lost ? 0 : Rows("Contents_GoldDungeonData#1.json").Where(x => (uint)x["contentsIdx_ui"] == fight.id).Select(x => (uint)x["clearBonusValue_ui"]).FirstOrDefault() }));
+                }
+                return replies;
+            }
             default:
                 return null;
         }
+    }
+
+    /// <summary>The Monster_BaseData row of a monster of the fight, or null for the player.</summary>
+    JsonNode MonsterRow(Fight fight, uint suid)
+    {
+        uint cid;
+        return fight.cid.TryGetValue(suid, out cid) ? Rows("Monster_BaseData#1.json").FirstOrDefault(x => (uint)x["monsterId_ui"] == cid) : null;
     }
 
     MyCharInfo MyChar(Account account)

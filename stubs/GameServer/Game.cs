@@ -19,6 +19,26 @@ public partial class Game
     public class Session
     {
         public Account account;
+        /// <summary>Writes a message to this session's game connection (null for auth over HTTP).</summary>
+        public Action<FunMessage> send;
+    }
+
+    /// <summary>Each logged-in account's open game connection.</summary>
+    readonly Dictionary<Account, Session> online = new Dictionary<Account, Session>();
+
+    /// <summary>A notice to another account's open game connection; none if it is offline.</summary>
+    void Push(Account to, MessageType type, object payload)
+    {
+        Session s;
+        if (to != null && online.TryGetValue(to, out s))
+            s.send(FunapiMessage.CreateFunMessage(payload, type));
+    }
+
+    public void Offline(Session session)
+    {
+        lock (this)
+            if (session.account != null && online.TryGetValue(session.account, out Session s) && s == session)
+                online.Remove(session.account);
     }
 
     public class Account
@@ -106,7 +126,11 @@ public partial class Game
                 if (session.account == null)
                     yield return Error(MessageType.res_Login, NetError.NotMatchingAuthKey);
                 else
+                {
+                    if (session.send != null)
+                        online[session.account] = session;
                     yield return (MessageType.res_Login, new ResLogin { nWaitingCount = 0 });
+                }
                 break;
             }
             case MessageType.req_Ping:
@@ -196,6 +220,7 @@ public partial class Game
                 res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
                 res.listOtherItem.AddRange(BagOf(account).others);
+                res.listQuestInfo.AddRange(Quests(account));
                 res.nCurrentWeight = Weight(BagOf(account));
                 yield return (MessageType.res_SelectChar, res);
                 break;

@@ -105,6 +105,7 @@ public partial class Game
                     return new[] { Error(type, NetError.ItemIsLock) };
                 var res = new ResExtractionItem { infoChangeMoney = new ChangeMoneyInfo { nMithril = items.Sum(e => (int)(uint)EquipRow(e.nItemId)["dissolveValue_ui"]) } };
                 bag.equips.RemoveAll(items.Contains);
+                Wallet(account).nMithril += (uint)res.infoChangeMoney.nMithril;
                 res.listIuid.AddRange(r.listIuid);
                 res.nCurrentWeight = Weight(bag);
                 return new[] { ((MessageType, object))(MessageType.res_ExtractionItem, res) };
@@ -120,8 +121,132 @@ public partial class Game
                 HpMpInfo full = HpMp();
                 return new[] { ((MessageType, object))(MessageType.res_UsePotion, new ResUsePotion { nSuid = r.nSuid, nItemId = r.nItemId, nUseCount = -(int)n, nCurrentHp = full.nCurrentHp, nCurrentMp = full.nCurrentMp, nCurrentWeight = Weight(bag) }) };
             }
+            case MessageType.req_AlchemyMakeItem:
+            {
+                var r = (ReqAlchemyMakeItem)req;
+                var res = new ResAlchemyMakeItem { infoChangeMoney = new ChangeMoneyInfo() };
+                NetError e = Make(account, "ItemMaking_AlchemyInfo#1.json", r.nAlchemyMakeId, System.Math.Max(r.nCount, 1), 0, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
+                res.nCurrentWeight = Weight(bag);
+                return new[] { e != NetError.Error_None ? Error(type, e) : (MessageType.res_AlchemyMakeItem, res) };
+            }
+            case MessageType.req_ComposeMakeItem:
+            {
+                var r = (ReqComposeMakeItem)req;
+                var res = new ResComposeMakeItem { infoChangeMoney = new ChangeMoneyInfo() };
+                NetError e = Make(account, "ItemMaking_ComposeInfo#1.json", r.nComposeMakeId, 1, r.nIuid, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
+                res.nCurrentWeight = Weight(bag);
+                return new[] { e != NetError.Error_None ? Error(type, e) : (MessageType.res_ComposeMakeItem, res) };
+            }
+            case MessageType.req_EnchantItem:
+            {
+                var r = (ReqEnchantItem)req;
+                List<EquipItemInfo> items = bag.equips.Where(e => r.listIuid.Contains(e.nIuid)).ToList();
+                if (items.Count == 0 || items.Count != r.listIuid.Count)
+                    return new[] { Error(type, NetError.NotGetEquipItem) };
+                if (Count(bag, r.nEnchantItemId) < items.Count)
+                    return new[] { Error(type, NetError.NotEnoughItemCount) };
+                Take(bag, r.nEnchantItemId, items.Count);
+                var res = new ResEnchantItem { nEnchantItemId = r.nEnchantItemId, nEnchantItemUseCount = -items.Count, infoChangeMoney = new ChangeMoneyInfo(), isStatChange = items.Any(e => e.eSlot != EquipSlot.ESlot_Empty) };
+                foreach (EquipItemInfo e in items)
+                    res.listEnchantInfo.Add(new EnchantInfo { nIuid = e.nIuid, nEnchant = ++e.nEnchant, nUpgradeCount = 1 });
+                res.infoStatPVE = res.infoStatPVP = Stats(account);
+                res.nCurrentWeight = Weight(bag);
+                return new[] { ((MessageType, object))(MessageType.res_EnchantItem, res) };
+            }
+            case MessageType.req_UpgradeItem:
+            case MessageType.req_BlessItem:
+            {
+                ulong iuid = type == MessageType.req_UpgradeItem ? ((ReqUpgradeItem)req).nIuid : ((ReqBlessItem)req).nIuid;
+                EquipItemInfo item = bag.equips.FirstOrDefault(e => e.nIuid == iuid);
+                if (item == null)
+                    return new[] { Error(type, NetError.NotGetEquipItem) };
+                JsonNode equip = EquipRow(item.nItemId), cost = Rows("Item_Upgrade#1.json").FirstOrDefault(x => (int)x["itemGroup_b"] == (int)equip["itemGroup_b"] && (int)x["tier_b"] == (int)equip["itemTier_b"]);
+                bool upgrade = type == MessageType.req_UpgradeItem;
+                if (cost == null || (upgrade ? (uint)equip["upgradeIdx_ui"] == 0 || item.isLock : item.isHoly))
+                    return new[] { Error(type, upgrade ? NetError.WrongData : NetError.AlreadyBless) };
+                var change = new ChangeMoneyInfo();
+                MoneyInfo m = Wallet(account);
+                uint need = (uint)cost[upgrade ? "needMithril_ui" : "needHolywater_ui"];
+                if ((upgrade ? m.nMithril : m.nHolyWater) < need || !Pay(account, (int)cost[upgrade ? "upgradeCostType_b" : "blessCostType_b"], (uint)cost[upgrade ? "upgradeCostValue_ui" : "blessCostValue_ui"], change))
+                    return new[] { Error(type, NetError.NotEnoughMoney) };
+                if (upgrade)
+                    change.nMithril = -(int)need;
+                else
+                    change.nHolyWater = -(int)need;
+                m.nMithril -= upgrade ? need : 0;
+                m.nHolyWater -= upgrade ? 0 : need;
+                if (!upgrade)
+                {
+                    item.isHoly = true;
+                    return new[] { ((MessageType, object))(MessageType.res_BlessItem, new ResBlessItem { nIuid = iuid, isHoly = true, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoChangeMoney = change }) };
+                }
+                item.nItemId = (uint)equip["upgradeIdx_ui"];
+                item.nEnchant = 0;
+                return new[] { ((MessageType, object))(MessageType.res_UpgradeItem, new ResUpgradeItem { nIuid = iuid, nUpgradeItemId = item.nItemId, nEnchant = 0, isHoly = item.isHoly, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp(), infoChangeMoney = change, nCurrentWeight = Weight(bag) }) };
+            }
             default:
                 return null;
+        }
+    }
+
+    static void Take(Bag bag, uint itemId, int n)
+    {
+        bag.others.First(o => o.nItemId == itemId).nInvenCount -= n;
+        bag.others.RemoveAll(o => o.nInvenCount <= 0);
+    }
+
+    /// <summary>Makes n of a recipe row of the table: takes its cost and its RecipeList materials (an equipment material is the item iuid), gives its result.</summary>
+    NetError Make(Account account, string table, uint id, uint n, ulong iuid, List<IntergrationItemInfo> deleted, List<IntergrationItemInfo> added, ChangeMoneyInfo change)
+    {
+        Bag bag = BagOf(account);
+        JsonNode row = Rows(table).FirstOrDefault(x => (uint)x["index_ui"] == id);
+        if (row == null)
+            return NetError.WrongData;
+        List<JsonNode> recipe = Rows("ItemMaking_RecipeList#1.json").Where(x => (uint)x["recipeIndex_ui"] == (uint)row["recipeList_ui"]).ToList();
+        EquipItemInfo equip = bag.equips.FirstOrDefault(e => e.nIuid == iuid && e.eSlot == EquipSlot.ESlot_Empty);
+        if (recipe.Any(x => (int)x["recipeItemType_b"] == (int)ItemType.Equip ? equip?.nItemId != (uint)x["recipeItemId_ui"] : Count(bag, (uint)x["recipeItemId_ui"]) < (uint)x["recipeValue_ui"] * n))
+            return NetError.NotEnoughItemCount;
+        if (!Pay(account, (int)row["costType_b"], (long)(uint)row["costValue_ui"] * n, change))
+            return NetError.NotEnoughMoney;
+        foreach (JsonNode x in recipe)
+        {
+            var d = new IntergrationItemInfo { eItemType = (ItemType)(int)x["recipeItemType_b"], nItemGroup = (uint)x["recipeItemGroup_b"], nItemId = (uint)x["recipeItemId_ui"], nCount = -(int)((uint)x["recipeValue_ui"] * n) };
+            if (d.eItemType == ItemType.Equip)
+            {
+                bag.equips.Remove(equip);
+                d.nIuid = equip.nIuid;
+            }
+            else
+                bag.others.First(o => o.nItemId == d.nItemId).nInvenCount += d.nCount;
+            deleted.Add(d);
+        }
+        bag.others.RemoveAll(o => o.nInvenCount <= 0);
+        var a = new IntergrationItemInfo { eItemType = (ItemType)(int)row["itemType_b"], nItemGroup = (uint)row["itemGroup_b"], nItemId = (uint)row["itemId_ui"], nCount = (int)((uint)row["resultValue_ui"] * n) };
+        if (a.eItemType == ItemType.Equip)
+        {
+            a.nIuid = nextIuid++;
+            bag.equips.Add(new EquipItemInfo { nIuid = a.nIuid, nItemId = a.nItemId, eSlot = EquipSlot.ESlot_Empty });
+        }
+        else if (bag.others.Any(o => o.nItemId == a.nItemId))
+            bag.others.First(o => o.nItemId == a.nItemId).nInvenCount += a.nCount;
+        else
+            bag.others.Add(new OtherItemInfo { nItemId = a.nItemId, nInvenCount = a.nCount });
+        added.Add(a);
+        return NetError.Error_None;
+    }
+
+    /// <summary>Puts a given item into the account's bag: equipment gets a new iuid (written back into the info), other kinds but money and tickets stack by id.</summary>
+    void Give(Account account, IntergrationItemInfo info)
+    {
+        Bag bag = BagOf(account);
+        if (info.eItemType == ItemType.Equip)
+            bag.equips.Add(new EquipItemInfo { nIuid = info.nIuid = nextIuid++, nItemId = info.nItemId, eSlot = EquipSlot.ESlot_Empty });
+        else if (info.eItemType == ItemType.Normal || info.eItemType == ItemType.Use)
+        {
+            OtherItemInfo o = bag.others.FirstOrDefault(x => x.nItemId == info.nItemId);
+            if (o == null)
+                bag.others.Add(o = new OtherItemInfo { nItemId = info.nItemId });
+            o.nInvenCount += info.nCount;
         }
     }
 
@@ -135,10 +260,12 @@ public partial class Game
 
     static HpMpInfo HpMp() => new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 };
 
-    /// <summary>Attack and defence: the sums of the mounted equipment's rows; max weight: the class's row.</summary>
+    /// <summary>Attack and defence: the sums of the mounted equipment's rows and their enchant rows; max weight: the class's row.</summary>
     CharStatInfo Stats(Account account)
     {
-        List<JsonNode> rows = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).Select(e => EquipRow(e.nItemId)).ToList();
+        List<EquipItemInfo> worn = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).ToList();
+        List<JsonNode> rows = worn.Select(e => EquipRow(e.nItemId)).Concat(worn.SelectMany(e => Rows("Item_Enchant#1.json")
+            .Where(x => (uint)x["enchantId_ui"] == (uint)EquipRow(e.nItemId)["callEnchantIdx_ui"] && (uint)x["enchantValue_ui"] == e.nEnchant))).ToList();
         uint cid = account.selected?.nCid ?? account.chars.Select(c => c.nCid).FirstOrDefault();
         float weight = Rows("Character_BaseData#1.json").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
         return new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight };

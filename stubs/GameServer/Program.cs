@@ -58,16 +58,15 @@ public static class Program
             using (client)
             {
                 Stream s = client.GetStream();
+                session.send = m => { byte[] frame = FunFrame.Pack(m); lock (session) s.Write(frame, 0, frame.Length); };
                 FunMessage msg;
                 while ((msg = FunFrame.Read(s)) != null)
                     foreach (FunMessage reply in game.Handle(session, msg))
-                    {
-                        byte[] frame = FunFrame.Pack(reply);
-                        s.Write(frame, 0, frame.Length);
-                    }
+                        session.send(reply);
             }
         }
         catch (IOException) { }
+        game.Offline(session);
         Console.WriteLine("game connection closed");
     }
 

@@ -27,9 +27,41 @@ public partial class Game
                 ulong id;
                 if (!partyOf.TryGetValue(account, out id))
                     return new[] { Error(MessageType.res_PartyOut, NetError.PartyNotExist) };
-                partyOf.Remove(account);
+                LeaveParty(account);
                 return new[] { (MessageType.res_PartyOut, (object)new ResPartyOut { nPartyId = id }) };
             }
+            case MessageType.req_PartyInvitation:
+                return new[] { PartyInvite(account, ((ReqPartyInvitation)req).nInvitationCuid) };
+            case MessageType.req_PartyInvitationApply:
+                return new[] { PartyAnswer(account, (ReqPartyInvitationApply)req) };
+            case MessageType.req_PartyMemberOrderOut:
+            {
+                ulong cuid = ((ReqPartyMemberOrderOut)req).nMemberCuid;
+                Account member = Members(account).FirstOrDefault(a => a.selected.nCuid == cuid);
+                if (Members(account).FirstOrDefault() != account || member == null || member == account)
+                    return new[] { Error(MessageType.res_PartyMemberOrderOut, NetError.NonePartyManager) };
+                ulong id = partyOf[member];
+                LeaveParty(member);
+                Push(member, MessageType.noti_PartyOrderOut, new NotiPartyOrderOut { nPartyId = id });
+                return new[] { (MessageType.res_PartyMemberOrderOut, (object)new ResPartyMemberOrderOut { nMemberCuid = cuid }) };
+            }
+            case MessageType.req_ChatingGetPartyId:
+            {
+                Account other = OnlineByNick(((ReqChatingGetPartyId)req).strNick);
+                ulong id = 0;
+                if (other != null)
+                    partyOf.TryGetValue(other, out id);
+                return new[] { (MessageType.res_ChatingGetPartyId, (object)new ResChatingGetPartyId { nPartyId = id }) };
+            }
+            case MessageType.req_PartyInvitationOption:
+            {
+                bool allow = ((ReqPartyInvitationOption)req).isApply;
+                if (allow) refusesInvites.Remove(account); else refusesInvites.Add(account);
+                return new[] { (MessageType.res_PartyInvitationOption, (object)new ResPartyInvitationOption { isApply = allow }) };
+            }
+            case MessageType.req_BlockListAdd:
+            case MessageType.req_BlockListDelete:
+                return new[] { Block(account, type, req) };
             default:
                 return null;
         }
@@ -90,24 +122,158 @@ public partial class Game
             yield break;
         }
         CharDefaultInfo me = account.selected;
+        Account to = r.eChatType == ChatType.Chat_Person ? OnlineByNick(r.strRecverNickName) : null;
+        if (r.eChatType == ChatType.Chat_Person && to == null)
+        {
+            yield return Error(MessageType.res_Chating, NetError.NoneConnectUser);
+            yield break;
+        }
         yield return (MessageType.res_Chating, new ResChating());
         var noti = new NotiChating();
         noti.listChatInfo.Add(new ChatInfo { eChatType = r.eChatType, strMessage = r.strMessage, nSenderCuid = me.nCuid, strSenderNickName = me.strNick, strRecverNickName = r.strRecverNickName, nLv = me.nLv, nRegDate = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+        IEnumerable<Account> listeners = r.eChatType == ChatType.Chat_Person ? new[] { to } : r.eChatType == ChatType.Chat_Party ? Members(account) : online.Keys.Where(a => a.selected != null);
+        foreach (Account a in listeners.Where(a => a != account && !BlockList(a).ContainsKey(me.nCuid)).ToList())
+            Push(a, MessageType.noti_Chating, noti);
         yield return (MessageType.noti_Chating, noti);
+    }
+
+    /// <summary>The character of this name in town on an open game connection, or null.</summary>
+    Account OnlineByNick(string nick) => online.Keys.FirstOrDefault(a => a.selected != null && a.selected.strNick == nick);
+
+    /// <summary>The names each account has blocked, by character id; their chat does not reach it.</summary>
+    readonly Dictionary<Account, Dictionary<ulong, string>> blocks = new Dictionary<Account, Dictionary<ulong, string>>();
+
+    Dictionary<ulong, string> BlockList(Account a)
+    {
+        Dictionary<ulong, string> list;
+        if (!blocks.TryGetValue(a, out list))
+            blocks[a] = list = new Dictionary<ulong, string>();
+        return list;
+    }
+
+    /// <summary>Adds or removes a character, found by name, on the account's block list.</summary>
+    (MessageType, object) Block(Account account, MessageType type, object req)
+    {
+        bool add = type == MessageType.req_BlockListAdd;
+        string nick = add ? ((ReqBlockListAdd)req).strNickName : ((ReqBlockListDelete)req).strNickName;
+        CharDefaultInfo other = accountsById.Values.SelectMany(a => a.chars).FirstOrDefault(c => c.strNick == nick);
+        if (other == null || other == account.selected)
+            return Error(ReplyName(type), NetError.WrongData);
+        var info = new BlockInfo { nBlockCuid = other.nCuid, strBlockNickName = nick };
+        if (!add)
+            return BlockList(account).Remove(other.nCuid) ? (MessageType.res_BlockListDelete, new ResBlockListDelete { InfoBlock = info }) : Error(MessageType.res_BlockListDelete, NetError.WrongData);
+        BlockList(account)[other.nCuid] = nick;
+        return (MessageType.res_BlockListAdd, new ResBlockListAdd { InfoBlock = info });
     }
 
     /// <summary>The party each account is in.</summary>
     readonly Dictionary<Account, ulong> partyOf = new Dictionary<Account, ulong>();
     ulong nextPartyId = 1;
 
+    /// <summary>The members of each party, leader first.</summary>
+    readonly Dictionary<ulong, List<Account>> parties = new Dictionary<ulong, List<Account>>();
+
+    /// <summary>Accounts that refuse party invitations (the option).</summary>
+    readonly HashSet<Account> refusesInvites = new HashSet<Account>();
+
+    /// <summary>The party id each invited account was asked into.</summary>
+    readonly Dictionary<Account, List<ulong>> invitesOf = new Dictionary<Account, List<ulong>>();
+
+    /// <summary>The members of the account's party, leader first; none when it has no party.</summary>
+    List<Account> Members(Account account)
+    {
+        ulong id;
+        return partyOf.TryGetValue(account, out id) ? parties[id] : new List<Account>();
+    }
+
+    PartyCharInfo Member(Account a, bool leader)
+    {
+        CharDefaultInfo c = a.selected;
+        return new PartyCharInfo { nCuid = c.nCuid, nCid = c.nCid, strNick = c.strNick, nLevel = c.nLv, nStageId = TownStageId, nChannelNo = 1, nModeState = 1, eClassType = leader ? PartyClassType.PCT_Manager : PartyClassType.PCT_Member };
+    }
+
     /// <summary>A new party led by the selected character, refused while the account is in one.</summary>
     (MessageType, object) PartyCreate(Account account)
     {
         if (partyOf.ContainsKey(account))
-            return Error(MessageType.res_PartyCreate, NetError.WrongData);
-        CharDefaultInfo me = account.selected;
+            return Error(MessageType.res_PartyCreate, NetError.AlreadyPartyUser);
         var res = new ResPartyCreate { nPartyId = partyOf[account] = nextPartyId++ };
-        res.listMember.Add(new PartyCharInfo { nCuid = me.nCuid, nCid = me.nCid, strNick = me.strNick, nLevel = me.nLv, nStageId = TownStageId, nChannelNo = 1 });
+        parties[res.nPartyId] = new List<Account> { account };
+        res.listMember.Add(Member(account, true));
         return (MessageType.res_PartyCreate, res);
+    }
+
+    /// <summary>Takes the account out of its party; the others are told, the next in line leads.</summary>
+    void LeaveParty(Account account)
+    {
+        ulong id = partyOf[account];
+        bool wasLeader = Members(account)[0] == account;
+        PartyCharInfo info = Member(account, wasLeader);
+        partyOf.Remove(account);
+        List<Account> rest = parties[id];
+        rest.Remove(account);
+        foreach (Account a in rest)
+            Push(a, MessageType.noti_PartyMemberOut, new NotiPartyMemberOut { nPartyId = id, infoOutMember = info });
+        if (wasLeader && rest.Count > 0)
+        {
+            var change = new NotiPartyManagerChange { nPartyId = id };
+            change.listMember.AddRange(rest.Select((a, i) => Member(a, i == 0)));
+            foreach (Account a in rest)
+                Push(a, MessageType.noti_PartyManagerChange, change);
+        }
+    }
+
+    /// <summary>The leader invites a character in town; it gets the invitation as a notice.</summary>
+    (MessageType, object) PartyInvite(Account account, ulong cuid)
+    {
+        Account other = online.Keys.FirstOrDefault(a => a.selected != null && a.selected.nCuid == cuid);
+        List<Account> members = Members(account);
+        if (members.FirstOrDefault() != account)
+            return Error(MessageType.res_PartyInvitation, NetError.NonePartyManager);
+        if (other == null)
+            return Error(MessageType.res_PartyInvitation, NetError.NoneConnectUser);
+        if (partyOf.ContainsKey(other))
+            return Error(MessageType.res_PartyInvitation, NetError.AlreadyPartyUser);
+        if (refusesInvites.Contains(other))
+            return Error(MessageType.res_PartyInvitation, NetError.PartyInvitationOptionFalseUser);
+        if (members.Count >= 4)
+            return Error(MessageType.res_PartyInvitation, NetError.PartyFullMember);
+        ulong id = partyOf[account];
+        if (!invitesOf.ContainsKey(other))
+            invitesOf[other] = new List<ulong>();
+        invitesOf[other].Add(id);
+        var invite = new PartyInvitationInfo { nPartyId = id, nStageId = TownStageId, nStandByMSec = 30000 };
+        invite.listMember.AddRange(members.Select((a, i) => new PartySmallCharInfo { strNick = a.selected.strNick, nLevel = a.selected.nLv, nCid = a.selected.nCid, eClassType = i == 0 ? PartyClassType.PCT_Manager : PartyClassType.PCT_Member }));
+        var noti = new NotiPartyInvitation();
+        noti.listParty.Add(invite);
+        Push(other, MessageType.noti_PartyInvitation, noti);
+        return (MessageType.res_PartyInvitation, new ResPartyInvitation { nInvitationCuid = cuid });
+    }
+
+    /// <summary>An invited account joins the party or refuses; the members are told either way.</summary>
+    (MessageType, object) PartyAnswer(Account account, ReqPartyInvitationApply r)
+    {
+        List<ulong> invites;
+        if (!invitesOf.TryGetValue(account, out invites) || !invites.Remove(r.nPartyId) || !parties.TryGetValue(r.nPartyId, out List<Account> members) || members.Count == 0)
+            return Error(MessageType.res_PartyInvitationApply, NetError.PartyNotExist);
+        var res = new ResPartyInvitationApply { nPartyId = r.nPartyId, isApply = r.isApply, nStageId = TownStageId };
+        if (!r.isApply)
+        {
+            Push(members[0], MessageType.noti_PartyInvitationApply, new NotiPartyInvitationApply { isApply = false, strNick = account.selected.strNick });
+            return (MessageType.res_PartyInvitationApply, res);
+        }
+        if (partyOf.ContainsKey(account))
+            return Error(MessageType.res_PartyInvitationApply, NetError.AlreadyPartyUser);
+        if (members.Count >= 4)
+            return Error(MessageType.res_PartyInvitationApply, NetError.PartyFullMember);
+        foreach (Account a in members)
+            Push(a, MessageType.noti_PartyJoinMember, new NotiPartyJoinMember { nPartyId = r.nPartyId, infoNewMember = Member(account, false) });
+        partyOf[account] = r.nPartyId;
+        members.Add(account);
+        var join = new NotiPartyJoin { nPartyId = r.nPartyId, nStageId = TownStageId };
+        join.listMember.AddRange(members.Select((a, i) => Member(a, i == 0)));
+        res.listMember.AddRange(join.listMember);
+        Push(account, MessageType.noti_PartyJoin, join);
+        return (MessageType.res_PartyInvitationApply, res);
     }
 }

@@ -11,6 +11,8 @@ using quarotor;
 public partial class Game
 {
     readonly Dictionary<Account, MoneyInfo> wallets = new Dictionary<Account, MoneyInfo>();
+    readonly Dictionary<Account, HashSet<string>> coupons = new Dictionary<Account, HashSet<string>>();
+    readonly Dictionary<(Account, uint), uint> blessings = new Dictionary<(Account, uint), uint>();
 
     /// <summary>The account's money, starting with the gold Character_BaseProvide gives its first character's class.</summary>
     MoneyInfo Wallet(Account account)
@@ -37,8 +39,42 @@ public partial class Game
         {
             case MessageType.req_BuyStoreItem:
                 return new[] { BuyStoreItem(account, (ReqBuyStoreItem)req) };
+            case MessageType.req_UseCoupon:
+            {
+                // The stand-in knows no coupon rewards: each code is taken once per account and gives nothing.
+                HashSet<string> used;
+                if (!coupons.TryGetValue(account, out used))
+                    coupons[account] = used = new HashSet<string>();
+                return new[] { used.Add(((ReqUseCoupon)req).strCoupon ?? "") ? (MessageType.res_UseCoupon, new ResUseCoupon()) : Error(type, NetError.AlreadyUseCoupon) };
+            }
+            case MessageType.req_EllaBlessBuy:
+            {
+                JsonNode row = Rows("EllaBless_EllaBlessInfo#1.json").FirstOrDefault(x => (uint)x["index_ui"] == ((ReqEllaBlessBuy)req).nBlessId);
+                var res = new ResEllaBlessBuy { infoChangeMoney = new ChangeMoneyInfo() };
+                if (row == null)
+                    return new[] { Error(type, NetError.WrongData) };
+                if (!Pay(account, (int)row["costType_b"], (uint)row["costValue_ui"], res.infoChangeMoney))
+                    return new[] { Error(type, NetError.NotEnoughMoney) };
+                var key = (account, (uint)row["optionGroup_us"]);
+                blessings[key] = blessings.GetValueOrDefault(key) + (uint)row["value_ui"];
+                res.infoEllaBless = new EllaBlessInfo { nGroup = key.Item2, nBlessTotalValue = blessings[key] };
+                return new[] { ((MessageType, object))(MessageType.res_EllaBlessBuy, res) };
+            }
             default:
                 return null;
+        }
+    }
+
+    /// <summary>Takes the cost in gold (1), ruby (2) or dia (3) from the wallet and notes it in change; false when the wallet lacks it.</summary>
+    bool Pay(Account account, int costType, long cost, ChangeMoneyInfo change)
+    {
+        MoneyInfo m = Wallet(account);
+        switch (costType)
+        {
+            case 1 when m.nGold >= cost: m.nGold -= (uint)cost; change.nGold -= (int)cost; return true;
+            case 2 when m.nRuby >= cost: m.nRuby -= (uint)cost; change.nRuby -= (int)cost; return true;
+            case 3 when m.nDia >= cost: m.nDia -= (uint)cost; change.nDia -= (int)cost; return true;
+            default: return false;
         }
     }
 
@@ -48,19 +84,14 @@ public partial class Game
         JsonNode row = Rows("Store_Data#1.json").FirstOrDefault(x => (uint)x["storeId_ui"] == r.nStoreId);
         if (row == null || r.nCount == 0)
             return Error(MessageType.res_BuyStoreItem, NetError.WrongData);
-        MoneyInfo m = Wallet(account);
-        long cost = (long)(uint)row["costValue_ui"] * r.nCount;
         var change = new ChangeMoneyInfo();
-        switch ((int)row["costType_b"])
-        {
-            case 1 when m.nGold >= cost: m.nGold -= (uint)cost; change.nGold = (int)-cost; break;
-            case 2 when m.nRuby >= cost: m.nRuby -= (uint)cost; change.nRuby = (int)-cost; break;
-            case 3 when m.nDia >= cost: m.nDia -= (uint)cost; change.nDia = (int)-cost; break;
-            default: return Error(MessageType.res_BuyStoreItem, NetError.NotEnoughMoney);
-        }
+        if (!Pay(account, (int)row["costType_b"], (long)(uint)row["costValue_ui"] * r.nCount, change))
+            return Error(MessageType.res_BuyStoreItem, NetError.NotEnoughMoney);
         var res = new ResBuyStoreItem { infoChangeMoney = change, nBuyCount = (int)r.nCount };
         foreach (JsonNode p in Rows("Store_PackageData#1.json").Where(x => (uint)x["storeId_ui"] == r.nStoreId))
             res.listItem.Add(new IntergrationItemInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nCount = (int)((uint)p["rewardValue_ui"] * r.nCount) });
+        res.listItem.ForEach(i => Give(account, i));
+        res.nCurrentWeight = Weight(BagOf(account));
         return (MessageType.res_BuyStoreItem, res);
     }
 }

@@ -135,7 +135,17 @@ namespace UnityEngine
 
     public class AnimationClip : Object
     {
+        readonly List<AnimationEvent> list = new List<AnimationEvent>();
         public float length { get; set; }
+        public AnimationEvent[] events => list.ToArray();
+        public void AddEvent(AnimationEvent evt) => list.Add(evt);
+    }
+
+    public sealed class AnimationEvent
+    {
+        public string functionName { get; set; }
+        public float time { get; set; }
+        public int intParameter { get; set; }
     }
 
     public class AnimationState
@@ -148,7 +158,8 @@ namespace UnityEngine
         public float time { get; set; }
     }
 
-    // legacy Animation: clips are names; with nothing to animate a clip ends as soon as it starts
+    // legacy Animation: clips are names; with nothing to animate a clip ends as soon as it starts,
+    // and its events are sent to the object on the next frame
     public class Animation : Behaviour, IEnumerable
     {
         readonly List<AnimationState> states = new List<AnimationState>();
@@ -167,7 +178,12 @@ namespace UnityEngine
         public void AddClip(AnimationClip clip, string newName) => states.Add(new AnimationState { clip = new AnimationClip { name = newName, length = clip.length } });
         public AnimationClip GetClip(string name) => this[name].clip;
         public bool Play() => clip != null;
-        public bool Play(string animation) => this[animation] != null;
+        public bool Play(string animation)
+        {
+            foreach (var e in this[animation].clip.events)
+                EngineLoop.Post(() => { if (!destroyed) gameObject.SendMessage(e.functionName, e.intParameter, SendMessageOptions.DontRequireReceiver); });
+            return true;
+        }
         public bool IsPlaying(string name) => false;
         public AnimationState CrossFadeQueued(string animation, float fadeLength) => this[animation];
         public void Stop() { }

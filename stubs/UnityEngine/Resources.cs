@@ -107,9 +107,9 @@ namespace UnityEngine
             var child = new GameObject(name) { placeholder = true };
             child.transform.SetParent(parent, false);
             object blank = t == typeof(GameObject) ? child : t == typeof(Transform) ? child.transform : (object)child.AddComponent(t);
-            // a grid or table of a prefab holds its rows: ArrayLength blank rows "1", "2"...
+            // a grid or table of a prefab holds its rows: ArrayLength blank rows "1", "2"..., hidden until the code shows them
             if (t.Name == "UIGrid" || t.Name == "UITable")
-                for (int i = 0; i < ArrayLength; i++) Blank(child.transform, (i + 1).ToString(), typeof(GameObject));
+                for (int i = 0; i < ArrayLength; i++) ((GameObject)Blank(child.transform, (i + 1).ToString(), typeof(GameObject))).SetActive(false);
             return blank;
         }
 
@@ -132,7 +132,7 @@ namespace UnityEngine
 
     public sealed class AssetBundle : Object
     {
-        public Object LoadAsset(string name) => Resources.Load(name);
+        public Object LoadAsset(string name) => Resources.Load(name, mainType == typeof(GameObject) ? typeof(Object) : mainType);
         public Object LoadAsset(string name, Type type) => Resources.Load(name, type);
         public T LoadAsset<T>(string name) where T : Object => Resources.Load<T>(name);
         // a blank bundle holds one blank asset named after it: a texture, a sound or a prefab by the bundle's extension
