@@ -21,7 +21,7 @@ public partial class Game
     {
         List<QuestInfo> list;
         if (!quests.TryGetValue(account, out list))
-            quests[account] = list = Rows("Quest_QuestData#1.json").Select(r => new QuestInfo { nQuestId = (uint)r["questId_ui"], nGoalCount = (uint)r["flagValue02_ui"] }).ToList();
+            quests[account] = list = Rows("Quest_QuestData").Select(r => new QuestInfo { nQuestId = (uint)r["questId_ui"], nGoalCount = (uint)r["flagValue02_ui"] }).ToList();
         return list;
     }
 
@@ -29,7 +29,7 @@ public partial class Game
     IEnumerable<(MessageType, object)> QuestKill(Account account, uint monsterId)
     {
         var noti = new NotiUpdateQuest();
-        foreach (QuestInfo q in Quests(account).Where(q => q.nCurrentCount < q.nGoalCount && Rows("Quest_QuestData#1.json").Any(r => (uint)r["questId_ui"] == q.nQuestId && (uint)r["flagValue01_ui"] == monsterId)))
+        foreach (QuestInfo q in Quests(account).Where(q => q.nCurrentCount < q.nGoalCount && Rows("Quest_QuestData").Any(r => (uint)r["questId_ui"] == q.nQuestId && (uint)r["flagValue01_ui"] == monsterId)))
         {
             q.nCurrentCount++;
             noti.listNewQuestInfo.Add(q);
@@ -121,9 +121,9 @@ public partial class Game
                 if (q.nCurrentCount < q.nGoalCount)
                     return new[] { Error(type, NetError.NotEnoughQuestCurrentCount) };
                 Quests(account).Remove(q);
-                JsonNode row = Rows("Quest_QuestData#1.json").First(x => (uint)x["questId_ui"] == q.nQuestId);
+                JsonNode row = Rows("Quest_QuestData").First(x => (uint)x["questId_ui"] == q.nQuestId);
                 var res = new ResQuestReward { nQuestId = q.nQuestId, nAddExp = (uint)row["rewardExp_ui"] };
-                foreach (JsonNode p in Rows("Quest_QuestReward#1.json").Where(x => (uint)x["rewardIndex_ui"] == (uint)row["rewardItem_ui"]))
+                foreach (JsonNode p in Rows("Quest_QuestReward").Where(x => (uint)x["rewardIndex_ui"] == (uint)row["rewardItem_ui"]))
                 {
                     var item = new MailInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nItemCount = (uint)p["rewardValue_ui"] };
                     res.listDropItem.Add(Give(account, item));

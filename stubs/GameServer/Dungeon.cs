@@ -30,17 +30,17 @@ public partial class Game
                 var fight = fights[account] = new Fight
                 {
                     id = r.nDungeonId,
-                    type = Rows("Contents_InfinityData#1.json").Any(x => (uint)x["contentsIdx_ui"] == r.nDungeonId) ? DungeonType.DT_Infinity
-                        : Rows("Contents_GoldDungeonData#1.json").Any(x => (uint)x["contentsIdx_ui"] == r.nDungeonId) ? DungeonType.DT_GoldDungeon : DungeonType.DT_Story,
+                    type = Rows("Contents_InfinityData").Any(x => (uint)x["contentsIdx_ui"] == r.nDungeonId) ? DungeonType.DT_Infinity
+                        : Rows("Contents_GoldDungeonData").Any(x => (uint)x["contentsIdx_ui"] == r.nDungeonId) ? DungeonType.DT_GoldDungeon : DungeonType.DT_Story,
                 };
                 var res = new ResEnterDungeon { nDungeonId = r.nDungeonId, eType = fight.type, infoMyChar = MyChar(account) };
                 fight.hp[1] = (int)res.infoMyChar.infoHpMp.nCurrentHp;
                 // the monsters the dungeon's Monster_Respawn rows name, each with the hit points of its Monster_BaseData row
                 uint suid = 1000;
-                foreach (JsonNode row in Rows("Monster_Respawn#1.json").Where(x => (uint)x["stage_ui"] == r.nDungeonId))
+                foreach (JsonNode row in Rows("Monster_Respawn").Where(x => (uint)x["stage_ui"] == r.nDungeonId))
                 {
                     uint cid = (uint)row["monsterId_ui"];
-                    int hp = Rows("Monster_BaseData#1.json").Where(x => (uint)x["monsterId_ui"] == cid).Select(x => (int)x["monsterHp_ui"]).FirstOrDefault();
+                    int hp = Rows("Monster_BaseData").Where(x => (uint)x["monsterId_ui"] == cid).Select(x => (int)x["monsterHp_ui"]).FirstOrDefault();
                     for (uint i = 0; i < (uint)row["maxNum_ui"]; i++, suid++)
                     {
                         fight.hp[suid] = hp;
@@ -56,7 +56,7 @@ public partial class Game
                 var r = (ReqUseSkill)req;
                 Fight fight;
                 if (!fights.TryGetValue(account, out fight)) return new (MessageType, object)[0];
-                JsonNode ability = Rows("SkillTables_Ability#1.json").FirstOrDefault(x => (uint)x["skillIdx_ui"] == r.nSkillId && (uint)x["notiIdx_ui"] == r.nNotiId);
+                JsonNode ability = Rows("SkillTables_Ability").FirstOrDefault(x => (uint)x["skillIdx_ui"] == r.nSkillId && (uint)x["notiIdx_ui"] == r.nNotiId);
                 float rate = ability != null ? (float)ability["factorRate_f"] : 1f;
                 // a hit of the player: rate x (class strength + equipped attack) less the monster's defence; of a monster: its attack
                 JsonNode caster = MonsterRow(fight, r.nCasterSuid);
@@ -65,7 +65,7 @@ public partial class Game
                 foreach (uint suid in r.listTargetSuid.Where(fight.hp.ContainsKey))
                 {
                     int damage = caster != null ? (int)(uint)caster["monsterAttack_ui"]
-                        : (int)(rate * (Rows("Character_BaseData#1.json").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(account).fAtk))
+                        : (int)(rate * (Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(account).fAtk))
                           - (int)(uint)(MonsterRow(fight, suid)?["monsterDefense_ui"] ?? 0);
                     damage = System.Math.Min(System.Math.Max(damage, 1), fight.hp[suid]);
                     fight.hp[suid] -= damage;
@@ -77,7 +77,7 @@ public partial class Game
                 {
                     fights.Remove(account);
                     replies.Add((MessageType.noti_ResultDungeon, new NotiResultDungeon { isWin = !lost, eType = fight.type, nLastClearDungeonId = lost ? 0 : fight.id,
-                        nBonusGold = lost ? 0 : Rows("Contents_GoldDungeonData#1.json").Where(x => (uint)x["contentsIdx_ui"] == fight.id).Select(x => (uint)x["clearBonusValue_ui"]).FirstOrDefault() }));
+                        nBonusGold = lost ? 0 : Rows("Contents_GoldDungeonData").Where(x => (uint)x["contentsIdx_ui"] == fight.id).Select(x => (uint)x["clearBonusValue_ui"]).FirstOrDefault() }));
                 }
                 return replies;
             }
@@ -90,7 +90,7 @@ public partial class Game
     JsonNode MonsterRow(Fight fight, uint suid)
     {
         uint cid;
-        return fight.cid.TryGetValue(suid, out cid) ? Rows("Monster_BaseData#1.json").FirstOrDefault(x => (uint)x["monsterId_ui"] == cid) : null;
+        return fight.cid.TryGetValue(suid, out cid) ? Rows("Monster_BaseData").FirstOrDefault(x => (uint)x["monsterId_ui"] == cid) : null;
     }
 
     MyCharInfo MyChar(Account account)

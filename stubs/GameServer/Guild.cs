@@ -51,7 +51,7 @@ public partial class Game
                 {
                     var r = (ReqGuildCreate)req;
                     MoneyInfo wallet = Wallet(account);
-                    uint cost = (uint)Rows("Config_Data#1.json").First(x => (string)x["key_c"] == "GuildFoundNeedGold")["value_ui"];
+                    uint cost = (uint)Rows("Config_Data").First(x => (string)x["key_c"] == "GuildFoundNeedGold")["value_ui"];
                     if (mine.info != null)
                         return new[] { Error(MessageType.res_GuildCreate, NetError.AlreadyGuildJoin) };
                     if (string.IsNullOrEmpty(r.strName) || guilds.Any(g => g.info.strName == r.strName))
@@ -144,7 +144,7 @@ public partial class Game
                 }
                 case MessageType.req_GuildDonation:
                 {
-                    uint gold = ((ReqGuildDonation)req).nGold, guildMoney = gold / 10000 * (uint)Rows("Config_Data#1.json").First(x => (string)x["key_c"] == "GuildDonationGmoney")["value_ui"];
+                    uint gold = ((ReqGuildDonation)req).nGold, guildMoney = gold / 10000 * (uint)Rows("Config_Data").First(x => (string)x["key_c"] == "GuildDonationGmoney")["value_ui"];
                     MoneyInfo wallet = Wallet(account);
                     if (gold == 0 || wallet.nGold < gold)
                         return new[] { Error(type, NetError.NotEnoughMoney) };
@@ -232,7 +232,7 @@ public partial class Game
                 }
                 case MessageType.req_GuildLvUp:
                 {
-                    JsonNode level = Rows("Guild_Level#1.json").FirstOrDefault(x => (uint)x["glevel_b"] == mine.info.nLv);
+                    JsonNode level = Rows("Guild_Level").FirstOrDefault(x => (uint)x["glevel_b"] == mine.info.nLv);
                     if (level == null || mine.info.nExp < (uint)level["gexp_ui"] || self.ePosition < GuildPositionType.SecondMaster)
                         return new[] { Error(type, NetError.WrongData) };
                     mine.info.nExp -= (uint)level["gexp_ui"];

@@ -26,7 +26,7 @@ public partial class Game
         {
             bags[account] = bag = new Bag();
             uint cid = account.chars.Select(c => c.nCid).FirstOrDefault();
-            foreach (JsonNode r in Rows("Character_BaseProvide#1.json").Where(r => (uint)r["classId_ui"] == cid))
+            foreach (JsonNode r in Rows("Character_BaseProvide").Where(r => (uint)r["classId_ui"] == cid))
             {
                 uint id = (uint)r["itemLink_ui"], group = (uint)r["itemGroup_b"];
                 if ((int)r["itemType_b"] == (int)ItemType.Equip)
@@ -125,7 +125,7 @@ public partial class Game
             {
                 var r = (ReqAlchemyMakeItem)req;
                 var res = new ResAlchemyMakeItem { infoChangeMoney = new ChangeMoneyInfo() };
-                NetError e = Make(account, "ItemMaking_AlchemyInfo#1.json", r.nAlchemyMakeId, System.Math.Max(r.nCount, 1), 0, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
+                NetError e = Make(account, "ItemMaking_AlchemyInfo", r.nAlchemyMakeId, System.Math.Max(r.nCount, 1), 0, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
                 res.nCurrentWeight = Weight(bag);
                 return new[] { e != NetError.Error_None ? Error(type, e) : (MessageType.res_AlchemyMakeItem, res) };
             }
@@ -133,7 +133,7 @@ public partial class Game
             {
                 var r = (ReqComposeMakeItem)req;
                 var res = new ResComposeMakeItem { infoChangeMoney = new ChangeMoneyInfo() };
-                NetError e = Make(account, "ItemMaking_ComposeInfo#1.json", r.nComposeMakeId, 1, r.nIuid, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
+                NetError e = Make(account, "ItemMaking_ComposeInfo", r.nComposeMakeId, 1, r.nIuid, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
                 res.nCurrentWeight = Weight(bag);
                 return new[] { e != NetError.Error_None ? Error(type, e) : (MessageType.res_ComposeMakeItem, res) };
             }
@@ -160,7 +160,7 @@ public partial class Game
                 EquipItemInfo item = bag.equips.FirstOrDefault(e => e.nIuid == iuid);
                 if (item == null)
                     return new[] { Error(type, NetError.NotGetEquipItem) };
-                JsonNode equip = EquipRow(item.nItemId), cost = Rows("Item_Upgrade#1.json").FirstOrDefault(x => (int)x["itemGroup_b"] == (int)equip["itemGroup_b"] && (int)x["tier_b"] == (int)equip["itemTier_b"]);
+                JsonNode equip = EquipRow(item.nItemId), cost = Rows("Item_Upgrade").FirstOrDefault(x => (int)x["itemGroup_b"] == (int)equip["itemGroup_b"] && (int)x["tier_b"] == (int)equip["itemTier_b"]);
                 bool upgrade = type == MessageType.req_UpgradeItem;
                 if (cost == null || (upgrade ? (uint)equip["upgradeIdx_ui"] == 0 || item.isLock : item.isHoly))
                     return new[] { Error(type, upgrade ? NetError.WrongData : NetError.AlreadyBless) };
@@ -202,7 +202,7 @@ public partial class Game
         JsonNode row = Rows(table).FirstOrDefault(x => (uint)x["index_ui"] == id);
         if (row == null)
             return NetError.WrongData;
-        List<JsonNode> recipe = Rows("ItemMaking_RecipeList#1.json").Where(x => (uint)x["recipeIndex_ui"] == (uint)row["recipeList_ui"]).ToList();
+        List<JsonNode> recipe = Rows("ItemMaking_RecipeList").Where(x => (uint)x["recipeIndex_ui"] == (uint)row["recipeList_ui"]).ToList();
         EquipItemInfo equip = bag.equips.FirstOrDefault(e => e.nIuid == iuid && e.eSlot == EquipSlot.ESlot_Empty);
         if (recipe.Any(x => (int)x["recipeItemType_b"] == (int)ItemType.Equip ? equip?.nItemId != (uint)x["recipeItemId_ui"] : Count(bag, (uint)x["recipeItemId_ui"]) < (uint)x["recipeValue_ui"] * n))
             return NetError.NotEnoughItemCount;
@@ -252,9 +252,9 @@ public partial class Game
 
     static int Count(Bag bag, uint itemId) => bag.others.Where(o => o.nItemId == itemId).Sum(o => o.nInvenCount);
 
-    static JsonNode ItemRow(uint id) => Rows("Item_Data#1.json").First(x => (uint)x["itemId_ui"] == id);
+    static JsonNode ItemRow(uint id) => Rows("Item_Data").First(x => (uint)x["itemId_ui"] == id);
 
-    static JsonNode EquipRow(uint id) => Rows("Item_Equipment#1.json").First(x => (uint)x["itemId_ui"] == id);
+    static JsonNode EquipRow(uint id) => Rows("Item_Equipment").First(x => (uint)x["itemId_ui"] == id);
 
     static int Weight(Bag bag) => bag.others.Sum(o => (int)(uint)ItemRow(o.nItemId)["weight_ui"] * o.nInvenCount) + bag.equips.Sum(e => (int)EquipRow(e.nItemId)["weight_s"]);
 
@@ -264,10 +264,10 @@ public partial class Game
     CharStatInfo Stats(Account account)
     {
         List<EquipItemInfo> worn = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).ToList();
-        List<JsonNode> rows = worn.Select(e => EquipRow(e.nItemId)).Concat(worn.SelectMany(e => Rows("Item_Enchant#1.json")
+        List<JsonNode> rows = worn.Select(e => EquipRow(e.nItemId)).Concat(worn.SelectMany(e => Rows("Item_Enchant")
             .Where(x => (uint)x["enchantId_ui"] == (uint)EquipRow(e.nItemId)["callEnchantIdx_ui"] && (uint)x["enchantValue_ui"] == e.nEnchant))).ToList();
         uint cid = account.selected?.nCid ?? account.chars.Select(c => c.nCid).FirstOrDefault();
-        float weight = Rows("Character_BaseData#1.json").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
+        float weight = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
         return new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight };
     }
 }

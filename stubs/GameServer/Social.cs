@@ -77,7 +77,7 @@ public partial class Game
         CharDefaultInfo c = account.selected;
         Dictionary<uint, uint> levels;
         if (!skillLevels.TryGetValue(c.nCuid, out levels))
-            skillLevels[c.nCuid] = levels = Rows("SkillTables_Info#1.json").Where(x => (uint)x["unitIdx_ui"] == c.nCid).ToDictionary(x => (uint)x["skillIdx_ui"], x => 1u);
+            skillLevels[c.nCuid] = levels = Rows("SkillTables_Info").Where(x => (uint)x["unitIdx_ui"] == c.nCid).ToDictionary(x => (uint)x["skillIdx_ui"], x => 1u);
         return levels.Select(l => new SkillInfo { nSkillId = l.Key, nLv = l.Value });
     }
 
@@ -85,7 +85,7 @@ public partial class Game
     (MessageType, object) UpgradeSkill(Account account, uint skillId)
     {
         Dictionary<uint, uint> levels = skillLevels[account.selected.nCuid];
-        JsonNode row = Rows("SkillTables_Info#1.json").FirstOrDefault(x => (uint)x["skillIdx_ui"] == skillId);
+        JsonNode row = Rows("SkillTables_Info").FirstOrDefault(x => (uint)x["skillIdx_ui"] == skillId);
         uint lv;
         if (row == null || !levels.TryGetValue(skillId, out lv) || lv >= (uint)row["maxLevel_ui"])
             return Error(MessageType.res_UpgradeSkillLv, NetError.WrongData);

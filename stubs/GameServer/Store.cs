@@ -21,15 +21,16 @@ public partial class Game
         if (!wallets.TryGetValue(account, out m))
         {
             uint cid = account.chars.Select(c => c.nCid).FirstOrDefault();
-            wallets[account] = m = new MoneyInfo { nGold = (uint)Rows("Character_BaseProvide#1.json")
+            wallets[account] = m = new MoneyInfo { nGold = (uint)Rows("Character_BaseProvide")
                 .Where(r => (uint)r["classId_ui"] == cid && (int)r["itemType_b"] == (int)ItemType.Cost && (int)r["itemGroup_b"] == 1).Sum(r => (int)r["value_i"]) };
         }
         return m;
     }
 
+    /// <summary>The rows of a table, by its name without the stamp ("Item_Data" reads "Item_Data#N.json").</summary>
     static IEnumerable<JsonNode> Rows(string table)
     {
-        return JsonNode.Parse(File.ReadAllText(Path.Combine(Program.DataDir, table))).AsArray();
+        return JsonNode.Parse(File.ReadAllText(Directory.GetFiles(Program.DataDir, table + "#*.json").Single())).AsArray();
     }
 
     /// <summary>The replies to a request about the store, purchases and VIP, or null where the generic reply serves.</summary>
@@ -49,7 +50,7 @@ public partial class Game
             }
             case MessageType.req_EllaBlessBuy:
             {
-                JsonNode row = Rows("EllaBless_EllaBlessInfo#1.json").FirstOrDefault(x => (uint)x["index_ui"] == ((ReqEllaBlessBuy)req).nBlessId);
+                JsonNode row = Rows("EllaBless_EllaBlessInfo").FirstOrDefault(x => (uint)x["index_ui"] == ((ReqEllaBlessBuy)req).nBlessId);
                 var res = new ResEllaBlessBuy { infoChangeMoney = new ChangeMoneyInfo() };
                 if (row == null)
                     return new[] { Error(type, NetError.WrongData) };
@@ -81,14 +82,14 @@ public partial class Game
     /// <summary>A store row bought with game money: the cost is taken from the wallet, the row's package items are given.</summary>
     (MessageType, object) BuyStoreItem(Account account, ReqBuyStoreItem r)
     {
-        JsonNode row = Rows("Store_Data#1.json").FirstOrDefault(x => (uint)x["storeId_ui"] == r.nStoreId);
+        JsonNode row = Rows("Store_Data").FirstOrDefault(x => (uint)x["storeId_ui"] == r.nStoreId);
         if (row == null || r.nCount == 0)
             return Error(MessageType.res_BuyStoreItem, NetError.WrongData);
         var change = new ChangeMoneyInfo();
         if (!Pay(account, (int)row["costType_b"], (long)(uint)row["costValue_ui"] * r.nCount, change))
             return Error(MessageType.res_BuyStoreItem, NetError.NotEnoughMoney);
         var res = new ResBuyStoreItem { infoChangeMoney = change, nBuyCount = (int)r.nCount };
-        foreach (JsonNode p in Rows("Store_PackageData#1.json").Where(x => (uint)x["storeId_ui"] == r.nStoreId))
+        foreach (JsonNode p in Rows("Store_PackageData").Where(x => (uint)x["storeId_ui"] == r.nStoreId))
             res.listItem.Add(new IntergrationItemInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nCount = (int)((uint)p["rewardValue_ui"] * r.nCount) });
         res.listItem.ForEach(i => Give(account, i));
         res.nCurrentWeight = Weight(BagOf(account));
