@@ -117,5 +117,25 @@ namespace Tests
                 Assert.DoesNotContain("[Transformation/TransformationPanel]", client.WaitFor("infoLabel: 물약이 부족합니다."));
             }
         }
+    
+        [Fact]
+        public void BoughtCostumeIsWornThenTakenOff()
+        {
+            using (var client = Client.InTown())
+            {
+                client.WaitFor("PotionButton/3/Label: 1");
+                client.Click("InGameHudPanel/PotionButton/2");
+                client.Click("TransformationPanel/CostumeBtn");
+                client.WaitFor("Grid_Costume/0/label_Title: Knight costume");
+                client.Click("CostumePanel/Grid_Costume/0/go_Btn_Buy");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("infoLabel: The costume is bought.");
+                client.Click("CostumePanel/Grid_Costume/0");
+                client.Click("CostumePanel/go_Btn_Equip");
+                Assert.DoesNotContain("label_Current_None", client.WaitFor("CostumePanel/label_CurrentTitle: Knight costume"));
+                client.Click("CostumePanel/go_Btn_UnEquip");
+                client.WaitFor("CostumePanel/label_Current_None: 장착중인 코스튬이 없습니다.");
+            }
+        }
     }
 }

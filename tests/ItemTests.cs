@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
@@ -121,6 +122,78 @@ namespace Tests
                 client.WaitFor("enchantGrid/0/label_EnchantGrade: +1");
                 client.Click("m_mainTab/1");
                 client.WaitFor("label_Atk: 12");
+            }
+        }
+
+        [Fact]
+        public void PotionsAreDepositedInStorageAndWithdrawn()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Storage");
+                string potions = "invenGrid/" + Regex.Match(client.WaitFor("invenGrid/"), @"invenGrid/(\d+)/label_Count: 20").Groups[1].Value;
+                client.Click("StoragePanel/" + potions);
+                client.Click("ItemDevidePanel/go_btn_Ok");
+                Assert.Contains(potions + "/label_Count: 19", client.WaitFor("label_storageCnt: 1 / 20"));
+                client.Click("StoragePanel/storageGrid/0");
+                client.Click("ItemDevidePanel/go_btn_Ok");
+                Assert.Contains(potions + "/label_Count: 20", client.WaitFor("label_storageCnt: 0 / 20"));
+            }
+        }
+
+        [Fact]
+        public void APotionIsRegisteredInAQuickSlot()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_QuickSlotArray/1");
+                client.WaitFor("label_SelectItemName: Health potion");
+                client.Click("Production_QuickSlot/go_Btn_Equip");
+                client.WaitFor("Production_QuickSlot/go_SlotArray/1/Center/itemName: Health potion");
+                client.Click("Production_QuickSlot/go_CloseBtn");
+                client.WaitFor("InGameHudPanel/go_QuickSlotArray/1/Center/CntLbl: 20");
+            }
+        }
+
+        /// <summary>Buys one of the named shop item with gold, opens the bag and clicks the item there; returns the show with its detail open.</summary>
+        static string BuyAndPick(Client client, string name)
+        {
+            client.Click("InGameHudPanel/go_btn_Store");
+            string shown = client.WaitFor("ItemName: " + name);
+            client.Click("StorePanel/NormGrid/" + Regex.Match(shown, @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value);
+            client.Click("StorePanel/BuyBtn");
+            client.Click("PopupBuyPanel/Button/1");
+            client.WaitFor("Grid_recvItemList/0/label_Name: " + name);
+            client.Click("StorePanel/BackBtn");
+            client.Click("StorePanel/BackBtn");
+            client.Click("InGameHudPanel/go_btn_Inven");
+            for (int i = 0; !shown.Contains(Detail + "label_Name: " + name) && i < 20; i++)
+            {
+                client.Click("m_InfoGroup/1/invenGrid/" + i);
+                shown = client.WaitFor(Detail + "label_Name");
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void ABoughtRecipeIsLearnedAndUsedUp()
+        {
+            using (var client = Client.InTown())
+            {
+                int items = Regex.Matches(BuyAndPick(client, "Potion recipe"), @"invenGrid/\d+/label_Count").Count;
+                client.Click(Detail + "btn_Use");
+                Assert.Equal(items - 1, Regex.Matches(client.WaitFor("infoLabel: The recipe was learned."), @"invenGrid/\d+/label_Count").Count);
+            }
+        }
+
+        [Fact]
+        public void ABlessingFireworkAddsItsBlessing()
+        {
+            using (var client = Client.InTown())
+            {
+                int items = Regex.Matches(BuyAndPick(client, "Blessing firework"), @"invenGrid/\d+/label_Count").Count;
+                client.Click(Detail + "btn_Use");
+                Assert.Equal(items - 1, Regex.Matches(client.WaitFor("infoLabel: The blessing was bought."), @"invenGrid/\d+/label_Count").Count);
             }
         }
     }

@@ -75,6 +75,30 @@ namespace Tests
         }
 
         [Fact]
+        public void LeftWhisperRoomTakesItsLinesAway()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string bName = Name(b);
+                OpenMenuOn(a, b, bName);
+                a.Click("PlayerMenu/go_btn_PersonChat");
+                a.WaitFor("PersonGrid/0/NickNameLbl: " + bName);
+                a.Type("ChattingPanel/InputMessage", "psst");
+                a.Click("ChattingPanel/sendBtn");
+                a.WaitFor("m_chatGrid/0/label_Message: psst");
+                a.Click("ChattingPanel/ExitBtn");
+                a.WaitFor("[PopupPanel]");
+                a.Click("PopupPanel/Button/1");
+                System.Threading.Thread.Sleep(1000);
+                // the placeholder rows keep their labels when the panel hides a row's Center, so the room's end shows as no one left to whisper to
+                a.Type("ChattingPanel/InputMessage", "again");
+                a.Click("ChattingPanel/sendBtn");
+                a.WaitFor("ToastMessagePanel/infoLabel: Choose whom to whisper to.");
+            }
+        }
+
+        [Fact]
         public void BlockedPlayersChatNoLongerArrives()
         {
             using (var a = Client.InTown())
@@ -142,6 +166,69 @@ namespace Tests
                     System.Threading.Thread.Sleep(200);
                 Assert.Contains("UnitSlot/1/label_Name: " + aName, a.LastShow);
                 Assert.DoesNotContain("UnitSlot/2/label_Name: " + bName, a.LastShow);
+            }
+        }
+    
+
+        /// <summary>a leads a party; b finds it in the party search and asks to join.</summary>
+        static void AskToJoin(Client a, Client b, string aName, string bName)
+        {
+            a.Click("PartyGroup(Clone)/go_PartyBtn");
+            a.Click("PartyMenu/go_btn_Create");
+            a.WaitFor("UnitSlot/1/label_Name: " + aName);
+            b.Click("PartyGroup(Clone)/go_PartyBtn");
+            b.Click("PartyMenu/go_btn_Search");
+            string row = b.WaitFor("PartyList/1/Center/nickname: " + aName).Split("/PartyList/1/Center/nickname: " + aName)[0].Split('/')[^1];
+            b.Click("PartySearchContentGroup/" + row + "/SignupBtn");
+            b.WaitFor("ToastMessagePanel/infoLabel: Your request to join is sent.");
+            a.WaitFor("PartyJoinApplyPanel/grid/0/label_Name: " + bName);
+        }
+
+        [Fact]
+        public void PartyFoundBySearchTakesTheApplicantWhenTheLeaderAccepts()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                AskToJoin(a, b, aName, bName);
+                a.Click("PartyJoinApplyPanel/grid/0/go_btn_Apply");
+                Assert.Contains("UnitSlot/1/label_Name: " + aName, b.WaitFor("UnitSlot/2/label_Name: " + bName));
+                a.WaitFor("UnitSlot/2/label_Name: " + bName);
+            }
+        }
+
+        [Fact]
+        public void RejectedApplicantIsToldAndStaysOutOfTheParty()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                AskToJoin(a, b, aName, bName);
+                a.Click("PartyJoinApplyPanel/grid/0/go_btn_Reject");
+                Assert.DoesNotContain("UnitSlot/1/label_Name", b.WaitFor("ToastMessagePanel/infoLabel: The party leader declined your request."));
+                Assert.DoesNotContain("UnitSlot/2/label_Name", a.Show());
+            }
+        }
+    
+        [Fact]
+        public void WorldChatLinesAreBoughtWithGoldThenSpent()
+        {
+            using (var client = Client.InTown(5))
+            {
+                client.Click("InGameHudPanel/go_btn_ChatGroup");
+                client.WaitFor("[Chatting/ChattingPanel]");
+                client.Click("ChattingPanel/goChattingSendType/4");
+                client.Type("ChattingPanel/InputMessage", "hi all");
+                client.Click("ChattingPanel/sendBtn");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                Assert.Contains("label_World_RemainCnt: 10", client.WaitFor("InfoLabel: You can send 10 world chat lines."));
+                client.Click("PopupPanel/Button/1");
+                client.Click("ChattingPanel/sendBtn");
+                client.WaitFor("label_Message: hi all");
+                client.WaitFor("label_World_RemainCnt: 9");
             }
         }
     }

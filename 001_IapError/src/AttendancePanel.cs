@@ -5,7 +5,7 @@ using System;
 //먼슬리 체크 타입(각각 흰달에 적힌 글자 설명)
 public enum AttendanceType
 {
-    New = 0,    //신규
+    New = 1,    //신규
     Reture,     //복귀
     Normal,     //월간 일반
     Event,      //월간 이벤트

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
+using darkload_common_info;
 using Fun;
 using landario;
 using quarotor;
@@ -19,6 +20,30 @@ public partial class Game
 
     readonly Dictionary<Account, Fight> fights = new Dictionary<Account, Fight>();
 
+    /// <summary>The hit points left of each world boss, by its Contents_WorldBossRaid id.</summary>
+    readonly Dictionary<uint, uint> worldBossHp = new Dictionary<uint, uint>();
+
+    /// <summary>The gold dungeon entries each account has used.</summary>
+    readonly Dictionary<Account, uint> goldEntries = new Dictionary<Account, uint>();
+
+    /// <summary>The gold dungeon entries left: the free entries of its Contents_ContentsGroup row (type 1) less those used.</summary>
+    GoldDungeonInfo GoldDungeon(Account account)
+    {
+        uint free = Rows("Contents_ContentsGroup").Where(x => (int)x["contentsType_s"] == 1).Select(x => (uint)x["enterCount_s"]).FirstOrDefault();
+        goldEntries.TryGetValue(account, out uint used);
+        return new GoldDungeonInfo { nFreeRemainCount = free > used ? free - used : 0 };
+    }
+
+    /// <summary>The stage and channel (from 0) each account is in.</summary>
+    readonly Dictionary<Account, (uint stage, uint channel)> places = new Dictionary<Account, (uint, uint)>();
+
+    /// <summary>Puts the account in the channel an EnterStage asks for (from 1; 0 is the first) and returns its number from 0.</summary>
+    uint EnterChannel(Account account, ReqEnterStage r)
+    {
+        places[account] = (r.nStageId, r.nChannelNo == 0 ? 0 : r.nChannelNo - 1);
+        return places[account].channel;
+    }
+
     /// <summary>The replies to a request about dungeons, PvP, world boss, fields and combat, or null where the generic reply serves.</summary>
     IEnumerable<(MessageType, object)> DungeonReply(Account account, MessageType type, object req)
     {
@@ -33,6 +58,11 @@ public partial class Game
                     type = Rows("Contents_InfinityData").Any(x => (uint)x["contentsIdx_ui"] == r.nDungeonId) ? DungeonType.DT_Infinity
                         : Rows("Contents_GoldDungeonData").Any(x => (uint)x["contentsIdx_ui"] == r.nDungeonId) ? DungeonType.DT_GoldDungeon : DungeonType.DT_Story,
                 };
+                if (fight.type == DungeonType.DT_GoldDungeon)
+                {
+                    if (GoldDungeon(account).nFreeRemainCount == 0 && fights.Remove(account)) return new[] { Error(MessageType.res_EnterDungeon, NetError.WrongData) };
+                    goldEntries[account] = goldEntries.GetValueOrDefault(account) + 1;
+                }
                 var res = new ResEnterDungeon { nDungeonId = r.nDungeonId, eType = fight.type, infoMyChar = MyChar(account) };
                 fight.hp[1] = (int)res.infoMyChar.infoHpMp.nCurrentHp;
                 // the monsters the dungeon's Monster_Respawn rows name, each with the hit points of its Monster_BaseData row
@@ -49,7 +79,48 @@ public partial class Game
                             eGrade = (int)row["gradeType_b"] == 0 ? MonsterGradeType.MGT_Normal : MonsterGradeType.MGT_Elite });
                     }
                 }
-                return new[] { (MessageType.res_EnterDungeon, (object)res) };
+                if (fight.type != DungeonType.DT_GoldDungeon) return new[] { (MessageType.res_EnterDungeon, (object)res) };
+                return new[] { (MessageType.res_EnterDungeon, (object)res),
+                    (MessageType.noti_TicketUpdate, new NotiTicketUpdate { nGoldDungeonFreeEnterRemainCount = GoldDungeon(account).nFreeRemainCount }) };
+            }
+            case MessageType.req_ChannelInfo:
+            {
+                var r = (ReqChannelInfo)req;
+                var res = new ResChannelInfo { nStageId = r.nStageId, eStageType = (uint)r.eStageType };
+                for (uint ch = 0; ch < 3; ch++)
+                    res.listChannel.Add(new ChannelInfo { nChannelId = ch, nMaxUser = 100, nCurrentUser = (uint)places.Values.Count(p => p == (r.nStageId, ch)) });
+                return new[] { (MessageType.res_ChannelInfo, (object)res) };
+            }
+            case MessageType.req_WorldBossInfo:
+            {
+                uint id = ((ReqWorldBossInfo)req).contentsid;
+                uint boss = Rows("Contents_WorldBossRaid").Where(x => (uint)x["contentsIdx_ui"] == id).Select(x => (uint)x["bossId_ui"]).FirstOrDefault();
+                uint max = Rows("Monster_BaseData").Where(x => (uint)x["monsterId_ui"] == boss).Select(x => (uint)x["monsterHp_ui"]).FirstOrDefault();
+                if (max == 0) return new[] { Error(MessageType.res_WorldBossInfo, NetError.WrongData) };
+                if (!worldBossHp.ContainsKey(id)) worldBossHp[id] = max;
+                return new[] { (MessageType.res_WorldBossInfo, (object)new ResWorldBossInfo { contentsid = id, maxhp = max, currenthp = worldBossHp[id] }) };
+            }
+            case MessageType.req_WorldBossChannel:
+            {
+                var res = new ResWorldBossChannel();
+                for (uint ch = 0; ch < 3; ch++) res.listChannel.Add(new ChannelInfo { nChannelId = ch, nMaxUser = 100, nCurrentUser = 0 });
+                return new[] { (MessageType.res_WorldBossChannel, (object)res) };
+            }
+            case MessageType.req_Ranking:
+            {
+                // the level board ranks every character by level (of a class where asked), with the total exp of that level; no PvP records are kept, so the PvP boards are empty
+                var r = (ReqRanking)req;
+                var res = new ResRanking { eRankingType = r.eRankingType, nSubData = r.nSubData, infoMyReanking = new MyRankInfo() };
+                if (r.eRankingType == RankingType.Rank_Exp)
+                {
+                    var ranked = accountsById.Values.SelectMany(a => a.chars).Where(c => r.nSubData == 0 || c.nCid / 1000 * 1000 == r.nSubData).OrderByDescending(c => c.nLv).ToList();
+                    for (int i = 0; i < ranked.Count; i++)
+                        res.listRankingInfo.Add(new RankInfo { nRanking = (uint)i + 1, nCid = ranked[i].nCid, strNickName = ranked[i].strNick, strGuildName = "", nValue = ranked[i].nLv,
+                            nExp = Rows("Character_Exp").Where(x => (uint)x["level_s"] == ranked[i].nLv).Select(x => (ulong)x["totalExp_ul"]).FirstOrDefault() });
+                    res.infoMyReanking.nRanking = (uint)ranked.IndexOf(account.selected) + 1;
+                    res.infoMyReanking.nTotalRanking = (uint)ranked.Count;
+                }
+                return new[] { (MessageType.res_Ranking, (object)res) };
             }
             case MessageType.req_UseSkill:
             {
@@ -62,6 +133,7 @@ public partial class Game
                 JsonNode caster = MonsterRow(fight, r.nCasterSuid);
                 uint cid = account.selected?.nCid ?? 0;
                 var noti = new NotiUseSkill { nCasterSuid = r.nCasterSuid, nSkillId = r.nSkillId, nNotiId = r.nNotiId, nCasterCurrentMp = 100 };
+                var kills = new List<(MessageType, object)>();
                 foreach (uint suid in r.listTargetSuid.Where(fight.hp.ContainsKey))
                 {
                     int damage = caster != null ? (int)(uint)caster["monsterAttack_ui"]
@@ -70,14 +142,18 @@ public partial class Game
                     damage = System.Math.Min(System.Math.Max(damage, 1), fight.hp[suid]);
                     fight.hp[suid] -= damage;
                     noti.listTargetInfo.Add(new SkillTargetInfo { nSuid = suid, nDamage = -damage, eType = DamageType.Hit, nCurrentHp = fight.hp[suid], nCurrentMp = 100, isDie = fight.hp[suid] == 0 });
+                    if (caster == null && damage > 0 && fight.hp[suid] == 0)
+                        kills.AddRange(QuestKill(account, fight.cid[suid]));
                 }
                 var replies = new List<(MessageType, object)> { (MessageType.noti_UseSkill, noti) };
+                replies.AddRange(kills);
                 bool lost = fight.hp[1] == 0;
                 if (lost || fight.hp.All(x => x.Key == 1 || x.Value == 0))
                 {
                     fights.Remove(account);
-                    replies.Add((MessageType.noti_ResultDungeon, new NotiResultDungeon { isWin = !lost, eType = fight.type, nLastClearDungeonId = lost ? 0 : fight.id,
-                        nBonusGold = lost ? 0 : Rows("Contents_GoldDungeonData").Where(x => (uint)x["contentsIdx_ui"] == fight.id).Select(x => (uint)x["clearBonusValue_ui"]).FirstOrDefault() }));
+                    uint bonus = lost ? 0 : Rows("Contents_GoldDungeonData").Where(x => (uint)x["contentsIdx_ui"] == fight.id).Select(x => (uint)x["clearBonusValue_ui"]).FirstOrDefault();
+                    Wallet(account).nGold += bonus;
+                    replies.Add((MessageType.noti_ResultDungeon, new NotiResultDungeon { isWin = !lost, eType = fight.type, nLastClearDungeonId = lost ? 0 : fight.id, nBonusGold = bonus }));
                 }
                 return replies;
             }
@@ -97,7 +173,7 @@ public partial class Game
     {
         return new MyCharInfo
         {
-            nMySuid = 1, infoLevel = new CharLvInfo { nLv = 1 }, infoStatPVE = new CharStatInfo(), infoStatPVP = new CharStatInfo(),
+            nMySuid = 1, infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1 }, infoStatPVE = new CharStatInfo(), infoStatPVP = new CharStatInfo(),
             infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
             infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
         };

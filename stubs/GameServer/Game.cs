@@ -210,7 +210,7 @@ public partial class Game
                 var res = new ResSelectChar
                 {
                     nCuid = r.nCuid, nStageId = TownStageId, eStageType = StageType.StageType_Town,
-                    infoDaily = new DailyInfo(), infoGoldDungeon = new GoldDungeonInfo(), infoIllusionDungeon = new IllusionDungeonInfo(),
+                    infoDaily = new DailyInfo(), infoGoldDungeon = GoldDungeon(account), infoIllusionDungeon = new IllusionDungeonInfo(),
                     infoInfinityDungeon = new InfinityDungeonInfo(), infoGuildDungeon = new GuildDungeonInfo(), infoStoryDungeon = new StoryDungeonInfo(),
                     infoColosseumRemain = new ColosseumRemainInfo(), infoAbyssRemain = new AbyssRemainInfo(),
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
@@ -219,10 +219,15 @@ public partial class Game
                 res.listCompleteTutorial.Add(PrologueTutorialId);
                 res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
+                var attended = Attendance(account).ToList();
                 res.listOtherItem.AddRange(BagOf(account).others);
                 res.listQuestInfo.AddRange(Quests(account));
                 res.nCurrentWeight = Weight(BagOf(account));
+                res.nExchangeCurCount = ExchangeCount(account);
+                res.nExchangeMaxCount = ExchangeMax(account);
                 yield return (MessageType.res_SelectChar, res);
+                foreach (var noti in attended)
+                    yield return noti;
                 break;
             }
             case MessageType.req_EnterStage:
@@ -234,7 +239,7 @@ public partial class Game
                     infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
                     infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
                 };
-                yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = 1, infoMyChar = me });
+                yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me });
                 break;
             }
             case MessageType.req_MailInfo:

@@ -90,7 +90,7 @@ public partial class Game
                     res.infoChangeMoney.nGold += (int)(uint)ItemRow(s.nItemId)["sellValue_ui"] * s.nCount;
                     res.listSellItemInfo.Add(new SellItemInfo { nItemId = s.nItemId, nCount = -s.nCount });
                 }
-                bag.others.RemoveAll(o => o.nInvenCount <= 0);
+                bag.others.RemoveAll(o => o.nInvenCount + o.nStroageCount <= 0);
                 Wallet(account).nGold += (uint)res.infoChangeMoney.nGold;
                 res.nCurrentWeight = Weight(bag);
                 return new[] { ((MessageType, object))(MessageType.res_SellItem, res) };
@@ -117,7 +117,7 @@ public partial class Game
                 if (Count(bag, r.nItemId) < n)
                     return new[] { Error(type, NetError.NotEnoughItemCount) };
                 bag.others.First(o => o.nItemId == r.nItemId).nInvenCount -= (int)n;
-                bag.others.RemoveAll(o => o.nInvenCount <= 0);
+                bag.others.RemoveAll(o => o.nInvenCount + o.nStroageCount <= 0);
                 HpMpInfo full = HpMp();
                 return new[] { ((MessageType, object))(MessageType.res_UsePotion, new ResUsePotion { nSuid = r.nSuid, nItemId = r.nItemId, nUseCount = -(int)n, nCurrentHp = full.nCurrentHp, nCurrentMp = full.nCurrentMp, nCurrentWeight = Weight(bag) }) };
             }
@@ -184,6 +184,62 @@ public partial class Game
                 item.nEnchant = 0;
                 return new[] { ((MessageType, object))(MessageType.res_UpgradeItem, new ResUpgradeItem { nIuid = iuid, nUpgradeItemId = item.nItemId, nEnchant = 0, isHoly = item.isHoly, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp(), infoChangeMoney = change, nCurrentWeight = Weight(bag) }) };
             }
+            case MessageType.req_InStroageItem:
+            case MessageType.req_OutStroageItem:
+            {
+                (MessageType, object) reply = Generic(type, req);
+                StroageItemInfo s = (reply.Item2 as ResInStroageItem)?.infoStroageItem ?? ((ResOutStroageItem)reply.Item2).infoStroageItem;
+                bool into = type == MessageType.req_InStroageItem;
+                if (s.eItemType == ItemType.Equip)
+                {
+                    EquipItemInfo e = bag.equips.FirstOrDefault(x => x.nIuid == s.nIuid && x.isStroage != into && x.eSlot == EquipSlot.ESlot_Empty);
+                    if (e == null)
+                        return new[] { Error(type, NetError.NotGetEquipItem) };
+                    e.isStroage = into;
+                }
+                else
+                {
+                    OtherItemInfo o = bag.others.FirstOrDefault(x => x.nItemId == s.nItemId);
+                    if (s.nCount == 0 || o == null || (into ? o.nInvenCount : o.nStroageCount) < s.nCount)
+                        return new[] { Error(type, NetError.NotEnoughItemCount) };
+                    o.nInvenCount -= into ? (int)s.nCount : -(int)s.nCount;
+                    o.nStroageCount += into ? (int)s.nCount : -(int)s.nCount;
+                }
+                s.nCurrentWeight = Weight(bag);
+                return new[] { reply };
+            }
+            case MessageType.req_QuickSlotAdd:
+            {
+                uint slot = ((ReqQuickSlotAdd)req).nSlotNum;
+                JsonNode row = Rows("AddSlotData_Data").FirstOrDefault(x => (uint)x["slotNumber_b"] == slot);
+                var change = new ChangeMoneyInfo();
+                if (row == null)
+                    return new[] { Error(type, NetError.WrongData) };
+                if ((uint)row["slotOpenValue_ui"] > 0 && !Pay(account, 2, (uint)row["slotOpenValue_ui"], change))
+                    return new[] { Error(type, NetError.NotEnoughMoney) };
+                return new[] { ((MessageType, object))(MessageType.res_QuickSlotAdd, new ResQuickSlotAdd { infoQuickSlot = new QuickSlotInfo { nSlotNum = slot }, infoChangeMoney = change }) };
+            }
+            case MessageType.req_UseMakeDesign:
+            {
+                var r = (ReqUseMakeDesign)req;
+                uint n = System.Math.Max(r.nCount, 1);
+                if (Count(bag, r.nDesignId) < n)
+                    return new[] { Error(type, NetError.NotEnoughItemCount) };
+                Take(bag, r.nDesignId, (int)n);
+                return new[] { ((MessageType, object))(MessageType.res_UseMakeDesign, new ResUseMakeDesign { nDesignId = r.nDesignId, nCount = n, nCurrentWeight = Weight(bag) }) };
+            }
+            case MessageType.req_UseEllaBlessItem:
+            {
+                var r = (ReqUseEllaBlessItem)req;
+                uint n = System.Math.Max(r.nCount, 1);
+                JsonNode row = Rows("EllaBless_EllaBlessInfo").FirstOrDefault(x => (uint)x["index_ui"] == (uint)ItemRow(r.nItemId)["callIndex_ui"]);
+                if (row == null || Count(bag, r.nItemId) < n)
+                    return new[] { Error(type, row == null ? NetError.WrongData : NetError.NotEnoughItemCount) };
+                Take(bag, r.nItemId, (int)n);
+                var key = (account, (uint)row["optionGroup_us"]);
+                blessings[key] = blessings.GetValueOrDefault(key) + (uint)row["value_ui"] * n;
+                return new[] { ((MessageType, object))(MessageType.res_UseEllaBlessItem, new ResUseEllaBlessItem { nItemId = r.nItemId, nCount = n, nCurrentWeight = (uint)Weight(bag), infoEllaBless = new EllaBlessInfo { nGroup = key.Item2, nBlessTotalValue = blessings[key] } }) };
+            }
             default:
                 return null;
         }
@@ -192,7 +248,7 @@ public partial class Game
     static void Take(Bag bag, uint itemId, int n)
     {
         bag.others.First(o => o.nItemId == itemId).nInvenCount -= n;
-        bag.others.RemoveAll(o => o.nInvenCount <= 0);
+        bag.others.RemoveAll(o => o.nInvenCount + o.nStroageCount <= 0);
     }
 
     /// <summary>Makes n of a recipe row of the table: takes its cost and its RecipeList materials (an equipment material is the item iuid), gives its result.</summary>
@@ -220,7 +276,7 @@ public partial class Game
                 bag.others.First(o => o.nItemId == d.nItemId).nInvenCount += d.nCount;
             deleted.Add(d);
         }
-        bag.others.RemoveAll(o => o.nInvenCount <= 0);
+        bag.others.RemoveAll(o => o.nInvenCount + o.nStroageCount <= 0);
         var a = new IntergrationItemInfo { eItemType = (ItemType)(int)row["itemType_b"], nItemGroup = (uint)row["itemGroup_b"], nItemId = (uint)row["itemId_ui"], nCount = (int)((uint)row["resultValue_ui"] * n) };
         if (a.eItemType == ItemType.Equip)
         {
@@ -239,7 +295,9 @@ public partial class Game
     void Give(Account account, IntergrationItemInfo info)
     {
         Bag bag = BagOf(account);
-        if (info.eItemType == ItemType.Equip)
+        if (info.eItemType == ItemType.Equip && info.nItemGroup == CostumeGroup)
+            CostumesOf(account).Add(info.nItemId);
+        else if (info.eItemType == ItemType.Equip)
             bag.equips.Add(new EquipItemInfo { nIuid = info.nIuid = nextIuid++, nItemId = info.nItemId, eSlot = EquipSlot.ESlot_Empty });
         else if (info.eItemType == ItemType.Normal || info.eItemType == ItemType.Use)
         {
@@ -256,7 +314,7 @@ public partial class Game
 
     static JsonNode EquipRow(uint id) => Rows("Item_Equipment").First(x => (uint)x["itemId_ui"] == id);
 
-    static int Weight(Bag bag) => bag.others.Sum(o => (int)(uint)ItemRow(o.nItemId)["weight_ui"] * o.nInvenCount) + bag.equips.Sum(e => (int)EquipRow(e.nItemId)["weight_s"]);
+    static int Weight(Bag bag) => bag.others.Sum(o => (int)(uint)ItemRow(o.nItemId)["weight_ui"] * o.nInvenCount) + bag.equips.Where(e => !e.isStroage).Sum(e => (int)EquipRow(e.nItemId)["weight_s"]);
 
     static HpMpInfo HpMp() => new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 };
 

@@ -62,6 +62,35 @@ public partial class Game
             case MessageType.req_BlockListAdd:
             case MessageType.req_BlockListDelete:
                 return new[] { Block(account, type, req) };
+            case MessageType.req_WorldChatingCountBuy:
+            {
+                var res = new ResWorldChatingCountBuy { infoChangeMoney = new ChangeMoneyInfo() };
+                if (!Pay(account, (int)Config("WorldChatCost"), Config("WorldChatPrice"), res.infoChangeMoney))
+                    return new[] { Error(MessageType.res_WorldChatingCountBuy, NetError.NotEnoughMoney) };
+                res.nChatingCount = worldChats[account] = worldChats.GetValueOrDefault(account) + Config("WordlChatCharge");
+                return new[] { ((MessageType, object))(MessageType.res_WorldChatingCountBuy, res) };
+            }
+            case MessageType.req_ChatingRoomOut:
+            {
+                var noti = new NotiChatingRoomOut();
+                noti.listDeleteChatInfo.Add(new ChatInfo { eChatType = ChatType.Chat_Person, nSenderCuid = account.selected.nCuid, strSenderNickName = account.selected.strNick, strRecverNickName = ((ReqChatingRoomOut)req).strRecverNickName });
+                return new[] { ((MessageType, object))(MessageType.noti_ChatingRoomOut, noti) };
+            }
+            case MessageType.req_CostumeEquip:
+            case MessageType.req_CostumeUnEquip:
+            {
+                uint id = type == MessageType.req_CostumeEquip ? ((ReqCostumeEquip)req).nItemId : ((ReqCostumeUnEquip)req).nItemId;
+                if (!CostumesOf(account).Contains(id))
+                    return new[] { Error(MessageType.noti_Costume, NetError.WrongData) };
+                return new[] { ((MessageType, object))(MessageType.noti_Costume, new NotiCostume { nSuid = 1, nItemId = type == MessageType.req_CostumeEquip ? id : 0, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() }) };
+            }
+            case MessageType.req_PartySearch:
+                return new[] { PartySearch(account, (ReqPartySearch)req) };
+            case MessageType.req_PartyJoin:
+                return new[] { PartyJoin(account, ((ReqPartyJoin)req).nPartyId) };
+            case MessageType.req_PartyJoinAckUserAccept:
+            case MessageType.req_PartyJoinAckUserReject:
+                return new[] { PartyJoinAck(account, type == MessageType.req_PartyJoinAckUserAccept, type == MessageType.req_PartyJoinAckUserAccept ? ((ReqPartyJoinAckUserAccept)req).nCuid : ((ReqPartyJoinAckUserReject)req).nCuid) };
             default:
                 return null;
         }
@@ -128,6 +157,15 @@ public partial class Game
             yield return Error(MessageType.res_Chating, NetError.NoneConnectUser);
             yield break;
         }
+        if (r.eChatType == ChatType.Chat_World)
+        {
+            if (worldChats.GetValueOrDefault(account) == 0)
+            {
+                yield return Error(MessageType.res_Chating, NetError.NotEnoughMoney);
+                yield break;
+            }
+            yield return (MessageType.noti_ChatingCount, new NotiChatingCount { nChatingCount = --worldChats[account] });
+        }
         yield return (MessageType.res_Chating, new ResChating());
         var noti = new NotiChating();
         noti.listChatInfo.Add(new ChatInfo { eChatType = r.eChatType, strMessage = r.strMessage, nSenderCuid = me.nCuid, strSenderNickName = me.strNick, strRecverNickName = r.strRecverNickName, nLv = me.nLv, nRegDate = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
@@ -136,6 +174,16 @@ public partial class Game
             Push(a, MessageType.noti_Chating, noti);
         yield return (MessageType.noti_Chating, noti);
     }
+
+    const uint CostumeGroup = 14;
+
+    /// <summary>The costumes each account has bought.</summary>
+    readonly Dictionary<Account, HashSet<uint>> costumes = new Dictionary<Account, HashSet<uint>>();
+
+    HashSet<uint> CostumesOf(Account a) => costumes.TryGetValue(a, out HashSet<uint> set) ? set : costumes[a] = new HashSet<uint>();
+
+    /// <summary>The world chat lines each account has bought and not yet sent.</summary>
+    readonly Dictionary<Account, uint> worldChats = new Dictionary<Account, uint>();
 
     /// <summary>The character of this name in town on an open game connection, or null.</summary>
     Account OnlineByNick(string nick) => online.Keys.FirstOrDefault(a => a.selected != null && a.selected.strNick == nick);
@@ -266,14 +314,92 @@ public partial class Game
             return Error(MessageType.res_PartyInvitationApply, NetError.AlreadyPartyUser);
         if (members.Count >= 4)
             return Error(MessageType.res_PartyInvitationApply, NetError.PartyFullMember);
-        foreach (Account a in members)
-            Push(a, MessageType.noti_PartyJoinMember, new NotiPartyJoinMember { nPartyId = r.nPartyId, infoNewMember = Member(account, false) });
-        partyOf[account] = r.nPartyId;
-        members.Add(account);
-        var join = new NotiPartyJoin { nPartyId = r.nPartyId, nStageId = TownStageId };
-        join.listMember.AddRange(members.Select((a, i) => Member(a, i == 0)));
-        res.listMember.AddRange(join.listMember);
-        Push(account, MessageType.noti_PartyJoin, join);
+        res.listMember.AddRange(Join(account, r.nPartyId).listMember);
         return (MessageType.res_PartyInvitationApply, res);
+    }
+
+    /// <summary>Puts the account in the party: the members are told, the newcomer gets the party as a notice.</summary>
+    NotiPartyJoin Join(Account account, ulong id)
+    {
+        List<Account> members = parties[id];
+        foreach (Account a in members)
+            Push(a, MessageType.noti_PartyJoinMember, new NotiPartyJoinMember { nPartyId = id, infoNewMember = Member(account, false) });
+        partyOf[account] = id;
+        members.Add(account);
+        var join = new NotiPartyJoin { nPartyId = id, nStageId = TownStageId };
+        join.listMember.AddRange(members.Select((a, i) => Member(a, i == 0)));
+        Push(account, MessageType.noti_PartyJoin, join);
+        return join;
+    }
+
+    /// <summary>The accounts asking to join each party, in the order they asked.</summary>
+    readonly Dictionary<ulong, List<Account>> joinRequests = new Dictionary<ulong, List<Account>>();
+    const int PartiesPerPage = 5;
+
+    /// <summary>A page of the parties with room and a leader online in the stage (0: every stage), the asker's own left out.</summary>
+    (MessageType, object) PartySearch(Account account, ReqPartySearch r)
+    {
+        var found = parties.Where(p => p.Value.Count > 0 && p.Value.Count < 4 && online.ContainsKey(p.Value[0]) && !p.Value.Contains(account) && (r.nStageId == 0 || r.nStageId == TownStageId)).ToList();
+        uint last = (uint)System.Math.Max(0, (found.Count - 1) / PartiesPerPage);
+        if (r.nPageNum > last)
+            return Error(MessageType.res_PartySearch, NetError.PartyOverPage);
+        var res = new ResPartySearch { nStageId = r.nStageId, nCurPageNum = r.nPageNum, nMaxPageNum = last };
+        foreach (var p in found.Skip((int)r.nPageNum * PartiesPerPage).Take(PartiesPerPage))
+        {
+            var info = new PartySearchInfo { nPartyId = p.Key, nStageId = TownStageId };
+            info.listMember.AddRange(p.Value.Select((a, i) => new PartySmallCharInfo { strNick = a.selected.strNick, nLevel = a.selected.nLv, nCid = a.selected.nCid, eClassType = i == 0 ? PartyClassType.PCT_Manager : PartyClassType.PCT_Member }));
+            res.listParty.Add(info);
+        }
+        return (MessageType.res_PartySearch, res);
+    }
+
+    /// <summary>Asks to join a party; its leader gets the list of those waiting.</summary>
+    (MessageType, object) PartyJoin(Account account, ulong id)
+    {
+        if (partyOf.ContainsKey(account))
+            return Error(MessageType.res_PartyJoin, NetError.AlreadyPartyUser);
+        if (!parties.TryGetValue(id, out List<Account> members) || members.Count == 0)
+            return Error(MessageType.res_PartyJoin, NetError.PartyNotExist);
+        if (members.Count >= 4)
+            return Error(MessageType.res_PartyJoin, NetError.PartyFullMember);
+        if (!joinRequests.ContainsKey(id))
+            joinRequests[id] = new List<Account>();
+        if (!joinRequests[id].Contains(account))
+            joinRequests[id].Add(account);
+        PushJoinRequests(id);
+        return (MessageType.res_PartyJoin, new ResPartyJoin { nPartyId = id });
+    }
+
+    void PushJoinRequests(ulong id)
+    {
+        var noti = new NotiPartyJoinAck();
+        noti.listStandByUsers.AddRange(joinRequests[id].Select(a => new PartyJoinAckInfo { nCuid = a.selected.nCuid, strNick = a.selected.strNick, nLevel = a.selected.nLv, nCid = a.selected.nCid, nStandByMSec = 30000 }));
+        Push(parties[id][0], MessageType.noti_PartyJoinAck, noti);
+    }
+
+    /// <summary>The leader takes a waiting character into the party, or turns it away (it is told).</summary>
+    (MessageType, object) PartyJoinAck(Account account, bool accept, ulong cuid)
+    {
+        MessageType resType = accept ? MessageType.res_PartyJoinAckUserAccept : MessageType.res_PartyJoinAckUserReject;
+        List<Account> members = Members(account);
+        if (members.FirstOrDefault() != account)
+            return Error(resType, NetError.NonePartyManager);
+        ulong id = partyOf[account];
+        List<Account> waiting = joinRequests.GetValueOrDefault(id) ?? new List<Account>();
+        Account other = waiting.FirstOrDefault(a => a.selected.nCuid == cuid);
+        if (other == null)
+            return Error(resType, NetError.NotPartyJoinAckUser);
+        if (accept && members.Count >= 4)
+            return Error(resType, NetError.PartyFullMember);
+        waiting.Remove(other);
+        if (!accept)
+        {
+            Push(other, MessageType.noti_PartyJoinReject, new NotiPartyJoinReject { nPartyId = id });
+            return (resType, new ResPartyJoinAckUserReject { nCuid = cuid });
+        }
+        if (partyOf.ContainsKey(other))
+            return Error(resType, NetError.AlreadyPartyUser);
+        Join(other, id);
+        return (resType, new ResPartyJoinAckUserAccept { nCuid = cuid });
     }
 }
