@@ -10,12 +10,7 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
-                client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.WaitFor("[SelectDungeonPanel]");
-                client.Click("SelectDungeonPanel/DungeonGroup/2");
-                client.WaitFor("InfiniteDungeonGrid/0/FloorLevelLbl: 1층");
-                client.Click("SelectDungeonPanel/InfiniteStartBtn");
-                string dungeon = client.WaitFor("go_btn_Portal/name: Town");
+                string dungeon = client.EnterInfiniteTower();
                 Assert.DoesNotContain("[SelectDungeonPanel]", dungeon);
                 client.Click("InGameHudPanel/go_btn_Portal");
                 Assert.Contains("go_btn_Inven/name: Bag", client.WaitFor("go_btn_Portal/name: Portal"));
@@ -27,11 +22,7 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
-                client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.Click("SelectDungeonPanel/DungeonGroup/2");
-                client.WaitFor("InfiniteDungeonGrid/0/FloorLevelLbl: 1층");
-                client.Click("SelectDungeonPanel/InfiniteStartBtn");
-                client.WaitFor("go_btn_Portal/name: Town");
+                client.EnterInfiniteTower();
                 client.Click("InGameHudPanel/AutoButton");
                 client.WaitFor("MainTargetLbl: Wolf");
                 Assert.Contains("ResultPanel/VictoryLbl: Clear", client.WaitFor("[Result/ResultPanel]"));

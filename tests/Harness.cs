@@ -171,6 +171,16 @@ namespace Tests
             return Show().Contains(text);
         }
 
+        /// <summary>From town through the dungeon panel into the first floor of the infinite tower; returns the dungeon's show.</summary>
+        public string EnterInfiniteTower()
+        {
+            Click("InGameHudPanel/go_btn_Dungeon");
+            Click("SelectDungeonPanel/DungeonGroup/2");
+            WaitFor("InfiniteDungeonGrid/0/FloorLevelLbl: 1층");
+            Click("SelectDungeonPanel/InfiniteStartBtn");
+            return WaitFor("go_btn_Portal/name: Town");
+        }
+
         public string WaitForAny(params string[] texts)
         {
             var watch = Stopwatch.StartNew();

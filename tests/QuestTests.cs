@@ -11,11 +11,7 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 Assert.Contains("QuestQuickGrid/0/QuestCntLbl: 0/2", client.WaitFor("QuestQuickGrid/0/QuestTitleLbl: First Hunt"));
-                client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.Click("SelectDungeonPanel/DungeonGroup/2");
-                client.WaitFor("InfiniteDungeonGrid/0/FloorLevelLbl: 1층");
-                client.Click("SelectDungeonPanel/InfiniteStartBtn");
-                client.WaitFor("go_btn_Portal/name: Town");
+                client.EnterInfiniteTower();
                 client.Click("InGameHudPanel/AutoButton");
                 client.WaitFor("[Result/ResultPanel]");
                 client.Click("ResultPanel/OkBtn");
