@@ -36,7 +36,7 @@ namespace Example
         {
             string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) return "";
-            GameObject go = words.Length > 1 ? Find(words[1]) : null;
+            GameObject go = words.Length > 1 && words[0] != "key" ? Find(words[1]) : null;
             switch (words[0])
             {
                 case "click":
@@ -47,6 +47,11 @@ namespace Example
                     UIInput input = go == null ? null : go.GetComponentInChildren<UIInput>();
                     if (input == null) return "no input " + words.ElementAtOrDefault(1) + "\n";
                     input.value = words.Length > 2 ? words[2] : "";
+                    input.Submit();
+                    return "";
+                case "key":
+                    if (words.Length < 2 || !Enum.TryParse(words[1], true, out KeyCode key)) return "no key " + words.ElementAtOrDefault(1) + "\n";
+                    Input.Press(key);
                     return "";
                 case "wait":
                     int frames = words.Length > 1 ? int.Parse(words[1]) : 1;
@@ -58,7 +63,7 @@ namespace Example
                     Application.Quit();
                     return "";
             }
-            return "commands: click <path>, type <path> <text>, show, wait <frames>, quit\n";
+            return "commands: click <path>, type <path> <text> (then Enter), key <name>, show, wait <frames>, quit\n";
         }
 
         /// <summary>The panels open now, each with the text of its active labels (path from the panel: text).</summary>

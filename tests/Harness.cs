@@ -49,10 +49,11 @@ namespace Tests
         readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         public string LastShow = "";
 
-        public Client(string account)
+        /// <summary>paid: the billing stand-in answers paid, set by the test's own start (PaidClient).</summary>
+        public Client(string account, bool paid = false)
         {
             int[] ports = Server.Ports;
-            var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
+            var info = new ProcessStartInfo("dotnet", paid ? Path.Combine(AppContext.BaseDirectory, "tests.dll") + " paid" : Path.Combine(AppContext.BaseDirectory, "example.dll"))
             {
                 RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
             };
@@ -153,9 +154,9 @@ namespace Tests
         }
 
         /// <summary>A new client of a new account, logged in with a new character of the given level, in town.</summary>
-        public static Client InTown(uint level = 1)
+        public static Client InTown(uint level = 1, bool paid = false)
         {
-            var client = new Client("account-" + Guid.NewGuid().ToString("N"));
+            var client = new Client("account-" + Guid.NewGuid().ToString("N"), paid);
             client.LogIn();
             string name = NewName();
             Game.LevelForTest[name] = level;

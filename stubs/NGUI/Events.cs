@@ -2,17 +2,28 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
     readonly Callback mCallback;
+    // a handler wired in the editor: a behaviour's method by name, kept when the prefab is copied
+    [SerializeField] MonoBehaviour mTarget;
+    [SerializeField] string mMethodName;
     public bool oneShot;
 
     public EventDelegate(Callback call) { mCallback = call; }
+    public EventDelegate(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; }
 
-    public bool isValid => mCallback != null;
-    public bool Execute() { if (mCallback == null) return false; mCallback(); return true; }
+    public bool isValid => mCallback != null || (mTarget != null && mMethodName != null);
+    public bool Execute()
+    {
+        if (mCallback != null) { mCallback(); return true; }
+        if (mTarget == null || mMethodName == null) return false;
+        mTarget.GetType().GetMethod(mMethodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null).Invoke(mTarget, null);
+        return true;
+    }
 
     public override bool Equals(object obj) => obj is Callback c ? c.Equals(mCallback) : obj is EventDelegate d && Equals(d.mCallback, mCallback);
     public override int GetHashCode() => mCallback?.GetHashCode() ?? 0;

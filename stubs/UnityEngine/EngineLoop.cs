@@ -210,7 +210,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject src, Dictionary<object, object> map, Transform parent)
         {
-            var g = new GameObject(src.name) { dormant = parent == null, active = src.active, tag = src.tag, layer = src.layer, placeholder = src.placeholder };
+            var g = new GameObject(src.name) { dormant = parent == null, active = src.active, tag = src.tag, layer = src.layer, placeholder = src.placeholder, view = src.view };
             var t = g.transform;
             t.localPosition = src.transform.localPosition; t.localRotation = src.transform.localRotation; t.localScale = src.transform.localScale;
             if (parent != null) { t._parent = parent; parent.children.Add(t); }

@@ -71,7 +71,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, keepOnLoad, dormant, placeholder;
+        internal bool active = true, keepOnLoad, dormant, placeholder, view;
         Transform _transform;
         string _name;
 

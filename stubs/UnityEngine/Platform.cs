@@ -103,9 +103,13 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition { get; set; }
-        public static bool GetKey(KeyCode key) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetKeyUp(KeyCode key) => false;
+        static KeyCode pressed = KeyCode.None;
+        static int pressedFrame = -1;
+        // Not Unity API: the start program presses a key, reported down, held and up during the next frame.
+        public static void Press(KeyCode key) { pressed = key; pressedFrame = Time.frameCount; }
+        public static bool GetKey(KeyCode key) => key == pressed && Time.frameCount == pressedFrame;
+        public static bool GetKeyDown(KeyCode key) => GetKey(key);
+        public static bool GetKeyUp(KeyCode key) => GetKey(key);
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;
         public static bool GetMouseButtonUp(int button) => false;

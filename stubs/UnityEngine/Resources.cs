@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -52,10 +53,95 @@ namespace UnityEngine
                 return asset;
             }
             var go = new GameObject(file) { dormant = true, placeholder = true };
+            var after = new List<Action>();
+            View(go.transform, file, after);
             var ct = ComponentType(file);
             if (ct != null) go.AddComponent(ct);
+            after.ForEach(a => a());
             return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : go;
         }
+
+        // A view (001_IapError/views/<prefab>.json, beside the program in views/) gives the prefab's shape where the code
+        // relies on it: the object is the root, each key a child (an object: its children; an array: its children in order,
+        // each a name or an object with "@name"; a string: its component types), "@" keys the node's own: "@components",
+        // "@active", "@view" (another view's tree) and "@<event list field>": "<method>" for a handler wired in the editor.
+        static void View(Transform t, string name, List<Action> after)
+        {
+            string path = Path.Combine(AppContext.BaseDirectory, "views", name + ".json");
+            if (File.Exists(path)) Node(t, JsonDocument.Parse(File.ReadAllText(path)).RootElement, after);
+        }
+
+        static void Node(Transform t, JsonElement spec, List<Action> after)
+        {
+            switch (spec.ValueKind)
+            {
+                case JsonValueKind.String:
+                    Components(t, spec.GetString(), after);
+                    break;
+                case JsonValueKind.Array:
+                    foreach (var e in spec.EnumerateArray())
+                        if (e.ValueKind == JsonValueKind.Object) Node(Child(t, e.GetProperty("@name").GetString()), e, after);
+                        else Child(t, e.GetString());
+                    break;
+                case JsonValueKind.Object:
+                    foreach (var p in spec.EnumerateObject())
+                    {
+                        if (p.Name == "@name") continue;
+                        else if (p.Name == "@view") View(t, p.Value.GetString(), after);
+                        else if (p.Name == "@components") Components(t, p.Value.GetString(), after);
+                        else if (p.Name == "@active") t.gameObject.active = p.Value.GetBoolean();
+                        else if (p.Name.StartsWith("@")) { string field = p.Name.Substring(1), method = p.Value.GetString(); after.Add(() => Wire(t, field, method)); }
+                        else Node(Child(t, p.Name), p.Value, after);
+                    }
+                    break;
+            }
+        }
+
+        static Transform Child(Transform parent, string name)
+        {
+            var child = new GameObject(name) { placeholder = true, view = true };
+            child.transform.SetParent(parent, false);
+            return child.transform;
+        }
+
+        static void Components(Transform t, string names, List<Action> after)
+        {
+            foreach (var n in names.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+                after.Add(() => { if (t.gameObject.GetComponent(n) == null) t.gameObject.AddComponent(ComponentType(n)); });
+        }
+
+        // the node's event list (onSubmit, onChange...) calls the method on the nearest behaviour up the tree that has it
+        static void Wire(Transform t, string field, string method)
+        {
+            foreach (var c in t.gameObject.components.ToArray())
+            {
+                var f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (!(f?.GetValue(c) is IList list)) continue;
+                for (var a = t; a != null; a = a.parent)
+                    foreach (var target in a.gameObject.components.OfType<MonoBehaviour>())
+                        if (EngineLoop.FindMethod(target.GetType(), method) != null)
+                        {
+                            list.Add(Activator.CreateInstance(f.FieldType.GetGenericArguments()[0], target, method));
+                            return;
+                        }
+            }
+        }
+
+        // the node of the view named like a field, nearest first, in the component's own subtree
+        static Transform ViewNode(Transform root, string name)
+        {
+            var queue = new Queue<Transform>(root.children);
+            while (queue.Count > 0)
+            {
+                var t = queue.Dequeue();
+                if (t.gameObject.view && t.name == name) return t;
+                foreach (var c in t.children) queue.Enqueue(c);
+            }
+            return null;
+        }
+
+        static object Bound(Transform t, Type type) =>
+            type == typeof(GameObject) ? t.gameObject : type == typeof(Transform) ? t : (object)t.gameObject.GetComponent(type);
 
         internal static void FillFields(GameObject go, Component c)
         {
@@ -68,6 +154,17 @@ namespace UnityEngine
         {
             var ft = f.FieldType;
             if (ft == typeof(string)) { if (f.GetValue(c) == null) f.SetValue(c, ""); return; }
+            var node = IsObject(ft) || ft.IsArray || typeof(IList).IsAssignableFrom(ft) ? ViewNode(go.transform, f.Name) : null;
+            if (node != null && (IsObject(ft) || ((ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : null) is Type boundType && IsObject(boundType))))
+            {
+                // bound to the view's node: an array or list takes its children in order
+                if (IsObject(ft)) { f.SetValue(c, Bound(node, ft)); return; }
+                var elementType = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+                var items = node.children.Select(x => Bound(x, elementType)).ToList();
+                if (ft.IsArray) { var arr = Array.CreateInstance(elementType, items.Count); for (int i = 0; i < items.Count; i++) arr.SetValue(items[i], i); f.SetValue(c, arr); }
+                else { var list = (IList)Activator.CreateInstance(ft); items.ForEach(x => list.Add(x)); f.SetValue(c, list); }
+                return;
+            }
             if (ft.IsArray && IsObject(ft.GetElementType()) && (f.GetValue(c) as Array)?.Length > 0 != true)
             {
                 // an array of objects: ArrayLength blank children "1", "2"... under a blank child named after the field
