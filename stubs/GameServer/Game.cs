@@ -50,10 +50,13 @@ public partial class Game
         public CharDefaultInfo selected;
     }
 
-    /// <summary>The level a character starts at: 1, or the level a test set for its name before creating it.</summary>
+    /// <summary>The level a new character starts at unless a test set one for its name (--start-level, for trying level-gated jobs by hand).</summary>
+    public static uint StartLevelDefault = 1;
+
+    /// <summary>The level a character starts at: StartLevelDefault, or the level a test set for its name before creating it.</summary>
     public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, uint> LevelForTest = new System.Collections.Concurrent.ConcurrentDictionary<string, uint>();
 
-    static uint StartLevel(string nick) => nick != null && LevelForTest.TryGetValue(nick, out uint level) ? level : 1;
+    static uint StartLevel(string nick) => nick != null && LevelForTest.TryGetValue(nick, out uint level) ? level : StartLevelDefault;
 
     readonly int gamePort;
     readonly Dictionary<string, Account> accountsById = new Dictionary<string, Account>();
