@@ -14,21 +14,32 @@ namespace Example
         public static void Main(string[] args)
         {
             EngineLoop.RealTime = true;
-            LoadScene(args.Contains("tool") ? "CharacterTool" : "GameStart");
+            bool tool = args.Contains("tool");
+            LoadScene(tool ? "CharacterTool" : "GameStart");
             var input = new BlockingCollection<string>();
             new Thread(() => { string l; while ((l = Console.ReadLine()) != null) input.Add(l); input.CompleteAdding(); }) { IsBackground = true }.Start();
             while (!EngineLoop.QuitRequested && !input.IsCompleted)
             {
                 EngineLoop.Tick();
+                // the tool's scene loads the data once per process (CharacterTool.bStart), then is entered again to show its panel
+                if (tool && Singleton<AssetDownLoad>.instance.isLoad)
+                {
+                    tool = false;
+                    UnityEngine.SceneManagement.SceneManager.LoadScene("CharacterTool");
+                    EngineLoop.Tick();
+                    LoadScene("CharacterTool");
+                }
                 while (input.TryTake(out string line)) Console.Write(Run(line));
                 Thread.Sleep(15);
             }
         }
 
-        /// <summary>The first scene: one GameObject carrying the scene's start class.</summary>
+        /// <summary>A scene: one GameObject carrying the scene's start class, with the serialized fields the scene gave it.</summary>
         public static GameObject LoadScene(string startClass)
         {
-            return new GameObject(startClass, typeof(UIMgr).Assembly.GetType(startClass));
+            var go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(startClass, typeof(GameObject)));
+            go.name = startClass;
+            return go;
         }
 
         /// <summary>Runs one typed command and returns what it prints.</summary>

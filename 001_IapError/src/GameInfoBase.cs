@@ -608,7 +608,7 @@ public class GameInfoBase : MonoBehaviour
 		{
 			NpcControl npc = objParent.GetComponent<NpcControl>();
 
-			objParent.transform.parent = obj.transform;
+			obj.transform.parent = objParent.transform;
 			obj.transform.rotation = Quaternion.identity;
 			npc.InitData();
 			npc.SetAnimation(obj.GetComponent<Animation>());
