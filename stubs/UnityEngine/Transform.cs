@@ -1,4 +1,3 @@
-using System;
 // Stand-in for the Unity engine: Transform, the object tree with local and world placement.
 using System.Collections;
 using System.Collections.Generic;
@@ -18,7 +17,7 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, _parent) || destroyed) return;
-            if (p != null && p.IsChildOf(this)) { Debug.LogError("A transform cannot be parented to itself or its own child\n" + Environment.StackTrace); return; }
+            if (p != null && p.IsChildOf(this)) { Debug.LogError("A transform cannot be parented to itself or its own child"); return; }
             bool wasActive = gameObject.activeInHierarchy;
             Vector3 pos = position, scale = lossyScale; Quaternion rot = rotation;
             _parent?.children.Remove(this);
