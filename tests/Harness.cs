@@ -182,6 +182,30 @@ namespace Tests
             return WaitFor("go_btn_Portal/name: Town");
         }
 
+        /// <summary>In a client started paid: buys the premium store's 100 rubies through the in-app purchase and goes back from the store; returns the store's show with the rubies counted.</summary>
+        public string BuyRubies()
+        {
+            Click("InGameHudPanel/go_btn_Store");
+            string shown = WaitFor("StorePanel/label_Value/2: ");
+            int start = shown.IndexOf("StorePanel/label_Value/2: ") + "StorePanel/label_Value/2: ".Length;
+            int rubies = int.Parse(shown.Substring(start, shown.IndexOf('\n', start) - start).Trim(), System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
+            Click("StorePanel/MainTab/2");
+            WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
+            Click("PremGrid/0/BuyBtn");
+            WaitFor("InfoLabel: 100 Ruby");
+            Click("PopupPanel/Button/1");
+            shown = WaitFor("StorePanel/label_Value/2: " + (rubies + 100).ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
+            // the back button hides the purchase's toast first, then the store
+            foreach (string panel in new[] { "[ToastMessagePanel]", "[Store/StorePanel]" })
+            {
+                if (!Show().Contains(panel)) continue;
+                Send("click StorePanel/BackBtn");
+                for (var watch = Stopwatch.StartNew(); Show().Contains(panel); Thread.Sleep(200))
+                    if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException(panel + " stays:\n" + LastShow);
+            }
+            return shown;
+        }
+
         public string WaitForAny(params string[] texts)
         {
             var watch = Stopwatch.StartNew();

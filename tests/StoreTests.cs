@@ -40,6 +40,17 @@ namespace Tests
         }
 
         [Fact]
+        public void PaidInAppPurchaseGrantsTheRubies()
+        {
+            using (var client = Client.InTown(paid: true))
+            {
+                Assert.Contains("StorePanel/label_Value/2: 100", client.BuyRubies());
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("StorePanel/label_Value/2: 100");
+            }
+        }
+
+        [Fact]
         public void EllaBlessingIsBoughtWithGold()
         {
             using (var client = Client.InTown())

@@ -139,25 +139,6 @@ public partial class Game
             case MessageType.req_Ping:
                 yield return (MessageType.res_Pong, new ResPong());
                 break;
-            case MessageType.req_IAPIssueTID:
-            {
-                // A transaction id only; nothing is granted until a purchase is verified, and none is.
-                ulong id = nextPaymentId++;
-                yield return (MessageType.res_IAPIssueTID, new ResIAPIssueTID { nPaymentId = id, strTID = "TID_" + id + "_" + ((ReqIAPIssueTID)req).nStoreId });
-                break;
-            }
-            case MessageType.req_OneStoreCashPaymentTID:
-            {
-                ulong id = nextPaymentId++;
-                yield return (MessageType.res_OneStoreCashPaymentTID, new ResOneStoreCashPaymentTID { nPaymentId = id, strTID = "TID_" + id + "_" + ((ReqOneStoreCashPaymentTID)req).nStoreId });
-                break;
-            }
-            case MessageType.req_IAPVerify:
-            case MessageType.req_OneStoreCashPaymentVerify:
-            case MessageType.req_CashPayment:
-                // No purchase is ever paid here: verification fails and nothing is granted.
-                yield return Error(ReplyName(type), NetError.NotFoundReceipt);
-                break;
             default:
                 if (account == null && type.ToString().StartsWith("req_"))
                 {

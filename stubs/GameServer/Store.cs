@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using darkload_common_info;
 using Fun;
@@ -40,6 +41,30 @@ public partial class Game
         {
             case MessageType.req_BuyStoreItem:
                 return new[] { BuyStoreItem(account, (ReqBuyStoreItem)req) };
+            case MessageType.req_IAPIssueTID:
+            {
+                string tid = IssuePayment(account, ((ReqIAPIssueTID)req).nStoreId, out ulong id);
+                return new[] { ((MessageType, object))(MessageType.res_IAPIssueTID, new ResIAPIssueTID { nPaymentId = id, strTID = tid }) };
+            }
+            case MessageType.req_OneStoreCashPaymentTID:
+            {
+                string tid = IssuePayment(account, ((ReqOneStoreCashPaymentTID)req).nStoreId, out ulong id);
+                return new[] { ((MessageType, object))(MessageType.res_OneStoreCashPaymentTID, new ResOneStoreCashPaymentTID { nPaymentId = id, strTID = tid }) };
+            }
+            case MessageType.req_IAPVerify:
+            {
+                var r = (ReqIAPVerify)req;
+                return VerifyPayment(account, r.nPaymentId, r.strSignData, false, MessageType.res_IAPVerify, new ResIAPVerify { strTxid = r.strTxId });
+            }
+            case MessageType.req_OneStoreCashPaymentVerify:
+            {
+                // the second market's purchase answers "order json*signature*purchase token"
+                var r = (ReqOneStoreCashPaymentVerify)req;
+                return VerifyPayment(account, r.nPaymentId, r.strSignData.Split('*')[0], true, MessageType.res_OneStoreCashPaymentVerify, new ResOneStoreCashPaymentVerify { strTxid = r.strTxId });
+            }
+            case MessageType.req_CashPayment:
+                // carries an amount and no receipt: nothing to verify, nothing granted
+                return new[] { Error(type, NetError.NotFoundReceipt) };
             case MessageType.req_UseCoupon:
             {
                 // The stand-in knows no coupon rewards: each code is taken once per account and gives nothing.
@@ -66,17 +91,95 @@ public partial class Game
         }
     }
 
-    /// <summary>Takes the cost in gold (1), ruby (2) or dia (3) from the wallet and notes it in change; false when the wallet lacks it.</summary>
+    /// <summary>The wallet's and the change's field of a cost type (1 gold, 2 ruby, 3 dia ... 9 guild money: CostType's names).</summary>
+    static (PropertyInfo wallet, PropertyInfo change) MoneyField(int costType)
+    {
+        string name = "n" + (CostType)costType;
+        const BindingFlags f = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+        return (typeof(MoneyInfo).GetProperty(name, f), typeof(ChangeMoneyInfo).GetProperty(name, f));
+    }
+
+    /// <summary>Takes the cost in the cost type's money from the wallet and notes it in change; false when the wallet lacks it.</summary>
     bool Pay(Account account, int costType, long cost, ChangeMoneyInfo change)
     {
-        MoneyInfo m = Wallet(account);
-        switch (costType)
+        var (wallet, delta) = MoneyField(costType);
+        if (wallet == null || (uint)wallet.GetValue(Wallet(account)) < cost)
+            return false;
+        wallet.SetValue(Wallet(account), (uint)((uint)wallet.GetValue(Wallet(account)) - cost));
+        delta.SetValue(change, (int)delta.GetValue(change) - (int)cost);
+        return true;
+    }
+
+    /// <summary>Adds the amount of the cost type's money to the wallet and notes it in change.</summary>
+    void Earn(Account account, int costType, long amount, ChangeMoneyInfo change)
+    {
+        var (wallet, delta) = MoneyField(costType);
+        wallet.SetValue(Wallet(account), (uint)((uint)wallet.GetValue(Wallet(account)) + amount));
+        delta.SetValue(change, (int)delta.GetValue(change) + (int)amount);
+    }
+
+    /// <summary>In-app payments issued: payment id -> the account, its store row and the transaction id the purchase carries as its developer payload.</summary>
+    readonly Dictionary<ulong, (Account account, uint storeId, string tid)> payments = new Dictionary<ulong, (Account, uint, string)>();
+    readonly HashSet<ulong> verifiedPayments = new HashSet<ulong>();
+
+    /// <summary>A transaction id "paymentId_auid_storeId" for a store row: the client reads the store row from its third part, a retried verification the payment id from its first.</summary>
+    string IssuePayment(Account account, uint storeId, out ulong id)
+    {
+        id = nextPaymentId++;
+        string tid = id + "_" + account.auid + "_" + storeId;
+        payments[id] = (account, storeId, tid);
+        return tid;
+    }
+
+    /// <summary>
+    /// A paid purchase's order checked against the payment issued: this account's payment, not verified before, its developer payload the
+    /// transaction id, its product the store row's (the second market buys the store row's id); then the row's goods are granted.
+    /// </summary>
+    IEnumerable<(MessageType, object)> VerifyPayment(Account account, ulong paymentId, string orderJson, bool secondMarket, MessageType resType, object res)
+    {
+        if (!payments.TryGetValue(paymentId, out var p) || verifiedPayments.Contains(paymentId))
+            return new[] { Error(resType, NetError.NotFoundReceipt) };
+        JsonNode order;
+        try { order = JsonNode.Parse(orderJson); }
+        catch (System.Text.Json.JsonException) { return new[] { Error(resType, NetError.NotFoundReceipt) }; }
+        JsonNode row = Rows("Store_Data").FirstOrDefault(x => (uint)x["storeId_ui"] == p.storeId);
+        string product = secondMarket ? p.storeId.ToString() : (string)row?["googleProductId_c"];
+        if (p.account != account || row == null || (string)order?["developerPayload"] != p.tid || (string)order?["productId"] != product)
+            return new[] { Error(resType, NetError.ItsNotYourReceipt) };
+        verifiedPayments.Add(paymentId);
+        res.GetType().GetProperty("strTid").SetValue(res, p.tid);
+        return Grant(account, row).Prepend((resType, res));
+    }
+
+    const ushort PurchaseMail = 301;
+
+    /// <summary>A paid store row's goods: money (and the row's mileage) into the wallet, told by noti_ChangeMoney; other goods by mail.</summary>
+    List<(MessageType, object)> Grant(Account account, JsonNode row)
+    {
+        uint storeId = (uint)row["storeId_ui"];
+        var change = new ChangeMoneyInfo();
+        var replies = new List<(MessageType, object)>();
+        foreach (JsonNode g in Rows("Store_PackageData").Where(x => (uint)x["storeId_ui"] == storeId))
         {
-            case 1 when m.nGold >= cost: m.nGold -= (uint)cost; change.nGold -= (int)cost; return true;
-            case 2 when m.nRuby >= cost: m.nRuby -= (uint)cost; change.nRuby -= (int)cost; return true;
-            case 3 when m.nDia >= cost: m.nDia -= (uint)cost; change.nDia -= (int)cost; return true;
-            default: return false;
+            uint count = (uint)g["rewardValue_ui"] + (uint)g["bonusValue_ui"];
+            if ((int)g["itemType_b"] == (int)ItemType.Cost)
+            {
+                Earn(account, (int)g["itemGroup_b"], count, change);
+                continue;
+            }
+            var mail = new MailInfo
+            {
+                nMailid = nextMailId++, eTabType = MailTabType.TabType_ItemBox, nContentType = PurchaseMail, eSenderType = MailSenderType.SenderType_System,
+                eItemType = (ItemType)(int)g["itemType_b"], nItemGroup = (uint)g["itemGroup_b"], nItemId = (uint)g["itemLink_ui"], nItemCount = count, eStateType = MailStateType.Exist,
+                strRegDate = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), strExpireDate = System.DateTime.Now.AddDays(30).ToString("yyyy-MM-dd HH:mm:ss"),
+            };
+            Mailbox(account).Add(mail);
+            replies.Add((MessageType.noti_MailAdd, new NotiMailAdd { stMailInfo = mail }));
         }
+        if ((uint)row["mailage_ui"] > 0)
+            Earn(account, (int)CostType.Mileage, (uint)row["mailage_ui"], change);
+        replies.Insert(0, (MessageType.noti_ChangeMoney, new NotiChangeMoney { infoChangeMoney = change }));
+        return replies;
     }
 
     /// <summary>A store row bought with game money: the cost is taken from the wallet, the row's package items are given.</summary>
@@ -92,6 +195,8 @@ public partial class Game
         foreach (JsonNode p in Rows("Store_PackageData").Where(x => (uint)x["storeId_ui"] == r.nStoreId))
             res.listItem.Add(new IntergrationItemInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nCount = (int)((uint)p["rewardValue_ui"] * r.nCount) });
         res.listItem.ForEach(i => Give(account, i));
+        foreach (IntergrationItemInfo money in res.listItem.Where(i => i.eItemType == ItemType.Cost))
+            Earn(account, (int)money.nItemGroup, money.nCount, change);
         res.nCurrentWeight = Weight(BagOf(account));
         return (MessageType.res_BuyStoreItem, res);
     }
