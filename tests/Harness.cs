@@ -190,6 +190,7 @@ namespace Tests
             int start = shown.IndexOf("StorePanel/label_Value/2: ") + "StorePanel/label_Value/2: ".Length;
             int rubies = int.Parse(shown.Substring(start, shown.IndexOf('\n', start) - start).Trim(), System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
             Click("StorePanel/MainTab/2");
+            Click("StorePanel/SubTab/1");
             WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
             Click("PremGrid/0/BuyBtn");
             WaitFor("InfoLabel: 100 Ruby");

@@ -29,6 +29,7 @@ namespace Tests
                 client.Click("InGameHudPanel/go_btn_Store");
                 client.WaitFor("[Store/StorePanel]");
                 client.Click("StorePanel/MainTab/2");
+                client.Click("StorePanel/SubTab/1");
                 client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
                 client.Click("PremGrid/0/BuyBtn");
                 client.WaitFor("InfoLabel: 100 Ruby");
@@ -47,6 +48,42 @@ namespace Tests
                 Assert.Contains("StorePanel/label_Value/2: 100", client.BuyRubies());
                 client.Click("InGameHudPanel/go_btn_Store");
                 client.WaitFor("StorePanel/label_Value/2: 100");
+            }
+        }
+
+        [Fact]
+        public void ABuyWithoutRubiesLeadsToTheRubyShop()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("NormGrid/4/ItemName: Transformation potion");
+                client.Click("NormGrid/4");
+                client.WaitFor("label_EachCost_Value: 10");
+                client.Click("StorePanel/BuyBtn");
+                client.WaitFor("GoodsLackPanel/label_DirectMove: Ruby shop");
+                client.Click("GoodsLackPanel/go_btn_DirectMove");
+                Assert.Contains("label_Value/2: 0", client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby"));
+            }
+        }
+
+        [Fact]
+        public void ABuyWithoutGoldLeadsToTheGoldShop()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("NormGrid/0/ItemName: Health potion");
+                client.Click("StorePanel/PlusBtn/3");
+                client.WaitFor("label_TotalCost_Value: 1,000");
+                client.Click("StorePanel/BuyBtn");
+                client.WaitFor("[Store/PopupBuyPanel]");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("label_Value/1: 0");
+                client.Click("StorePanel/BuyBtn");
+                client.WaitFor("GoodsLackPanel/label_DirectMove: Gold shop");
+                client.Click("GoodsLackPanel/go_btn_DirectMove");
+                Assert.Contains("label_Value/1: 0", client.WaitFor("PremGrid/0/TitleLbl: 10,000 Gold"));
             }
         }
 
