@@ -25,7 +25,9 @@ namespace Tests
                 client.EnterInfiniteTower();
                 client.Click("InGameHudPanel/AutoButton");
                 client.WaitFor("MainTargetLbl: Wolf");
-                Assert.Contains("ResultPanel/VictoryLbl: Clear", client.WaitFor("[Result/ResultPanel]"));
+                string result = client.WaitFor("[Result/ResultPanel]");
+                Assert.Contains("ResultPanel/VictoryLbl: Clear", result);
+                Assert.Matches(@"label_LimitTimeVlaue: \d+s left", result);
                 client.Click("ResultPanel/OkBtn");
                 Assert.Contains("go_btn_Inven/name: Bag", client.WaitFor("go_btn_Portal/name: Portal"));
             }
@@ -87,7 +89,7 @@ namespace Tests
                 Assert.Contains("RemainHpLbl: 100%", ready);
                 Assert.Contains("CostValueLabel: 1,000", ready);
                 client.Click("WorldBossReadyPanel/ChannelEnterBtn");
-                Assert.Contains("label_State: Free", client.WaitFor("label_ChannelName: Channel 3"));
+                Assert.Contains("label_State: Normal", client.WaitFor("label_ChannelName: Channel 3"));
             }
         }
 
@@ -101,6 +103,7 @@ namespace Tests
                 string nick = System.Text.RegularExpressions.Regex.Match(board, @"RightNickNameLbl: (\S+)").Groups[1].Value;
                 Assert.Contains("LeftGrid/0/NickNameLbl: " + nick, board);
                 Assert.Contains("LeftGrid/0/LvLbl: Lv.30", board);
+                Assert.Contains("ExpPercentLbl: 0.00%", board);
             }
         }
 

@@ -10,7 +10,9 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
-                Assert.Contains("QuestQuickGrid/0/QuestCntLbl: 0/2", client.WaitFor("QuestQuickGrid/0/QuestTitleLbl: First Hunt"));
+                string hud = client.WaitFor("QuestQuickGrid/0/QuestTitleLbl: First Hunt");
+                Assert.Contains("QuestQuickGrid/0/QuestCntLbl: 0/2", hud);
+                Assert.Contains("QuestQuickGrid/0/QuestDescLbl: Hunt wolves", hud);
                 client.EnterInfiniteTower();
                 client.Click("InGameHudPanel/AutoButton");
                 client.WaitFor("[Result/ResultPanel]");

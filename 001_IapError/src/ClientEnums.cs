@@ -14,7 +14,7 @@ public enum GAME_MODE { NONE, OPENSTAGE, SINGLE, TOWN, ABYSS, ARENA, COLOSSEUM, 
 public enum eCostType { CASH = 0, GOLD = 1, RUBY = 2, DIA = 3, MITHRIL = 4, ACHIEVEMENT = 5, HONOR = 6, HOLYWATER = 7, KINGDOMSCOIN = 8, GUILDCOIN = 9, MILEAGE = 10, VIPPOINT = 11, DARKCOIN = 12, Dollar, Coin, Energy, FairyCoin, JJanTaewoong, Money, NormalGo, OnlyTicket = 99 }
 public enum UnitState { Idle = 1, Move = 2, Skill = 3, Dying = 4, Attack, AttackReady, MoveToAttack, MoveToSkill, MoveToNPC, Stun, Push, Return, Wander, Event, SavePosition, End }
 public enum eUnitType { None = 0, Enemy = 1, Npc = 2, Boss = 3, EliteEnemy, EventBox, Region_Boss, MAX, NPC = Npc, Self = None, Main = None, Pc = None, BlueTeam = None, MainChar = None, Player = None, Human = None, PC = None, PLAYER = None, Character = None, UT_USER = None, NORMAL = None }
-public enum eInvenTabType { All, Accessories, Equip, Etc, Weapon, Armor, NonEquip, MAX }
+public enum eInvenTabType { All, Equip, NonEquip, Weapon, Armor, Accessories, Etc, MAX }
 public enum eEquipSlotType { None = 0, NONE = 0, Weapon_Main = 1, Weapon_Sub = 2, Helmet = 3, Armor = 4, Pants = 5, Glove = 6, Cloak = 7, Shoes = 8, Necklace = 9, AccessoryNeckLess = 9, Ring = 10, Belt = 11, Earring = 12, Costume = 14, Max }
 public enum eEquipMountSlot { Empty = 0, Start = 0, Weapon = 1, SubWeapon = 2, Helmet = 3, Armor = 4, Pants = 5, Gloves = 6, Cloak = 7, Shoes = 8, Necklace = 9, Ring1 = 10, Ring2 = 11, Ring3 = 12, Ring4 = 13, Belt = 14, Earring1 = 15, Earring2 = 16, Costume = 17, MAX, NONE = Empty, eEquipSlot_Inventory = Empty }
 public enum eGUILDICON_TYPE { BACKGROUND, ICON }
@@ -48,7 +48,7 @@ public enum eETC_UnUsable { Alchemy_Material, EquipEnchantScroll, ETC, SkillEnch
 public enum eChatCheckMessage { Normal = 1, World = 2, Party = 4, Guild = 8, System = 16, Max = 32 }
 public enum eQuickMoveFirstValue { Inventory, Quest, Battle, Dungeon, EllaBless, Event, Exchange, Guild, Option, Pet, Portal, Production, Rank, Rune, Store, UpgradeClass }
 public enum ChattingMainTab { Normal, Whisper }
-public enum eTEXTID { TIME_MINITUE, EXCHANGE_HISTORY, EXCHANGE_HISTORY_ALL_ITEM_COUNT, EXCHANGE_HISTORY_EMPTY, EXCHANGE_HISTORY_GOODS, EXCHANGE_HISTORY_ITEM_NAME, EXCHANGE_HISTORY_TIME, EXCHANGE_INFO, EXCHANGE_SEARCH, EXHANGE_REGISTER, LIMIT_LEVEL, TIME_HOUR, TIME_SECOND, END }
+public enum eTEXTID { TIME_MINITUE = 70201, EXCHANGE_HISTORY = 9000201, EXCHANGE_HISTORY_ALL_ITEM_COUNT = 83030, EXCHANGE_HISTORY_EMPTY = 9000202, EXCHANGE_HISTORY_GOODS = 83056, EXCHANGE_HISTORY_ITEM_NAME = 83007, EXCHANGE_HISTORY_TIME = 83058, EXCHANGE_INFO = 9000203, EXCHANGE_SEARCH = 9000204, EXHANGE_REGISTER = 9000205, LIMIT_LEVEL = 83008, TIME_HOUR = 70200, TIME_SECOND = 70202, END = 9000206 }
 public enum eRECOMMENDPOPUP { BuyCount, Normal, PackagePopup, Banner }
 public enum SkillType { Attack = 1, Projecttile = 2, Buff = 3, Heal = 4, Provoke = 6, AddMp = 7 }
 public enum eGameTipType { Content, Image }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Game info of the infinite dungeon; IsWin is cleared by the end reply on a loss.
+/// Game info of the infinite dungeon; IsWin is cleared by the end reply on a loss, and the floor's playTime sets the limit.
 /// </summary>
 public class InfiniteDungeonGameinfo : GameInfoBase
 {
@@ -18,6 +18,7 @@ public class InfiniteDungeonGameinfo : GameInfoBase
     {
         base.InitDatas();
         IsWin = true;
+        GameInfoBase.LimitTime = System.DateTime.Now.AddSeconds(Immortal<LowDataMgr>.instance.GetInfinityData(InfiniteDungeonState.SelectStageIdx).playTime);
         Singleton<EventListner>.instance.RegisterListner("InfiniteDungeonEnd", OnDungeonEnd);
     }
 

@@ -173,7 +173,7 @@ public partial class Game
     {
         return new MyCharInfo
         {
-            nMySuid = 1, infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1 }, infoStatPVE = new CharStatInfo(), infoStatPVP = new CharStatInfo(),
+            nMySuid = 1, infoLevel = LevelInfo(account), infoStatPVE = new CharStatInfo(), infoStatPVP = new CharStatInfo(),
             infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
             infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
         };

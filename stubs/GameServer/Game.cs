@@ -55,6 +55,13 @@ public partial class Game
 
     static uint StartLevel(string nick) => nick != null && LevelForTest.TryGetValue(nick, out uint level) ? level : 1;
 
+    /// <summary>The character's level with the exp that level starts at (no exp is kept beyond the level).</summary>
+    static CharLvInfo LevelInfo(Account account)
+    {
+        uint lv = account.selected?.nLv ?? 1;
+        return new CharLvInfo { nLv = lv, nTotalExp = Rows("Character_Exp").Where(x => (uint)x["level_s"] == lv).Select(x => (ulong)x["totalExp_ul"]).FirstOrDefault() };
+    }
+
     readonly int gamePort;
     readonly Dictionary<string, Account> accountsById = new Dictionary<string, Account>();
     ulong nextAuid = 1, nextCuid = 1, nextPaymentId = 1;
@@ -235,7 +242,7 @@ public partial class Game
                 var r = (ReqEnterStage)req;
                 var me = new MyCharInfo
                 {
-                    nMySuid = 1, infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1 }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
+                    nMySuid = 1, infoLevel = LevelInfo(account), infoStatPVE = Stats(account), infoStatPVP = Stats(account),
                     infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
                     infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
                 };
