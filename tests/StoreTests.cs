@@ -88,6 +88,37 @@ namespace Tests
         }
 
         [Fact]
+        public void TheHudBuysHealthPotionsWithGold()
+        {
+            using (var client = Client.InTown())
+            {
+                client.WaitFor("PotionButton/1/Label: 0");
+                client.Click("InGameHudPanel/PurchasePotionBtn");
+                client.WaitFor("PotionButton/1/Label: 50");
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("StorePanel/label_Value/1: 500");
+            }
+        }
+
+        [Fact]
+        public void RubiesFromAPaidPurchaseBuyARubyRow()
+        {
+            using (var client = Client.InTown(paid: true))
+            {
+                client.BuyRubies();
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("NormGrid/4/ItemName: Transformation potion");
+                client.Click("NormGrid/4");
+                client.WaitFor("label_EachCost_Value: 10");
+                client.Click("StorePanel/BuyBtn");
+                client.WaitFor("[Store/PopupBuyPanel]");
+                client.Click("PopupBuyPanel/Button/1");
+                string shown = client.WaitFor("Grid_recvItemList/0/label_Name: Transformation potion");
+                Assert.Contains("label_Value/2: 90", shown);
+            }
+        }
+
+        [Fact]
         public void EllaBlessingIsBoughtWithGold()
         {
             using (var client = Client.InTown())
