@@ -49,8 +49,8 @@ namespace Tests
         readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         public string LastShow = "";
 
-        /// <summary>paid: the billing stand-in answers paid, set by the test's own start (PaidClient).</summary>
-        public Client(string account, bool paid = false)
+        /// <summary>paid: the billing stand-in answers paid, set by the test's own start (PaidClient); market: the client's GAME_MARKET setting.</summary>
+        public Client(string account, bool paid = false, string market = null)
         {
             int[] ports = Server.Ports;
             var info = new ProcessStartInfo("dotnet", paid ? Path.Combine(AppContext.BaseDirectory, "tests.dll") + " paid" : Path.Combine(AppContext.BaseDirectory, "example.dll"))
@@ -62,6 +62,7 @@ namespace Tests
             info.Environment["GAME_DATA_PORT"] = ports[2].ToString();
             info.Environment["GAME_DATA_DIR"] = dataDir;
             info.Environment["GAME_ACCOUNT_ID"] = account;
+            if (market != null) info.Environment["GAME_MARKET"] = market;
             process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
             process.ErrorDataReceived += (s, e) => { };
@@ -154,9 +155,9 @@ namespace Tests
         }
 
         /// <summary>A new client of a new account, logged in with a new character of the given level, in town.</summary>
-        public static Client InTown(uint level = 1, bool paid = false)
+        public static Client InTown(uint level = 1, bool paid = false, string market = null)
         {
-            var client = new Client("account-" + Guid.NewGuid().ToString("N"), paid);
+            var client = new Client("account-" + Guid.NewGuid().ToString("N"), paid, market);
             client.LogIn();
             string name = NewName();
             Game.LevelForTest[name] = level;

@@ -52,6 +52,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ThePaidPurchaseGoesThroughTheOtherMarket()
+        {
+            using (var client = Client.InTown(paid: true, market: "onestore"))
+            {
+                string shown = client.BuyRubies();
+                Assert.Contains("StorePanel/label_Value/2: 100", shown);
+                Assert.DoesNotContain("[ToastMessagePanel]", shown); // the first market's verification toasts, this one's does not
+            }
+        }
+
+        [Fact]
         public void ABuyWithoutRubiesLeadsToTheRubyShop()
         {
             using (var client = Client.InTown())

@@ -24,6 +24,12 @@ public class Auth : Singleton<Auth>
     public static ushort AuthPort { get { return ushort.Parse(Setting("GAME_AUTH_PORT", "18080")); } }
     public static ushort DataPort { get { return ushort.Parse(Setting("GAME_DATA_PORT", "18082")); } }
 
+    /// <summary>
+    /// The store market the purchases go through (GameDefine.MaketType): environment variable
+    /// GAME_MARKET, "google" (default) or "onestore".
+    /// </summary>
+    public static eMaketType Market { get { return (eMaketType)Enum.Parse(typeof(eMaketType), Setting("GAME_MARKET", "google"), true); } }
+
     static string Setting(string name, string fallback)
     {
         string value = Environment.GetEnvironmentVariable(name);

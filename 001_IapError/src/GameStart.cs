@@ -9,6 +9,7 @@ public class GameStart : MonoBehaviour
 {
 	void Awake()
 	{
+		GameDefine.MaketType = Auth.Market;
 		Immortal<MClient>.instance.InitClient(Auth.AuthPort);
 		Immortal<SceneManagerCustom>.instance._StartLoadingPanel = UIMgr.Open("StartLoadingPanel").GetComponent<StartLoadingPanel>();
 	}
