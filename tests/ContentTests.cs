@@ -56,6 +56,23 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBackKeyInTownOffersToQuitAndQuittingEndsTheGame()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Send("key Escape");
+                client.WaitFor("[GameExitPanel]");
+                client.Click("GameExitPanel/Button2");
+                client.Send("wait 2");
+                Assert.DoesNotContain("[GameExitPanel]", client.Show());
+                client.Send("key Escape");
+                client.WaitFor("[GameExitPanel]");
+                client.Click("GameExitPanel/Button1");
+                Assert.True(client.WaitForExit(10));
+            }
+        }
+
+        [Fact]
         public void ExchangeIsRefusedBelowTheTradeLevel()
         {
             using (var client = Client.InTown())

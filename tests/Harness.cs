@@ -72,6 +72,9 @@ namespace Tests
 
         public void Send(string command) => process.StandardInput.WriteLine(command);
 
+        /// <summary>Whether the program ends within the time.</summary>
+        public bool WaitForExit(int seconds) => process.WaitForExit(seconds * 1000);
+
         /// <summary>The open panels with their labels, as `show` prints them.</summary>
         public string Show()
         {
