@@ -66,7 +66,7 @@ namespace Example
             return "commands: click <path>, type <path> <text> (then Enter), key <name>, show, wait <frames>, quit\n";
         }
 
-        /// <summary>The panels open now, each with the text of its active labels (path from the panel: text).</summary>
+        /// <summary>The panels open now, each with the text of its active labels (path from the panel: text), and the web pages shown.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
@@ -77,6 +77,9 @@ namespace Example
                     if (!string.IsNullOrEmpty(label.text))
                         sb.AppendLine("  " + PathOf(label.transform, panel.transform) + ": " + label.text);
             }
+            foreach (UniWebView view in UnityEngine.Object.FindObjectsOfType<UniWebView>())
+                if (view.shown)
+                    sb.AppendLine("[UniWebView] " + view.url);
             return sb.AppendLine("-- end of show").ToString();
         }
 

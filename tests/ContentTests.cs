@@ -56,6 +56,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheInquiryPageOpensForTheCharacterAndCloses()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Option");
+                client.WaitFor("[OptionPanel]");
+                client.Click("OptionPanel/InquireBtn");
+                string page = client.WaitFor("[UniWebView] http://");
+                Assert.Matches(@"\[UniWebView\] \S*\?member_id=\d+&auth_key=\w+&character_name=P\d+&game_version=1\.0\.0&server_idx=1", page);
+                client.Send("key Return");
+                client.Send("wait 2");
+                Assert.DoesNotContain("[UniWebView]", client.Show());
+            }
+        }
+
+        [Fact]
         public void TheBackKeyInTownOffersToQuitAndQuittingEndsTheGame()
         {
             using (var client = Client.InTown())
