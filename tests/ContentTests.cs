@@ -56,6 +56,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AutoBattleSettingsHoldOnlyWhenSaved()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/AutoSetBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 80%");
+                client.Click("AutoBattlePanel/MinusBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 70%");
+                client.Click("AutoBattlePanel/CloseBtn");
+                client.Click("InGameHudPanel/AutoSetBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 80%");
+                client.Click("AutoBattlePanel/MinusBtn");
+                client.Click("AutoBattlePanel/MinusBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 60%");
+                client.Click("AutoBattlePanel/SaveBtn");
+                client.Send("wait 2");
+                Assert.DoesNotContain("[AutoBattlePanel]", client.WaitFor("[ToastMessagePanel]"));
+                client.Click("InGameHudPanel/AutoSetBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 60%");
+            }
+        }
+
+        [Fact]
         public void TheInquiryPageOpensForTheCharacterAndCloses()
         {
             using (var client = Client.InTown())
