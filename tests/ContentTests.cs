@@ -56,6 +56,62 @@ namespace Tests
         }
 
         [Fact]
+        public void AutoBattleSettingsHoldOnlyWhenSaved()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/AutoSetBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 80%");
+                client.Click("AutoBattlePanel/MinusBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 70%");
+                client.Click("AutoBattlePanel/CloseBtn");
+                client.Click("InGameHudPanel/AutoSetBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 80%");
+                client.Click("AutoBattlePanel/MinusBtn");
+                client.Click("AutoBattlePanel/MinusBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 60%");
+                client.Click("AutoBattlePanel/SaveBtn");
+                client.Send("wait 2");
+                Assert.DoesNotContain("[AutoBattlePanel]", client.WaitFor("[ToastMessagePanel]"));
+                client.Click("InGameHudPanel/AutoSetBtn");
+                client.WaitFor("AutoBattlePanel/AutoPosionLbl: 60%");
+            }
+        }
+
+        [Fact]
+        public void TheInquiryPageOpensForTheCharacterAndCloses()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Option");
+                client.WaitFor("[OptionPanel]");
+                client.Click("OptionPanel/InquireBtn");
+                string page = client.WaitFor("[UniWebView] http://");
+                Assert.Matches(@"\[UniWebView\] \S*\?member_id=\d+&auth_key=\w+&character_name=P\d+&game_version=1\.0\.0&server_idx=1", page);
+                client.Send("key Return");
+                client.Send("wait 2");
+                Assert.DoesNotContain("[UniWebView]", client.Show());
+            }
+        }
+
+        [Fact]
+        public void TheBackKeyInTownOffersToQuitAndQuittingEndsTheGame()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Send("key Escape");
+                client.WaitFor("[GameExitPanel]");
+                client.Click("GameExitPanel/Button2");
+                client.Send("wait 2");
+                Assert.DoesNotContain("[GameExitPanel]", client.Show());
+                client.Send("key Escape");
+                client.WaitFor("[GameExitPanel]");
+                client.Click("GameExitPanel/Button1");
+                Assert.True(client.WaitForExit(10));
+            }
+        }
+
+        [Fact]
         public void ExchangeIsRefusedBelowTheTradeLevel()
         {
             using (var client = Client.InTown())

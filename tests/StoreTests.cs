@@ -52,6 +52,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ThePaidPurchaseGoesThroughTheOtherMarket()
+        {
+            using (var client = Client.InTown(paid: true, market: "onestore"))
+            {
+                string shown = client.BuyRubies();
+                Assert.Contains("StorePanel/label_Value/2: 100", shown);
+                Assert.DoesNotContain("[ToastMessagePanel]", shown); // the first market's verification toasts, this one's does not
+            }
+        }
+
+        [Fact]
         public void ABuyWithoutRubiesLeadsToTheRubyShop()
         {
             using (var client = Client.InTown())
@@ -84,6 +95,37 @@ namespace Tests
                 client.WaitFor("GoodsLackPanel/label_DirectMove: Gold shop");
                 client.Click("GoodsLackPanel/go_btn_DirectMove");
                 Assert.Contains("label_Value/1: 0", client.WaitFor("PremGrid/0/TitleLbl: 10,000 Gold"));
+            }
+        }
+
+        [Fact]
+        public void TheHudBuysHealthPotionsWithGold()
+        {
+            using (var client = Client.InTown())
+            {
+                client.WaitFor("PotionButton/1/Label: 0");
+                client.Click("InGameHudPanel/PurchasePotionBtn");
+                client.WaitFor("PotionButton/1/Label: 50");
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("StorePanel/label_Value/1: 500");
+            }
+        }
+
+        [Fact]
+        public void RubiesFromAPaidPurchaseBuyARubyRow()
+        {
+            using (var client = Client.InTown(paid: true))
+            {
+                client.BuyRubies();
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("NormGrid/4/ItemName: Transformation potion");
+                client.Click("NormGrid/4");
+                client.WaitFor("label_EachCost_Value: 10");
+                client.Click("StorePanel/BuyBtn");
+                client.WaitFor("[Store/PopupBuyPanel]");
+                client.Click("PopupBuyPanel/Button/1");
+                string shown = client.WaitFor("Grid_recvItemList/0/label_Name: Transformation potion");
+                Assert.Contains("label_Value/2: 90", shown);
             }
         }
 
