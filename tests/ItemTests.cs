@@ -62,6 +62,84 @@ namespace Tests
         }
 
         [Fact]
+        public void TheHudPotionButtonsCountTheBagsPotions()
+        {
+            using (var client = Client.InTown())
+            {
+                Assert.Contains("PotionButton/PotionButton_1/Label: 0", client.WaitFor("PotionButton/PotionButton_0/Label: 20"));
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("m_InfoGroup/1/invenGrid/0");
+                client.WaitFor(Detail + "label_Name: Health potion");
+                client.Click(Detail + "btn_Use");
+                client.WaitFor("invenGrid/0/label_Count: 19");
+                client.Click("AdministerPanel/prev");
+                client.WaitFor("PotionButton/PotionButton_0/Label: 19");
+                client.Click("InGameHudPanel/PotionButton/PotionButton_1");
+                client.WaitFor("ToastMessagePanel/infoLabel: 포션이 부족합니다");
+            }
+        }
+
+        [Fact]
+        public void TheStartCoatIsTakenOffAndPutOnAgain()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("label_Def: 10");
+                client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
+                client.WaitFor("DetailPanelPref(Clone)/label_Name: Coat");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Def: 0");
+                client.Click("m_InfoGroup/1/invenGrid/0");
+                client.WaitFor(Detail + "label_Name: Coat");
+                client.Click(Detail + "btn_Equip");
+                client.WaitFor("label_Def: 10");
+            }
+        }
+
+        [Fact]
+        public void AnEmptiedWeaponSlotOffersTheBagInsteadOfTheOldSword()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("label_Atk: 10");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.WaitFor("DetailPanelPref(Clone)/label_Name: Sword");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Atk: 0");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                Assert.DoesNotContain("DetailPanelPref(Clone)/label_Name", client.WaitFor("[MiniInventory/MiniInventoryPanel]"));
+            }
+        }
+
+        [Fact]
+        public void TheSwordAndTheCoatAreExtractedTogetherForTheirMithril()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("label_Atk: 10");
+                foreach (var (slot, stat) in new[] { ("1", "label_Atk: 0"), ("4", "label_Def: 0") })
+                {
+                    client.Click("goEquipSlot/" + slot + "/exampleInventorySlotPref(Clone)");
+                    client.WaitFor("DetailPanelPref(Clone)/label_Name");
+                    client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                    client.WaitFor(stat);
+                }
+                client.Click("m_mainTab/4");
+                client.WaitFor("m_InfoGroup/5/label_HaveAssetValue: 0");
+                client.Click("m_InfoGroup/1/invenGrid/0");
+                client.Click("m_InfoGroup/1/invenGrid/1");
+                client.WaitFor("m_InfoGroup/5/label_GetCostValue: 30");
+                client.Click("m_InfoGroup/5/btn_Extraction");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                Assert.Contains("m_InfoGroup/5/label_GetCostValue: 0", client.WaitFor("m_InfoGroup/5/label_HaveAssetValue: 30"));
+            }
+        }
+
+        [Fact]
         public void APotionIsSoldForItsTablePrice()
         {
             using (var client = Client.InTown())
@@ -155,6 +233,42 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AtLevelThirtyTheSlotsTheLevelOpensAreOpenedFree()
+        {
+            using (var client = Client.InTown(30))
+            {
+                client.Click("InGameHudPanel/go_QuickSlotArray/7");
+                string shown = client.WaitFor("[Production/Production_QuickSlot]");
+                Assert.DoesNotContain("[PopupPanel]", shown);
+            }
+        }
+
+        [Fact]
+        public void ALockedQuickSlotIsOpenedWithBoughtRubies()
+        {
+            using (var client = Client.InTown(1, paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("[Store/StorePanel]");
+                client.Click("StorePanel/MainTab/2");
+                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
+                client.Click("PremGrid/0/BuyBtn");
+                client.WaitFor("InfoLabel: 100 Ruby");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_Value/2: 100");
+                client.Click("StorePanel/BackBtn");
+                client.Click("StorePanel/BackBtn");
+                client.Click("InGameHudPanel/go_QuickSlotArray/6");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/2");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.Click("InGameHudPanel/go_QuickSlotArray/6");
+                client.WaitFor("[Production/Production_QuickSlot]");
+            }
+        }
+
         /// <summary>Buys one of the named shop item with gold, opens the bag and clicks the item there; returns the show with its detail open.</summary>
         static string BuyAndPick(Client client, string name)
         {
@@ -183,6 +297,22 @@ namespace Tests
                 int items = Regex.Matches(BuyAndPick(client, "Potion recipe"), @"invenGrid/\d+/label_Count").Count;
                 client.Click(Detail + "btn_Use");
                 Assert.Equal(items - 1, Regex.Matches(client.WaitFor("infoLabel: The recipe was learned."), @"invenGrid/\d+/label_Count").Count);
+            }
+        }
+
+        [Fact]
+        public void AQuestScrollIsReadAndItsQuestOpensOnTheScrollTab()
+        {
+            using (var client = Client.InTown())
+            {
+                BuyAndPick(client, "Quest scroll");
+                client.Click(Detail + "btn_Use");
+                client.WaitFor("[PopupThreeBtnPanel]");
+                client.Click("PopupThreeBtnPanel/Button/1");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                string quest = client.WaitFor("QuestPanel/LeftGrid/0/NameLbl: Daily Hunt");
+                Assert.Contains("QuestPanel/RightQuestCntLbl: Wolves       0/3", quest);
             }
         }
 

@@ -1075,9 +1075,9 @@ public class AdministerPanel : UIBasePanel
                 miniInvenPanel.Close();
             }
 
-            // MAX, meaning no particular slot, and Weapon both open the equip tab view. The other
-            // slots pass false.
-            bool bEquipTabClick = (eMountSlot == eEquipMountSlot.MAX || eMountSlot == eEquipMountSlot.Weapon)
+            // Empty, an unequip's slot, and Weapon refresh every slot. The other slots refresh
+            // only their own.
+            bool bEquipTabClick = (eMountSlot == eEquipMountSlot.Empty || eMountSlot == eEquipMountSlot.Weapon)
                                     ? true : false;
             userinfoPanel.setEquipInfo(bEquipTabClick, eMountSlot);
             userinfoPanel.setUserInfo(true);
@@ -1349,9 +1349,7 @@ public class AdministerPanel : UIBasePanel
                 }
             case AdministerMainTab.Extraction:
                 {
-					// Extraction takes only weapon-slot equipment. Any other item is deselected
-					// and refused, whatever its selection state.
-					if( Comp.InData.EquipData.eSlot != eEquipMountSlot.Weapon )
+					if( Comp.InData.EquipData.eSlot != eEquipMountSlot.Empty )
 					{
 						Immortal<UIMgr>.instance.ShowToastMessagePanel( Immortal<LowDataMgr>.instance.GetLocale(20001u).title );
 						inventoryPanel.SetInvenSlotSelect_Equip( Comp.InData.Iuid, false );

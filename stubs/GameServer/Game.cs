@@ -224,6 +224,7 @@ public partial class Game
                 res.listEquipItem.AddRange(BagOf(account).equips);
                 var attended = Attendance(account).ToList();
                 res.listOtherItem.AddRange(BagOf(account).others);
+                res.listQuickSlot.AddRange(QuickSlots(account));
                 res.listQuestInfo.AddRange(Quests(account));
                 res.nCurrentWeight = Weight(BagOf(account));
                 res.nExchangeCurCount = ExchangeCount(account);

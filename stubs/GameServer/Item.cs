@@ -16,6 +16,9 @@ public partial class Game
     }
 
     readonly Dictionary<Account, Bag> bags = new Dictionary<Account, Bag>();
+    readonly Dictionary<Account, SortedDictionary<uint, uint>> quickSlots = new Dictionary<Account, SortedDictionary<uint, uint>>();
+    readonly Dictionary<Account, QuestScrollDailyInfo> scrollIssues = new Dictionary<Account, QuestScrollDailyInfo>();
+    const int QuestScrollGroup = 13;
     ulong nextIuid = 1;
 
     /// <summary>The account's items, starting with the equipment and items Character_BaseProvide gives its first character's class.</summary>
@@ -210,14 +213,47 @@ public partial class Game
             }
             case MessageType.req_QuickSlotAdd:
             {
+                // A slot the character's level has reached opens free; a slot above it costs its rubies.
                 uint slot = ((ReqQuickSlotAdd)req).nSlotNum;
                 JsonNode row = Rows("AddSlotData_Data").FirstOrDefault(x => (uint)x["slotNumber_b"] == slot);
                 var change = new ChangeMoneyInfo();
-                if (row == null)
+                if (row == null || QuickSlotsOf(account).ContainsKey(slot))
                     return new[] { Error(type, NetError.WrongData) };
-                if ((uint)row["slotOpenValue_ui"] > 0 && !Pay(account, 2, (uint)row["slotOpenValue_ui"], change))
+                if ((account.selected?.nLv ?? 1) < (uint)row["slotOpenLv_us"] && !Pay(account, 2, (uint)row["slotOpenValue_ui"], change))
                     return new[] { Error(type, NetError.NotEnoughMoney) };
+                QuickSlotsOf(account)[slot] = 0;
                 return new[] { ((MessageType, object))(MessageType.res_QuickSlotAdd, new ResQuickSlotAdd { infoQuickSlot = new QuickSlotInfo { nSlotNum = slot }, infoChangeMoney = change }) };
+            }
+            case MessageType.req_QuickSlotItemUpdate:
+            {
+                QuickSlotInfo info = ((ReqQuickSlotItemUpdate)req).infoQuickSlot;
+                if (info == null || !QuickSlotsOf(account).ContainsKey(info.nSlotNum))
+                    return new[] { Error(type, NetError.WrongData) };
+                QuickSlotsOf(account)[info.nSlotNum] = info.nItemId;
+                return new[] { ((MessageType, object))(MessageType.res_QuickSlotItemUpdate, new ResQuickSlotItemUpdate { infoQuickSlot = new QuickSlotInfo { nSlotNum = info.nSlotNum, nItemId = info.nItemId } }) };
+            }
+            case MessageType.req_UseQuestScroll:
+            {
+                // The scroll is taken and gives the scroll quest of its kind (daily, three-day, billing: scrollType 1-3).
+                var r = (ReqUseQuestScroll)req;
+                JsonNode quest = Rows("Quest_ScrollQuest").FirstOrDefault(x => (int)x["scrollType_b"] == (int)r.eQuestScrollType - (int)QuestScrollType.A_FREE_QUTEST + 1);
+                if (quest == null || (int)ItemRow(r.nItemId)["itemGroup_b"] != QuestScrollGroup)
+                    return new[] { Error(type, NetError.WrongData) };
+                if (Count(bag, r.nItemId) < 1)
+                    return new[] { Error(type, NetError.NotEnoughItemCount) };
+                Take(bag, r.nItemId, 1);
+                QuestScrollDailyInfo issued = ScrollIssuesOf(account);
+                if (r.eQuestScrollType == QuestScrollType.A_FREE_QUTEST)
+                    issued.nQuestScrollFreeIssuedCnt++;
+                else
+                    issued.nQuestScrollChargedIssuedCnt++;
+                return new[] { ((MessageType, object))(MessageType.res_UseQuestScroll, new ResUseQuestScroll { nQuestId = (uint)quest["questId_ui"], nItemId = r.nItemId, nUseCount = 1, nGoalCount = (uint)quest["flagValue02_ui"],
+                    infoToDayIssuedQuest = new QuestScrollDailyInfo { nQuestScrollFreeIssuedCnt = issued.nQuestScrollFreeIssuedCnt, nQuestScrollChargedIssuedCnt = issued.nQuestScrollChargedIssuedCnt } }) };
+            }
+            case MessageType.req_OtherItemCountRefresh:
+            {
+                uint id = ((ReqOtherItemCountRefresh)req).nItemId;
+                return new[] { ((MessageType, object))(MessageType.res_OtherItemCountRefresh, new ResOtherItemCountRefresh { nItemId = id, nInvenCount = (uint)Count(bag, id) }) };
             }
             case MessageType.req_UseMakeDesign:
             {
@@ -243,6 +279,23 @@ public partial class Game
             default:
                 return null;
         }
+    }
+
+    /// <summary>The account's open quick slots, each with the item id registered in it (0: none).</summary>
+    SortedDictionary<uint, uint> QuickSlotsOf(Account account)
+    {
+        if (!quickSlots.TryGetValue(account, out var slots))
+            quickSlots[account] = slots = new SortedDictionary<uint, uint>();
+        return slots;
+    }
+
+    IEnumerable<QuickSlotInfo> QuickSlots(Account account) => QuickSlotsOf(account).Select(s => new QuickSlotInfo { nSlotNum = s.Key, nItemId = s.Value });
+
+    QuestScrollDailyInfo ScrollIssuesOf(Account account)
+    {
+        if (!scrollIssues.TryGetValue(account, out var issued))
+            scrollIssues[account] = issued = new QuestScrollDailyInfo();
+        return issued;
     }
 
     static void Take(Bag bag, uint itemId, int n)
