@@ -29,7 +29,7 @@ namespace Tests
                 Assert.Contains("infoLabel: The guild " + name + " is founded.", home);
                 Assert.Contains("Guild/Guildpanel/label_Value/1: 500", home);
                 Assert.Contains("label_GuildMemeberCntValue: (1 / 30)", home);
-                Assert.Contains("Grid_MemberList/0/label_Lv: Lv.20", home);
+                Assert.Contains("Grid_MemberList/0/go_Center/label_Lv: Lv.20", home);
             }
         }
 
@@ -59,7 +59,7 @@ namespace Tests
             {
                 OpenDetail(client, name);
                 client.Click("GuildDetailPanel/goTabBtns/2");
-                client.WaitFor("GuildDetailPanel/Grid_MemberList/0/label_NickName: Founder");
+                client.WaitFor("GuildDetailPanel/Grid_MemberList/0/go_Center/label_NickName: Founder");
                 client.Click("Guild/GuildDetailPanel/go_BtnApply");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
@@ -96,8 +96,8 @@ namespace Tests
             if (fromTown) client.Click("InGameHudPanel/go_btn_Guild");
             client.WaitFor("label_btn_Intro_Join: Join a guild");
             client.Click("btn_Intro_Join");
-            string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("label_GuildName: " + name), @"grid_GuildList/(\d+)/label_GuildName: " + name + "\n").Groups[1].Value;
-            client.Click("grid_GuildList/" + row + "/goBtn_Detail");
+            string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("label_GuildName: " + name), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + name + "\n").Groups[1].Value;
+            client.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
             client.WaitFor("GuildDetailPanel/label_GuildName: " + name);
         }
 

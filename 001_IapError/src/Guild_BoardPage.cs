@@ -321,7 +321,7 @@ public class Guild_BoardPage : MonoBehaviour
                 StringBuilder strValue = new StringBuilder();
                 for (int i = 0; i < list_Board.Count; i++)
                     strValue.AppendFormat("{0}-", list_Board[i].nNoticeId);
-                PlayerPrefs.SetString("strKey", strValue.ToString());
+                PlayerPrefs.SetString(key, strValue.ToString());
                 // Clears the board's new-post dot on the main tab once the list has loaded.
                 Singleton<EventListner>.instance.TriggerEvent("SetMainTabDot", eGUILDPAGESTATE.Main_Board, false);
             }

@@ -38,7 +38,10 @@ public partial class Game
     {
         lock (this)
             if (session.account != null && online.TryGetValue(session.account, out Session s) && s == session)
+            {
                 online.Remove(session.account);
+                GuildConnection(session.account.selected, false);
+            }
     }
 
     public class Account
@@ -178,6 +181,7 @@ public partial class Game
             case MessageType.req_CharList:
             {
                 var res = new ResCharList();
+                account.chars.ForEach(c => c.infoGuildSmall = GuildSmall(c));
                 res.listChar.AddRange(account.chars);
                 yield return (MessageType.res_CharList, res);
                 break;
@@ -228,6 +232,7 @@ public partial class Game
                 res.nCurrentWeight = Weight(BagOf(account));
                 res.nExchangeCurCount = ExchangeCount(account);
                 res.nExchangeMaxCount = ExchangeMax(account);
+                res.infoGuildLoginUser = GuildConnection(account.selected, true);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
                     yield return noti;
@@ -240,7 +245,7 @@ public partial class Game
                 {
                     nMySuid = 1, infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1 }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
                     infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
-                    infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
+                    infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = GuildSmall(account.selected),
                 };
                 yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me });
                 break;

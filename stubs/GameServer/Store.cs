@@ -66,7 +66,7 @@ public partial class Game
         }
     }
 
-    /// <summary>Takes the cost in gold (1), ruby (2) or dia (3) from the wallet and notes it in change; false when the wallet lacks it.</summary>
+    /// <summary>Takes the cost in gold (1), ruby (2), dia (3) or guild coin (9) from the wallet and notes it in change; false when the wallet lacks it.</summary>
     bool Pay(Account account, int costType, long cost, ChangeMoneyInfo change)
     {
         MoneyInfo m = Wallet(account);
@@ -75,6 +75,7 @@ public partial class Game
             case 1 when m.nGold >= cost: m.nGold -= (uint)cost; change.nGold -= (int)cost; return true;
             case 2 when m.nRuby >= cost: m.nRuby -= (uint)cost; change.nRuby -= (int)cost; return true;
             case 3 when m.nDia >= cost: m.nDia -= (uint)cost; change.nDia -= (int)cost; return true;
+            case 9 when m.nGuildMoney >= cost: m.nGuildMoney -= (uint)cost; change.nGuildMoney -= (int)cost; return true;
             default: return false;
         }
     }
