@@ -39,13 +39,13 @@ namespace Tests
             using (var client = Client.InTown(20))
             {
                 Found(client, "G" + Client.NewName());
-                client.Click("infoPage/go_Btn_EditNotice");
+                client.Click("INFO/go_Btn_EditNotice");
                 client.WaitFor("[UIInputPanel]");
                 client.Type("UIInputPanel/_uiInput", "Welcome");
                 client.Click("UIInputPanel/Button/2");
                 Assert.Contains("label_GuildNoticeValue: Welcome", client.WaitFor("InfoLabel: The guild notice is changed."));
                 client.Click("PopupPanel/Button/1");
-                client.Click("infoPage/go_Btn_Attend");
+                client.Click("INFO/go_Btn_Attend");
                 Assert.Contains("label_Info_CurrentValue: 1 / 1", client.WaitFor("[Guild/GuildAttendPopup]"));
             }
         }
