@@ -29,7 +29,7 @@ namespace Tests
                 Assert.Contains("infoLabel: The guild " + name + " is founded.", home);
                 Assert.Contains("Guild/Guildpanel/label_Value/1: 500", home);
                 Assert.Contains("label_GuildMemeberCntValue: (1 / 30)", home);
-                Assert.Contains("Grid_MemberList/0/label_Lv: Lv.20", home);
+                Assert.Contains("Grid_MemberList/0/go_Center/label_Lv: Lv.20", home);
             }
         }
 
@@ -39,13 +39,13 @@ namespace Tests
             using (var client = Client.InTown(20))
             {
                 Found(client, "G" + Client.NewName());
-                client.Click("infoPage/go_Btn_EditNotice");
+                client.Click("INFO/go_Btn_EditNotice");
                 client.WaitFor("[UIInputPanel]");
                 client.Type("UIInputPanel/_uiInput", "Welcome");
                 client.Click("UIInputPanel/Button/2");
                 Assert.Contains("label_GuildNoticeValue: Welcome", client.WaitFor("InfoLabel: The guild notice is changed."));
                 client.Click("PopupPanel/Button/1");
-                client.Click("infoPage/go_Btn_Attend");
+                client.Click("INFO/go_Btn_Attend");
                 Assert.Contains("label_Info_CurrentValue: 1 / 1", client.WaitFor("[Guild/GuildAttendPopup]"));
             }
         }
@@ -59,7 +59,7 @@ namespace Tests
             {
                 OpenDetail(client, name);
                 client.Click("GuildDetailPanel/goTabBtns/2");
-                client.WaitFor("GuildDetailPanel/Grid_MemberList/0/label_NickName: Founder");
+                client.WaitFor("GuildDetailPanel/Grid_MemberList/0/go_Center/label_NickName: Founder");
                 client.Click("Guild/GuildDetailPanel/go_BtnApply");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
@@ -96,8 +96,8 @@ namespace Tests
             if (fromTown) client.Click("InGameHudPanel/go_btn_Guild");
             client.WaitFor("label_btn_Intro_Join: Join a guild");
             client.Click("btn_Intro_Join");
-            string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("label_GuildName: " + name), @"grid_GuildList/(\d+)/label_GuildName: " + name + "\n").Groups[1].Value;
-            client.Click("grid_GuildList/" + row + "/goBtn_Detail");
+            string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("label_GuildName: " + name), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + name + "\n").Groups[1].Value;
+            client.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
             client.WaitFor("GuildDetailPanel/label_GuildName: " + name);
         }
 
