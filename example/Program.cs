@@ -66,11 +66,13 @@ namespace Example
             return "commands: click <path>, type <path> <text> (then Enter), key <name>, show, wait <frames>, quit\n";
         }
 
-        /// <summary>The panels open now, each with the text of its active labels (path from the panel: text).</summary>
+        /// <summary>The panels open now (and the tutorial guide and the prologue's bar, which stand outside them), each with the text of its active labels (path from the panel: text).</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
-            foreach (UIBasePanel panel in UnityEngine.Object.FindObjectsOfType<UIBasePanel>())
+            var panels = UnityEngine.Object.FindObjectsOfType<UIBasePanel>().Cast<MonoBehaviour>()
+                .Concat(UnityEngine.Object.FindObjectsOfType<TutorialPanel>()).Concat(UnityEngine.Object.FindObjectsOfType<PrologueGamePanel>());
+            foreach (MonoBehaviour panel in panels)
             {
                 sb.AppendLine("[" + panel.name + "]");
                 foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())

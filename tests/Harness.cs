@@ -153,16 +153,30 @@ namespace Tests
             return LastShow;
         }
 
-        /// <summary>A new client of a new account, logged in with a new character of the given level, in town.</summary>
+        /// <summary>A new client of a new account, logged in with a new character of the given level, started past the prologue, in town with the town's first guide read.</summary>
         public static Client InTown(uint level = 1, bool paid = false)
         {
             var client = new Client("account-" + Guid.NewGuid().ToString("N"), paid);
             client.LogIn();
             string name = NewName();
             Game.LevelForTest[name] = level;
+            Game.PastPrologueForTest[name] = true;
             client.CreateCharacter(name);
             client.EnterTown();
+            client.WaitFor("DescLbl: This is the town.");
+            client.ReadGuide();
             return client;
+        }
+
+        /// <summary>Touches the tutorial guide until its lines are read; returns the show after it.</summary>
+        public string ReadGuide()
+        {
+            while (Show().Contains("NpcMessageBase/DescLbl: "))
+            {
+                Send("click TutorialPanel(Clone)/BlockSprite");
+                Thread.Sleep(300);
+            }
+            return LastShow;
         }
 
         /// <summary>A few frames later the text is still there: the show then has the labels the same frames fill.</summary>

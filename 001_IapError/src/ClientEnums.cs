@@ -85,7 +85,7 @@ public enum eTierType { GRADE, TIER }
 public enum eExchangeRegisterType { Exchange_Bundle = 1, Exchange_Division = 2 }
 public enum GrowItemGroupT { ACC, ENCHANT, GEM }
 public enum UnitEvent { Idle, Move }
-public enum eJobType { Default, Knight, Mage }
+public enum eJobType { Default = 2000, Knight = 1000, Mage = 3000 }
 public enum ePlatform { AOS }
 public enum eRecommendPopupType { Banner, List, Normal }
 public enum eResultcode { RC_IAP_ONESTORE_BILLING_ALREADY_PROCESSED_PURCHASE, RC_IAP_ONESTORE_BILLING_WRONG_TID }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene state of the title and login screen (GO_LOGIN): loads the login scene and opens
-/// LoginPanel. GameEnter is false from here until the player leaves for the game.
+/// Scene state of the title and login screen (GO_LOGIN): clears the panels left open, loads the
+/// login scene and opens LoginPanel. GameEnter is false from here until the player leaves for the game.
 /// </summary>
 public class LoginState : SceneStateBase
 {
@@ -13,6 +13,8 @@ public class LoginState : SceneStateBase
         GameEnter = false;
         SceneName = "Login";
         base.OnEnter(callback);
+        // The UI root outlives scenes: the panels of the session left behind go with it.
+        UIMgr.ClearAll();
 
         LoadLevelAsync(SceneName);
     }

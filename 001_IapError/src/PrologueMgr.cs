@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// The prologue of a new character: its chapters (1 to 18, tutorial ids 80001000 + chapter), the
-/// chapter's quest and the local combat (no server) while it runs.
+/// The prologue of a new character: its chapters (1 to 18, tutorial ids 80001000 + chapter; 0
+/// before the first), the chapter's quest and the local combat (no server) while it runs.
 /// </summary>
 public class PrologueMgr : Immortal<PrologueMgr>
 {
@@ -13,7 +13,7 @@ public class PrologueMgr : Immortal<PrologueMgr>
 
     public uint QuestId;
 
-    int chapter = 1;
+    int chapter = 0;
 
     public static bool PrologueActive()
     {
@@ -39,7 +39,7 @@ public class PrologueMgr : Immortal<PrologueMgr>
 
     public void Clear()
     {
-        chapter = 1;
+        chapter = 0;
         QuestId = 0;
     }
 

@@ -14,7 +14,6 @@ using quarotor;
 public partial class Game
 {
     const uint TownStageId = 7001000;
-    const uint PrologueTutorialId = 80001018;
 
     public class Session
     {
@@ -62,7 +61,7 @@ public partial class Game
     readonly Dictionary<string, Account> accountsById = new Dictionary<string, Account>();
     ulong nextAuid = 1, nextCuid = 1, nextPaymentId = 1;
 
-    public Game(int gamePort) { this.gamePort = gamePort; }
+    public Game(int gamePort) { this.gamePort = gamePort; running = this; }
 
     public List<FunMessage> Handle(Session session, FunMessage msg)
     {
@@ -130,9 +129,7 @@ public partial class Game
                     yield return Error(MessageType.res_Login, NetError.NotMatchingAuthKey);
                 else
                 {
-                    if (session.send != null)
-                        online[session.account] = session;
-                    yield return (MessageType.res_Login, new ResLogin { nWaitingCount = 0 });
+                    yield return (MessageType.res_Login, new ResLogin { nWaitingCount = LogIn(session) });
                 }
                 break;
             }
@@ -219,7 +216,8 @@ public partial class Game
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
                 };
                 account.selected = account.chars.First(c => c.nCuid == r.nCuid);
-                res.listCompleteTutorial.Add(PrologueTutorialId);
+                res.listCompleteTutorial.AddRange(Tutorials(account.selected));
+                res.listSkillPassive.AddRange(PassiveSkills(account));
                 res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
                 var attended = Attendance(account).ToList();
@@ -254,7 +252,8 @@ public partial class Game
             }
             default:
                 IEnumerable<(MessageType, object)> replies = ItemReply(account, type, req) ?? StoreReply(account, type, req) ?? SocialReply(account, type, req)
-                    ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? DungeonReply(account, type, req);
+                    ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? DungeonReply(account, type, req)
+                    ?? CharacterReply(account, type, req);
                 if (replies != null)
                 {
                     foreach (var reply in replies)

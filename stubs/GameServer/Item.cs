@@ -318,7 +318,7 @@ public partial class Game
 
     static HpMpInfo HpMp() => new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 };
 
-    /// <summary>Attack and defence: the sums of the mounted equipment's rows and their enchant rows; max weight: the class's row.</summary>
+    /// <summary>Attack and defence: the sums of the mounted equipment's rows and their enchant rows, and the passive skills; max weight: the class's row; max hp and mp as HpMp.</summary>
     CharStatInfo Stats(Account account)
     {
         List<EquipItemInfo> worn = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).ToList();
@@ -326,6 +326,6 @@ public partial class Game
             .Where(x => (uint)x["enchantId_ui"] == (uint)EquipRow(e.nItemId)["callEnchantIdx_ui"] && (uint)x["enchantValue_ui"] == e.nEnchant))).ToList();
         uint cid = account.selected?.nCid ?? account.chars.Select(c => c.nCid).FirstOrDefault();
         float weight = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
-        return new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight };
+        return WithPassives(account, new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight, fHp = HpMp().nMaxHp, fMp = HpMp().nMaxMp });
     }
 }

@@ -13,7 +13,7 @@ public static class Program
     /// <summary>The data tables folder the game reads its store rows from.</summary>
     public static string DataDir;
 
-    /// <summary>Arguments: --auth-port N --game-port N --data-port N --data-dir PATH --start-level N (all optional).</summary>
+    /// <summary>Arguments: --auth-port N --game-port N --data-port N --data-dir PATH --start-level N --login-queue N (all optional).</summary>
     public static void Main(string[] args)
     {
         int authPort = 18080, gamePort = 18081, dataPort = 18082;
@@ -27,11 +27,15 @@ public static class Program
                 case "--data-port": dataPort = int.Parse(args[i + 1]); break;
                 case "--data-dir": dataDir = args[i + 1]; break;
                 case "--start-level": Game.StartLevelDefault = uint.Parse(args[i + 1]); break;
+                case "--login-queue": Game.LoginQueueDefault = uint.Parse(args[i + 1]); break;
                 default: throw new ArgumentException("unknown argument " + args[i]);
             }
         }
         DataDir = dataDir = Path.GetFullPath(dataDir ?? FindDataDir());
         var game = new Game(gamePort);
+        // players online when the stand-in stops are dropped with the exit notice
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => game.DropAll();
+        Console.CancelKeyPress += (s, e) => game.DropAll();
 
         var tcp = new TcpListener(IPAddress.Loopback, gamePort);
         tcp.Start();

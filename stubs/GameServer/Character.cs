@@ -1,0 +1,219 @@
+// Stand-in for the game's servers: the replies about the account and its characters (login queue, forced logout, tutorials, passive skills, class, awakening, pets, profiles).
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using darkload_common_info;
+using Fun;
+using landario;
+using quarotor;
+
+public partial class Game
+{
+    /// <summary>The places in the login queue each log-in starts at (--login-queue, for trying the queue by hand).</summary>
+    public static uint LoginQueueDefault = 0;
+
+    /// <summary>The place in the login queue a test set for an account id; StartLevelDefault's like for the queue.</summary>
+    public static readonly ConcurrentDictionary<string, uint> LoginQueueForTest = new ConcurrentDictionary<string, uint>();
+
+    /// <summary>Names of characters a test starts past the prologue (its chapters recorded as cleared).</summary>
+    public static readonly ConcurrentDictionary<string, bool> PastPrologueForTest = new ConcurrentDictionary<string, bool>();
+
+    const uint FirstPrologueChapter = 80001001, LastPrologueChapter = 80001018, TutorialQuestType = 7;
+
+    /// <summary>The running game: the one a test's call reaches.</summary>
+    static Game running;
+
+    /// <summary>The tutorials each character has cleared, by character id.</summary>
+    readonly Dictionary<ulong, List<uint>> tutorials = new Dictionary<ulong, List<uint>>();
+
+    List<uint> Tutorials(CharDefaultInfo c)
+    {
+        List<uint> list;
+        if (!tutorials.TryGetValue(c.nCuid, out list))
+        {
+            tutorials[c.nCuid] = list = new List<uint>();
+            if (PastPrologueForTest.ContainsKey(c.strNick ?? ""))
+                for (uint id = FirstPrologueChapter; id <= LastPrologueChapter; id++)
+                    list.Add(id);
+        }
+        return list;
+    }
+
+    /// <summary>A log-in on a game connection: a second one on the same account drops the first with a notice; a queue place counts down by pushes, one a second.</summary>
+    uint LogIn(Session session)
+    {
+        Session old;
+        if (online.TryGetValue(session.account, out old) && old != session)
+        {
+            online.Remove(session.account);
+            old.send(FunapiMessage.CreateFunMessage(new NotiDuplicateLogin(), MessageType.noti_DuplicateLogin));
+        }
+        if (session.send != null)
+            online[session.account] = session;
+        uint queue = LoginQueueForTest.TryGetValue(session.account.id ?? "", out uint q) ? q : LoginQueueDefault;
+        if (queue > 0 && session.send != null)
+            Task.Run(async () =>
+            {
+                for (uint left = queue; left > 0;)
+                {
+                    await Task.Delay(1000);
+                    lock (this)
+                        session.send(FunapiMessage.CreateFunMessage(new NotiWaitingCountRefresh { nWaitingCount = --left }, MessageType.noti_WaitingCountRefresh));
+                }
+            });
+        return queue;
+    }
+
+    /// <summary>The server drops the account's player: its connection gets the exit notice (a server check) and no more replies.</summary>
+    void Drop(Account account)
+    {
+        Session s;
+        if (online.TryGetValue(account, out s))
+        {
+            online.Remove(account);
+            s.send(FunapiMessage.CreateFunMessage(new NotiExitServer { eType = ServerExitType.Exit_ServerCheck }, MessageType.noti_ExitServer));
+        }
+    }
+
+    /// <summary>Every player online is dropped (the stand-in stops).</summary>
+    public void DropAll()
+    {
+        lock (this)
+            foreach (Account a in online.Keys.ToList())
+                try { Drop(a); } catch (Exception) { }
+    }
+
+    /// <summary>A test's call: the server drops the player of this account id.</summary>
+    public static void DropForTest(string accountId)
+    {
+        lock (running)
+            foreach (Account a in running.online.Keys.Where(a => a.id == accountId).ToList())
+                running.Drop(a);
+    }
+
+    /// <summary>The replies to a request about the account and its characters, or null where another area answers.</summary>
+    IEnumerable<(MessageType, object)> CharacterReply(Account account, MessageType type, object req)
+    {
+        switch (type)
+        {
+            case MessageType.req_TutorialComplete:
+                return new[] { TutorialComplete(account, ((ReqTutorialComplete)req).nTutorialId) };
+            case MessageType.req_UpgradeSkillPassiveLv:
+                return new[] { UpgradePassive(account, ((ReqUpgradeSkillPassiveLv)req).nSkillPassiveId) };
+            case MessageType.req_UpgradeClass:
+                return UpgradeClass(account, ((ReqUpgradeClass)req).nUpgradeClassId);
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>A tutorial recorded as cleared, with its reward: the Quest_QuestData row of the same id (its exp and Quest_QuestReward items); a tutorial cleared before gives nothing again.</summary>
+    (MessageType, object) TutorialComplete(Account account, uint id)
+    {
+        List<uint> done = Tutorials(account.selected);
+        var res = new ResTutorialComplete { nTutorialId = id };
+        if (done.Contains(id))
+            return (MessageType.res_TutorialComplete, res);
+        done.Add(id);
+        JsonNode row = Rows("Quest_QuestData").FirstOrDefault(x => (uint)x["questId_ui"] == id && (int)x["questType_b"] == TutorialQuestType);
+        if (row != null)
+        {
+            res.nAddExp = (uint)row["rewardExp_ui"];
+            foreach (JsonNode p in Rows("Quest_QuestReward").Where(x => (uint)x["rewardIndex_ui"] == (uint)row["rewardItem_ui"]))
+                res.listRewardItem.Add(Give(account, new MailInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nItemCount = (uint)p["rewardValue_ui"] }));
+        }
+        res.nCurrentWeight = (uint)Weight(BagOf(account));
+        return (MessageType.res_TutorialComplete, res);
+    }
+
+    const uint ClassChangeFlag = 2;
+
+    /// <summary>A base class (its id a multiple of 1000) becomes one of its own upgrades (a Character_BaseData row of the same thousand) from the config's ClassUpgradeLevel; the class-change quests (flag type 2) are done.</summary>
+    IEnumerable<(MessageType, object)> UpgradeClass(Account account, uint classId)
+    {
+        CharDefaultInfo c = account.selected;
+        if (c.nCid % 1000 != 0 || classId / 1000 != c.nCid / 1000 || classId == c.nCid || !Rows("Character_BaseData").Any(x => (uint)x["classId_ui"] == classId))
+        {
+            yield return Error(MessageType.res_UpgradeClass, NetError.WrongData);
+            yield break;
+        }
+        if (c.nLv < Config("ClassUpgradeLevel"))
+        {
+            yield return Error(MessageType.res_UpgradeClass, NetError.LevelCheckFail);
+            yield break;
+        }
+        c.nCid = classId;
+        var res = new ResUpgradeClass { nUpgradeClassId = classId, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() };
+        res.listSkill.AddRange(Skills(account));
+        yield return (MessageType.res_UpgradeClass, res);
+        var noti = new NotiUpdateQuest();
+        foreach (QuestInfo q in Quests(account).Where(q => q.nCurrentCount < q.nGoalCount && Rows("Quest_QuestData").Any(r => (uint)r["questId_ui"] == q.nQuestId && (uint)r["flagType_us"] == ClassChangeFlag)))
+        {
+            q.nCurrentCount = q.nGoalCount;
+            noti.listNewQuestInfo.Add(q);
+        }
+        if (noti.listNewQuestInfo.Count > 0)
+            yield return (MessageType.noti_UpdateQuest, noti);
+    }
+
+    /// <summary>Each character's passive skill levels by SkillTables_OptionPassive index.</summary>
+    readonly Dictionary<ulong, Dictionary<uint, uint>> passiveLevels = new Dictionary<ulong, Dictionary<uint, uint>>();
+
+    Dictionary<uint, uint> Passives(CharDefaultInfo c) => passiveLevels.TryGetValue(c.nCuid, out var d) ? d : passiveLevels[c.nCuid] = new Dictionary<uint, uint>();
+
+    IEnumerable<SkillPassiveInfo> PassiveSkills(Account account) => Passives(account.selected).Select(p => new SkillPassiveInfo { nSkillPassiveId = p.Key, nLv = p.Value });
+
+    /// <summary>The stats with the passive skills added: each learnt passive adds its level's factor times its rate to attack (type 1) or defence (type 2).</summary>
+    CharStatInfo WithPassives(Account account, CharStatInfo stat)
+    {
+        if (account.selected == null)
+            return stat;
+        foreach (var p in Passives(account.selected))
+        {
+            JsonNode row = Rows("SkillTables_OptionPassive").First(x => (uint)x["passiveIndex_ui"] == p.Key);
+            JsonNode cost = PassiveCost((uint)row["passiveGroup_ui"], p.Value);
+            float add = (uint)cost["levelupFactorVal_b"] * (uint)row["factorRate_ui"];
+            if ((uint)row["passiveType_ui"] == 1)
+                stat.fAtk += add;
+            else if ((uint)row["passiveType_ui"] == 2)
+                stat.fDef += add;
+        }
+        return stat;
+    }
+
+    static JsonNode PassiveCost(uint group, uint level) => Rows("SkillTables_PassiveCostTable").FirstOrDefault(x => (uint)x["passiveGroup_b"] == group && (uint)x["passiveIndex_b"] == level);
+
+    /// <summary>One level more of a passive skill, paid with the cost its group's SkillTables_PassiveCostTable row gives for the new level.</summary>
+    (MessageType, object) UpgradePassive(Account account, uint id)
+    {
+        JsonNode row = Rows("SkillTables_OptionPassive").FirstOrDefault(x => (uint)x["passiveIndex_ui"] == id);
+        Dictionary<uint, uint> levels = Passives(account.selected);
+        uint lv = levels.GetValueOrDefault(id);
+        if (row == null || lv >= (uint)row["maxLevel_ui"])
+            return Error(MessageType.res_UpgradeSkillPassiveLv, NetError.WrongData);
+        JsonNode cost = PassiveCost((uint)row["passiveGroup_ui"], lv + 1);
+        var change = new ChangeMoneyInfo();
+        if (!PayOther(account, (int)cost["levelupCostType_b"], (uint)cost["levelupCostValue_ui"], change))
+            return Error(MessageType.res_UpgradeSkillPassiveLv, NetError.NotEnoughMoney);
+        levels[id] = lv + 1;
+        return (MessageType.res_UpgradeSkillPassiveLv, new ResUpgradeSkillPassiveLv { nSkillPassiveId = id, nSkillPassiveLevel = lv + 1, infoChangeMoney = change, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() });
+    }
+
+    /// <summary>Takes a cost in a currency other than gold, ruby and dia (honor 6, achievement 5, holy water 7, kingdom coin 8, guild coin 9) and notes it in change; false when the wallet lacks it.</summary>
+    bool PayOther(Account account, int costType, uint cost, ChangeMoneyInfo change)
+    {
+        string name = costType switch { 5 => "Achievement", 6 => "Honor", 7 => "HolyWater", 8 => "KingdomsCoin", 9 => "GuildMoney", _ => null };
+        if (name == null)
+            return Pay(account, costType, cost, change);
+        var have = typeof(MoneyInfo).GetProperty("n" + name);
+        MoneyInfo m = Wallet(account);
+        if ((uint)have.GetValue(m) < cost)
+            return false;
+        have.SetValue(m, (uint)have.GetValue(m) - cost);
+        typeof(ChangeMoneyInfo).GetProperty("n" + name).SetValue(change, -(int)cost);
+        return true;
+    }
+}
