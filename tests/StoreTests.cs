@@ -103,9 +103,9 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
-                client.WaitFor("PotionButton/1/Label: 0");
+                client.WaitFor("PotionButton/PotionButton_0/Label: 20");
                 client.Click("InGameHudPanel/PurchasePotionBtn");
-                client.WaitFor("PotionButton/1/Label: 50");
+                client.WaitFor("PotionButton/PotionButton_0/Label: 70");
                 client.Click("InGameHudPanel/go_btn_Store");
                 client.WaitFor("StorePanel/label_Value/1: 500");
             }
