@@ -1,3 +1,4 @@
+using landario;
 using Xunit;
 
 namespace Tests
@@ -12,9 +13,8 @@ namespace Tests
             {
                 client.Click("InGameHudPanel/go_btn_ChatGroup");
                 client.WaitFor("[Chatting/ChattingPanel]");
-                client.Type("ChattingPanel/InputMessage", "hello");
-                client.Click("ChattingPanel/sendBtn");
-                Assert.Contains("m_chatGrid/0/label_Name: P", client.WaitFor("m_chatGrid/0/label_Message: hello"));
+                Say(client, "hello");
+                Assert.Contains("m_chatGrid/0/Center/label_Name: P", client.WaitFor("m_chatGrid/0/Center/label_Message: hello"));
             }
         }
 
@@ -33,16 +33,33 @@ namespace Tests
 
         static string Name(Client client) => client.Show().Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
 
+        /// <summary>Shows until the text is gone (30 s), and returns that show.</summary>
+        static string WaitGone(Client c, string text)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (c.Show().Contains(text) && watch.Elapsed.TotalSeconds < 30)
+                System.Threading.Thread.Sleep(200);
+            Assert.DoesNotContain(text, c.LastShow);
+            return c.LastShow;
+        }
+
+        /// <summary>In the open chat panel: the normal send type (the second button; a new character starts on world), then the line, sent as Enter does.</summary>
+        static void Say(Client c, string text)
+        {
+            c.Click("ChattingPanel/goSendType");
+            c.Click("ChattingPanel/goChattingSendType/2");
+            c.Type("ChattingPanel/InputMessage", text);
+        }
+
         /// <summary>b says hello in town chat; a opens the menu on b's line.</summary>
         static void OpenMenuOn(Client a, Client b, string bName)
         {
             b.Click("InGameHudPanel/go_btn_ChatGroup");
             b.WaitFor("[Chatting/ChattingPanel]");
-            b.Type("ChattingPanel/InputMessage", "hello");
-            b.Click("ChattingPanel/sendBtn");
+            Say(b, "hello");
             a.Click("InGameHudPanel/go_btn_ChatGroup");
-            a.WaitFor("m_chatGrid/0/label_Name: " + bName);
-            a.Click("m_chatGrid/0/label_Name");
+            a.WaitFor("m_chatGrid/0/Center/label_Name: " + bName);
+            a.Click("m_chatGrid/0/Center/label_Name");
             a.WaitFor("[Minimap/PlayerMenu]");
         }
 
@@ -63,14 +80,14 @@ namespace Tests
                 string aName = Name(a), bName = Name(b);
                 OpenMenuOn(a, b, bName);
                 a.Click("PlayerMenu/go_btn_PersonChat");
-                a.WaitFor("PersonGrid/0/NickNameLbl: " + bName);
+                a.WaitFor("PersonGrid/0/Center/NickNameLbl: " + bName);
+                // a's send type is still world, with no world lines: a whisper goes all the same
                 a.Type("ChattingPanel/InputMessage", "psst");
-                a.Click("ChattingPanel/sendBtn");
-                a.WaitFor("m_chatGrid/0/label_Message: psst");
+                a.WaitFor("m_chatGrid/0/Center/label_Message: psst");
                 b.Click("ChattingPanel/goTabBtns/2");
-                b.WaitFor("PersonGrid/0/NickNameLbl: " + aName);
+                b.WaitFor("PersonGrid/0/Center/NickNameLbl: " + aName);
                 b.Click("ChattingPanel/PersonGrid/0");
-                Assert.Contains("m_chatGrid/0/label_Name: " + aName, b.WaitFor("m_chatGrid/0/label_Message: psst"));
+                Assert.Contains("m_chatGrid/0/Center/label_Name: " + aName, b.WaitFor("m_chatGrid/0/Center/label_Message: psst"));
             }
         }
 
@@ -83,18 +100,13 @@ namespace Tests
                 string bName = Name(b);
                 OpenMenuOn(a, b, bName);
                 a.Click("PlayerMenu/go_btn_PersonChat");
-                a.WaitFor("PersonGrid/0/NickNameLbl: " + bName);
+                a.WaitFor("PersonGrid/0/Center/NickNameLbl: " + bName);
                 a.Type("ChattingPanel/InputMessage", "psst");
-                a.Click("ChattingPanel/sendBtn");
-                a.WaitFor("m_chatGrid/0/label_Message: psst");
+                a.WaitFor("m_chatGrid/0/Center/label_Message: psst");
                 a.Click("ChattingPanel/ExitBtn");
                 a.WaitFor("[PopupPanel]");
                 a.Click("PopupPanel/Button/1");
-                System.Threading.Thread.Sleep(1000);
-                // the placeholder rows keep their labels when the panel hides a row's Center, so the room's end shows as no one left to whisper to
-                a.Type("ChattingPanel/InputMessage", "again");
-                a.Click("ChattingPanel/sendBtn");
-                a.WaitFor("ToastMessagePanel/infoLabel: Choose whom to whisper to.");
+                Assert.DoesNotContain("label_Message: psst", WaitGone(a, "NickNameLbl: " + bName));
             }
         }
 
@@ -110,7 +122,6 @@ namespace Tests
                 a.WaitFor("ToastMessagePanel/infoLabel: The player was blocked.");
                 System.Threading.Thread.Sleep(2500);
                 b.Type("ChattingPanel/InputMessage", "again");
-                b.Click("ChattingPanel/sendBtn");
                 b.WaitFor("label_Message: again");
                 System.Threading.Thread.Sleep(2000);
                 Assert.DoesNotContain("label_Message: again", a.Show());
@@ -161,11 +172,7 @@ namespace Tests
                 b.Click("PartyManagePanel/go_btn_PartyOut");
                 b.WaitFor("ToastMessagePanel/infoLabel: You left the party.");
                 Assert.DoesNotContain("UnitSlot/1/label_Name", b.Show());
-                var watch = System.Diagnostics.Stopwatch.StartNew();
-                while (a.Show().Contains("UnitSlot/2/label_Name: " + bName) && watch.Elapsed.TotalSeconds < 30)
-                    System.Threading.Thread.Sleep(200);
-                Assert.Contains("UnitSlot/1/label_Name: " + aName, a.LastShow);
-                Assert.DoesNotContain("UnitSlot/2/label_Name: " + bName, a.LastShow);
+                Assert.Contains("UnitSlot/1/label_Name: " + aName, WaitGone(a, "UnitSlot/2/label_Name: " + bName));
             }
         }
     
@@ -173,15 +180,50 @@ namespace Tests
         /// <summary>a leads a party; b finds it in the party search and asks to join.</summary>
         static void AskToJoin(Client a, Client b, string aName, string bName)
         {
+            CreateParty(a, aName);
+            ApplyTo(b, aName);
+            b.WaitFor("ToastMessagePanel/infoLabel: Your request to join is sent.");
+            a.WaitFor("PartyJoinApplyPanel/grid/0/go_Center/label_Name: " + bName);
+        }
+
+        static void CreateParty(Client a, string aName)
+        {
             a.Click("PartyGroup(Clone)/go_PartyBtn");
             a.Click("PartyMenu/go_btn_Create");
             a.WaitFor("UnitSlot/1/label_Name: " + aName);
+        }
+
+        /// <summary>b finds a's party in the party search and asks to join.</summary>
+        static void ApplyTo(Client b, string aName)
+        {
             b.Click("PartyGroup(Clone)/go_PartyBtn");
             b.Click("PartyMenu/go_btn_Search");
             string row = b.WaitFor("PartyList/1/Center/nickname: " + aName).Split("/PartyList/1/Center/nickname: " + aName)[0].Split('/')[^1];
             b.Click("PartySearchContentGroup/" + row + "/SignupBtn");
-            b.WaitFor("ToastMessagePanel/infoLabel: Your request to join is sent.");
-            a.WaitFor("PartyJoinApplyPanel/grid/0/label_Name: " + bName);
+        }
+
+        /// <summary>a leads, b is the second member.</summary>
+        static void PartyOfTwo(Client a, Client b, string aName, string bName)
+        {
+            AskToJoin(a, b, aName, bName);
+            a.Click("PartyJoinApplyPanel/grid/0/go_Center/go_btn_Apply");
+            a.WaitFor("UnitSlot/2/label_Name: " + bName);
+            a.Click("PartyJoinApplyPanel/go_Close");
+        }
+
+        /// <summary>From town, the party panel with its member slots.</summary>
+        static void OpenManage(Client c)
+        {
+            c.Click("PartyGroup(Clone)/go_PartyBtn");
+            c.WaitFor("[PartyGroup/PartyManagePanel]");
+        }
+
+        /// <summary>In the party panel, the menu on the member of the slot.</summary>
+        static void MemberMenu(Client c, int slot, string name)
+        {
+            c.WaitFor("member_" + slot + "/Active/label_Name: " + name);
+            c.Click("PartyManagePanel/partyMemberGroup/member_" + slot + "/Active");
+            c.WaitFor("PartyMemberMenu/label_PlayerName: Lv.1 " + name);
         }
 
         [Fact]
@@ -192,7 +234,7 @@ namespace Tests
             {
                 string aName = Name(a), bName = Name(b);
                 AskToJoin(a, b, aName, bName);
-                a.Click("PartyJoinApplyPanel/grid/0/go_btn_Apply");
+                a.Click("PartyJoinApplyPanel/grid/0/go_Center/go_btn_Apply");
                 Assert.Contains("UnitSlot/1/label_Name: " + aName, b.WaitFor("UnitSlot/2/label_Name: " + bName));
                 a.WaitFor("UnitSlot/2/label_Name: " + bName);
             }
@@ -206,7 +248,7 @@ namespace Tests
             {
                 string aName = Name(a), bName = Name(b);
                 AskToJoin(a, b, aName, bName);
-                a.Click("PartyJoinApplyPanel/grid/0/go_btn_Reject");
+                a.Click("PartyJoinApplyPanel/grid/0/go_Center/go_btn_Reject");
                 Assert.DoesNotContain("UnitSlot/1/label_Name", b.WaitFor("ToastMessagePanel/infoLabel: The party leader declined your request."));
                 Assert.DoesNotContain("UnitSlot/2/label_Name", a.Show());
             }
@@ -219,9 +261,9 @@ namespace Tests
             {
                 client.Click("InGameHudPanel/go_btn_ChatGroup");
                 client.WaitFor("[Chatting/ChattingPanel]");
-                client.Click("ChattingPanel/goChattingSendType/4");
+                client.Click("ChattingPanel/goSendType");
+                client.Click("ChattingPanel/goChattingSendType/1");
                 client.Type("ChattingPanel/InputMessage", "hi all");
-                client.Click("ChattingPanel/sendBtn");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
                 Assert.Contains("label_World_RemainCnt: 10", client.WaitFor("InfoLabel: You can send 10 world chat lines."));
@@ -229,6 +271,159 @@ namespace Tests
                 client.Click("ChattingPanel/sendBtn");
                 client.WaitFor("label_Message: hi all");
                 client.WaitFor("label_World_RemainCnt: 9");
+            }
+        }
+
+        static void SearchWhisper(Client a, string name)
+        {
+            a.Type("ChattingWhisperPanel/InputSearch", name);
+            a.Click("ChattingWhisperPanel/SearchBtn");
+        }
+
+        [Fact]
+        public void WhisperSearchOffersAnotherPlayerButNotAnUnknownNameOrOneself()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                a.Click("InGameHudPanel/go_btn_ChatGroup");
+                a.Click("ChattingPanel/goTabBtns/2");
+                a.Click("ChattingPanel/SearchBtn");
+                a.WaitFor("[Chatting/ChattingWhisperPanel]");
+                SearchWhisper(a, bName);
+                a.WaitFor("ChattingWhisperPanel/Grid/0/Center/NickNameLbl: " + bName);
+                SearchWhisper(a, "No" + bName);
+                WaitGone(a, "ChattingWhisperPanel/Grid/0/Center/NickNameLbl");
+                SearchWhisper(a, aName);
+                System.Threading.Thread.Sleep(1500);
+                Assert.DoesNotContain("ChattingWhisperPanel/Grid/0/Center/NickNameLbl", a.Show());
+                SearchWhisper(a, bName);
+                a.WaitFor("ChattingWhisperPanel/Grid/0/Center/NickNameLbl: " + bName);
+                a.Click("ChattingWhisperPanel/Grid/0");
+                a.WaitFor("ChattingPanel/PersonGrid/0/Center/NickNameLbl: " + bName);
+            }
+        }
+
+        [Fact]
+        public void QuickChatSendsAPhraseAndARecentMessage()
+        {
+            using (var client = Client.InTown(5))
+            {
+                client.Click("InGameHudPanel/go_btn_ChatGroup");
+                client.WaitFor("[Chatting/ChattingPanel]");
+                Say(client, "hello");
+                client.WaitFor("label_Message: hello");
+                client.Click("ChattingPanel/closeBtn");
+                System.Threading.Thread.Sleep(2500); // chat waits 2 s between lines
+                client.Click("InGameHudPanel/UserMacBtn");
+                client.WaitFor("UserMacroPanel/label_PrevMessage/1: hello");
+                client.Click("UserMacroPanel/arrGoSelectBtn/1");
+                client.WaitFor("InGameHudPanel/label_chatMessage/2: 안녕 하세요~");
+                System.Threading.Thread.Sleep(2500);
+                client.Click("InGameHudPanel/UserMacBtn");
+                client.Click("UserMacroPanel/go_PrevMessage/1");
+                client.WaitFor("InGameHudPanel/label_chatMessage/3: hello");
+            }
+        }
+
+        [Fact]
+        public void LeaderHandsOverAndTheNewLeaderRemovesTheOldOne()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                PartyOfTwo(a, b, aName, bName);
+                OpenManage(a);
+                MemberMenu(a, 1, bName);
+                a.Click("PartyMemberMenu/go_btn_MasterDelegation");
+                WaitGone(a, "[PartyGroup/PartyMemberMenu]");
+                OpenManage(b);
+                MemberMenu(b, 0, aName);
+                b.Click("PartyMemberMenu/go_btn_MemberOut");
+                WaitGone(a, "UnitSlot/1/label_Name");
+                Assert.DoesNotContain("member_1/Active/label_Name", b.WaitFor("member_0/Active/label_Name: " + bName));
+            }
+        }
+
+        [Fact]
+        public void AreaAndAutoAcceptChosenByTheLeaderReachTheMembers()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                CreateParty(a, aName);
+                OpenManage(a);
+                a.Click("PartyManagePanel/go_btn_AutoApply");
+                ApplyTo(b, aName);
+                b.WaitFor("UnitSlot/2/label_Name: " + bName);
+                a.WaitFor("member_1/Active/label_Name: " + bName);
+                a.Click("PartyManagePanel/dropdownList");
+                a.Click("PartyManagePanel/dropdownList/grid_ItemGrid/2");
+                OpenManage(b);
+                b.WaitFor("PartyManagePanel/dropdownList/label_Title: Green Field");
+            }
+        }
+
+        [Fact]
+        public void MoveToAMemberEntersTheFieldTheMemberIsIn()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                PartyOfTwo(a, b, aName, bName);
+                b.Click("InGameHudPanel/go_btn_Portal");
+                b.Click("PortalPanel/go_Area/2");
+                b.WaitFor("label_Stagename: Green Field");
+                b.Click("PortalPanel/FieldBtn");
+                b.WaitFor("go_btn_Portal/name: Town");
+                OpenManage(a);
+                a.WaitFor("member_1/Active/label_Area: Green Field Ch.1");
+                MemberMenu(a, 1, bName);
+                a.Click("PartyMemberMenu/go_btn_MoveToMember");
+                a.WaitFor("go_btn_Portal/name: Town");
+            }
+        }
+
+        /// <summary>From town, joins a guild that takes whoever applies, and goes back to town.</summary>
+        static void JoinGuild(Client c, string guild)
+        {
+            c.Click("InGameHudPanel/go_btn_Guild");
+            c.Click("btn_Intro_Join");
+            string row = System.Text.RegularExpressions.Regex.Match(c.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/label_GuildName: " + guild + "\n").Groups[1].Value;
+            c.Click("grid_GuildList/" + row + "/goBtn_Detail");
+            c.Click("Guild/GuildDetailPanel/go_BtnApply");
+            c.WaitFor("[PopupPanel]");
+            c.Click("PopupPanel/Button/1");
+            c.WaitFor("InfoLabel: You joined the guild.");
+            c.Click("PopupPanel/Button/1");
+            c.Send("key Escape");
+        }
+
+        [Fact]
+        public void GuildChatDoesNotReachAnotherGuild()
+        {
+            string guild = "G" + Client.NewName(), other = "G" + Client.NewName();
+            Game.FoundGuildForTest(guild, GuildAcceptCaseType.Automatic);
+            Game.FoundGuildForTest(other, GuildAcceptCaseType.Automatic);
+            using (var a = Client.InTown(20))
+            using (var b = Client.InTown(20))
+            {
+                JoinGuild(a, guild);
+                JoinGuild(b, other);
+                b.Click("InGameHudPanel/go_btn_ChatGroup");
+                b.WaitFor("[Chatting/ChattingPanel]");
+                a.Click("InGameHudPanel/go_btn_ChatGroup");
+                a.WaitFor("[Chatting/ChattingPanel]");
+                a.Click("ChattingPanel/goSendType");
+                a.Click("ChattingPanel/goChattingSendType/3");
+                a.Type("ChattingPanel/InputMessage", "guild only");
+                a.WaitFor("label_Message: guild only");
+                System.Threading.Thread.Sleep(2000);
+                Assert.DoesNotContain("label_Message: guild only", b.Show());
             }
         }
     }

@@ -601,7 +601,7 @@ public class ChattingPanel : UIBasePanel
 		{
 			Immortal<UIMgr>.instance.ShowToastMessagePanel("현재 파티중이 아닙니다");
 		}
-		else if (ChattingPanel.m_eChattingSendType == ChattingSendType.World && ChatMgr.WorldChattingCount <= 0u)
+		else if (ChattingPanel.m_eChatType != ChattingMainTab.Whisper && ChattingPanel.m_eChattingSendType == ChattingSendType.World && ChatMgr.WorldChattingCount <= 0u)
 		{
 			eCostType costType = (eCostType)((int)Immortal<LowDataMgr>.instance.GetConfigValue("WorldChatCost"));
 			uint configValue2 = Immortal<LowDataMgr>.instance.GetConfigValue("WorldChatPrice");

@@ -40,7 +40,7 @@ public enum eNorStoreType { ETC, HONOR, EQUIP, ACHIEV, EVENT, SCROLLQUEST }
 public enum eStoreBuffGroup { AutoPotionBuy, AutoPotionUse, AutoRevival, AutoBossSpawn }
 public enum eEquipGroupType { Accessories, Armor, Weapon, Max }
 public enum eGUILDEMBLEM_TAB { ICON, BACKGROUND, MAX }
-public enum ChattingSendType { Guild, Party, Normal, World }
+public enum ChattingSendType { World, Normal, Guild, Party }
 public enum eBuffType { HPPotionRecover_addPer, Attack, Attack_absolute, AttackAdd_absolute, AttackAdd_Per, AttackSpeed, AvoidRate, BuffType_Inven_weight_debuff, CriticalRate, DecDamage_absolute, DecDamage_Per, Def, Defffence_absolute, Hit_absolute, Hit_Per, HolyAttack_absolute, HolyDefense_absolute, HPPotion, MagicAtack, MagicAttack_absolute, ManaShield, MpRecover_absolute, Speed, Stun, StunResist_absolute, Transformation }
 public enum eGUILDDUNGEON_TYPE { EAST = 1, WEST, SOUTH, NORTH, MAX }
 public enum eGUILDJOIN_TAB { APPLY, RECOMMEND, RANK }

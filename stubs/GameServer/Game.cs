@@ -228,6 +228,7 @@ public partial class Game
                 res.nCurrentWeight = Weight(BagOf(account));
                 res.nExchangeCurCount = ExchangeCount(account);
                 res.nExchangeMaxCount = ExchangeMax(account);
+                res.isPartyInvitationOption = !refusesInvites.Contains(account);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
                     yield return noti;
@@ -243,6 +244,7 @@ public partial class Game
                     infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
                 };
                 yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me });
+                TellPartyOfPlace(account);
                 break;
             }
             case MessageType.req_MailInfo:

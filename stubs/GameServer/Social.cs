@@ -45,6 +45,43 @@ public partial class Game
                 Push(member, MessageType.noti_PartyOrderOut, new NotiPartyOrderOut { nPartyId = id });
                 return new[] { (MessageType.res_PartyMemberOrderOut, (object)new ResPartyMemberOrderOut { nMemberCuid = cuid }) };
             }
+            case MessageType.req_PartyManagerChange:
+            {
+                ulong cuid = ((ReqPartyManagerChange)req).nCuid;
+                List<Account> members = Members(account);
+                Account member = members.FirstOrDefault(a => a.selected.nCuid == cuid);
+                if (members.FirstOrDefault() != account)
+                    return new[] { Error(MessageType.res_PartyManagerChange, NetError.NonePartyManager) };
+                if (member == null || member == account)
+                    return new[] { Error(MessageType.res_PartyManagerChange, NetError.NotPartyMember) };
+                members.Remove(member);
+                members.Insert(0, member);
+                PushLeader(partyOf[account]);
+                return new[] { (MessageType.res_PartyManagerChange, (object)new ResPartyManagerChange { nCuid = cuid }) };
+            }
+            case MessageType.req_PartyStageChoice:
+            case MessageType.req_PartyAutoJoinOption:
+            {
+                if (Members(account).FirstOrDefault() != account)
+                    return new[] { Error(ReplyName(type), NetError.NonePartyManager) };
+                ulong id = partyOf[account];
+                if (type == MessageType.req_PartyStageChoice)
+                {
+                    uint stage = partyStage[id] = ((ReqPartyStageChoice)req).nStageId;
+                    parties[id].ForEach(a => Push(a, MessageType.noti_PartyStageChoice, new NotiPartyStageChoice { nStageId = stage }));
+                    return new[] { (MessageType.res_PartyStageChoice, (object)new ResPartyStageChoice()) };
+                }
+                bool auto = ((ReqPartyAutoJoinOption)req).isAutoJoin;
+                if (auto) autoJoin.Add(id); else autoJoin.Remove(id);
+                parties[id].ForEach(a => Push(a, MessageType.noti_PartyAutoJoinOption, new NotiPartyAutoJoinOption { isAutoJoin = auto }));
+                return new[] { (MessageType.res_PartyAutoJoinOption, (object)new ResPartyAutoJoinOption()) };
+            }
+            case MessageType.req_PersonChatSearch:
+            {
+                string nick = ((ReqPersonChatSearch)req).strNickName;
+                bool known = accountsById.Values.Any(a => a.chars.Any(c => c.strNick == nick));
+                return new[] { (MessageType.res_PersonChatSearch, (object)new ResPersonChatSearch { isExistUser = known, strNickName = nick }) };
+            }
             case MessageType.req_ChatingGetPartyId:
             {
                 Account other = OnlineByNick(((ReqChatingGetPartyId)req).strNick);
@@ -169,10 +206,21 @@ public partial class Game
         yield return (MessageType.res_Chating, new ResChating());
         var noti = new NotiChating();
         noti.listChatInfo.Add(new ChatInfo { eChatType = r.eChatType, strMessage = r.strMessage, nSenderCuid = me.nCuid, strSenderNickName = me.strNick, strRecverNickName = r.strRecverNickName, nLv = me.nLv, nRegDate = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
-        IEnumerable<Account> listeners = r.eChatType == ChatType.Chat_Person ? new[] { to } : r.eChatType == ChatType.Chat_Party ? Members(account) : online.Keys.Where(a => a.selected != null);
+        IEnumerable<Account> listeners = r.eChatType == ChatType.Chat_Person ? new[] { to } : r.eChatType == ChatType.Chat_Party ? Members(account)
+            : r.eChatType == ChatType.Chat_Guild ? GuildMates(me) : online.Keys.Where(a => a.selected != null);
         foreach (Account a in listeners.Where(a => a != account && !BlockList(a).ContainsKey(me.nCuid)).ToList())
             Push(a, MessageType.noti_Chating, noti);
         yield return (MessageType.noti_Chating, noti);
+    }
+
+    /// <summary>The characters in town of the guild the character is a member of; none when it has no guild.</summary>
+    List<Account> GuildMates(CharDefaultInfo me)
+    {
+        lock (guilds)
+        {
+            var members = guilds.FirstOrDefault(g => g.members.Any(m => m.nCuid == me.nCuid && m.ePosition > GuildPositionType.StandByJoin)).members ?? new List<GuildMemberInfo>();
+            return online.Keys.Where(a => a.selected != null && members.Any(m => m.nCuid == a.selected.nCuid && m.ePosition > GuildPositionType.StandByJoin)).ToList();
+        }
     }
 
     const uint CostumeGroup = 14;
@@ -221,6 +269,10 @@ public partial class Game
     /// <summary>The members of each party, leader first.</summary>
     readonly Dictionary<ulong, List<Account>> parties = new Dictionary<ulong, List<Account>>();
 
+    /// <summary>The area each party chose (0: none chosen), and the parties that take whoever asks to join.</summary>
+    readonly Dictionary<ulong, uint> partyStage = new Dictionary<ulong, uint>();
+    readonly HashSet<ulong> autoJoin = new HashSet<ulong>();
+
     /// <summary>Accounts that refuse party invitations (the option).</summary>
     readonly HashSet<Account> refusesInvites = new HashSet<Account>();
 
@@ -237,7 +289,28 @@ public partial class Game
     PartyCharInfo Member(Account a, bool leader)
     {
         CharDefaultInfo c = a.selected;
-        return new PartyCharInfo { nCuid = c.nCuid, nCid = c.nCid, strNick = c.strNick, nLevel = c.nLv, nStageId = TownStageId, nChannelNo = 1, nModeState = 1, eClassType = leader ? PartyClassType.PCT_Manager : PartyClassType.PCT_Member };
+        var (stage, channel) = places.GetValueOrDefault(a, (TownStageId, 0u));
+        return new PartyCharInfo { nCuid = c.nCuid, nCid = c.nCid, strNick = c.strNick, nLevel = c.nLv, nStageId = stage, nChannelNo = channel, nModeState = ModeState(stage), eClassType = leader ? PartyClassType.PCT_Manager : PartyClassType.PCT_Member };
+    }
+
+    /// <summary>The mode a member is in by its stage: 1 town, 2 a field.</summary>
+    static uint ModeState(uint stage) => stage == TownStageId ? 1u : 2u;
+
+    /// <summary>After the account entered a stage: the other members of its party learn where it is.</summary>
+    void TellPartyOfPlace(Account account)
+    {
+        PartyCharInfo me = Member(account, false);
+        foreach (Account a in Members(account).Where(a => a != account))
+            Push(a, MessageType.noti_PartyMemberChangeArea, new NotiPartyMemberChangeArea { nCuid = me.nCuid, nStageId = me.nStageId, nChannelNo = me.nChannelNo, nModeState = me.nModeState });
+    }
+
+    /// <summary>Every member learns the party's members, the first one leading.</summary>
+    void PushLeader(ulong id)
+    {
+        var change = new NotiPartyManagerChange { nPartyId = id };
+        change.listMember.AddRange(parties[id].Select((a, i) => Member(a, i == 0)));
+        foreach (Account a in parties[id])
+            Push(a, MessageType.noti_PartyManagerChange, change);
     }
 
     /// <summary>A new party led by the selected character, refused while the account is in one.</summary>
@@ -263,12 +336,7 @@ public partial class Game
         foreach (Account a in rest)
             Push(a, MessageType.noti_PartyMemberOut, new NotiPartyMemberOut { nPartyId = id, infoOutMember = info });
         if (wasLeader && rest.Count > 0)
-        {
-            var change = new NotiPartyManagerChange { nPartyId = id };
-            change.listMember.AddRange(rest.Select((a, i) => Member(a, i == 0)));
-            foreach (Account a in rest)
-                Push(a, MessageType.noti_PartyManagerChange, change);
-        }
+            PushLeader(id);
     }
 
     /// <summary>The leader invites a character in town; it gets the invitation as a notice.</summary>
@@ -326,7 +394,7 @@ public partial class Game
             Push(a, MessageType.noti_PartyJoinMember, new NotiPartyJoinMember { nPartyId = id, infoNewMember = Member(account, false) });
         partyOf[account] = id;
         members.Add(account);
-        var join = new NotiPartyJoin { nPartyId = id, nStageId = TownStageId };
+        var join = new NotiPartyJoin { nPartyId = id, nStageId = partyStage.GetValueOrDefault(id), isAutoJoinOption = autoJoin.Contains(id) };
         join.listMember.AddRange(members.Select((a, i) => Member(a, i == 0)));
         Push(account, MessageType.noti_PartyJoin, join);
         return join;
@@ -336,17 +404,17 @@ public partial class Game
     readonly Dictionary<ulong, List<Account>> joinRequests = new Dictionary<ulong, List<Account>>();
     const int PartiesPerPage = 5;
 
-    /// <summary>A page of the parties with room and a leader online in the stage (0: every stage), the asker's own left out.</summary>
+    /// <summary>A page of the parties with room, a leader online and the area asked for (0: every area), the asker's own left out.</summary>
     (MessageType, object) PartySearch(Account account, ReqPartySearch r)
     {
-        var found = parties.Where(p => p.Value.Count > 0 && p.Value.Count < 4 && online.ContainsKey(p.Value[0]) && !p.Value.Contains(account) && (r.nStageId == 0 || r.nStageId == TownStageId)).ToList();
+        var found = parties.Where(p => p.Value.Count > 0 && p.Value.Count < 4 && online.ContainsKey(p.Value[0]) && !p.Value.Contains(account) && (r.nStageId == 0 || r.nStageId == partyStage.GetValueOrDefault(p.Key))).ToList();
         uint last = (uint)System.Math.Max(0, (found.Count - 1) / PartiesPerPage);
         if (r.nPageNum > last)
             return Error(MessageType.res_PartySearch, NetError.PartyOverPage);
         var res = new ResPartySearch { nStageId = r.nStageId, nCurPageNum = r.nPageNum, nMaxPageNum = last };
         foreach (var p in found.Skip((int)r.nPageNum * PartiesPerPage).Take(PartiesPerPage))
         {
-            var info = new PartySearchInfo { nPartyId = p.Key, nStageId = TownStageId };
+            var info = new PartySearchInfo { nPartyId = p.Key, nStageId = partyStage.GetValueOrDefault(p.Key), isAutoJoin = autoJoin.Contains(p.Key) };
             info.listMember.AddRange(p.Value.Select((a, i) => new PartySmallCharInfo { strNick = a.selected.strNick, nLevel = a.selected.nLv, nCid = a.selected.nCid, eClassType = i == 0 ? PartyClassType.PCT_Manager : PartyClassType.PCT_Member }));
             res.listParty.Add(info);
         }
@@ -362,6 +430,11 @@ public partial class Game
             return Error(MessageType.res_PartyJoin, NetError.PartyNotExist);
         if (members.Count >= 4)
             return Error(MessageType.res_PartyJoin, NetError.PartyFullMember);
+        if (autoJoin.Contains(id))
+        {
+            Join(account, id);
+            return (MessageType.res_PartyJoin, new ResPartyJoin { nPartyId = id });
+        }
         if (!joinRequests.ContainsKey(id))
             joinRequests[id] = new List<Account>();
         if (!joinRequests[id].Contains(account))
