@@ -220,6 +220,7 @@ public partial class Game
                 res.nExchangeCurCount = ExchangeCount(account);
                 res.nExchangeMaxCount = ExchangeMax(account);
                 res.infoGuildLoginUser = GuildConnection(account.selected, true);
+                res.isPartyInvitationOption = !refusesInvites.Contains(account);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
                     yield return noti;
@@ -235,6 +236,7 @@ public partial class Game
                     infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = GuildSmall(account.selected),
                 };
                 yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me });
+                TellPartyOfPlace(account);
                 break;
             }
             case MessageType.req_MailInfo:
