@@ -134,5 +134,258 @@ namespace Tests
                 Assert.Contains("InfoLabel: Joining a guild needs level 20.", client.WaitFor("[PopupPanel]"));
             }
         }
+
+        /// <summary>The character's name, as the HUD shows it.</summary>
+        static string Nick(Client client) => client.Show().Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
+
+        /// <summary>Wins the second gold cave (level 30): its clear bonus is 10,000 gold, a donation's step.</summary>
+        static void WinGoldCave(Client client)
+        {
+            client.Click("InGameHudPanel/go_btn_Dungeon");
+            client.Click("SelectDungeonPanel/DungeonGroup/1");
+            client.WaitFor("GoldDungeonGrid/1/TitleLbl: Gold Cave 2");
+            client.Click("GoldDungeonGrid/1");
+            client.Click("PopupPanel/Button/1");
+            client.WaitFor("go_btn_Portal/name: Town");
+            client.Click("InGameHudPanel/AutoButton");
+            Assert.Contains("RewardGoldLabel: 10000", client.WaitFor("[Result/ResultPanel]"));
+            client.Click("ResultPanel/OkBtn");
+            client.WaitFor("go_btn_Portal/name: Portal");
+        }
+
+        /// <summary>A level 30 character wins the gold cave, founds a guild and gives it 10,000 gold; ends on the guild home.</summary>
+        static string FoundAndDonate(Client client, string name)
+        {
+            WinGoldCave(client);
+            Found(client, name);
+            client.Click("INFO/go_Btn_Donation");
+            client.WaitFor("[Guild/GuildDonationPopup]");
+            client.Click("GuildDonationPopup/go_btn_Pluse");
+            client.WaitFor("label_DonationGold_Value: 10,000");
+            client.Click("GuildDonationPopup/go_btn_Ok");
+            client.WaitFor("[PopupPanel]");
+            client.Click("PopupPanel/Button/1");
+            string home = client.WaitFor("label_GuildGoldValue: 10,000");
+            client.Click("PopupPanel/Button/1");
+            return home;
+        }
+
+        [Fact]
+        public void TheRankTabRanksTheGuilds()
+        {
+            for (int i = 0; i < 4; i++)
+                Game.FoundGuildForTest("G" + Client.NewName(), GuildAcceptCaseType.Automatic);
+            using (var client = Client.InTown(20))
+            {
+                client.Click("InGameHudPanel/go_btn_Guild");
+                client.Click("btn_Intro_Join");
+                client.WaitFor("grid_GuildList/0/go_Center/label_GuildName");
+                client.Click("guildJoinPage/go_guildJoin_TabBtn/3");
+                Assert.Contains("grid_GuildList/3/go_Center/label_Rank: 4", client.WaitFor("grid_GuildList/4/go_Center/label_Rank: 5"));
+            }
+        }
+
+        [Fact]
+        public void AMemberLoggingInAgainFindsTheGuildHome()
+        {
+            string account = "account-" + System.Guid.NewGuid().ToString("N"), nick = Client.NewName(), name = "G" + nick;
+            Game.LevelForTest[nick] = 20;
+            using (var client = new Client(account))
+            {
+                client.LogIn();
+                client.CreateCharacter(nick);
+                client.EnterTown();
+                Found(client, name);
+            }
+            using (var client = new Client(account))
+            {
+                client.LogIn();
+                client.EnterTown();
+                client.Click("InGameHudPanel/go_btn_Guild");
+                Assert.Contains("INFO/Grid_MemberList/0/go_Center/label_NickName: " + nick, client.WaitFor("label_GuildNameValue: " + name));
+                client.Click("go_MainTabs/Main_MemberManagement");
+                client.WaitFor("go_TabInfoObjects/INFO/label_NickName: " + nick);
+            }
+        }
+
+        [Fact]
+        public void TheBoardTakesAPostItsEditAndItsDeletion()
+        {
+            using (var client = Client.InTown(20))
+            {
+                Found(client, "G" + Client.NewName());
+                client.Click("go_MainTabs/Main_Board");
+                client.Click("boardPage/go_Btn_AddContent");
+                client.WaitFor("[UIInputPanel]");
+                client.Type("UIInputPanel/_uiInput", "Hello");
+                client.Click("UIInputPanel/Button/2");
+                client.WaitFor("Gird_Board/0/go_Center/label_BoardContent: Hello");
+                client.Click("PopupPanel/Button/1");
+                client.Click("Gird_Board/0");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("[UIInputPanel]");
+                client.Type("UIInputPanel/_uiInput", "Welcome");
+                client.Click("UIInputPanel/Button/2");
+                client.WaitFor("Gird_Board/0/go_Center/label_BoardContent: Welcome");
+                client.Click("PopupPanel/Button/1");
+                client.Click("Gird_Board/0/go_Center/go_deleteBtn");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("[PopupPanel]");
+                Assert.DoesNotContain("label_BoardContent", client.Show());
+            }
+        }
+
+        [Fact]
+        public void YesterdaysCheckInGivesTodaysRewardOnce()
+        {
+            using (var client = Client.InTown(20))
+            {
+                string name = "G" + Client.NewName();
+                Found(client, name);
+                client.Click("INFO/go_Btn_Attend");
+                Assert.Contains("label_Info_PrevValue: 0", client.WaitFor("label_Info_CurrentValue: 1 / 1"));
+                Assert.DoesNotContain("go_Info_Btn_GetReward", client.LastShow);
+                client.Click("GuildAttendPopup/go_CloseBtn");
+                Game.NextGuildDayForTest(name);
+                client.Click("go_MainTabs/Main_Info");
+                client.Click("INFO/go_Btn_Attend");
+                Assert.Contains("label_Info_RewardItem_Value: Health potion x 3", client.WaitFor("label_Info_PrevValue: 1"));
+                client.Click("go_Info_Btn_GetReward");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                Assert.Contains("label_GuildExpValue: 10%", client.WaitFor("label_AlreadyRewardRecv"));
+                Assert.DoesNotContain("go_Info_Btn_GetReward", client.LastShow);
+            }
+        }
+
+        [Fact]
+        public void ADonationRaisesTheGuildsGoldAndExpAndItsCapAsksForARefresh()
+        {
+            using (var client = Client.InTown(30))
+            {
+                string home = FoundAndDonate(client, "G" + Client.NewName());
+                Assert.Contains("label_GuildExpValue: 100%", home);
+                Assert.Contains("Guild/Guildpanel/label_Value/1: 500", home);
+                client.Click("INFO/go_Btn_Donation");
+                client.WaitFor("[Guild/GuildDonationPopup]");
+                client.Click("GuildDonationPopup/go_btn_Refresh");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("GoodsLackPanel/label_Desc_CostType");
+            }
+        }
+
+        [Fact]
+        public void TheHistoryKeepsTheGuildsEvents()
+        {
+            using (var client = Client.InTown(20))
+            {
+                string name = "G" + Client.NewName(), nick = Nick(client);
+                Found(client, name);
+                client.Click("infoPage/goTabBtns/HISTORY");
+                client.WaitFor("Grid_History/0/go_Center/label_Desc: " + nick + " founded the guild " + name + ".");
+            }
+        }
+
+        [Fact]
+        public void ABuffIsRaisedWithTheGuildsGoldAndBought()
+        {
+            using (var client = Client.InTown(30))
+            {
+                FoundAndDonate(client, "G" + Client.NewName());
+                client.Click("infoPage/goTabBtns/BUFF");
+                Assert.Contains("BUFF/label_CurBuffLevel: Lv.1", client.WaitFor("grid_Buff/0/goCenter/label_BuffName: Guild attack"));
+                client.Click("BUFF/btn_BuffLvUp");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                Assert.Contains("BUFF/label_Buff_GuildGold_Value: 5,000", client.WaitFor("grid_Buff/0/goCenter/label_BuffLevel: Lv.2"));
+                client.Click("BUFF/btn_BuffBuy");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("Guild/Guildpanel/label_Value/1: 300");
+            }
+        }
+
+        [Fact]
+        public void TheGuildLevelsUpOnItsExp()
+        {
+            using (var client = Client.InTown(30))
+            {
+                FoundAndDonate(client, "G" + Client.NewName());
+                client.Click("INFO/go_Btn_LevelUp");
+                client.WaitFor("[PopupPanel]");
+                Assert.Contains("label_GuildExpValue: 0%", client.WaitFor("label_GuildLvValue: Lv.2"));
+            }
+        }
+
+        [Fact]
+        public void AReachedAchievementIsClaimedAndGoesOnToItsNextLevel()
+        {
+            using (var client = Client.InTown(20))
+            {
+                Found(client, "G" + Client.NewName());
+                client.Click("INFO/go_Btn_Attend");
+                client.WaitFor("[Guild/GuildAttendPopup]");
+                client.Click("GuildAttendPopup/go_CloseBtn");
+                client.Click("infoPage/goTabBtns/ACHIEVE");
+                Assert.Contains("AchieveGrid/0/Center/ProgressBarValueLbl: (1 / 1)", client.WaitFor("AchieveGrid/0/Center/TitleLbl: Check-ins Lv.1"));
+                client.Click("AchieveGrid/0/Center/GetRewardBtn");
+                Assert.Contains("AchieveGrid/0/Center/ProgressBarValueLbl: (1 / 5)", client.WaitFor("AchieveGrid/0/Center/TitleLbl: Check-ins Lv.2"));
+            }
+        }
+
+        [Fact]
+        public void TheEmblemChangesAndALockedOneIsRefused()
+        {
+            using (var client = Client.InTown(20))
+            {
+                Found(client, "G" + Client.NewName());
+                client.Click("INFO/go_Btn_EmblemChange");
+                client.Click("emblemSettingPage/grid/1/2");
+                client.WaitFor("[ToastMessagePanel]");
+                client.Click("emblemSettingPage/grid/1/1");
+                client.Click("emblemSettingPage/go_Btn_Apply");
+                client.WaitFor("InfoLabel: 길드 아이콘을 변경 하였습니다.");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_GuildNameValue");
+            }
+        }
+
+        [Fact]
+        public void TheMasterRenamesTheGuildWithATicketFromTheGuildShop()
+        {
+            using (var client = Client.InTown(30))
+            {
+                FoundAndDonate(client, "G" + Client.NewName());
+                client.Click("go_MainTabs/Main_Shop");
+                client.Click("Grid_Normal/0");
+                client.WaitFor("[Guild/GuildShop_NormalBuyPopup]");
+                client.Click("GuildShop_NormalBuyPopup/go_btn_Ok");
+                client.WaitFor("Grid_recvItemList/0/label_Name: Guild rename ticket");
+                client.Click("RecvItemListPanel/go_OkBtn");
+                client.Click("Guildpanel/goPrevBtn");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                for (int i = 0; !client.Show().Contains("DetailPanelPref(Clone)/label_Name: Guild rename ticket"); i++)
+                {
+                    client.Click("m_InfoGroup/1/invenGrid/" + i);
+                    System.Threading.Thread.Sleep(500);
+                }
+                client.Click("m_InfoGroup/1/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Use");
+                client.WaitFor("[Administer/GuildNameChangePanel]");
+                string name = "R" + Client.NewName();
+                client.Type("GuildNameChangePanel/input_GuildName", name);
+                client.Click("GuildNameChangePanel/go_btn_Apply");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitForAny("[PopupPanel]");
+                Assert.DoesNotContain("[Administer/GuildNameChangePanel]", client.WaitFor("[PopupPanel]"));
+                client.Click("PopupPanel/Button/1");
+                client.Click("AdministerPanel/prev");
+                client.Click("InGameHudPanel/go_btn_Guild");
+                client.WaitFor("label_GuildNameValue: " + name);
+            }
+        }
     }
 }
