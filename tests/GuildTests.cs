@@ -387,5 +387,135 @@ namespace Tests
                 client.WaitFor("label_GuildNameValue: " + name);
             }
         }
+
+        /// <summary>A level 20 character in town who joins the named guild (it accepts at once), with its name; ends on the guild home.</summary>
+        static Client Joiner(string name, out string nick)
+        {
+            var client = Client.InTown(20);
+            nick = Nick(client);
+            OpenDetail(client, name);
+            client.Click("Guild/GuildDetailPanel/go_BtnApply");
+            client.WaitFor("[PopupPanel]");
+            client.Click("PopupPanel/Button/1");
+            client.WaitFor("label_GuildNameValue: " + name);
+            client.Click("PopupPanel/Button/1");
+            return client;
+        }
+
+        /// <summary>The member management popup of the named member, from the master's member page; returns its show.</summary>
+        static string Manage(Client master, string nick)
+        {
+            master.Click("go_MainTabs/Main_MemberManagement");
+            string row = System.Text.RegularExpressions.Regex.Match(master.WaitFor("label_NickName: " + nick), @"INFO/Grid_MemberList/(\d+)/go_Center/label_NickName: " + nick + "\n").Groups[1].Value;
+            master.Click("INFO/Grid_MemberList/" + row + "/go_Center/go_btn_Management");
+            return master.WaitFor("[Guild/Guild_MemberManagePopup]");
+        }
+
+        /// <summary>The text a label of the show has after the given path.</summary>
+        static string Text(string show, string path) => show.Split(path + ": ")[1].Split('\n')[0];
+
+        [Fact]
+        public void TheMasterPromotesAndExpelsMembersOneLeavesAndTheLastDisbands()
+        {
+            string name = "G" + Client.NewName();
+            using (var master = Client.InTown(20))
+            {
+                Found(master, name);
+                using (var member = Joiner(name, out string memberNick))
+                using (var other = Joiner(name, out string otherNick))
+                {
+                    string subMaster = Text(Manage(master, memberNick), "go_Btn_Position/SubMaster/label");
+                    master.Click("go_Btn_Position/SubMaster");
+                    master.WaitFor("[PopupPanel]");
+                    master.Click("PopupPanel/Button/1");
+                    master.WaitFor("label_Position: [" + subMaster + "]");
+                    master.Click("PopupPanel/Button/1");
+                    Manage(master, otherNick);
+                    master.Click("Guild_MemberManagePopup/go_Kick");
+                    master.WaitFor("[PopupPanel]");
+                    master.Click("PopupPanel/Button/1");
+                    for (int i = 0; i < 50 && master.Show().Contains("label_NickName: " + otherNick); i++)
+                        System.Threading.Thread.Sleep(200);
+                    Assert.DoesNotContain("label_NickName: " + otherNick, master.LastShow);
+                    master.Click("PopupPanel/Button/1");
+                    member.Click("go_MainTabs/Main_MemberManagement");
+                    member.Click("INFO/go_BtnLeave");
+                    member.WaitFor("[PopupPanel]");
+                    member.Click("PopupPanel/Button/1");
+                    member.WaitFor("label_btn_Intro_Join: Join a guild");
+                }
+                master.Click("go_MainTabs/Main_Info");
+                master.WaitFor("label_GuildMemeberCntValue: (1 / 30)");
+                master.Click("go_MainTabs/Main_MemberManagement");
+                master.Click("INFO/go_BtnLeave");
+                master.WaitFor("[PopupPanel]");
+                master.Click("PopupPanel/Button/1");
+                master.WaitFor("label_btn_Intro_Join: Join a guild");
+            }
+        }
+
+        [Fact]
+        public void AViceMasterTakesOverFromAMasterAwayLongerThanTheConfigAllows()
+        {
+            string name = "G" + Client.NewName(), masterNick, masterLabel, memberNick;
+            using (var member = Client.InTown(20))
+            {
+                memberNick = Nick(member);
+                using (var master = Client.InTown(20))
+                {
+                    masterNick = Nick(master);
+                    Found(master, name);
+                    master.Click("go_MainTabs/Main_MemberManagement");
+                    masterLabel = Text(master.WaitFor("go_TabInfoObjects/INFO/label_Position"), "go_TabInfoObjects/INFO/label_Position");
+                    OpenDetail(member, name);
+                    member.Click("Guild/GuildDetailPanel/go_BtnApply");
+                    member.WaitFor("[PopupPanel]");
+                    member.Click("PopupPanel/Button/1");
+                    member.WaitFor("label_GuildNameValue: " + name);
+                    member.Click("PopupPanel/Button/1");
+                    Manage(master, memberNick);
+                    master.Click("go_Btn_Position/SubMaster");
+                    master.WaitFor("[PopupPanel]");
+                    master.Click("PopupPanel/Button/1");
+                    member.Click("go_MainTabs/Main_Info");
+                    Assert.DoesNotContain("label_GetMasterPosition", member.WaitFor("label_NickName: " + masterNick));
+                }
+                for (int i = 0; i < 60 && !member.Show().Contains("label_GetMasterPosition"); i++)
+                {
+                    Game.LastConnectionForTest(masterNick, System.DateTime.Now.AddHours(-1));
+                    member.Click("go_MainTabs/Main_Info");
+                    System.Threading.Thread.Sleep(500);
+                }
+                member.Click("INFO/go_Btn_GetMasterPosition");
+                member.WaitFor("[PopupPanel]");
+                member.Click("PopupPanel/Button/1");
+                member.WaitFor("InfoLabel: 직급이 변경 되었습니다.");
+                member.Click("PopupPanel/Button/1");
+                member.Click("go_MainTabs/Main_MemberManagement");
+                member.WaitFor("go_TabInfoObjects/INFO/label_Position: " + masterLabel);
+            }
+        }
+
+        [Fact]
+        public void TheGuildShopSellsForGuildCoinAndItsCashRowStopsUnpaid()
+        {
+            using (var client = Client.InTown(30))
+            {
+                FoundAndDonate(client, "G" + Client.NewName());
+                client.Click("go_MainTabs/Main_Shop");
+                client.WaitFor("NORMAL/label_GuildGoldValue: 10,000");
+                client.Click("Grid_Normal/1");
+                client.WaitFor("[Guild/GuildShop_NormalBuyPopup]");
+                client.Click("GuildShop_NormalBuyPopup/go_btn_Ok");
+                Assert.Contains("Grid_recvItemList/0/label_Cnt: x10", client.WaitFor("Grid_recvItemList/0/label_Name: Health potion"));
+                client.Click("RecvItemListPanel/go_OkBtn");
+                client.WaitFor("NORMAL/label_GuildGoldValue: 9,000");
+                client.Click("shopPage/goTabBtns/PREMIUM");
+                client.Click("Grid_Premium/0");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("InfoLabel: The payment was not completed.");
+            }
+        }
     }
 }
