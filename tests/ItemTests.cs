@@ -249,16 +249,7 @@ namespace Tests
         {
             using (var client = Client.InTown(1, paid: true))
             {
-                client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("[Store/StorePanel]");
-                client.Click("StorePanel/MainTab/2");
-                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-                client.Click("PremGrid/0/BuyBtn");
-                client.WaitFor("InfoLabel: 100 Ruby");
-                client.Click("PopupPanel/Button/1");
-                client.WaitFor("label_Value/2: 100");
-                client.Click("StorePanel/BackBtn");
-                client.Click("StorePanel/BackBtn");
+                client.BuyRubies();
                 client.Click("InGameHudPanel/go_QuickSlotArray/6");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/2");

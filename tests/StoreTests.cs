@@ -68,8 +68,8 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("NormGrid/4/ItemName: Transformation potion");
-                client.Click("NormGrid/4");
+                client.WaitFor("NormGrid/5/ItemName: Transformation potion");
+                client.Click("NormGrid/5");
                 client.WaitFor("label_EachCost_Value: 10");
                 client.Click("StorePanel/BuyBtn");
                 client.WaitFor("GoodsLackPanel/label_DirectMove: Ruby shop");
@@ -99,15 +99,16 @@ namespace Tests
         }
 
         [Fact]
-        public void TheHudBuysHealthPotionsWithGold()
+        public void TheHudBuysTheLowPotionWithGold()
         {
             using (var client = Client.InTown())
             {
-                client.WaitFor("PotionButton/PotionButton_0/Label: 20");
+                // the start bag holds 20 health potions and no speed potion: the HUD offers speed potions
+                client.WaitFor("PurchasePotionBtnLbl: Buy Speed potion x5");
                 client.Click("InGameHudPanel/PurchasePotionBtn");
-                client.WaitFor("PotionButton/PotionButton_0/Label: 70");
+                client.WaitFor("PotionButton/PotionButton_1/Label: 5");
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("StorePanel/label_Value/1: 500");
+                client.WaitFor("StorePanel/label_Value/1: 900");
             }
         }
 
@@ -118,8 +119,8 @@ namespace Tests
             {
                 client.BuyRubies();
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("NormGrid/4/ItemName: Transformation potion");
-                client.Click("NormGrid/4");
+                client.WaitFor("NormGrid/5/ItemName: Transformation potion");
+                client.Click("NormGrid/5");
                 client.WaitFor("label_EachCost_Value: 10");
                 client.Click("StorePanel/BuyBtn");
                 client.WaitFor("[Store/PopupBuyPanel]");
