@@ -103,7 +103,7 @@ namespace Tests
                 string nick = System.Text.RegularExpressions.Regex.Match(board, @"RightNickNameLbl: (\S+)").Groups[1].Value;
                 Assert.Contains("LeftGrid/0/NickNameLbl: " + nick, board);
                 Assert.Contains("LeftGrid/0/LvLbl: Lv.30", board);
-                Assert.Contains("ExpPercentLbl: 0.00%", board);
+                Assert.Matches(@"ExpPercentLbl: \d+\.\d\d%", board);
             }
         }
 

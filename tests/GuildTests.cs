@@ -54,7 +54,7 @@ namespace Tests
         public void JoiningAnOpenGuildListsItsMembersAndOpensItsHome()
         {
             string name = "G" + Client.NewName();
-            Game.FoundGuildForTest(name, GuildAcceptCaseType.Automatic);
+            Server.FoundGuild(name, GuildAcceptCaseType.Automatic);
             using (var client = Client.InTown(20))
             {
                 OpenDetail(client, name);
@@ -73,7 +73,7 @@ namespace Tests
         public void AnApplicationToAGuildThatChoosesIsSentAndWithdrawn()
         {
             string name = "G" + Client.NewName();
-            Game.FoundGuildForTest(name, GuildAcceptCaseType.Manual);
+            Server.FoundGuild(name, GuildAcceptCaseType.Manual);
             using (var client = Client.InTown(20))
             {
                 OpenDetail(client, name);
@@ -120,7 +120,7 @@ namespace Tests
         public void JoinPageListsGuildsAndRefusesALowLevelApplication()
         {
             string name = "G" + Client.NewName();
-            Game.FoundGuildForTest(name, GuildAcceptCaseType.Automatic);
+            Server.FoundGuild(name, GuildAcceptCaseType.Automatic);
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Guild");
@@ -174,7 +174,7 @@ namespace Tests
         public void TheRankTabRanksTheGuilds()
         {
             for (int i = 0; i < 4; i++)
-                Game.FoundGuildForTest("G" + Client.NewName(), GuildAcceptCaseType.Automatic);
+                Server.FoundGuild("G" + Client.NewName(), GuildAcceptCaseType.Automatic);
             using (var client = Client.InTown(20))
             {
                 client.Click("InGameHudPanel/go_btn_Guild");

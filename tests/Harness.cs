@@ -31,6 +31,13 @@ namespace Tests
             throw new TimeoutException("server stand-in did not start");
         }
 
+        /// <summary>A guild the stand-in holds before a client asks for it; the stand-in is started first, as it reads its tables.</summary>
+        public static landario.GuildInfo FoundGuild(string name, landario.GuildAcceptCaseType acceptCase)
+        {
+            _ = Ports;
+            return Game.FoundGuildForTest(name, acceptCase);
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);

@@ -393,8 +393,8 @@ namespace Tests
         {
             c.Click("InGameHudPanel/go_btn_Guild");
             c.Click("btn_Intro_Join");
-            string row = System.Text.RegularExpressions.Regex.Match(c.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/label_GuildName: " + guild + "\n").Groups[1].Value;
-            c.Click("grid_GuildList/" + row + "/goBtn_Detail");
+            string row = System.Text.RegularExpressions.Regex.Match(c.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + guild + "\n").Groups[1].Value;
+            c.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
             c.Click("Guild/GuildDetailPanel/go_BtnApply");
             c.WaitFor("[PopupPanel]");
             c.Click("PopupPanel/Button/1");
@@ -407,8 +407,8 @@ namespace Tests
         public void GuildChatDoesNotReachAnotherGuild()
         {
             string guild = "G" + Client.NewName(), other = "G" + Client.NewName();
-            Game.FoundGuildForTest(guild, GuildAcceptCaseType.Automatic);
-            Game.FoundGuildForTest(other, GuildAcceptCaseType.Automatic);
+            Server.FoundGuild(guild, GuildAcceptCaseType.Automatic);
+            Server.FoundGuild(other, GuildAcceptCaseType.Automatic);
             using (var a = Client.InTown(20))
             using (var b = Client.InTown(20))
             {
