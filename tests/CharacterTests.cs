@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
@@ -39,11 +40,13 @@ namespace Tests
                 client.Click("InGameHudPanel/go_btn_Option");
                 client.WaitFor("[OptionPanel]");
                 client.Click("OptionPanel/LogoutBtn");
-                client.WaitFor("[LoginPanel]");
+                Assert.DoesNotContain("[InGameHudPanel]", client.WaitFor("[LoginPanel]"));
                 client.Click("LoginPanel/TouchBack");
                 client.WaitFor("ServerBtn/name: Local");
                 client.Click("LoginPanel/TouchBack");
-                Assert.Contains("Grid/0/ClassLbl: Knight", client.WaitFor("[SelectUnitPanel]"));
+                string select = client.WaitFor("[SelectUnitPanel]");
+                Assert.Contains("Grid/0/ClassLbl: Knight", select);
+                Assert.DoesNotContain("[InGameHudPanel]", select);
             }
         }
 
@@ -57,6 +60,8 @@ namespace Tests
                 string bag = client.WaitFor("m_InfoGroup/2/label_Name: " + name);
                 Assert.Contains("m_InfoGroup/2/label_Lv: Lv. 1", bag);
                 Assert.Contains("m_InfoGroup/2/ClassNameLbl: Knight", bag);
+                Assert.Contains("m_InfoGroup/2/label_Hp: 100", bag);
+                Assert.Contains("m_InfoGroup/2/label_Mp: 100", bag);
             }
         }
 
@@ -135,6 +140,264 @@ namespace Tests
                 Assert.DoesNotContain("label_Current_None", client.WaitFor("CostumePanel/label_CurrentTitle: Knight costume"));
                 client.Click("CostumePanel/go_Btn_UnEquip");
                 client.WaitFor("CostumePanel/label_Current_None: 장착중인 코스튬이 없습니다.");
+            }
+        }
+
+        [Fact]
+        public void TheLoginQueueCountsDownThenTheCharactersLoad()
+        {
+            string account = "queue-" + System.Guid.NewGuid().ToString("N");
+            Game.LoginQueueForTest[account] = 2;
+            using (var client = new Client(account))
+            {
+                client.WaitFor("[LoginPanel]", 90);
+                client.Click("LoginPanel/TouchBack");
+                client.WaitFor("[TermsPanel]");
+                client.Click("TermsPanel/AllAgreementBtn");
+                client.Click("TermsPanel/AgreementBtn");
+                client.WaitFor("ServerBtn/name: Local");
+                client.Click("LoginPanel/TouchBack");
+                client.WaitFor("label_WaitValue: 2 players ahead");
+                client.WaitFor("label_WaitValue: 1 players ahead");
+                client.WaitFor("[SelectClassPanel]");
+            }
+        }
+
+        [Fact]
+        public void ASecondLogInOnTheAccountDropsTheFirst()
+        {
+            using (var first = Client.InTown())
+            using (var second = new Client(first.Account))
+            {
+                Assert.Contains("[SelectUnitPanel]", second.LogIn());
+                Assert.Contains("PopupPanel/InfoLabel: 다른 기기에서 연결되었습니다.", first.WaitFor("다른 기기에서 연결되었습니다."));
+            }
+        }
+
+        [Fact]
+        public void APlayerTheServerDropsIsTold()
+        {
+            using (var client = Client.InTown())
+            {
+                Game.DropForTest(client.Account);
+                Assert.Contains("PopupPanel/ButtonLabel/1: 확인", client.WaitFor("[PopupPanel]"));
+            }
+        }
+
+        [Fact]
+        public void APassiveSkillIsTrainedWithHonorUpToItsLastLevel()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Skill");
+                client.WaitFor("m_InfoGroup/3/label_CurSkillLevel: Lv.1");
+                client.Click("AdministerPanel/m_InfoGroup/3/TabBtns/2");
+                client.WaitFor("SkillGrid/1/label_SkillName: Iron skin");
+                client.Click("AdministerPanel/m_InfoGroup/3/SkillGrid/1");
+                Assert.Contains("label_CostValue_Passive: 100 / 10", client.WaitFor("label_SkillName_Passive: Iron skin"));
+                client.Click("m_InfoGroup/3/btn_SkillUp_Passive");
+                string up = client.WaitFor("label_CurSkillLevel_Passive: Lv.1");
+                Assert.Contains("label_CostValue_Passive: 90 / 20", up);
+                Assert.Contains("SkillGrid/1/label_SkillLevel: Lv.1", up);
+                client.Click("m_InfoGroup/3/btn_SkillUp_Passive");
+                client.WaitFor("label_CurSkillLevel_Passive: Lv.2");
+                client.Click("m_InfoGroup/3/btn_SkillUp_Passive");
+                client.WaitFor("label_CurSkillValue_Passive: Defence +6");
+                client.Click("m_InfoGroup/3/btn_SkillUp_Passive");
+                Assert.Contains("label_CostValue_Passive: 40 / 30", client.WaitFor("label_CurSkillLevel_Passive: Lv.3"));
+                client.Click("AdministerPanel/m_mainTab/1");
+                client.WaitFor("m_InfoGroup/2/label_Def: 16");
+            }
+        }
+
+        /// <summary>Opens the quest panel from town and selects the class change quest.</summary>
+        static void OpenClassChangeQuest(Client client)
+        {
+            client.Click("InGameHudPanel/go_btn_Quest");
+            string row = Regex.Match(client.WaitFor("NameLbl: Class change"), @"LeftGrid/(\d+)/NameLbl: Class change").Groups[1].Value;
+            client.Click("QuestPanel/LeftGrid/" + row);
+            client.WaitFor("RightTitleLbl: Class change");
+            client.Click("QuestPanel/DirectWarpBtn");
+        }
+
+        [Fact]
+        public void TheClassChangeQuestLetsAKnightBecomeAPaladin()
+        {
+            using (var client = Client.InTown(30))
+            {
+                OpenClassChangeQuest(client);
+                client.WaitFor("SelectUpgradeClassPanel/UpgradeClassName1: Paladin");
+                client.Click("SelectUpgradeClassPanel/Select1");
+                client.WaitFor("UpgradeInfoNameLbl: Paladin");
+                client.Click("SelectUpgradeClassPanel/UpgradeBtn");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                string quests = client.WaitFor("CountLbl: 1/1");
+                Assert.Matches(@"LeftGrid/\d+/NameLbl: Class change", quests);
+                Assert.DoesNotContain("[UpgradeClass/SelectUpgradeClassPanel]", quests);
+                using (var again = new Client(client.Account))
+                    Assert.Contains("Grid/0/ClassLbl: Paladin", again.LogIn());
+            }
+        }
+
+        [Fact]
+        public void BelowTheClassChangeLevelTheQuestOnlyTellsOfIt()
+        {
+            using (var client = Client.InTown())
+            {
+                OpenClassChangeQuest(client);
+                Assert.DoesNotContain("[UpgradeClass/SelectUpgradeClassPanel]", client.WaitFor("[UpgradeClass/UpgradeClassPanel]"));
+            }
+        }
+
+        [Fact]
+        public void AwakeningTakesTheBladeAndKeepsTheChosenOption()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                string shop = client.WaitFor("ItemName: Old blade");
+                client.Click("StorePanel/NormGrid/" + Regex.Match(shop, @"NormGrid/(\d+)/ItemName: Old blade").Groups[1].Value);
+                client.Click("StorePanel/BuyBtn");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("Grid_recvItemList/0/label_Name: Old blade");
+                client.Click("StorePanel/BackBtn");
+                client.Click("StorePanel/BackBtn");
+                client.Click("InGameHudPanel/CharacterAwakeButton");
+                client.WaitFor("[CharAwakePanel]");
+                client.Click("CharAwakePanel/EquipItemCenters/slot_weapon_1");
+                client.Click("CharAwakePanel/SelectSlot");
+                client.WaitFor("[MiniInventory/MiniInventoryPanel]");
+                client.Click("MiniInventoryPanel/invenGrid/0");
+                Assert.Contains("NeedGoldLabel: 200", client.WaitFor("ItemNameLabel: Old blade"));
+                client.Click("CharAwakePanel/AwakeButton");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                Assert.Equal(3, Regex.Matches(client.WaitFor("CharAwakeChoiceOptionObject(Clone)/OptionLabel"), @"CharAwakeChoiceOptionObject\(Clone\)/OptionLabel").Count);
+                client.Click("CharAwakePanel/ChoiceButton");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                Assert.DoesNotContain("NowOptionLabel: 없음", client.WaitFor("CharAwakePanel/NowOptionLabel"));
+                client.Click("CharAwakePanel/SelectSlot");
+                client.WaitFor("선택할수 있는 장비가 없습니다");
+            }
+        }
+
+        [Fact]
+        public void RenamingWithRubiesTakesThemOnceTheTicketIsUsed()
+        {
+            using (var client = Client.InTown(1, paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("[Store/StorePanel]");
+                client.Click("StorePanel/MainTab/2");
+                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
+                client.Click("PremGrid/0/BuyBtn");
+                client.WaitFor("InfoLabel: 100 Ruby");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_Value/2: 100");
+                client.Click("StorePanel/BackBtn");
+                foreach (bool ticket in new[] { true, false })
+                {
+                    client.Click("InGameHudPanel/go_btn_Option");
+                    client.WaitFor("[OptionPanel]");
+                    client.Click("OptionPanel/btn_NickNameChnage");
+                    client.WaitFor(ticket ? "label_btn_PriceValue: 1/1" : "label_btn_PriceValue: 100");
+                    string name = Client.NewName();
+                    client.Type("NickNameChangePanel/input_NickName", name);
+                    client.Click("NickNameChangePanel/go_btn_Apply");
+                    if (ticket)
+                    {
+                        client.WaitFor("Use a Rename ticket to rename");
+                        client.Click("PopupPanel/Button/1");
+                    }
+                    else
+                    {
+                        client.WaitFor("[PopupPanel_AssetBtn]");
+                        client.Click("PopupPanel_AssetBtn/Button/1");
+                    }
+                    client.WaitFor("The name is changed.");
+                    client.Click("PopupPanel/Button/1");
+                    Assert.Contains("Grid/0/NickNameLbl: " + name, client.WaitFor("[SelectUnitPanel]"));
+                    client.EnterTown();
+                }
+            }
+        }
+
+        [Fact]
+        public void ABoughtPetIsCalledByItsScrollAndLeads()
+        {
+            using (var client = Client.InTown(1, paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Pet");
+                client.WaitFor("Grid/0/PurchaseBtn");
+                client.Click("PetPurchasePanel/Grid/0/PurchaseBtn");
+                client.WaitFor("PremGrid/0/BuyLabel: KRW 3,300");
+                client.Click("PremGrid/0/BuyBtn");
+                client.WaitFor("PopupPackageBuyPanel/InfoLabel: Rabbit scrollx1");
+                client.Click("PopupPackageBuyPanel/BuyBtn");
+                client.WaitFor("[ToastMessagePanel]");
+                client.Click("StorePanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                string bag = client.WaitFor("m_InfoGroup/1/invenGrid");
+                for (int i = 0; !bag.Contains("label_Name: Rabbit scroll") && i < 20; i++)
+                {
+                    client.Click("m_InfoGroup/1/invenGrid/" + i);
+                    bag = client.WaitFor("DetailPanelPref(Clone)/label_Name");
+                }
+                client.Click("DetailPanelPref(Clone)/btn_Use");
+                client.WaitFor("[ToastMessagePanel]");
+                client.Click("AdministerPanel/prev");
+                client.Click("InGameHudPanel/go_btn_Pet");
+                client.WaitFor("Grid/0/PurchaseBtn/name");
+                client.Click("PetPurchasePanel/Grid/0/PurchaseBtn");
+                client.WaitFor("Grid/1/PurchaseBtn/name");
+                Assert.DoesNotContain("Grid/0/PurchaseBtn/name", client.Show());
+            }
+        }
+
+        /// <summary>Joins the named guild, which takes everyone who applies, from town.</summary>
+        static void JoinGuild(Client client, string guild)
+        {
+            client.Click("InGameHudPanel/go_btn_Guild");
+            client.WaitFor("label_btn_Intro_Join: Join a guild");
+            client.Click("btn_Intro_Join");
+            string row = Regex.Match(client.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/label_GuildName: " + guild + "\n").Groups[1].Value;
+            client.Click("grid_GuildList/" + row + "/goBtn_Detail");
+            client.WaitFor("GuildDetailPanel/label_GuildName: " + guild);
+            client.Click("Guild/GuildDetailPanel/go_BtnApply");
+            client.WaitFor("[PopupPanel]");
+            client.Click("PopupPanel/Button/1");
+            client.WaitFor("label_GuildNameValue: " + guild);
+        }
+
+        [Fact]
+        public void AGuildmatesProfileOpensFromTheGuildDungeon()
+        {
+            string guild = "G" + Client.NewName();
+            Game.FoundGuildForTest(guild, landario.GuildAcceptCaseType.Automatic);
+            string account, mateName;
+            using (var mate = Client.InTown(20))
+            using (var client = Client.InTown(20))
+            {
+                account = client.Account;
+                mateName = mate.LastShow.Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
+                JoinGuild(mate, guild);
+                JoinGuild(client, guild);
+            }
+            using (var client = new Client(account))
+            {
+                client.LogIn();
+                client.EnterTown();
+                client.Click("InGameHudPanel/go_btn_Dungeon");
+                client.Click("SelectDungeonPanel/DungeonGroup/5");
+                client.Click("SelectDungeonPanel/go_GuildModeObj/East");
+                string ready = client.WaitFor("label_NickName: " + mateName);
+                client.Click("GuildDungeon_ReadyPanel/" + Regex.Match(ready, @"([\w/]+)/label_NickName: " + mateName).Groups[1].Value.Replace("Guild/GuildDungeon/GuildDungeon_ReadyPanel/", "") + "/go_btnDetail");
+                string profile = client.WaitFor("[OtherUserInfo/OtherUserInfoPanel]");
+                Assert.Contains("label_Name: " + mateName, profile);
+                Assert.Contains("label_GuildName: 길드 : " + guild, profile);
+                Assert.Contains("label_Lv: Lv. 20", profile);
             }
         }
     }

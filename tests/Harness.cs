@@ -49,9 +49,13 @@ namespace Tests
         readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         public string LastShow = "";
 
+        /// <summary>The account the sign-in stand-in answers with.</summary>
+        public readonly string Account;
+
         /// <summary>paid: the billing stand-in answers paid, set by the test's own start (PaidClient).</summary>
         public Client(string account, bool paid = false)
         {
+            Account = account;
             int[] ports = Server.Ports;
             var info = new ProcessStartInfo("dotnet", paid ? Path.Combine(AppContext.BaseDirectory, "tests.dll") + " paid" : Path.Combine(AppContext.BaseDirectory, "example.dll"))
             {

@@ -35,7 +35,7 @@ public enum _ACTION { GO_GAME, GO_LOGIN, GO_OPENSTAGE, GO_ABYSS, GO_ARENA, GO_TO
 public enum eChatType { Chat_None = 0, Chat_World = 1, Chat_Region = 2, Chat_Guild = 3, Chat_Person = 4, Chat_Party = 5, Chat_System = 6, Chat_GmNotice = 7, Chat_BroadCast_GetItem, Chat_BroadCast_AreaBossGetItem }
 public enum eGUILDINFO_TAB { INFO, BUFF, ACHIEVE, HISTORY }
 public enum ePreStoreType { RUBY, PACKAGE, GOLD, PET_N_TICKET, GACHA }
-public enum eStoreBuffType { Pet, PET, TICKET }
+public enum eStoreBuffType { Pet = 1, PET = 1, TICKET = 2 }
 public enum eNorStoreType { ETC, HONOR, EQUIP, ACHIEV, EVENT, SCROLLQUEST }
 public enum eStoreBuffGroup { AutoPotionBuy, AutoPotionUse, AutoRevival, AutoBossSpawn }
 public enum eEquipGroupType { Accessories, Armor, Weapon, Max }

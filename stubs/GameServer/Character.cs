@@ -105,6 +105,24 @@ public partial class Game
                 return new[] { UpgradePassive(account, ((ReqUpgradeSkillPassiveLv)req).nSkillPassiveId) };
             case MessageType.req_UpgradeClass:
                 return UpgradeClass(account, ((ReqUpgradeClass)req).nUpgradeClassId);
+            case MessageType.req_UsePetItem:
+                return new[] { UsePetItem(account, ((ReqUsePetItem)req).nItemId) };
+            case MessageType.req_FirstPetUpdate:
+            {
+                uint pet = ((ReqFirstPetUpdate)req).nPetId;
+                if (!PetsOf(account).TryGetValue(pet, out DateTime until) || until <= DateTime.Now)
+                    return new[] { Error(MessageType.noti_FirstPetUpdate, NetError.WrongData) };
+                leaderPets[account.selected.nCuid] = pet;
+                return new[] { ((MessageType, object))(MessageType.noti_FirstPetUpdate, new NotiFirstPetUpdate { nPetId = pet, nCuid = account.selected.nCuid }) };
+            }
+            case MessageType.req_CharacterAwake:
+                return new[] { Awake(account, (ReqCharacterAwake)req) };
+            case MessageType.req_CharacterAwakeSelectOption:
+                return new[] { AwakeChoice(account, (ReqCharacterAwakeSelectOption)req) };
+            case MessageType.req_NickNameChange:
+                return new[] { RenameWithRubies(account, ((ReqNickNameChange)req).strChangeNick) };
+            case MessageType.req_GuildDungeonMemberInfo:
+                return new[] { GuildMemberProfile(account, ((ReqGuildDungeonMemberInfo)req).nMemberCuid) };
             default:
                 return null;
         }
@@ -215,5 +233,143 @@ public partial class Game
         have.SetValue(m, (uint)have.GetValue(m) - cost);
         typeof(ChangeMoneyInfo).GetProperty("n" + name).SetValue(change, -(int)cost);
         return true;
+    }
+
+    /// <summary>The pets (Store_Buff rows) each account has, with the time each lasts until.</summary>
+    readonly Dictionary<Account, Dictionary<uint, DateTime>> pets = new Dictionary<Account, Dictionary<uint, DateTime>>();
+
+    /// <summary>Each character's leader pet.</summary>
+    readonly Dictionary<ulong, uint> leaderPets = new Dictionary<ulong, uint>();
+
+    Dictionary<uint, DateTime> PetsOf(Account a) => pets.TryGetValue(a, out var d) ? d : pets[a] = new Dictionary<uint, DateTime>();
+
+    IEnumerable<StoreBuffInfo> StoreBuffs(Account account) => PetsOf(account).Where(p => p.Value > DateTime.Now).Select(p => new StoreBuffInfo { nStoreBuffId = p.Key, nRemainSec = (uint)(p.Value - DateTime.Now).TotalSeconds });
+
+    uint LeaderPet(Account account) => leaderPets.GetValueOrDefault(account.selected.nCuid);
+
+    /// <summary>A pet scroll (an item whose callIndex names a Store_Buff row) used: the pet is had, or kept, for its row's expireDate days more.</summary>
+    (MessageType, object) UsePetItem(Account account, uint itemId)
+    {
+        Bag bag = BagOf(account);
+        JsonNode item = Rows("Item_Data").FirstOrDefault(x => (uint)x["itemId_ui"] == itemId);
+        JsonNode buff = item == null ? null : Rows("Store_Buff").FirstOrDefault(x => (uint)x["storeBuffId_ui"] == (uint)item["callIndex_ui"]);
+        if (buff == null)
+            return Error(MessageType.res_UsePetItem, NetError.WrongData);
+        if (Count(bag, itemId) < 1)
+            return Error(MessageType.res_UsePetItem, NetError.NotEnoughItemCount);
+        Take(bag, itemId, 1);
+        uint id = (uint)buff["storeBuffId_ui"];
+        Dictionary<uint, DateTime> had = PetsOf(account);
+        DateTime from = had.TryGetValue(id, out DateTime until) && until > DateTime.Now ? until : DateTime.Now;
+        had[id] = from.AddDays((int)buff["expireDate_s"]);
+        return (MessageType.res_UsePetItem, new ResUsePetItem { nStoreBuffId = id, nRemainSec = (uint)(had[id] - DateTime.Now).TotalSeconds, nItemId = itemId, nUseItemCount = -1, nCurrentWeight = Weight(bag) });
+    }
+
+    /// <summary>Each character's awakenings by equipment group and slot.</summary>
+    readonly Dictionary<ulong, List<CharacterAwakeInfo>> awakenings = new Dictionary<ulong, List<CharacterAwakeInfo>>();
+
+    List<CharacterAwakeInfo> Awakenings(CharDefaultInfo c) => awakenings.TryGetValue(c.nCuid, out var l) ? l : awakenings[c.nCuid] = new List<CharacterAwakeInfo>();
+
+    /// <summary>An unworn, unlocked piece of equipment awakened in a slot of its group: its CharacterAwake_Data row (tier, group, category) takes the gold and the piece, and three options are drawn from the row's CharacterAwake_Gacha rows to choose from.</summary>
+    (MessageType, object) Awake(Account account, ReqCharacterAwake r)
+    {
+        Bag bag = BagOf(account);
+        EquipItemInfo item = bag.equips.FirstOrDefault(e => e.nIuid == r.EquipIuid && e.eSlot == EquipSlot.ESlot_Empty && !e.isLock && !e.isStroage);
+        if (item == null)
+            return Error(MessageType.res_CharacterAwake, NetError.NotGetEquipItem);
+        JsonNode equip = EquipRow(item.nItemId);
+        JsonNode row = Rows("CharacterAwake_Data").FirstOrDefault(x => (uint)x["tier_b"] == (uint)equip["itemTier_b"] && (uint)x["itemGroup_b"] == (uint)equip["itemGroup_b"] && (uint)x["itemGrade_b"] == (uint)equip["itemCategory_b"]);
+        List<JsonNode> options = row == null ? new List<JsonNode>() : Rows("CharacterAwake_Gacha").Where(x => (uint)x["gachaIdx_ui"] == (uint)row["optionGachaIdx_ui"]).ToList();
+        if (options.Count == 0)
+            return Error(MessageType.res_CharacterAwake, NetError.WrongData);
+        var pay = new ChangeMoneyInfo();
+        if (!Pay(account, 1, (uint)row["needGoldValue_ui"], pay))
+            return Error(MessageType.res_CharacterAwake, NetError.NotEnoughMoney);
+        bag.equips.Remove(item);
+        uint group = (uint)equip["itemGroup_b"];
+        List<CharacterAwakeInfo> list = Awakenings(account.selected);
+        CharacterAwakeInfo info = list.FirstOrDefault(a => a.equiptype == group && a.slot == r.Slot);
+        if (info == null)
+            list.Add(info = new CharacterAwakeInfo { equiptype = group, slot = r.Slot });
+        info.equipid = item.nItemId;
+        var drawn = Enumerable.Range(0, 3).Select(n => Draw(options)).ToList();
+        (info.ready_status_type1, info.ready_status_value1, info.ready_status_targetidx1) = drawn[0];
+        (info.ready_status_type2, info.ready_status_value2, info.ready_status_targetidx2) = drawn[1];
+        (info.ready_status_type3, info.ready_status_value3, info.ready_status_targetidx3) = drawn[2];
+        return (MessageType.res_CharacterAwake, new ResCharacterAwake { infoCharacterAwake = info, DeleteEquipIuid = (uint)item.nIuid, infoUsePay = pay });
+    }
+
+    /// <summary>One option of a gacha group, by its rows' rates: its status type, a value between its min and max, its row id.</summary>
+    (uint, float, uint) Draw(List<JsonNode> options)
+    {
+        int roll = dice.Next(options.Sum(x => (int)(uint)x["groupRate_ui"]));
+        JsonNode o = options.First(x => (roll -= (int)(uint)x["groupRate_ui"]) < 0);
+        float min = (float)o["minValue_f"], max = (float)o["maxValue_f"];
+        return ((uint)o["statusType_ui"], (float)Math.Round(min + (float)dice.NextDouble() * (max - min)), (uint)o["Id_ui"]);
+    }
+
+    /// <summary>One of the three drawn options becomes the slot's awakening.</summary>
+    (MessageType, object) AwakeChoice(Account account, ReqCharacterAwakeSelectOption r)
+    {
+        CharacterAwakeInfo info = Awakenings(account.selected).FirstOrDefault(a => a.equiptype == r.EquipGroup && a.slot == r.Slot);
+        if (info == null || info.ready_status_type1 == 0 || r.SelectOptionIdx > 2)
+            return Error(MessageType.res_CharacterAwakeSelectOption, NetError.WrongData);
+        (info.status_type, info.status_value, info.status_targetidx) = r.SelectOptionIdx == 0 ? (info.ready_status_type1, info.ready_status_value1, info.ready_status_targetidx1)
+            : r.SelectOptionIdx == 1 ? (info.ready_status_type2, info.ready_status_value2, info.ready_status_targetidx2) : (info.ready_status_type3, info.ready_status_value3, info.ready_status_targetidx3);
+        info.ready_status_type1 = info.ready_status_type2 = info.ready_status_type3 = 0;
+        info.ready_status_value1 = info.ready_status_value2 = info.ready_status_value3 = 0;
+        info.ready_status_targetidx1 = info.ready_status_targetidx2 = info.ready_status_targetidx3 = 0;
+        return (MessageType.res_CharacterAwakeSelectOption, new ResCharacterAwakeSelectOption { infoCharacterAwake = info, infoStatPVE = Stats(account), infoStatPVP = Stats(account) });
+    }
+
+    /// <summary>When each character was last renamed with rubies.</summary>
+    readonly Dictionary<ulong, DateTime> renamedWithRubies = new Dictionary<ulong, DateTime>();
+
+    /// <summary>A new name paid with the config's NicknameChangeRubyValue rubies; within NicknameChangeDayLimit (ms) of the last such rename the reply tells the time passed and nothing changes.</summary>
+    (MessageType, object) RenameWithRubies(Account account, string nick)
+    {
+        CharDefaultInfo c = account.selected;
+        if (string.IsNullOrEmpty(nick) || accountsById.Values.Any(a => a.chars.Any(x => x.strNick == nick)))
+            return Error(MessageType.res_NickNameChange, NetError.DuplicateNickName);
+        if (renamedWithRubies.TryGetValue(c.nCuid, out DateTime last) && (DateTime.Now - last).TotalMilliseconds < Config("NicknameChangeDayLimit"))
+            return (MessageType.res_NickNameChange, new ResNickNameChange { strChangeNick = c.strNick, nChangeRemainTime = (uint)(DateTime.Now - last).TotalMilliseconds });
+        if (!Pay(account, 2, Config("NicknameChangeRubyValue"), new ChangeMoneyInfo()))
+            return Error(MessageType.res_NickNameChange, NetError.NotEnoughMoney);
+        c.strNick = nick;
+        renamedWithRubies[c.nCuid] = DateTime.Now;
+        return (MessageType.res_NickNameChange, new ResNickNameChange { strChangeNick = nick });
+    }
+
+    /// <summary>The guild the character belongs to (as a member, not an applicant), as the character's small guild info; empty without one.</summary>
+    static GuildSmallInfo GuildSmall(Account account) => GuildSmall(account.selected?.nCuid ?? 0);
+
+    static GuildSmallInfo GuildSmall(ulong cuid)
+    {
+        lock (guilds)
+            foreach (var g in guilds)
+            {
+                GuildMemberInfo m = g.members.FirstOrDefault(x => cuid != 0 && x.nCuid == cuid && x.ePosition >= GuildPositionType.GeneralMember);
+                if (m != null)
+                    return new GuildSmallInfo { nGuildId = g.info.nGuildId, strName = g.info.strName, ePositionType = m.ePosition, nEmblem = g.info.nEmblem, nBackground = g.info.nBackGround };
+            }
+        return new GuildSmallInfo();
+    }
+
+    /// <summary>Another member of the requester's guild, as the guild dungeon's member list shows him: his character, level and worn equipment.</summary>
+    (MessageType, object) GuildMemberProfile(Account account, ulong cuid)
+    {
+        ulong guild = GuildSmall(account).nGuildId;
+        Account other = accountsById.Values.FirstOrDefault(a => a.chars.Any(c => c.nCuid == cuid));
+        CharDefaultInfo c = other?.chars.First(x => x.nCuid == cuid);
+        GuildSmallInfo small = GuildSmall(cuid);
+        if (guild == 0 || other == null || small.nGuildId != guild)
+            return Error(MessageType.res_GuildDungeonMemberInfo, NetError.WrongData);
+        var res = new ResGuildDungeonMemberInfo
+        {
+            infoCharDef = new CharDefaultInfo { nCuid = c.nCuid, nCid = c.nCid, strNick = c.strNick, nLv = c.nLv, strCreateDate = c.strCreateDate, infoGuildSmall = small, nGuildid = small.nGuildId },
+            infoCharLv = new CharLvInfo { nLv = c.nLv },
+        };
+        res.listEquipItem.AddRange(BagOf(other).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty));
+        return (MessageType.res_GuildDungeonMemberInfo, res);
     }
 }

@@ -77,12 +77,12 @@ public partial class Game
             Give(account, new MailInfo { eItemType = item.eItemType, nItemGroup = item.nItemGroup, nItemId = item.nItemId, nItemCount = (uint)item.nCount });
     }
 
-    /// <summary>An account's open quests: at first every Quest_QuestData row but the tutorials' and those above the character's level (accept type 1), its goal the row's flagValue02.</summary>
+    /// <summary>An account's open quests: at first every Quest_QuestData row but the tutorials', its goal the row's flagValue02.</summary>
     List<QuestInfo> Quests(Account account)
     {
         List<QuestInfo> list;
         if (!quests.TryGetValue(account, out list))
-            quests[account] = list = Rows("Quest_QuestData").Where(r => (int)r["questType_b"] != TutorialQuestType && ((int)r["acceptType_b"] != 1 || (uint)r["acceptValue_ui"] <= (account.selected?.nLv ?? 1))).Select(r => new QuestInfo { nQuestId = (uint)r["questId_ui"], nGoalCount = (uint)r["flagValue02_ui"] }).ToList();
+            quests[account] = list = Rows("Quest_QuestData").Where(r => (int)r["questType_b"] != TutorialQuestType).Select(r => new QuestInfo { nQuestId = (uint)r["questId_ui"], nGoalCount = (uint)r["flagValue02_ui"] }).ToList();
         return list;
     }
 

@@ -218,6 +218,9 @@ public partial class Game
                 account.selected = account.chars.First(c => c.nCuid == r.nCuid);
                 res.listCompleteTutorial.AddRange(Tutorials(account.selected));
                 res.listSkillPassive.AddRange(PassiveSkills(account));
+                res.listStoreBuff.AddRange(StoreBuffs(account));
+                res.nFirstPetId = LeaderPet(account);
+                res.infoCharacterAwakes.AddRange(Awakenings(account.selected));
                 res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
                 var attended = Attendance(account).ToList();
@@ -238,7 +241,7 @@ public partial class Game
                 {
                     nMySuid = 1, infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1 }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
                     infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
-                    infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
+                    infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = GuildSmall(account),
                 };
                 yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me });
                 break;
