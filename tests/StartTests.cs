@@ -28,17 +28,54 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void SelectedCharacterEntersTown()
+        /// <summary>A new character of a new account, created and entered: ends in the prologue, on Lea's first line.</summary>
+        static string IntoThePrologue(Client client, string name)
         {
-            using (var client = new Client("town"))
+            client.LogIn();
+            client.CreateCharacter(name);
+            client.Click("SelectUnitPanel/EnterBtn");
+            client.WaitFor("[Tutorial/ProloguePanel]", 90);
+            client.Click("ProloguePanel/SkipBtn");
+            return client.WaitFor("DescLbl: " + name + ", you are awake at last.");
+        }
+
+        [Fact]
+        public void ANewCharacterPlaysThePrologueThenReachesTownAndItsFirstGuide()
+        {
+            using (var client = new Client("town-" + System.Guid.NewGuid().ToString("N")))
+            {
+                string name = Client.NewName();
+                Assert.Contains("StroryStepInfo/TitleLbl: Awakening", IntoThePrologue(client, name));
+                client.ReadGuide();
+                client.WaitFor("StroryStepInfo/ChapterLbl: 2챕터");
+                client.Click("PrologueGamePanel(Clone)/SkipBtn");
+                client.WaitFor("DescLbl: This is the town.");
+                string town = client.ReadGuide();
+                Assert.Contains("label_MainNickName: " + name, town);
+                client.Click("InGameHudPanel/go_btn_Skill");
+                client.WaitFor("m_InfoGroup/3/label_CurSkillLevel: Lv.1");
+                client.Click("AdministerPanel/m_InfoGroup/3/TabBtns/2");
+                client.WaitFor("label_CostValue_Passive: 100 / 10");
+            }
+        }
+
+        [Fact]
+        public void APrologueLeftUnfinishedGoesOnFromItsFirstUnclearedChapter()
+        {
+            string account = "prologue-" + System.Guid.NewGuid().ToString("N");
+            using (var client = new Client(account))
+            {
+                IntoThePrologue(client, Client.NewName());
+                client.ReadGuide();
+                client.WaitFor("StroryStepInfo/ChapterLbl: 2챕터");
+            }
+            using (var client = new Client(account))
             {
                 client.LogIn();
-                string name = Client.NewName();
-                client.CreateCharacter(name);
-                string town = client.EnterTown();
-                Assert.Contains("[InGameHudPanel]", town);
-                Assert.Contains("label_MainNickName: " + name, town);
+                client.Click("SelectUnitPanel/EnterBtn");
+                string again = client.WaitFor("DescLbl: Drag the joystick to walk to the arrow.", 90);
+                Assert.Contains("StroryStepInfo/ChapterLbl: 2챕터", again);
+                Assert.DoesNotContain("[Tutorial/ProloguePanel]", again);
             }
         }
     }
