@@ -2,14 +2,18 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using funapi.network.fun_message;
 
 public static class Program
 {
+    static PosixSignalRegistration[] stopping;
+
     /// <summary>The data tables folder the game reads its store rows from.</summary>
     public static string DataDir;
 
@@ -33,9 +37,8 @@ public static class Program
         }
         DataDir = dataDir = Path.GetFullPath(dataDir ?? FindDataDir());
         var game = new Game(gamePort);
-        // players online when the stand-in stops are dropped with the exit notice
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => game.DropAll();
-        Console.CancelKeyPress += (s, e) => game.DropAll();
+        // players online when the stand-in is stopped (Ctrl-C, a termination signal) are dropped with the exit notice
+        stopping = new[] { PosixSignal.SIGINT, PosixSignal.SIGTERM }.Select(sig => PosixSignalRegistration.Create(sig, c => game.DropAll())).ToArray();
 
         var tcp = new TcpListener(IPAddress.Loopback, gamePort);
         tcp.Start();
