@@ -210,6 +210,9 @@ public partial class Game
                 account.selected = account.chars.First(c => c.nCuid == r.nCuid);
                 res.listCompleteTutorial.AddRange(Tutorials(account.selected));
                 res.listSkillPassive.AddRange(PassiveSkills(account));
+                res.listStoreBuff.AddRange(StoreBuffs(account));
+                res.nFirstPetId = LeaderPet(account);
+                res.infoCharacterAwakes.AddRange(Awakenings(account.selected));
                 res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
                 var attended = Attendance(account).ToList();
