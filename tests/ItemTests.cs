@@ -220,6 +220,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ElevenPotionsAreCountedOutAndDeposited()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Storage");
+                string potions = "invenGrid/" + Regex.Match(client.WaitFor("invenGrid/"), @"invenGrid/(\d+)/label_Count: 20").Groups[1].Value;
+                client.Click("StoragePanel/" + potions);
+                client.WaitFor("ItemDevidePanel/label_itemName: Health potion (1/20)");
+                client.Click("ItemDevidePanel/go_btn_Increase/10");
+                client.WaitFor("ItemDevidePanel/label_itemName: Health potion (11/20)");
+                client.Click("ItemDevidePanel/go_btn_Ok");
+                Assert.Contains(potions + "/label_Count: 9", client.WaitFor("label_storageCnt: 1 / 20"));
+            }
+        }
+
+        [Fact]
         public void APotionIsRegisteredInAQuickSlot()
         {
             using (var client = Client.InTown())
