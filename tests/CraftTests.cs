@@ -98,6 +98,136 @@ namespace Tests
             }
         }
 
+        /// <summary>Buys runes in the shop (its grid row, how many) and opens the rune page with them in its bag.</summary>
+        static void BuyRunesAndOpenThePage(Client client, params (int row, string name, int count)[] runes)
+        {
+            client.Click("InGameHudPanel/go_btn_Store");
+            foreach (var (row, name, count) in runes)
+            {
+                client.WaitFor("NormGrid/" + row + "/ItemName: " + name);
+                client.Click("StorePanel/NormGrid/" + row);
+                foreach (int i in Enumerable.Range(1, count - 1))
+                    client.Click("StorePanel/PlusBtn/1");
+                client.WaitFor("label_TotalCost_Value: " + count * 100);
+                client.Click("StorePanel/BuyBtn");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("Grid_recvItemList/" + (count - 1) + "/label_Name: " + name);
+            }
+            client.Click("StorePanel/BackBtn");
+            client.Click("StorePanel/BackBtn");
+            client.Click("InGameHudPanel/go_btn_RunePage");
+            client.WaitFor("Grid_RuneInven/" + (runes.Sum(r => r.count) - 1) + "/sprIcon/label_TierName");
+        }
+
+        [Fact]
+        public void ARuneIsSetInTheOpenSlotOfThePageAndTakenBackForGold()
+        {
+            const string Slot = "RunePage/go_RuneSlotParent_PVE/{0}/go_RuneSlot_Pref(Clone)";
+            using (var client = Client.InTown())
+            {
+                BuyRunesAndOpenThePage(client, (5, "Rune of Might", 2));
+                client.Click("RunePage/Grid_RuneInven/0");
+                client.WaitFor("label_Right_Name: Rune of Might");
+                client.Click("RunePage/go_BtnEquip");
+                client.Click(string.Format(Slot, 2));
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                Assert.DoesNotContain("go_Status/1/label_Value", client.Show());
+                client.Click(string.Format(Slot, 1));
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                string shown = client.WaitFor("go_Status/1/label_Value: 5%");
+                Assert.DoesNotContain("Grid_RuneInven/1/sprIcon", shown);
+                client.Click(string.Format(Slot, 1));
+                client.WaitFor("go_RuneInfoPopup/label_Left_Name: Rune of Might");
+                client.Click("go_Btn_Info_UnEquip");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                shown = client.WaitFor("Grid_RuneInven/1/sprIcon/label_TierName");
+                Assert.DoesNotContain("go_Status/1/label_Value", shown);
+                Assert.Contains("RunePage/label_Value/1: 790", shown);
+            }
+        }
+
+        [Fact]
+        public void ThreeRunesComposeIntoAGreaterOneAndTwoChangeIntoAnotherKind()
+        {
+            using (var client = Client.InTown())
+            {
+                BuyRunesAndOpenThePage(client, (5, "Rune of Might", 3), (6, "Rune of Guard", 2));
+                client.Click("RunePage/go_BtnCompose");
+                client.Click("go_arrAutoInsert/1");
+                client.WaitFor("label_ComposeInputCnt: 3 / 3");
+                client.Click("go_Btn_Compose_Compose");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_Value/1: 400");
+                Assert.DoesNotContain("Grid_RuneInven/3/sprIcon", client.LastShow);
+                client.Click("RunePage/Grid_RuneInven/0");
+                client.WaitFor("label_Right_Name: Greater Rune of Might");
+                client.Click("RunePage/Grid_RuneInven/0");
+                client.Click("RunePage/go_BtnChange");
+                client.Click("go_arrAutoInsert/1");
+                client.WaitFor("label_ChangeInputCnt: 2 / 2");
+                client.Click("go_Btn_Change_Change");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_Value/1: 350");
+                client.Click("PopupPanel/Button/1");
+                Assert.DoesNotContain("Grid_RuneInven/2/sprIcon", client.LastShow);
+                client.Click("RunePage/Grid_RuneInven/1");
+                client.WaitFor("label_Right_Name: Rune of Might");
+            }
+        }
+
+        [Fact]
+        public void APremiumRuneSlotIsOpenedWithBoughtRubies()
+        {
+            using (var client = Client.InTown(1, paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("[Store/StorePanel]");
+                client.Click("StorePanel/MainTab/2");
+                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
+                client.Click("PremGrid/0/BuyBtn");
+                client.WaitFor("InfoLabel: 100 Ruby");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_Value/2: 100");
+                client.Click("StorePanel/BackBtn");
+                client.Click("StorePanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_RunePage");
+                client.WaitFor("RunePage/label_Value/2: 100");
+                client.Click("RunePage/go_RuneSlotParent_PVE/10/go_RuneSlot_Pref(Clone)");
+                client.WaitFor("[PopupPanel]");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("RunePage/label_Value/2: 0");
+                client.Click("RunePage/go_RuneSlotParent_PVE/10/go_RuneSlot_Pref(Clone)");
+                Assert.DoesNotContain("[PopupPanel]", client.Show());
+            }
+        }
+
+        [Fact]
+        public void TheEnchantBookListsTheWeaponsBonusLevelsAndTheOddsOpenFromTheEnchantTab()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/EnchantBookButton");
+                string book = client.WaitFor("EnchantBookObj(Clone)/ItemNameLabel: Sword");
+                Assert.Contains("EnchantBookObj(Clone)/ItemNameLabel: Steel sword", book);
+                client.Click("EnchantBookObj(Clone)/OptionButton");
+                Assert.Contains("EnchantBookOptionPanel/OptionObjs/10/InfoLabel", client.WaitFor("EnchantBookOptionPanel/ItemNameLabel: Sword"));
+                client.Click("EnchantBookOptionPanel/CloseButton");
+                client.Click("EnchantBookPanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.Click(Bag + "btn_Enchant");
+                client.Click("m_InfoGroup/4/btn_ShowPercentage");
+                client.WaitFor("EnchantPercentagePanel/label_GradeValue");
+            }
+        }
+
         [Fact]
         public void ComposeMakesACoatFromSkillBooks()
         {

@@ -121,7 +121,7 @@ public enum eOPEN_TUTORIAL_TYPE { ENTER_SKILL_UPGRADE }
 public enum ePrologueStoreType { BASE }
 public enum eRewardItemType { AVATAR }
 public enum eSellType { GACHA }
-public enum eShowCostType { RUNE }
+public enum eShowCostType { RUNE = 7 }
 public enum eStageType { MYSTERYMAN_STORE }
 public enum eProduction { }
 public class ToastMessageLowData { public enum ToastMessageID { OK = 70005, ID_Msg_CreateCharacter_Empty = 79901, ID_Msg_CreateCharacter_WrongCnt, ID_Msg_CreateCharacter_VacantStr, ID_Msg_CreateCharacter_SpecialStr, ID_Msg_CreateCharacter_BadNameForm, ID_Msg_CreateCharacter_ErrorFilter, ID_Msg_CreateCharacter_AskCreate, ID_Msg_CreateCharacter_ErrorExist, ID_Msg_CreateCharacter_ErrorOthers, ID_Msg_CreateCharacter_ConfirmName, ID_Msg_CreateCharacter_Help } }

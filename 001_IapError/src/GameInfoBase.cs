@@ -160,11 +160,13 @@ public class GameInfoBase : MonoBehaviour
 		Immortal<UnitPoolMgr>.instance.ClearUnitPool();
 	}
 	/// <summary>
-	/// The end of a dungeon (its *DungeonEnd event): the result panel with the rewards; its OK returns to town.
+	/// The end of a dungeon (its *DungeonEnd event): the result panel with the rewards; its OK returns to town,
+	/// where a lost fight opens the grow-stronger guide (InGameHudPanel.IsGrowStrongPanel).
 	/// </summary>
 	protected void OpenResult(bool isWin, List<landario.IntergrationItemInfo> items)
 	{
 		GameActive = false;
+		InGameHudPanel.IsGrowStrongPanel = !isWin;
 		List<NetData.DropItemInfo> reward = items == null ? null : items.ConvertAll(x => new NetData.DropItemInfo { Id = x.nItemId, Cnt = (uint)x.nCount });
 		UIMgr.Open("Result/ResultPanel", (Action)(() => UIMgr.GetUI("InGameHudPanel").GetComponent<InGameHudPanel>().GoTown()), null, isWin, reward);
 	}

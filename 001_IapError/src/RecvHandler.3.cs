@@ -225,7 +225,7 @@ public partial class RecvHandler
                 // the bag at slot 0.
                 runeData.nOptionID = notiRewardMulti.listDropItem[i].nAddOption;
 
-				runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
+				runeData.eRunePage = RuneSlotType.RuneSlotType_None;
 				
 				runeData.nSlot = 0;
 				
@@ -465,7 +465,7 @@ public partial class RecvHandler
 		// An unequipped rune returns to the bag at the slot the server chose, and the gold change
 		// is applied afterward.
 		NetData.RuneItemData runeData = Immortal<NetData>.instance.GetRuneitem( resUnRuneEquip.nUnRuneEquipIuid );		
-		runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
+		runeData.eRunePage = RuneSlotType.RuneSlotType_None;
 		runeData.nSlot = resUnRuneEquip.nBagSlot;
 		Immortal<NetData>.instance.AddRuneItem( runeData );	
 
@@ -497,7 +497,7 @@ public partial class RecvHandler
 
             runeData.nOptionID = resRuneCompose.nOptionId;
 
-            runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
+            runeData.eRunePage = RuneSlotType.RuneSlotType_None;
 
             runeData.nSlot = resRuneCompose.nSlotNum;
 
@@ -647,7 +647,7 @@ public partial class RecvHandler
                 
                 runeData.nOptionID = resBuyStoreItem.listItem[i].nAddOption;
 
-				runeData.eRunePage = RuneSlotType.RuneSlotType_Bag;
+				runeData.eRunePage = RuneSlotType.RuneSlotType_None;
 				
 				runeData.nSlot = 0;
 				

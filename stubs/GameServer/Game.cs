@@ -225,6 +225,9 @@ public partial class Game
                 var attended = Attendance(account).ToList();
                 res.listOtherItem.AddRange(BagOf(account).others);
                 res.listQuickSlot.AddRange(QuickSlots(account));
+                res.listRuneItem.AddRange(RunesOf(account));
+                res.listRuneSlotInfo.AddRange(RunePagesOf(account));
+                res.infoEnchantBooks.AddRange(EnchantBooksOf(account));
                 res.listQuestInfo.AddRange(Quests(account));
                 res.nCurrentWeight = Weight(BagOf(account));
                 res.nExchangeCurCount = ExchangeCount(account);

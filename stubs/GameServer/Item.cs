@@ -19,6 +19,9 @@ public partial class Game
     readonly Dictionary<Account, SortedDictionary<uint, uint>> quickSlots = new Dictionary<Account, SortedDictionary<uint, uint>>();
     readonly Dictionary<Account, QuestScrollDailyInfo> scrollIssues = new Dictionary<Account, QuestScrollDailyInfo>();
     const int QuestScrollGroup = 13;
+    readonly Dictionary<Account, List<RuneItemInfo>> runes = new Dictionary<Account, List<RuneItemInfo>>();
+    readonly Dictionary<Account, List<RuneSlotInfo>> runePages = new Dictionary<Account, List<RuneSlotInfo>>();
+    readonly Dictionary<Account, List<EnchantBookInfo>> enchantBooks = new Dictionary<Account, List<EnchantBookInfo>>();
     ulong nextIuid = 1;
 
     /// <summary>The account's items, starting with the equipment and items Character_BaseProvide gives its first character's class.</summary>
@@ -151,7 +154,19 @@ public partial class Game
                 Take(bag, r.nEnchantItemId, items.Count);
                 var res = new ResEnchantItem { nEnchantItemId = r.nEnchantItemId, nEnchantItemUseCount = -items.Count, infoChangeMoney = new ChangeMoneyInfo(), isStatChange = items.Any(e => e.eSlot != EquipSlot.ESlot_Empty) };
                 foreach (EquipItemInfo e in items)
+                {
                     res.listEnchantInfo.Add(new EnchantInfo { nIuid = e.nIuid, nEnchant = ++e.nEnchant, nUpgradeCount = 1 });
+                    // the enchant book keeps the highest enchant reached per equipment group, grade and tier
+                    JsonNode row = EquipRow(e.nItemId);
+                    EnchantBookInfo book = EnchantBooksOf(account).FirstOrDefault(b => b.itemgroup == (uint)row["itemGroup_b"] && b.itemgrade == (uint)row["itemCategory_b"] && b.tier == (uint)row["itemTier_b"]);
+                    if (book == null)
+                        EnchantBooksOf(account).Add(book = new EnchantBookInfo { itemgroup = (uint)row["itemGroup_b"], itemgrade = (uint)row["itemCategory_b"], tier = (uint)row["itemTier_b"] });
+                    if (e.nEnchant > book.ehchant)
+                    {
+                        book.ehchant = e.nEnchant;
+                        res.listEnchantBookInfos.Add(new EnchantBookInfo { itemgroup = book.itemgroup, itemgrade = book.itemgrade, tier = book.tier, ehchant = book.ehchant });
+                    }
+                }
                 res.infoStatPVE = res.infoStatPVP = Stats(account);
                 res.nCurrentWeight = Weight(bag);
                 return new[] { ((MessageType, object))(MessageType.res_EnchantItem, res) };
@@ -250,6 +265,82 @@ public partial class Game
                 return new[] { ((MessageType, object))(MessageType.res_UseQuestScroll, new ResUseQuestScroll { nQuestId = (uint)quest["questId_ui"], nItemId = r.nItemId, nUseCount = 1, nGoalCount = (uint)quest["flagValue02_ui"],
                     infoToDayIssuedQuest = new QuestScrollDailyInfo { nQuestScrollFreeIssuedCnt = issued.nQuestScrollFreeIssuedCnt, nQuestScrollChargedIssuedCnt = issued.nQuestScrollChargedIssuedCnt } }) };
             }
+            case MessageType.req_RuneEquip:
+            {
+                // A rune already in the slot is destroyed by the new one; taking a rune out whole costs its tier's callback price.
+                var r = (ReqRuneEquip)req;
+                RuneItemInfo rune = RunesOf(account).FirstOrDefault(x => x.nIuid == r.nRuneEquipIuid && x.eSlotType == RuneSlotType.RuneSlotType_None);
+                if (rune == null || !RuneSlotOpen(account, r.nRuneSlotType, r.usSlot))
+                    return new[] { Error(type, rune == null ? NetError.WrongData : NetError.RuneOpenCheckFail) };
+                RunesOf(account).RemoveAll(x => x.eSlotType == r.nRuneSlotType && x.uiSlot == r.usSlot);
+                rune.eSlotType = r.nRuneSlotType;
+                rune.uiSlot = r.usSlot;
+                return new[] { ((MessageType, object))(MessageType.res_RuneEquip, new ResRuneEquip { nRuneEquipIuid = rune.nIuid, nRuneSlotType = rune.eSlotType, usSlot = rune.uiSlot, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() }) };
+            }
+            case MessageType.req_UnRuneEquip:
+            {
+                var r = (ReqUnRuneEquip)req;
+                RuneItemInfo rune = RunesOf(account).FirstOrDefault(x => x.nIuid == r.nUnRuneEquipIuid && x.eSlotType == r.nRuneSlotType && x.eSlotType != RuneSlotType.RuneSlotType_None);
+                JsonNode price = rune == null ? null : Rows("Rune_Callback").FirstOrDefault(x => (int)x["tier_b"] == RuneTier(rune.nItemId));
+                var change = new ChangeMoneyInfo();
+                if (price == null)
+                    return new[] { Error(type, NetError.WrongData) };
+                if (!Pay(account, (int)price["itemGroup_b"], (uint)price["priceVal_ui"], change))
+                    return new[] { Error(type, NetError.NotEnoughMoney) };
+                rune.eSlotType = RuneSlotType.RuneSlotType_None;
+                rune.uiSlot = 0;
+                return new[] { ((MessageType, object))(MessageType.res_UnRuneEquip, new ResUnRuneEquip { nUnRuneEquipIuid = rune.nIuid, nBagSlot = 0, infoChangeMoney = change, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() }) };
+            }
+            case MessageType.req_RuneCompose:
+            case MessageType.req_RuneChange:
+            {
+                // Compose: the table's count of one tier's runes makes a rune of the next tier with the first material's stat;
+                // change: they make another rune of their tier. Rune_TransRate lists the runes of each tier.
+                bool compose = type == MessageType.req_RuneCompose;
+                List<ulong> ids = compose ? ((ReqRuneCompose)req).listMaterialIuid : ((ReqRuneChange)req).listMaterialIuid;
+                List<RuneItemInfo> materials = RunesOf(account).Where(x => ids.Contains(x.nIuid) && x.eSlotType == RuneSlotType.RuneSlotType_None).ToList();
+                int tier = materials.Select(x => RuneTier(x.nItemId)).FirstOrDefault();
+                JsonNode row = Rows(compose ? "Rune_Compose" : "Rune_Change").FirstOrDefault(x => (int)x["tier_b"] == tier);
+                if (row == null || materials.Count != ids.Count || materials.Count != (int)row["needNum_b"] || materials.Any(x => RuneTier(x.nItemId) != tier))
+                    return new[] { Error(type, NetError.WrongData) };
+                var change = new ChangeMoneyInfo();
+                if (!Pay(account, (int)row["itemGroup_b"], (uint)row["priceVal_ui"], change))
+                    return new[] { Error(type, NetError.NotEnoughMoney) };
+                RunesOf(account).RemoveAll(materials.Contains);
+                List<uint> kinds = Rows("Rune_TransRate").Where(x => (int)x["tier_b"] == (compose ? tier + 1 : tier)).Select(x => (uint)x["itemId_ui"]).ToList();
+                uint first = materials[0].nItemId, made = compose ? kinds.FirstOrDefault(k => RuneStat(k) == RuneStat(first)) : kinds.FirstOrDefault(k => k != first);
+                RuneItemInfo result = made == 0 ? null : NewRune(account, made);
+                if (compose)
+                {
+                    var composed = new ResRuneCompose { isSuccess = result != null, nRuneIuid = result?.nIuid ?? 0, nItemId = made, nSlotNum = 0, infoChangeMoney = change };
+                    composed.listMaterialIuid.AddRange(ids);
+                    return new[] { ((MessageType, object))(MessageType.res_RuneCompose, composed) };
+                }
+                var changed = new ResRuneChange { nRuneIuid = result?.nIuid ?? 0, nItemId = made, infoChangeMoney = change };
+                changed.listMaterialIuid.AddRange(ids);
+                return new[] { ((MessageType, object))(MessageType.res_RuneChange, changed) };
+            }
+            case MessageType.req_RunePremiumSlotOpen:
+            {
+                // The n-th premium slot a page opens costs Rune_CashSocket row n (its itemGroup is the money kind).
+                var r = (ReqRunePremiumSlotOpen)req;
+                RuneSlotInfo page = RunePagesOf(account).FirstOrDefault(x => x.nSlotType == (uint)r.nRuneSlotType);
+                bool[] open = page == null ? null : new[] { page.isOpenPremiumSlot1, page.isOpenPremiumSlot2, page.isOpenPremiumSlot3, page.isOpenPremiumSlot4 };
+                if (open == null || r.nPremiumSlotNum < 1 || r.nPremiumSlotNum > 4 || open[r.nPremiumSlotNum - 1])
+                    return new[] { Error(type, NetError.WrongData) };
+                JsonNode price = Rows("Rune_CashSocket").First(x => (int)x["socketNum_b"] == open.Count(o => o) + 1);
+                var change = new ChangeMoneyInfo();
+                if (!Pay(account, (int)price["itemGroup_b"], (uint)price["priceVal_ui"], change))
+                    return new[] { Error(type, NetError.NotEnoughMoney) };
+                switch (r.nPremiumSlotNum)
+                {
+                    case 1: page.isOpenPremiumSlot1 = true; break;
+                    case 2: page.isOpenPremiumSlot2 = true; break;
+                    case 3: page.isOpenPremiumSlot3 = true; break;
+                    default: page.isOpenPremiumSlot4 = true; break;
+                }
+                return new[] { ((MessageType, object))(MessageType.res_RunePremiumSlotOpen, new ResRunePremiumSlotOpen { nPremiumSlotNum = r.nPremiumSlotNum, nRuneSlotType = r.nRuneSlotType, infoChangeMoney = change }) };
+            }
             case MessageType.req_OtherItemCountRefresh:
             {
                 uint id = ((ReqOtherItemCountRefresh)req).nItemId;
@@ -290,6 +381,59 @@ public partial class Game
     }
 
     IEnumerable<QuickSlotInfo> QuickSlots(Account account) => QuickSlotsOf(account).Select(s => new QuickSlotInfo { nSlotNum = s.Key, nItemId = s.Value });
+
+    List<EnchantBookInfo> EnchantBooksOf(Account account)
+    {
+        if (!enchantBooks.TryGetValue(account, out var books))
+            enchantBooks[account] = books = new List<EnchantBookInfo>();
+        return books;
+    }
+
+    /// <summary>The account's runes: in the bag (RuneSlotType_None) or on a page's slot.</summary>
+    List<RuneItemInfo> RunesOf(Account account)
+    {
+        if (!runes.TryGetValue(account, out var list))
+            runes[account] = list = new List<RuneItemInfo>();
+        return list;
+    }
+
+    /// <summary>The PvE and PvP rune pages: their free slot groups open by level (one group, another at 20 and at 40), premium slots as bought.</summary>
+    List<RuneSlotInfo> RunePagesOf(Account account)
+    {
+        if (!runePages.TryGetValue(account, out var pages))
+            runePages[account] = pages = new[] { RuneSlotType.RuneSlotType_PvE, RuneSlotType.RuneSlotType_PvP }.Select(t => new RuneSlotInfo { nSlotType = (uint)t }).ToList();
+        foreach (RuneSlotInfo page in pages)
+            page.nNormalSlotLv = System.Math.Min(3u, 1 + (account.selected?.nLv ?? 1) / 20);
+        return pages;
+    }
+
+    /// <summary>A page slot (group value + position + 1, as RuneSlot numbers them) that its page has opened.</summary>
+    bool RuneSlotOpen(Account account, RuneSlotType pageType, uint slot)
+    {
+        RuneSlotInfo page = RunePagesOf(account).FirstOrDefault(x => x.nSlotType == (uint)pageType);
+        uint group = slot / 10 * 10, pos = slot - group - 1;
+        if (page == null || slot == 0)
+            return false;
+        if (slot > (uint)landario.RuneSlot.RSlot_Lv_Premium)
+            return new[] { page.isOpenPremiumSlot1, page.isOpenPremiumSlot2, page.isOpenPremiumSlot3, page.isOpenPremiumSlot4 }.ElementAtOrDefault((int)(slot - 101));
+        int[] counts = { 1, 4, 4 };
+        return group >= 10 && group <= 30 && pos < counts[group / 10 - 1] && group <= page.nNormalSlotLv * 10;
+    }
+
+    RuneItemInfo NewRune(Account account, uint itemId)
+    {
+        var rune = new RuneItemInfo { nIuid = nextIuid++, nItemId = itemId, eSlotType = RuneSlotType.RuneSlotType_None };
+        RunesOf(account).Add(rune);
+        return rune;
+    }
+
+    static int RuneTier(uint itemId) => Rows("Item_Rune").Where(x => (uint)x["itemId_ui"] == itemId).Select(x => (int)x["itemTier_b"]).FirstOrDefault();
+
+    static int RuneStat(uint itemId) => Rows("Item_Rune").Where(x => (uint)x["itemId_ui"] == itemId).Select(x => (int)x["attrType_b"]).FirstOrDefault();
+
+    /// <summary>A store reward as the client takes it: runes one entry each, anything else as it is.</summary>
+    static IEnumerable<IntergrationItemInfo> OneEntryARune(IntergrationItemInfo info) =>
+        info.eItemType != ItemType.Rune ? new[] { info } : Enumerable.Range(0, info.nCount).Select(_ => new IntergrationItemInfo { eItemType = info.eItemType, nItemGroup = info.nItemGroup, nItemId = info.nItemId, nCount = 1 });
 
     QuestScrollDailyInfo ScrollIssuesOf(Account account)
     {
@@ -352,6 +496,8 @@ public partial class Game
             CostumesOf(account).Add(info.nItemId);
         else if (info.eItemType == ItemType.Equip)
             bag.equips.Add(new EquipItemInfo { nIuid = info.nIuid = nextIuid++, nItemId = info.nItemId, eSlot = EquipSlot.ESlot_Empty });
+        else if (info.eItemType == ItemType.Rune)
+            info.nIuid = NewRune(account, info.nItemId).nIuid;
         else if (info.eItemType == ItemType.Normal || info.eItemType == ItemType.Use)
         {
             OtherItemInfo o = bag.others.FirstOrDefault(x => x.nItemId == info.nItemId);
