@@ -81,6 +81,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TheProductionUpgradeTabMakesASteelSwordFromTheSwordAndSkillBooks()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.Click(Bag + "btn_Equip");
+                client.WaitFor("label_Atk: 0");
+                client.Click("AdministerPanel/prev");
+                client.Click("InGameHudPanel/go_btn_Production");
+                client.WaitFor("[Production/ProductionPanel]");
+                client.Click("ProductionPanel/TabGroup/2");
+                client.Click("ProductionGrid/0");
+                client.WaitFor(Detail + "TopItemNameLbl: Steel sword");
+                client.Click(Detail + "RecipeGrid/0");
+                client.Click("MiniInventoryPanel/invenGrid/0");
+                client.Click(Detail + "CreateBtn");
+                Assert.Contains("label_Value/1: 900", client.WaitFor(Detail + "RecipeGrid/1/CntLbl: 3/2"));
+            }
+        }
+
+        [Fact]
         public void TheCoatIsBlessedForGold()
         {
             using (var client = Client.InTown())

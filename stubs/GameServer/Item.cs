@@ -139,7 +139,9 @@ public partial class Game
             {
                 var r = (ReqComposeMakeItem)req;
                 var res = new ResComposeMakeItem { infoChangeMoney = new ChangeMoneyInfo() };
-                NetError e = Make(account, "ItemMaking_ComposeInfo", r.nComposeMakeId, 1, r.nIuid, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
+                // the production panel's upgrade tab sends its ItemMaking_UpgradeInfo rows here too
+                string table = Rows("ItemMaking_ComposeInfo").Any(x => (uint)x["index_ui"] == r.nComposeMakeId) ? "ItemMaking_ComposeInfo" : "ItemMaking_UpgradeInfo";
+                NetError e = Make(account, table, r.nComposeMakeId, 1, r.nIuid, res.listDeleteItem, res.listAddItem, res.infoChangeMoney);
                 res.nCurrentWeight = Weight(bag);
                 return new[] { e != NetError.Error_None ? Error(type, e) : (MessageType.res_ComposeMakeItem, res) };
             }
