@@ -107,13 +107,12 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
-                client.WaitFor("PotionButton/3/Label: 1");
-                // the HUD reads a potion button's type from its name ("2" is Trans); the placeholder names the buttons 1..3
-                client.Click("InGameHudPanel/PotionButton/2");
+                client.WaitFor("PotionButton/PotionButton_2/Label: 1");
+                client.Click("InGameHudPanel/PotionButton/PotionButton_2");
                 client.WaitFor("TransformationPanel/CurTransformaionLbl: Wolf");
                 client.Click("TransformationPanel/TransformationBtn");
-                Assert.DoesNotContain("[Transformation/TransformationPanel]", client.WaitFor("PotionButton/3/Label: 0"));
-                client.Click("InGameHudPanel/PotionButton/2");
+                Assert.DoesNotContain("[Transformation/TransformationPanel]", client.WaitFor("PotionButton/PotionButton_2/Label: 0"));
+                client.Click("InGameHudPanel/PotionButton/PotionButton_2");
                 Assert.DoesNotContain("[Transformation/TransformationPanel]", client.WaitFor("infoLabel: 물약이 부족합니다."));
             }
         }
@@ -123,8 +122,8 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
-                client.WaitFor("PotionButton/3/Label: 1");
-                client.Click("InGameHudPanel/PotionButton/2");
+                client.WaitFor("PotionButton/PotionButton_2/Label: 1");
+                client.Click("InGameHudPanel/PotionButton/PotionButton_2");
                 client.Click("TransformationPanel/CostumeBtn");
                 client.WaitFor("Grid_Costume/0/label_Title: Knight costume");
                 client.Click("CostumePanel/Grid_Costume/0/go_Btn_Buy");
