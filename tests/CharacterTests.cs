@@ -287,15 +287,7 @@ namespace Tests
         {
             using (var client = Client.InTown(1, paid: true))
             {
-                client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("[Store/StorePanel]");
-                client.Click("StorePanel/MainTab/2");
-                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-                client.Click("PremGrid/0/BuyBtn");
-                client.WaitFor("InfoLabel: 100 Ruby");
-                client.Click("PopupPanel/Button/1");
-                client.WaitFor("label_Value/2: 100");
-                client.Click("StorePanel/BackBtn");
+                client.BuyRubies();
                 foreach (bool ticket in new[] { true, false })
                 {
                     client.Click("InGameHudPanel/go_btn_Option");
@@ -336,7 +328,7 @@ namespace Tests
                 client.WaitFor("PopupPackageBuyPanel/InfoLabel: Rabbit scrollx1");
                 client.Click("PopupPackageBuyPanel/BuyBtn");
                 client.WaitFor("[ToastMessagePanel]");
-                client.Click("StorePanel/BackBtn");
+                client.LeaveStore();
                 client.Click("InGameHudPanel/go_btn_Inven");
                 string bag = client.WaitFor("m_InfoGroup/1/invenGrid");
                 for (int i = 0; !bag.Contains("label_Name: Rabbit scroll") && i < 20; i++)
@@ -361,8 +353,8 @@ namespace Tests
             client.Click("InGameHudPanel/go_btn_Guild");
             client.WaitFor("label_btn_Intro_Join: Join a guild");
             client.Click("btn_Intro_Join");
-            string row = Regex.Match(client.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/label_GuildName: " + guild + "\n").Groups[1].Value;
-            client.Click("grid_GuildList/" + row + "/goBtn_Detail");
+            string row = Regex.Match(client.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + guild + "\n").Groups[1].Value;
+            client.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
             client.WaitFor("GuildDetailPanel/label_GuildName: " + guild);
             client.Click("Guild/GuildDetailPanel/go_BtnApply");
             client.WaitFor("[PopupPanel]");
@@ -374,7 +366,7 @@ namespace Tests
         public void AGuildmatesProfileOpensFromTheGuildDungeon()
         {
             string guild = "G" + Client.NewName();
-            Game.FoundGuildForTest(guild, landario.GuildAcceptCaseType.Automatic);
+            Server.FoundGuild(guild, landario.GuildAcceptCaseType.Automatic);
             string account, mateName;
             using (var mate = Client.InTown(20))
             using (var client = Client.InTown(20))

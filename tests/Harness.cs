@@ -225,7 +225,13 @@ namespace Tests
             WaitFor("InfoLabel: 100 Ruby");
             Click("PopupPanel/Button/1");
             shown = WaitFor("StorePanel/label_Value/2: " + (rubies + 100).ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
-            // the back button hides the purchase's toast first, then the store
+            LeaveStore();
+            return shown;
+        }
+
+        /// <summary>Leaves the store by its back button, which hides a purchase's toast first while one is up.</summary>
+        public void LeaveStore()
+        {
             foreach (string panel in new[] { "[ToastMessagePanel]", "[Store/StorePanel]" })
             {
                 if (!Show().Contains(panel)) continue;
@@ -233,7 +239,6 @@ namespace Tests
                 for (var watch = Stopwatch.StartNew(); Show().Contains(panel); Thread.Sleep(200))
                     if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException(panel + " stays:\n" + LastShow);
             }
-            return shown;
         }
 
         public string WaitForAny(params string[] texts)
