@@ -41,7 +41,7 @@ namespace Tests
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("Grid_recvItemList/0/label_Name: Weapon enchant scroll");
-                LeaveTheShop(client);
+                client.LeaveStore();
                 client.Click("InGameHudPanel/go_btn_Inven");
                 client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
                 client.WaitFor(Bag + "label_Name: Coat");
@@ -120,17 +120,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Back from the shop to town: each back closes what the shop opened last (the receipt, then the shop).</summary>
-        static void LeaveTheShop(Client client)
-        {
-            for (int i = 0; i < 5 && !client.Show().Contains("[InGameHudPanel]"); i++)
-            {
-                client.Click("StorePanel/BackBtn");
-                Thread.Sleep(500);
-            }
-            client.WaitFor("[InGameHudPanel]");
-        }
-
         /// <summary>Buys runes in the shop (its grid row, how many) and opens the rune page with them in its bag.</summary>
         static void BuyRunesAndOpenThePage(Client client, params (int row, string name, int count)[] runes)
         {
@@ -146,7 +135,7 @@ namespace Tests
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("Grid_recvItemList/" + (count - 1) + "/label_Name: " + name);
             }
-            LeaveTheShop(client);
+            client.LeaveStore();
             client.Click("InGameHudPanel/go_btn_RunePage");
             client.WaitFor("Grid_RuneInven/" + (runes.Sum(r => r.count) - 1) + "/sprIcon/label_TierName");
         }
@@ -219,15 +208,7 @@ namespace Tests
         {
             using (var client = Client.InTown(1, paid: true))
             {
-                client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("[Store/StorePanel]");
-                client.Click("StorePanel/MainTab/2");
-                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-                client.Click("PremGrid/0/BuyBtn");
-                client.WaitFor("InfoLabel: 100 Ruby");
-                client.Click("PopupPanel/Button/1");
-                client.WaitFor("label_Value/2: 100");
-                LeaveTheShop(client);
+                client.BuyRubies();
                 client.Click("InGameHudPanel/go_btn_RunePage");
                 client.WaitFor("RunePage/label_Value/2: 100");
                 client.Click("RunePage/go_RuneSlotParent_PVE/10/go_RuneSlot_Pref(Clone)");
