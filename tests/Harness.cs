@@ -229,15 +229,13 @@ namespace Tests
             return shown;
         }
 
-        /// <summary>Leaves the store by its back button, which hides a purchase's toast first while one is up.</summary>
+        /// <summary>Leaves the store by its back button, pressed again while a purchase's toast or reward takes the press.</summary>
         public void LeaveStore()
         {
-            foreach (string panel in new[] { "[ToastMessagePanel]", "[Store/StorePanel]" })
+            for (var watch = Stopwatch.StartNew(); Show().Contains("[Store/StorePanel]"); Thread.Sleep(500))
             {
-                if (!Show().Contains(panel)) continue;
+                if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the store stays:\n" + LastShow);
                 Send("click StorePanel/BackBtn");
-                for (var watch = Stopwatch.StartNew(); Show().Contains(panel); Thread.Sleep(200))
-                    if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException(panel + " stays:\n" + LastShow);
             }
         }
 

@@ -68,8 +68,7 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("NormGrid/5/ItemName: Transformation potion");
-                client.Click("NormGrid/5");
+                client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Transformation potion"), @"NormGrid/(\d+)/ItemName: Transformation potion").Groups[1].Value);
                 client.WaitFor("label_EachCost_Value: 10");
                 client.Click("StorePanel/BuyBtn");
                 client.WaitFor("GoodsLackPanel/label_DirectMove: Ruby shop");
@@ -119,8 +118,7 @@ namespace Tests
             {
                 client.BuyRubies();
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.WaitFor("NormGrid/5/ItemName: Transformation potion");
-                client.Click("NormGrid/5");
+                client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Transformation potion"), @"NormGrid/(\d+)/ItemName: Transformation potion").Groups[1].Value);
                 client.WaitFor("label_EachCost_Value: 10");
                 client.Click("StorePanel/BuyBtn");
                 client.WaitFor("[Store/PopupBuyPanel]");
