@@ -15,10 +15,11 @@ namespace Tests
             {
                 client.Click("InGameHudPanel/go_btn_Mail");
                 string box = client.WaitFor("label_Message: Welcome! Here is a gift to start with.");
-                Assert.Contains("Grid_MailList/0/label_Sender: System", box);
-                client.Click("MailboxPanel/Grid_MailList/0/go_btn_Recv");
+                Assert.Contains("Grid_MailList/0/go_Center/label_Sender: System", box);
+                client.Click("MailboxPanel/Grid_MailList/0/go_Center/go_btn_Recv");
                 string taken = client.WaitFor("[RecvItemList/RecvItemListPanel]");
                 Assert.Contains("MailboxPanel/label_Message_None: No mail.", taken);
+                Assert.DoesNotContain("Grid_MailList/0/go_Center/label_Message", taken);
                 Assert.Equal(Gold(box) + 1000, Gold(taken));
             }
         }

@@ -8,26 +8,60 @@ namespace Tests
     public class ExchangeTests
     {
         const string Register = "ExChange/ExChangePanel/_exChangeRegisterPanel/";
+        const string Search = "ExChange/ExChangePanel/_exChangeSearchPanel/";
+        const string History = "ExChange/ExChangePanel/_exChangeHistoryPanel/";
 
-        static Client OpenExchange()
+        static Client OpenExchange(bool paid = false)
         {
-            var client = Client.InTown(10);
+            var client = Client.InTown(10, paid);
             client.Click("InGameHudPanel/go_btn_AuctionButton");
             client.WaitFor("[ExChange/ExChangePanel]");
             return client;
         }
 
-        /// <summary>Lists one of the five skill books (second slot of the register tab) at the lowest price.</summary>
-        static void ListSkillBook(Client client)
+        /// <summary>Lists skill books (second slot of the register tab) at a typed count and price; returns the show after the listing.</summary>
+        static string ListSkillBooks(Client client, int count, int price, int listed = 1)
         {
-            client.Click("ExChangePanel/TabGroup/1");
-            Assert.Contains(Register + "CurResisterCountLbl: Listed 0/5", client.WaitFor(Register + "Grid/1/label_Count: 5"));
+            client.Click("ExChangePanel/TabGroup/Register");
+            client.WaitFor(Register + "Grid/1/label_Count: ");
             client.Click(Register + "Grid/1");
             client.Click("ItemDevidePanel/go_btn_Ok");
-            client.WaitFor(Register + "SellItemNameLbl: ");
+            client.WaitFor(Register + "SellItemNameLbl: Skill book");
+            client.Type(Register + "InputCountValue", count.ToString());
+            client.Type(Register + "InputCostValue", price.ToString());
+            Assert.Contains(Register + "InputCostValue/label: " + price.ToString("N0"), client.WaitFor(Register + "InputCountValue/label: " + count));
             client.Click(Register + "RegisterBtn");
             client.Click("PopupPanel/Button/1");
-            Assert.Contains(Register + "CurResisterCountLbl: Listed 1/5", client.WaitFor("infoLabel: Your item is listed."));
+            return client.WaitFor(Register + "CurResisterCountLbl: Listed " + listed + "/");
+        }
+
+        /// <summary>Finds the listing of the given price among the skill books and clicks it; returns its row.</summary>
+        static string FindListing(Client client, int price)
+        {
+            client.Click("ExChangePanel/TabGroup/Search");
+            client.Click(Search + "LeftSubTabGroup/1");
+            string found = client.WaitFor("Center/SelectCostValueLbl: " + price.ToString("N0"));
+            string row = Regex.Match(found, @"SearchGrid/(\d+)/Center/SelectCostValueLbl: " + Regex.Escape(price.ToString("N0")) + "\r?\n").Groups[1].Value;
+            client.Click(Search + "SearchGrid/" + row);
+            return row;
+        }
+
+        static void Buy(Client buyer, int price)
+        {
+            FindListing(buyer, price);
+            buyer.Click("DetailPanelPref(Clone)/go_btn_Buy");
+            buyer.Click("PopupPanel/Button/1");
+            buyer.WaitFor("infoLabel: Purchase complete.");
+        }
+
+        /// <summary>From the exchange to the mailbox: takes the newest mail, whose text is given; returns the received items' show.</summary>
+        static string TakeMail(Client client, string text)
+        {
+            client.Click("ExChangePanel/BackBtn");
+            client.Click("InGameHudPanel/go_btn_Mail");
+            client.WaitFor("Grid_MailList/0/go_Center/label_Message: " + text);
+            client.Click("MailboxPanel/Grid_MailList/0/go_Center/go_btn_Recv");
+            return client.WaitFor("[RecvItemList/RecvItemListPanel]");
         }
 
         [Fact]
@@ -41,41 +75,113 @@ namespace Tests
         }
 
         [Fact]
-        public void ListingAnItemTakesItFromTheBagAndTakingItBackClearsTheListing()
+        public void ATypedCountAndPriceMakeTheListingAndABuyerShortOfGoldIsRefused()
+        {
+            using (var seller = OpenExchange())
+            {
+                Assert.Contains(Register + "Grid/1/label_Count: 3", ListSkillBooks(seller, 2, 5011));
+                using (var buyer = OpenExchange())
+                {
+                    string row = FindListing(buyer, 5011);
+                    Assert.Contains(Search + "SearchGrid/" + row + "/Center/CntLbl: 2", buyer.LastShow);
+                    buyer.Click("DetailPanelPref(Clone)/go_btn_Buy");
+                    buyer.Click("PopupPanel/Button/1");
+                    buyer.WaitFor("infoLabel: 재화가 부족 합니다");
+                }
+            }
+        }
+
+        [Fact]
+        public void TakingAListingBackSendsItsItemsByMail()
         {
             using (var client = OpenExchange())
             {
-                ListSkillBook(client);
-                Assert.Contains(Register + "Grid/1/label_Count: 4", client.LastShow);
-                client.Click(Register + "LeftTabGroup/1");
-                Assert.Contains(Register + "CollectionGrid/0/CntLbl: 1", client.WaitFor(Register + "CollectionGrid/0/NameLbl: Skill book"));
+                ListSkillBooks(client, 2, 312);
+                client.Click(Register + "LeftTabGroup/Collection");
+                Assert.Contains(Register + "CollectionGrid/0/Center/CntLbl: 2", client.WaitFor(Register + "CollectionGrid/0/Center/GetCostValueLbl: 312"));
                 client.Click(Register + "CollectionGrid/0");
                 client.Click("PopupPanel/Button/1");
                 string back = client.WaitFor("infoLabel: Your item is taken back.");
                 Assert.Contains(Register + "CurResisterCountLbl: Listed 0/5", back);
                 Assert.Contains(Register + "EmptyCollectionLbl: Nothing listed.", back);
+                Assert.DoesNotContain("CollectionGrid/0/Center/NameLbl", back);
+                Assert.Contains("Grid_recvItemList/0/label_Cnt: x2", TakeMail(client, "Your exchange listing, taken back."));
+                client.Click("RecvItemListPanel/go_OkBtn");
+                client.Click("MailboxPanel/go_btn_Prev");
+                client.Click("InGameHudPanel/go_btn_AuctionButton");
+                client.Click("ExChangePanel/TabGroup/Register");
+                client.WaitFor(Register + "Grid/1/label_Count: 5");
             }
         }
 
         [Fact]
-        public void AnotherAccountFindsAndBuysTheListingAndTheSellerSeesTheSale()
+        public void ABuyerGetsTheItemsByMailAndTheSellerThePriceAndTakingBackTheSoldListingIsRefused()
         {
             using (var seller = OpenExchange())
             {
-                ListSkillBook(seller);
+                ListSkillBooks(seller, 2, 313);
+                seller.Click(Register + "LeftTabGroup/Collection");
+                seller.WaitFor(Register + "CollectionGrid/0/Center/GetCostValueLbl: 313");
                 using (var buyer = OpenExchange())
                 {
-                    const string Search = "ExChange/ExChangePanel/_exChangeSearchPanel/";
-                    buyer.Click(Search + "LeftSubTabGroup/1");
-                    Assert.Contains(Search + "SearchGrid/0/SelectCostValueLbl: 1", buyer.WaitFor(Search + "SearchGrid/0/NameLbl: Skill book"));
-                    buyer.Click(Search + "SearchGrid/0");
-                    buyer.Click("DetailPanelPref(Clone)/go_btn_Buy");
-                    buyer.Click("PopupPanel/Button/1");
-                    buyer.WaitFor("infoLabel: Purchase complete.");
+                    Buy(buyer, 313);
+                    string taken = TakeMail(buyer, "Your purchase from the exchange.");
+                    Assert.Contains("Grid_recvItemList/0/label_Name: Skill book", taken);
+                    Assert.Contains("Grid_recvItemList/0/label_Cnt: x2", taken);
                 }
                 Assert.Contains(Register + "CurResisterCountLbl: Listed 0/5", seller.WaitFor("(Skill book)이 판매되었습니다."));
-                seller.Click("ExChangePanel/TabGroup/2");
-                Assert.Contains("_exChangeHistoryPanel/Grid/0/GetCostValueLbl: 1", seller.WaitFor("_exChangeHistoryPanel/Grid/0/NameLbl: Skill book"));
+                seller.Click(Register + "CollectionGrid/0");
+                seller.Click("PopupPanel/Button/1");
+                string refused = seller.WaitFor("PopupPanel/InfoLabel: ");
+                Assert.DoesNotContain("infoLabel: Your item is taken back.", refused);
+                seller.Click("PopupPanel/Button/1");
+                Assert.Contains("Grid_recvItemList/0/label_Cnt: x313", TakeMail(seller, "Your exchange listing sold: here is its price."));
+            }
+        }
+
+        [Fact]
+        public void TheHistoryListsSalesUnderSellAndPurchasesUnderBuy()
+        {
+            using (var seller = OpenExchange())
+            {
+                ListSkillBooks(seller, 1, 314);
+                using (var buyer = OpenExchange())
+                {
+                    Buy(buyer, 314);
+                    buyer.Click("ExChangePanel/TabGroup/History");
+                    Assert.Contains(History + "EmptyListLbl", buyer.WaitFor(History + "PageLbl: 1"));
+                    buyer.Click(History + "LeftTabGroup/Buy");
+                    buyer.WaitFor(History + "Grid/0/Center/GetCostValueLbl: 314");
+                }
+                seller.WaitFor("(Skill book)이 판매되었습니다.");
+                seller.Click("ExChangePanel/TabGroup/History");
+                Assert.Contains(History + "Grid/0/Center/NameLbl: Skill book", seller.WaitFor(History + "Grid/0/Center/GetCostValueLbl: 314"));
+                seller.Click(History + "LeftTabGroup/Buy");
+                seller.WaitFor(History + "EmptyListLbl");
+            }
+        }
+
+        [Fact]
+        public void RubiesBoughtRaiseTheListingLimitOnceItIsFull()
+        {
+            using (var client = OpenExchange(paid: true))
+            {
+                client.Click("ExChangePanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.Click("StorePanel/MainTab/2");
+                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
+                client.Click("PremGrid/0/BuyBtn");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_Value/2: 100");
+                client.Click("StorePanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_AuctionButton");
+                for (int i = 1; i <= 5; i++)
+                    ListSkillBooks(client, 1, 320 + i, i);
+                client.Click(Register + "Grid/1");
+                client.Click("ItemDevidePanel/go_btn_Ok");
+                client.Click(Register + "RegisterBtn");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor(Register + "CurResisterCountLbl: Listed 5/6");
             }
         }
 

@@ -16,7 +16,7 @@ namespace Tests
                 client.WaitFor("[Store/PopupBuyPanel]");
                 client.Click("PopupBuyPanel/Button/1");
                 string shown = client.WaitFor("Grid_recvItemList/0/label_Name: Health potion");
-                Assert.Contains("label_MainTitle: Purchase complete", shown);
+                Assert.Contains("label_MainTitle: Items received", shown);
                 Assert.Contains("label_Value/1: 950", shown);
             }
         }

@@ -68,14 +68,24 @@ public partial class Game
         });
     }
 
-    /// <summary>A listed item handed back to a bag: equipment whole, other items added to their stack.</summary>
-    void ExchangeGive(Account account, IntergrationItemInfo item)
+    const uint ExchangeBoughtMail = 601, ExchangeSoldMail = 602, ExchangeRecoveredMail = 603;
+
+    /// <summary>A system mail carrying one item or an amount of money: kept in the account's box, and the notice that tells its client.</summary>
+    (MessageType, object) Mail(Account to, uint content, ItemType type, uint group, uint id, uint count, uint enchant = 0)
     {
-        if (item.eItemType == ItemType.Equip)
-            BagOf(account).equips.Add(new EquipItemInfo { nIuid = item.nIuid, nItemId = item.nItemId, nEnchant = item.nEnchant, eSlot = EquipSlot.ESlot_Empty });
-        else
-            Give(account, new MailInfo { eItemType = item.eItemType, nItemGroup = item.nItemGroup, nItemId = item.nItemId, nItemCount = (uint)item.nCount });
+        var mail = new MailInfo
+        {
+            nMailid = nextMailId++, eTabType = MailTabType.TabType_ItemBox, nContentType = content, eSenderType = MailSenderType.SenderType_System,
+            eItemType = type, nItemGroup = group, nItemId = id, nItemCount = count, nEnchant = enchant, eStateType = MailStateType.Exist,
+            strRegDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), strExpireDate = DateTime.Now.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss"),
+        };
+        Mailbox(to).Add(mail);
+        return (MessageType.noti_MailAdd, new NotiMailAdd { stMailInfo = mail });
     }
+
+    /// <summary>A listed item sent by mail: bought, or taken back by its seller.</summary>
+    (MessageType, object) ExchangeMail(Account to, uint content, IntergrationItemInfo item) =>
+        Mail(to, content, item.eItemType, item.nItemGroup, item.nItemId, (uint)item.nCount, item.nEnchant);
 
     /// <summary>An account's open quests: at first every Quest_QuestData row, its goal the row's flagValue02.</summary>
     List<QuestInfo> Quests(Account account)
@@ -86,16 +96,124 @@ public partial class Game
         return list;
     }
 
-    /// <summary>A kill the combat replies report: each open quest whose flagValue01 names the monster counts it, up to its goal.</summary>
+    readonly Dictionary<Account, List<QuestDailyInfo>> dailyQuests = new Dictionary<Account, List<QuestDailyInfo>>();
+    readonly Dictionary<Account, List<MissionDailyInfo>> missions = new Dictionary<Account, List<MissionDailyInfo>>();
+    readonly Dictionary<Account, List<QuestScrollInfo>> scrollQuests = new Dictionary<Account, List<QuestScrollInfo>>();
+    readonly Dictionary<Account, QuestScrollDailyInfo> scrollsIssued = new Dictionary<Account, QuestScrollDailyInfo>();
+    ulong nextQuid = 1;
+
+    /// <summary>An account's daily quests: every Quest_QuestDailyData row whose acceptLevel [min, max] holds the character's level.</summary>
+    List<QuestDailyInfo> DailyQuests(Account account)
+    {
+        List<QuestDailyInfo> list;
+        uint lv = account.selected?.nLv ?? 1;
+        if (!dailyQuests.TryGetValue(account, out list))
+            dailyQuests[account] = list = Rows("Quest_QuestDailyData").Where(r => (uint)r["acceptLevel_j"][0] <= lv && lv <= (uint)r["acceptLevel_j"][1])
+                .Select(r => new QuestDailyInfo { nQuid = nextQuid++, nQuestId = (uint)r["questId_ui"], nGoalCount = (uint)r["flagValue02_ui"] }).ToList();
+        return list;
+    }
+
+    /// <summary>An account's daily missions: every Quest_MissionDailyData row.</summary>
+    List<MissionDailyInfo> Missions(Account account)
+    {
+        List<MissionDailyInfo> list;
+        if (!missions.TryGetValue(account, out list))
+            missions[account] = list = Rows("Quest_MissionDailyData").Select(r => new MissionDailyInfo { nMuid = nextQuid++, nMissionId = (uint)r["questId_ui"], nGoalCount = (uint)r["flagValue02_ui"] }).ToList();
+        return list;
+    }
+
+    /// <summary>An account's scroll quests: none until a quest scroll is used.</summary>
+    List<QuestScrollInfo> ScrollQuests(Account account)
+    {
+        List<QuestScrollInfo> list;
+        if (!scrollQuests.TryGetValue(account, out list))
+            scrollQuests[account] = list = new List<QuestScrollInfo>();
+        return list;
+    }
+
+    QuestScrollDailyInfo ScrollsIssued(Account account)
+    {
+        QuestScrollDailyInfo issued;
+        if (!scrollsIssued.TryGetValue(account, out issued))
+            scrollsIssued[account] = issued = new QuestScrollDailyInfo { nQuestScrollFreeIssuedCnt = 0, nQuestScrollChargedIssuedCnt = 0 };
+        return issued;
+    }
+
+    JsonNode QuestRow(string table, uint questId) => Rows(table).FirstOrDefault(r => (uint)r["questId_ui"] == questId);
+
+    /// <summary>Counts a kill for each open quest of the table whose flagValue01 names the monster, up to its goal; returns those counted.</summary>
+    List<T> CountKill<T>(IEnumerable<T> open, string table, uint monsterId, Func<T, uint> id, Func<T, bool> unfinished, Action<T> count)
+    {
+        var counted = open.Where(q => unfinished(q) && (uint?)QuestRow(table, id(q))?["flagValue01_ui"] == monsterId).ToList();
+        counted.ForEach(count);
+        return counted;
+    }
+
+    /// <summary>A kill the combat replies report, counted for the main, daily, mission and scroll quests that hunt the monster.</summary>
     IEnumerable<(MessageType, object)> QuestKill(Account account, uint monsterId)
     {
-        var noti = new NotiUpdateQuest();
-        foreach (QuestInfo q in Quests(account).Where(q => q.nCurrentCount < q.nGoalCount && Rows("Quest_QuestData").Any(r => (uint)r["questId_ui"] == q.nQuestId && (uint)r["flagValue01_ui"] == monsterId)))
-        {
-            q.nCurrentCount++;
-            noti.listNewQuestInfo.Add(q);
-        }
-        return noti.listNewQuestInfo.Count > 0 ? new[] { ((MessageType, object))(MessageType.noti_UpdateQuest, noti) } : new (MessageType, object)[0];
+        var replies = new List<(MessageType, object)>();
+        var main = new NotiUpdateQuest();
+        main.listNewQuestInfo.AddRange(CountKill(Quests(account), "Quest_QuestData", monsterId, q => q.nQuestId, q => q.nCurrentCount < q.nGoalCount, q => q.nCurrentCount++));
+        if (main.listNewQuestInfo.Count > 0)
+            replies.Add((MessageType.noti_UpdateQuest, main));
+        var daily = new NotiUpdateQuestDaily();
+        daily.listNewQuestDailyInfo.AddRange(CountKill(DailyQuests(account), "Quest_QuestDailyData", monsterId, q => q.nQuestId, q => q.nCurrentCount < q.nGoalCount, q => q.nCurrentCount++));
+        if (daily.listNewQuestDailyInfo.Count > 0)
+            replies.Add((MessageType.noti_UpdateQuestDaily, daily));
+        var mission = new NotiUpdateMissionDaily();
+        mission.listNewMissionDailyInfo.AddRange(CountKill(Missions(account), "Quest_MissionDailyData", monsterId, q => q.nMissionId, q => q.nCurrentCount < q.nGoalCount, q => q.nCurrentCount++));
+        if (mission.listNewMissionDailyInfo.Count > 0)
+            replies.Add((MessageType.noti_UpdateMissionDaily, mission));
+        var scroll = new NotiUpdateQuestScroll();
+        scroll.listNewScrollQuestInfo.AddRange(CountKill(ScrollQuests(account), "Quest_ScrollQuest", monsterId, q => q.nQuestId, q => q.nCurrentCount < q.nGoalCount, q => q.nCurrentCount++));
+        if (scroll.listNewScrollQuestInfo.Count > 0)
+            replies.Add((MessageType.noti_UpdateQuestScroll, scroll));
+        return replies;
+    }
+
+    /// <summary>A finished quest's reward from its table row: the row's rewardExp, and its rewardItem's Quest_QuestReward rows given.</summary>
+    uint QuestRewards(Account account, JsonNode row, List<IntergrationItemInfo> drops)
+    {
+        foreach (JsonNode p in Rows("Quest_QuestReward").Where(x => (uint)x["rewardIndex_ui"] == (uint)row["rewardItem_ui"]))
+            drops.Add(Give(account, new MailInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nItemCount = (uint)p["rewardValue_ui"] }));
+        return (uint)row["rewardExp_ui"];
+    }
+
+    /// <summary>The refusal of a quest reward: none open (already rewarded), or its goal not reached.</summary>
+    static NetError? RewardRefusal(bool open, uint current, uint goal) => !open ? NetError.AlreadyRewardQuest : current < goal ? NetError.NotEnoughQuestCurrentCount : (NetError?)null;
+
+    /// <summary>The relay event the relay table holds, if Event_EventManager runs it.</summary>
+    uint RelayEvent() => Rows("Event_EventRelay").Select(r => (uint)r["index_ui"]).Where(id => Rows("Event_EventManager").Any(m => (uint)m["eventIndex_ui"] == id)).FirstOrDefault();
+
+    const uint RelayAllClear = 29;
+    static readonly TimeSpan RelayStepWait = TimeSpan.FromDays(1);
+    readonly Dictionary<Account, (uint step, DateTime next)> relays = new Dictionary<Account, (uint, DateTime)>();
+
+    /// <summary>An account's place in the relay event: the step it claims next (from 1; 29 when all are claimed) and the time it may.</summary>
+    EventRelayInfo RelayInfo(Account account)
+    {
+        (uint step, DateTime next) r;
+        if (!relays.TryGetValue(account, out r))
+            relays[account] = r = (1, DateTime.Now);
+        return new EventRelayInfo { nEventId = RelayEvent(), nStep = r.step, nRemainTime = (uint)Math.Max(0, (r.next - DateTime.Now).TotalMilliseconds) };
+    }
+
+    /// <summary>The Event_EventReward rows of a reward index, each sent as a mail of the event's reward.</summary>
+    IEnumerable<(MessageType, object)> EventRewardMails(Account account, uint rewardIndex, uint times = 1) =>
+        Rows("Event_EventReward").Where(x => (uint)x["rewardIndex_ui"] == rewardIndex).ToList()
+            .Select(p => Mail(account, EventRewardMail, (ItemType)(int)p["itemType_b"], (uint)p["itemGroup_b"], (uint)p["itemLink_ui"], (uint)p["rewardValue_ui"] * times));
+
+    const uint EventRewardMail = 604;
+    readonly Dictionary<Account, Dictionary<uint, uint>> combinations = new Dictionary<Account, Dictionary<uint, uint>>();
+
+    /// <summary>How many times an account was rewarded for each letter recipe of the alphabet event.</summary>
+    Dictionary<uint, uint> Combinations(Account account)
+    {
+        Dictionary<uint, uint> done;
+        if (!combinations.TryGetValue(account, out done))
+            combinations[account] = done = new Dictionary<uint, uint>();
+        return done;
     }
 
     const uint NormalAttendance = 3, AttendanceBoard = 1;
@@ -143,17 +261,20 @@ public partial class Game
         return take ? Give(account, mail) : null;
     }
 
-    /// <summary>An attachment or reward given: money goes to the wallet, other items (not equipment) to the bag.</summary>
+    /// <summary>An attachment or reward given: money goes to the wallet, equipment (a new piece) and other items to the bag.</summary>
     IntergrationItemInfo Give(Account account, MailInfo item)
     {
         PropertyInfo money = item.eItemType == ItemType.Cost ? typeof(MoneyInfo).GetProperty("n" + (CostType)item.nItemGroup, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase) : null;
         money?.SetValue(Wallet(account), (uint)money.GetValue(Wallet(account)) + item.nItemCount);
         OtherItemInfo other = BagOf(account).others.FirstOrDefault(o => o.nItemId == item.nItemId);
-        if (other != null)
+        ulong iuid = item.eItemType == ItemType.Equip ? nextIuid++ : 0;
+        if (iuid != 0)
+            BagOf(account).equips.Add(new EquipItemInfo { nIuid = iuid, nItemId = item.nItemId, nEnchant = item.nEnchant, eSlot = EquipSlot.ESlot_Empty });
+        else if (other != null)
             other.nInvenCount += (int)item.nItemCount;
-        else if (item.eItemType != ItemType.Cost && item.eItemType != ItemType.Equip)
+        else if (item.eItemType != ItemType.Cost)
             BagOf(account).others.Add(new OtherItemInfo { nItemId = item.nItemId, nInvenCount = (int)item.nItemCount });
-        return new IntergrationItemInfo { eItemType = item.eItemType, nItemGroup = item.nItemGroup, nItemId = item.nItemId, nCount = (int)item.nItemCount, nEnchant = item.nEnchant, isHoly = item.isHoly };
+        return new IntergrationItemInfo { eItemType = item.eItemType, nItemGroup = item.nItemGroup, nItemId = item.nItemId, nIuid = iuid, nCount = (int)item.nItemCount, nEnchant = item.nEnchant, isHoly = item.isHoly };
     }
 
     /// <summary>The replies to a request about mail, exchange, auction, quests, events, attendance and settings, or null where the generic reply serves.</summary>
@@ -196,20 +317,146 @@ public partial class Game
             {
                 var r = (ReqQuestReward)req;
                 QuestInfo q = Quests(account).FirstOrDefault(x => x.nQuestId == r.nQuestId);
-                if (q == null)
-                    return new[] { Error(type, NetError.AlreadyRewardQuest) };
-                if (q.nCurrentCount < q.nGoalCount)
-                    return new[] { Error(type, NetError.NotEnoughQuestCurrentCount) };
+                NetError? refusal = RewardRefusal(q != null, q?.nCurrentCount ?? 0, q?.nGoalCount ?? 0);
+                if (refusal != null)
+                    return new[] { Error(type, refusal.Value) };
                 Quests(account).Remove(q);
-                JsonNode row = Rows("Quest_QuestData").First(x => (uint)x["questId_ui"] == q.nQuestId);
-                var res = new ResQuestReward { nQuestId = q.nQuestId, nAddExp = (uint)row["rewardExp_ui"] };
-                foreach (JsonNode p in Rows("Quest_QuestReward").Where(x => (uint)x["rewardIndex_ui"] == (uint)row["rewardItem_ui"]))
-                {
-                    var item = new MailInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nItemCount = (uint)p["rewardValue_ui"] };
-                    res.listDropItem.Add(Give(account, item));
-                }
+                var res = new ResQuestReward { nQuestId = q.nQuestId };
+                res.nAddExp = QuestRewards(account, QuestRow("Quest_QuestData", q.nQuestId), res.listDropItem);
                 res.nCurrentWeight = Weight(BagOf(account));
                 return new[] { ((MessageType, object))(MessageType.res_QuestReward, res) };
+            }
+            case MessageType.req_QuestDailyReward:
+            {
+                var r = (ReqQuestDailyReward)req;
+                QuestDailyInfo q = DailyQuests(account).FirstOrDefault(x => x.nQuid == r.nQuid);
+                NetError? refusal = RewardRefusal(q != null, q?.nCurrentCount ?? 0, q?.nGoalCount ?? 0);
+                if (refusal != null)
+                    return new[] { Error(type, refusal.Value) };
+                DailyQuests(account).Remove(q);
+                var res = new ResQuestDailyReward { nQuid = q.nQuid, nQuestId = q.nQuestId };
+                res.nAddExp = QuestRewards(account, QuestRow("Quest_QuestDailyData", q.nQuestId), res.listDropItem);
+                res.nCurrentWeight = Weight(BagOf(account));
+                return new[] { ((MessageType, object))(MessageType.res_QuestDailyReward, res) };
+            }
+            case MessageType.req_MissionDailyReward:
+            {
+                var r = (ReqMissionDailyReward)req;
+                MissionDailyInfo q = Missions(account).FirstOrDefault(x => x.nMuid == r.nMuid);
+                NetError? refusal = RewardRefusal(q != null, q?.nCurrentCount ?? 0, q?.nGoalCount ?? 0);
+                if (refusal != null)
+                    return new[] { Error(type, refusal.Value) };
+                Missions(account).Remove(q);
+                var res = new ResMissionDailyReward { nMuid = q.nMuid, nMissionId = q.nMissionId };
+                res.nAddExp = QuestRewards(account, QuestRow("Quest_MissionDailyData", q.nMissionId), res.listDropItem);
+                res.nCurrentWeight = Weight(BagOf(account));
+                return new[] { ((MessageType, object))(MessageType.res_MissionDailyReward, res) };
+            }
+            case MessageType.req_ScrollQuestReward:
+            {
+                var r = (ReqScrollQuestReward)req;
+                QuestScrollInfo q = ScrollQuests(account).FirstOrDefault(x => x.nQuestId == r.nQuestId);
+                NetError? refusal = RewardRefusal(q != null, q?.nCurrentCount ?? 0, q?.nGoalCount ?? 0);
+                if (refusal != null)
+                    return new[] { Error(type, refusal.Value) };
+                ScrollQuests(account).Remove(q);
+                var res = new ResScrollQuestReward { nQuestId = q.nQuestId };
+                res.nAddExp = QuestRewards(account, QuestRow("Quest_ScrollQuest", q.nQuestId), res.listDropItem);
+                res.nCurrentWeight = Weight(BagOf(account));
+                return new[] { ((MessageType, object))(MessageType.res_ScrollQuestReward, res) };
+            }
+            case MessageType.req_CancelQuestScroll:
+            {
+                var r = (ReqCancelQuestScroll)req;
+                if (ScrollQuests(account).RemoveAll(x => x.nQuestId == r.nQuestId) == 0)
+                    return new[] { Error(type, NetError.WrongData) };
+                return new[] { ((MessageType, object))(MessageType.res_CancelQuestScroll, new ResCancelQuestScroll { nQuestId = r.nQuestId }) };
+            }
+            case MessageType.req_UseQuestScroll:
+            {
+                // a scroll gives one of the Quest_ScrollQuest rows of its item (scrollIndex) and the chosen kind (scrollType), drawn by probability
+                var r = (ReqUseQuestScroll)req;
+                OtherItemInfo scroll = BagOf(account).others.FirstOrDefault(o => o.nItemId == r.nItemId && o.nInvenCount > 0);
+                var rows = Rows("Quest_ScrollQuest").Where(x => (uint)x["scrollIndex_ui"] == r.nItemId && (int)x["scrollType_b"] == (int)r.eQuestScrollType
+                    && !ScrollQuests(account).Any(q => q.nQuestId == (uint)x["questId_ui"])).ToList();
+                if (scroll == null)
+                    return new[] { Error(type, NetError.NotEnoughItemCount) };
+                if (rows.Count == 0)
+                    return new[] { Error(type, NetError.WrongData) };
+                long roll = dice.NextInt64(rows.Sum(x => (long)(uint)x["probability_ui"]));
+                JsonNode pick = rows.First(x => (roll -= (uint)x["probability_ui"]) < 0);
+                var quest = new QuestScrollInfo { nQuestId = (uint)pick["questId_ui"], nCurrentCount = 0, nGoalCount = (uint)pick["flagValue02_ui"] };
+                ScrollQuests(account).Add(quest);
+                if ((scroll.nInvenCount -= 1) == 0)
+                    BagOf(account).others.Remove(scroll);
+                QuestScrollDailyInfo issued = ScrollsIssued(account);
+                if (r.eQuestScrollType == QuestScrollType.A_FREE_QUTEST)
+                    issued.nQuestScrollFreeIssuedCnt++;
+                else
+                    issued.nQuestScrollChargedIssuedCnt++;
+                return new[] { ((MessageType, object))(MessageType.res_UseQuestScroll, new ResUseQuestScroll { nQuestId = quest.nQuestId, nItemId = r.nItemId, nUseCount = 1, nGoalCount = quest.nGoalCount, infoToDayIssuedQuest = issued }) };
+            }
+            case MessageType.req_EventRelayInfo:
+                return new[] { ((MessageType, object))(MessageType.res_EventRelayInfo, new ResEventRelayInfo { infoEventRelay = RelayInfo(account) }) };
+            case MessageType.req_EventRelayReward:
+            {
+                // the current step's reward comes by mail; the next step opens a day later
+                EventRelayInfo info = RelayInfo(account);
+                JsonNode step = Rows("Event_EventRelay").FirstOrDefault(x => (uint)x["index_ui"] == info.nEventId && (uint)x["step_us"] == info.nStep);
+                if (step == null || info.nRemainTime > 0)
+                    return new[] { Error(type, NetError.EVENT_REWARD_TIME_NO) };
+                var replies = new List<(MessageType, object)>();
+                replies.AddRange(EventRewardMails(account, (uint)step["rewardIndex_ui"]));
+                relays[account] = (info.nStep + 1 < RelayAllClear ? info.nStep + 1 : RelayAllClear, DateTime.Now + RelayStepWait);
+                replies.Insert(0, (MessageType.res_EventRelayReward, new ResEventRelayReward { infoNextEventRelay = RelayInfo(account) }));
+                return replies;
+            }
+            case MessageType.req_EventRelayAllReward:
+            {
+                // every step from the current one, paid in rubies (each step's rubyCmpleteValue); their rewards come by mail
+                EventRelayInfo info = RelayInfo(account);
+                var steps = Rows("Event_EventRelay").Where(x => (uint)x["index_ui"] == info.nEventId && (uint)x["step_us"] >= info.nStep).ToList();
+                if (steps.Count == 0)
+                    return new[] { Error(type, NetError.EVENT_REWARD_TIME_NO) };
+                var res = new ResEventRelayAllReward { infoChangeMoney = new ChangeMoneyInfo() };
+                if (!Pay(account, (int)CostType.Ruby, steps.Sum(x => (long)(uint)x["rubyCmpleteValue_ui"]), res.infoChangeMoney))
+                    return new[] { Error(type, NetError.NotEnoughMoney) };
+                var replies = new List<(MessageType, object)>();
+                foreach (var group in steps.GroupBy(x => (uint)x["rewardIndex_ui"]))
+                    replies.AddRange(EventRewardMails(account, group.Key, (uint)group.Count()));
+                relays[account] = (RelayAllClear, DateTime.Now);
+                res.infoNextEventRelay = RelayInfo(account);
+                replies.Insert(0, (MessageType.res_EventRelayAllReward, res));
+                return replies;
+            }
+            case MessageType.req_EventCombinationReward:
+            {
+                // the recipe's letters leave the bag, its reward comes by mail, up to rewardMaxNum times
+                var r = (ReqEventCombinationReward)req;
+                JsonNode recipe = Rows("Event_EventCombination").FirstOrDefault(x => (uint)x["recipeIdx_ui"] == r.nRecipeId);
+                if (recipe == null || r.nCount == 0)
+                    return new[] { Error(type, NetError.WrongData) };
+                Combinations(account).TryGetValue(r.nRecipeId, out uint done);
+                var letters = recipe["combination_j"].AsArray().GroupBy(x => (uint)x).Select(g => (id: g.Key, count: (int)(g.Count() * r.nCount))).ToList();
+                Bag bag = BagOf(account);
+                if (done + r.nCount > (uint)recipe["rewardMaxNum_ui"])
+                    return new[] { Error(type, NetError.StoreItemLimitCountOver) };
+                if (letters.Any(l => (bag.others.FirstOrDefault(o => o.nItemId == l.id)?.nInvenCount ?? 0) < l.count))
+                    return new[] { Error(type, NetError.NotEnoughItemCount) };
+                var res = new ResEventCombinationReward();
+                foreach (var l in letters)
+                {
+                    OtherItemInfo held = bag.others.First(o => o.nItemId == l.id);
+                    if ((held.nInvenCount -= l.count) == 0)
+                        bag.others.Remove(held);
+                    res.listDeleteItem.Add(new IntergrationItemInfo { eItemType = ItemType.Event, nItemId = l.id, nCount = l.count });
+                }
+                Combinations(account)[r.nRecipeId] = done + r.nCount;
+                res.listRewardCount.Add(new EventCombinationRewardCountInfo { nRecipeId = r.nRecipeId, nCount = done + r.nCount });
+                res.nCurrentWeight = Weight(bag);
+                var replies = new List<(MessageType, object)> { (MessageType.res_EventCombinationReward, res) };
+                replies.AddRange(EventRewardMails(account, (uint)recipe["rewardIndex_ui"], r.nCount));
+                return replies;
             }
             case MessageType.req_ExchangeItemRegister:
             {
@@ -262,8 +509,6 @@ public partial class Game
                 long price = l.info.eType == ExchangeType.Exchange_Division ? (long)l.info.nCostValue * count : l.info.nCostValue;
                 if (!Pay(account, (int)l.info.eCostType, price, res.infoChangeMoney))
                     return new[] { Error(type, NetError.NotEnoughMoney) };
-                PropertyInfo money = typeof(MoneyInfo).GetProperty("n" + l.info.eCostType, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                money?.SetValue(Wallet(l.seller), (uint)money.GetValue(Wallet(l.seller)) + (uint)price);
                 var sold = new ExchangeInfo
                 {
                     nIdx = l.info.nIdx, nSellerCuid = l.info.nSellerCuid, eType = l.info.eType, eCostType = l.info.eCostType, nCostValue = (int)price, nItemClass = l.info.nItemClass, nItemLv = l.info.nItemLv, strDate = l.info.strDate,
@@ -271,12 +516,14 @@ public partial class Game
                 };
                 if ((item.nCount -= (int)count) == 0)
                     listings.Remove(l);
-                ExchangeGive(account, sold.infoExchangeItem);
                 ExchangeNote(account, sold, ExchangeHistoryType.EH_Buy);
                 ExchangeNote(l.seller, sold, ExchangeHistoryType.EH_Sold);
                 res.infoBuyExchange = sold;
+                // the goods reach the buyer, and the price the seller, by mail
+                var (noticeType, notice) = Mail(l.seller, ExchangeSoldMail, ItemType.Cost, (uint)l.info.eCostType, 0, (uint)price);
                 Push(l.seller, MessageType.noti_ExchangeItemSold, new NotiExchangeItemSold { infoSoldExchange = sold, nExchangeCurCount = ExchangeCount(l.seller) });
-                return new[] { ((MessageType, object))(MessageType.res_ExchangeItemBuy, res) };
+                Push(l.seller, noticeType, notice);
+                return new[] { ((MessageType, object))(MessageType.res_ExchangeItemBuy, res), ExchangeMail(account, ExchangeBoughtMail, sold.infoExchangeItem) };
             }
             case MessageType.req_ExchangeMyItemList:
             {
@@ -288,11 +535,11 @@ public partial class Game
             {
                 var l = listings.FirstOrDefault(x => x.seller == account && x.info.nIdx == ((ReqExchangeMyItemRecovery)req).nExchangeIdx);
                 if (l.info == null)
-                    return new[] { Error(type, NetError.WrongData) };
+                    return new[] { Error(type, NetError.ExchangeItemAlreadyBuyOrReturn) };
                 listings.Remove(l);
-                ExchangeGive(account, l.info.infoExchangeItem);
                 ExchangeNote(account, l.info, ExchangeHistoryType.EH_Recovery);
-                return new[] { ((MessageType, object))(MessageType.res_ExchangeMyItemRecovery, new ResExchangeMyItemRecovery { infoRecoveryExchange = l.info, nExchangeCurCount = ExchangeCount(account) }) };
+                return new[] { ((MessageType, object))(MessageType.res_ExchangeMyItemRecovery, new ResExchangeMyItemRecovery { infoRecoveryExchange = l.info, nExchangeCurCount = ExchangeCount(account) }),
+                    ExchangeMail(account, ExchangeRecoveredMail, l.info.infoExchangeItem) };
             }
             case MessageType.req_ExchangeMyHistory:
             {

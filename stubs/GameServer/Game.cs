@@ -225,6 +225,13 @@ public partial class Game
                 var attended = Attendance(account).ToList();
                 res.listOtherItem.AddRange(BagOf(account).others);
                 res.listQuestInfo.AddRange(Quests(account));
+                res.listQuestDailyInfo.AddRange(DailyQuests(account));
+                res.listMissionDailyInfo.AddRange(Missions(account));
+                res.listQuestScrollInfo.AddRange(ScrollQuests(account));
+                res.infoQuestScrollDailyInfo = ScrollsIssued(account);
+                if (RelayEvent() != 0)
+                    res.infoRelay = RelayInfo(account);
+                res.listCombinationReward.AddRange(Combinations(account).Select(c => new EventCombinationRewardCountInfo { nRecipeId = c.Key, nCount = c.Value }));
                 res.nCurrentWeight = Weight(BagOf(account));
                 res.nExchangeCurCount = ExchangeCount(account);
                 res.nExchangeMaxCount = ExchangeMax(account);

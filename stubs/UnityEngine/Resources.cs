@@ -64,7 +64,8 @@ namespace UnityEngine
         // A view (001_IapError/views/<prefab>.json, beside the program in views/) gives the prefab's shape where the code
         // relies on it: the object is the root, each key a child (an object: its children; an array: its children in order,
         // each a name or an object with "@name"; a string: its component types), "@" keys the node's own: "@components",
-        // "@active", "@view" (another view's tree) and "@<event list field>": "<method>" for a handler wired in the editor.
+        // "@active", "@view" (another view's tree), "@<event list field>": "<method>" for a handler wired in the editor
+        // and "@<field>": <value> (not a string) for a value the prefab set on the node's behaviour.
         static void View(Transform t, string name, List<Action> after)
         {
             string path = Path.Combine(AppContext.BaseDirectory, "views", name + ".json");
@@ -90,6 +91,7 @@ namespace UnityEngine
                         else if (p.Name == "@view") View(t, p.Value.GetString(), after);
                         else if (p.Name == "@components") Components(t, p.Value.GetString(), after);
                         else if (p.Name == "@active") t.gameObject.active = p.Value.GetBoolean();
+                        else if (p.Name.StartsWith("@") && p.Value.ValueKind != JsonValueKind.String) { string field = p.Name.Substring(1); var value = p.Value.Clone(); after.Add(() => SetValue(t, field, value)); }
                         else if (p.Name.StartsWith("@")) { string field = p.Name.Substring(1), method = p.Value.GetString(); after.Add(() => Wire(t, field, method)); }
                         else Node(Child(t, p.Name), p.Value, after);
                     }
@@ -125,6 +127,18 @@ namespace UnityEngine
                             return;
                         }
             }
+        }
+
+        // a serialized value the prefab set on the node's behaviour ("@Popup": true), in place of the field's default
+        static void SetValue(Transform t, string field, JsonElement value)
+        {
+            foreach (var c in t.gameObject.components)
+                for (var type = c.GetType(); type != null && type != typeof(Component); type = type.BaseType)
+                    if (type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
+                    {
+                        f.SetValue(c, JsonSerializer.Deserialize(value.GetRawText(), f.FieldType));
+                        return;
+                    }
         }
 
         // the node of the view named like a field, nearest first, in the component's own subtree
