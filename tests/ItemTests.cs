@@ -318,8 +318,8 @@ namespace Tests
                 client.Click("PopupThreeBtnPanel/Button/1");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
-                string quest = client.WaitFor("QuestPanel/LeftGrid/0/NameLbl: Daily Hunt");
-                Assert.Contains("QuestPanel/RightQuestCntLbl: Wolves       0/3", quest);
+                string quest = client.WaitFor("LeftGrid/0/NameLbl: Scroll: Wolves");
+                Assert.Contains("RightQuestCntLbl: Wolves       0/2", quest);
             }
         }
 

@@ -17,8 +17,6 @@ public partial class Game
 
     readonly Dictionary<Account, Bag> bags = new Dictionary<Account, Bag>();
     readonly Dictionary<Account, SortedDictionary<uint, uint>> quickSlots = new Dictionary<Account, SortedDictionary<uint, uint>>();
-    readonly Dictionary<Account, QuestScrollDailyInfo> scrollIssues = new Dictionary<Account, QuestScrollDailyInfo>();
-    const int QuestScrollGroup = 13;
     readonly Dictionary<Account, List<RuneItemInfo>> runes = new Dictionary<Account, List<RuneItemInfo>>();
     readonly Dictionary<Account, List<RuneSlotInfo>> runePages = new Dictionary<Account, List<RuneSlotInfo>>();
     readonly Dictionary<Account, List<EnchantBookInfo>> enchantBooks = new Dictionary<Account, List<EnchantBookInfo>>();
@@ -249,24 +247,6 @@ public partial class Game
                 QuickSlotsOf(account)[info.nSlotNum] = info.nItemId;
                 return new[] { ((MessageType, object))(MessageType.res_QuickSlotItemUpdate, new ResQuickSlotItemUpdate { infoQuickSlot = new QuickSlotInfo { nSlotNum = info.nSlotNum, nItemId = info.nItemId } }) };
             }
-            case MessageType.req_UseQuestScroll:
-            {
-                // The scroll is taken and gives the scroll quest of its kind (daily, three-day, billing: scrollType 1-3).
-                var r = (ReqUseQuestScroll)req;
-                JsonNode quest = Rows("Quest_ScrollQuest").FirstOrDefault(x => (int)x["scrollType_b"] == (int)r.eQuestScrollType - (int)QuestScrollType.A_FREE_QUTEST + 1);
-                if (quest == null || (int)ItemRow(r.nItemId)["itemGroup_b"] != QuestScrollGroup)
-                    return new[] { Error(type, NetError.WrongData) };
-                if (Count(bag, r.nItemId) < 1)
-                    return new[] { Error(type, NetError.NotEnoughItemCount) };
-                Take(bag, r.nItemId, 1);
-                QuestScrollDailyInfo issued = ScrollIssuesOf(account);
-                if (r.eQuestScrollType == QuestScrollType.A_FREE_QUTEST)
-                    issued.nQuestScrollFreeIssuedCnt++;
-                else
-                    issued.nQuestScrollChargedIssuedCnt++;
-                return new[] { ((MessageType, object))(MessageType.res_UseQuestScroll, new ResUseQuestScroll { nQuestId = (uint)quest["questId_ui"], nItemId = r.nItemId, nUseCount = 1, nGoalCount = (uint)quest["flagValue02_ui"],
-                    infoToDayIssuedQuest = new QuestScrollDailyInfo { nQuestScrollFreeIssuedCnt = issued.nQuestScrollFreeIssuedCnt, nQuestScrollChargedIssuedCnt = issued.nQuestScrollChargedIssuedCnt } }) };
-            }
             case MessageType.req_RuneEquip:
             {
                 // A rune already in the slot is destroyed by the new one; taking a rune out whole costs its tier's callback price.
@@ -436,13 +416,6 @@ public partial class Game
     /// <summary>A store reward as the client takes it: runes one entry each, anything else as it is.</summary>
     static IEnumerable<IntergrationItemInfo> OneEntryARune(IntergrationItemInfo info) =>
         info.eItemType != ItemType.Rune ? new[] { info } : Enumerable.Range(0, info.nCount).Select(_ => new IntergrationItemInfo { eItemType = info.eItemType, nItemGroup = info.nItemGroup, nItemId = info.nItemId, nCount = 1 });
-
-    QuestScrollDailyInfo ScrollIssuesOf(Account account)
-    {
-        if (!scrollIssues.TryGetValue(account, out var issued))
-            scrollIssues[account] = issued = new QuestScrollDailyInfo();
-        return issued;
-    }
 
     static void Take(Bag bag, uint itemId, int n)
     {
