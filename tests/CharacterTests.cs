@@ -213,7 +213,7 @@ namespace Tests
         static void OpenClassChangeQuest(Client client)
         {
             client.Click("InGameHudPanel/go_btn_Quest");
-            string row = Regex.Match(client.WaitFor("NameLbl: Class change"), @"LeftGrid/(\d+)/NameLbl: Class change").Groups[1].Value;
+            string row = Regex.Match(client.WaitFor("NameLbl: Class change"), @"LeftGrid/(\d+)/Center/NameLbl: Class change").Groups[1].Value;
             client.Click("QuestPanel/LeftGrid/" + row);
             client.WaitFor("RightTitleLbl: Class change");
             client.Click("QuestPanel/DirectWarpBtn");
@@ -232,7 +232,7 @@ namespace Tests
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
                 string quests = client.WaitFor("CountLbl: 1/1");
-                Assert.Matches(@"LeftGrid/\d+/NameLbl: Class change", quests);
+                Assert.Matches(@"LeftGrid/\d+/Center/NameLbl: Class change", quests);
                 Assert.DoesNotContain("[UpgradeClass/SelectUpgradeClassPanel]", quests);
                 using (var again = new Client(client.Account))
                     Assert.Contains("Grid/0/ClassLbl: Paladin", again.LogIn());

@@ -167,13 +167,7 @@ namespace Tests
             using (var client = OpenExchange(paid: true))
             {
                 client.Click("ExChangePanel/BackBtn");
-                client.Click("InGameHudPanel/go_btn_Store");
-                client.Click("StorePanel/MainTab/2");
-                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-                client.Click("PremGrid/0/BuyBtn");
-                client.Click("PopupPanel/Button/1");
-                client.WaitFor("label_Value/2: 100");
-                client.Click("StorePanel/BackBtn");
+                client.BuyRubies();
                 client.Click("InGameHudPanel/go_btn_AuctionButton");
                 for (int i = 1; i <= 5; i++)
                     ListSkillBooks(client, 1, 320 + i, i);

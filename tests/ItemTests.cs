@@ -318,7 +318,7 @@ namespace Tests
                 client.Click("PopupThreeBtnPanel/Button/1");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
-                string quest = client.WaitFor("LeftGrid/0/NameLbl: Scroll: Wolves");
+                string quest = client.WaitFor("LeftGrid/0/Center/NameLbl: Scroll: Wolves");
                 Assert.Contains("RightQuestCntLbl: Wolves       0/2", quest);
             }
         }

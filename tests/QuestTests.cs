@@ -210,14 +210,7 @@ namespace Tests
         {
             using (var client = Client.InTown(1, paid: true))
             {
-                client.Click("InGameHudPanel/go_btn_Store");
-                client.Click("StorePanel/MainTab/2");
-                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-                client.Click("PremGrid/0/BuyBtn");
-                client.Click("PopupPanel/Button/1");
-                client.WaitFor("label_Value/2: 100");
-                client.Click("StorePanel/BackBtn");
-                client.Click("StorePanel/BackBtn");
+                client.BuyRubies();
                 EventTab(client, "Relay", Relay + "CostValueLbl: x84");
                 client.Click(Relay + "GetRewardUseCostBtn");
                 client.WaitFor("[PopupPanel]");
