@@ -18,10 +18,10 @@ public partial class Game
     /// <summary>The place in the login queue a test set for an account id; StartLevelDefault's like for the queue.</summary>
     public static readonly ConcurrentDictionary<string, uint> LoginQueueForTest = new ConcurrentDictionary<string, uint>();
 
-    /// <summary>Names of characters a test starts past the prologue (its chapters recorded as cleared).</summary>
+    /// <summary>Names of characters a test starts past the prologue (its chapters and the panels' first guides recorded as cleared).</summary>
     public static readonly ConcurrentDictionary<string, bool> PastPrologueForTest = new ConcurrentDictionary<string, bool>();
 
-    const uint FirstPrologueChapter = 80001001, LastPrologueChapter = 80001018, TutorialQuestType = 7;
+    const uint FirstPrologueChapter = 80001001, LastPrologueChapter = 80001018, FirstPanelGuide = 80002001, LastPanelGuide = 80002005, TutorialQuestType = 7;
 
     /// <summary>The running game: the one a test's call reaches.</summary>
     static Game running;
@@ -36,8 +36,8 @@ public partial class Game
         {
             tutorials[c.nCuid] = list = new List<uint>();
             if (PastPrologueForTest.ContainsKey(c.strNick ?? ""))
-                for (uint id = FirstPrologueChapter; id <= LastPrologueChapter; id++)
-                    list.Add(id);
+                list.AddRange(Enumerable.Range((int)FirstPrologueChapter, (int)(LastPrologueChapter - FirstPrologueChapter + 1))
+                    .Concat(Enumerable.Range((int)FirstPanelGuide, (int)(LastPanelGuide - FirstPanelGuide + 1))).Select(id => (uint)id));
         }
         return list;
     }
