@@ -37,15 +37,15 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Portal");
-                client.Click("PortalPanel/go_Area/2");
+                client.Click("PortalPanel/go_Area/1");
                 client.WaitFor("label_Stagename: Green Field");
                 client.Click("PortalPanel/FieldBtn");
-                Assert.Contains("label_MinimapName:  Ch.1", client.WaitFor("go_btn_Portal/name: Town"));
+                Assert.Contains("label_MinimapName: Green Field Ch.1", client.WaitFor("go_btn_Portal/name: Town"));
                 client.Click("InGameHudPanel/ChannelChangeBtn");
                 client.WaitFor("grid/2/channelName: Channel 3");
                 client.Click("ChannelChangePanel/grid/1/goCenter");
                 client.Click("ChannelChangePanel/go_Btn_Change");
-                client.WaitFor("label_MinimapName:  Ch.2");
+                client.WaitFor("label_MinimapName: Green Field Ch.2");
                 client.Click("InGameHudPanel/go_btn_Portal");
                 Assert.Contains("go_btn_Inven/name: Bag", client.WaitFor("go_btn_Portal/name: Portal"));
             }
@@ -57,7 +57,7 @@ namespace Tests
             using (var client = Client.InTown(10))
             {
                 client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.Click("SelectDungeonPanel/DungeonGroup/1");
+                client.Click("SelectDungeonPanel/DungeonGroup/SlotContent1");
                 client.WaitFor("GoldDungeonGrid/0/TitleLbl: Gold Cave 1");
                 client.Click("GoldDungeonGrid/0");
                 client.Click("PopupPanel/Button/1");
@@ -70,7 +70,7 @@ namespace Tests
                 client.Click("ResultPanel/OkBtn");
                 client.WaitFor("go_btn_Portal/name: Portal");
                 client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.Click("SelectDungeonPanel/DungeonGroup/1");
+                client.Click("SelectDungeonPanel/DungeonGroup/SlotContent1");
                 Assert.Contains("EnterCountLbl: Entries left : 2", client.WaitFor("GoldDungeonGrid/0/TitleLbl: Gold Cave 1"));
             }
         }
@@ -81,8 +81,8 @@ namespace Tests
             using (var client = Client.InTown(20))
             {
                 client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.Click("SelectDungeonPanel/DungeonGroup/4");
-                client.Click("SelectDungeonPanel/_WorldBossBase/Enter_1");
+                client.Click("SelectDungeonPanel/DungeonGroup/SlotContent4");
+                client.Click("_WorldBossBase/Enter_1");
                 string ready = client.WaitFor("BossNameLbl: Frost Giant");
                 Assert.Contains("RemainHpLbl: 100%", ready);
                 Assert.Contains("CostValueLabel: 1,000", ready);
@@ -110,7 +110,7 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.Click("SelectDungeonPanel/DungeonGroup/1");
+                client.Click("SelectDungeonPanel/DungeonGroup/SlotContent1");
                 client.WaitFor("GoldDungeonGrid/0/TitleLbl: Gold Cave 1");
                 client.Click("GoldDungeonGrid/0");
                 string refused = client.WaitFor("ToastMessagePanel/infoLabel: You cannot enter this floor yet.");

@@ -176,7 +176,7 @@ namespace Tests
         public string EnterInfiniteTower()
         {
             Click("InGameHudPanel/go_btn_Dungeon");
-            Click("SelectDungeonPanel/DungeonGroup/2");
+            Click("SelectDungeonPanel/DungeonGroup/SlotContent2");
             WaitFor("InfiniteDungeonGrid/0/FloorLevelLbl: 1층");
             Click("SelectDungeonPanel/InfiniteStartBtn");
             return WaitFor("go_btn_Portal/name: Town");

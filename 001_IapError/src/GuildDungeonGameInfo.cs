@@ -12,6 +12,26 @@ public class GuildDungeonGameInfo : GameInfoBase
         get { return GAME_MODE.GUILD_DUNGEON; }
     }
 
+    protected override void InitDatas()
+    {
+        base.InitDatas();
+        Singleton<EventListner>.instance.RegisterListner("GuildDungeonEnd", OnDungeonEnd);
+    }
+
+    protected override void OnDestroy()
+    {
+        Singleton<EventListner>.instance.RemoveEvent("GuildDungeonEnd", OnDungeonEnd);
+        base.OnDestroy();
+    }
+
+    /// <summary>
+    /// The end reply: the result panel, with the rewards of a win.
+    /// </summary>
+    void OnDungeonEnd(object isWin, object items)
+    {
+        OpenResult((bool)isWin, items as System.Collections.Generic.List<landario.IntergrationItemInfo>);
+    }
+
     protected override void InitSpawnEnemy()
     {
         base.InitSpawnEnemy();

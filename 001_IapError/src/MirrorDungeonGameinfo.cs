@@ -12,6 +12,26 @@ public class MirrorDungeonGameinfo : GameInfoBase
         get { return GAME_MODE.MIRROR_DUNGEON; }
     }
 
+    protected override void InitDatas()
+    {
+        base.InitDatas();
+        Singleton<EventListner>.instance.RegisterListner("MirrorDungeonEnd", OnDungeonEnd);
+    }
+
+    protected override void OnDestroy()
+    {
+        Singleton<EventListner>.instance.RemoveEvent("MirrorDungeonEnd", OnDungeonEnd);
+        base.OnDestroy();
+    }
+
+    /// <summary>
+    /// The end reply: the result panel with the gold of the clear.
+    /// </summary>
+    void OnDungeonEnd(object isWin, object items)
+    {
+        OpenResult((bool)isWin, items as System.Collections.Generic.List<landario.IntergrationItemInfo>);
+    }
+
     protected override void InitSpawnEnemy()
     {
         base.InitSpawnEnemy();

@@ -8,6 +8,7 @@ public class SingleGameState : GameModeState
 
     public override void OnEnter(System.Action callback)
     {
+        StageName = Immortal<LowDataMgr>.instance.GetLocale(Immortal<LowDataMgr>.instance.GetStageData(SelectStageIdx).stageName).title;
         SceneName = "SingleStage";
         GameInfoName = "SingleGameinfo";
         base.OnEnter(callback);

@@ -2,6 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Game info of a story chapter. Step is the chapter step shown by the HUD; CompleteTypeValue2 counts toward its goal and restarts with each step.
+/// The chapter is cleared when the goal of its last step is met, and lost when the server ends it (StoryDungeonEnd).
 /// </summary>
 public class StoryGameInfo : GameInfoBase
 {
@@ -20,6 +21,37 @@ public class StoryGameInfo : GameInfoBase
         base.InitDatas();
         Step = 1;
         CompleteTypeValue2 = 0;
+        Singleton<EventListner>.instance.RegisterListner("OnKillMonsterCheck", OnKillMonsterCheck);
+        Singleton<EventListner>.instance.RegisterListner("StoryDungeonEnd", OnDungeonEnd);
+    }
+
+    protected override void OnDestroy()
+    {
+        Singleton<EventListner>.instance.RemoveEvent("OnKillMonsterCheck", OnKillMonsterCheck);
+        Singleton<EventListner>.instance.RemoveEvent("StoryDungeonEnd", OnDungeonEnd);
+        base.OnDestroy();
+    }
+
+    /// <summary>
+    /// A kill of a monster the step names (complateTypeValue1) counts toward its goal (complateTypeValue2).
+    /// </summary>
+    void OnKillMonsterCheck(object cid)
+    {
+        StoryLowData.StoryStepInfo step = Immortal<LowDataMgr>.instance.GetStoryStep(StoryGameState.SelectStoryChapter, Step);
+        if (step == null || !step.complateTypeValue1.list.Contains(cid.ToString()))
+            return;
+        CompleteTypeValue2++;
+        if (CompleteTypeValue2 < step.complateTypeValue2)
+            return;
+        if (Immortal<LowDataMgr>.instance.GetStoryStep(StoryGameState.SelectStoryChapter, (ushort)(Step + 1)) != null)
+            UpdateStep();
+        else
+            OpenResult(true, null);
+    }
+
+    void OnDungeonEnd(object isWin)
+    {
+        OpenResult((bool)isWin, null);
     }
 
     /// <summary>

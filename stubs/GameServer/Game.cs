@@ -213,8 +213,8 @@ public partial class Game
                 var res = new ResSelectChar
                 {
                     nCuid = r.nCuid, nStageId = TownStageId, eStageType = StageType.StageType_Town,
-                    infoDaily = new DailyInfo(), infoGoldDungeon = GoldDungeon(account), infoIllusionDungeon = new IllusionDungeonInfo(),
-                    infoInfinityDungeon = new InfinityDungeonInfo(), infoGuildDungeon = new GuildDungeonInfo(), infoStoryDungeon = new StoryDungeonInfo(),
+                    infoDaily = new DailyInfo(), infoGoldDungeon = GoldDungeon(account), infoIllusionDungeon = IllusionDungeon(account),
+                    infoInfinityDungeon = InfinityDungeon(account), infoGuildDungeon = GuildDungeon(account), infoStoryDungeon = StoryDungeon(account),
                     infoColosseumRemain = new ColosseumRemainInfo(), infoAbyssRemain = new AbyssRemainInfo(),
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
                 };
@@ -234,17 +234,8 @@ public partial class Game
                 break;
             }
             case MessageType.req_EnterStage:
-            {
-                var r = (ReqEnterStage)req;
-                var me = new MyCharInfo
-                {
-                    nMySuid = 1, infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1 }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
-                    infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
-                    infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
-                };
-                yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me });
+                yield return (MessageType.res_EnterStage, EnterStage(account, (ReqEnterStage)req));
                 break;
-            }
             case MessageType.req_MailInfo:
             {
                 var mail = new ResMailInfo();

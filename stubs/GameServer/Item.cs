@@ -318,7 +318,7 @@ public partial class Game
 
     static HpMpInfo HpMp() => new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 };
 
-    /// <summary>Attack and defence: the sums of the mounted equipment's rows and their enchant rows; max weight: the class's row.</summary>
+    /// <summary>Attack and defence: the sums of the mounted equipment's rows and their enchant rows; max weight and move speed: the class's row.</summary>
     CharStatInfo Stats(Account account)
     {
         List<EquipItemInfo> worn = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).ToList();
@@ -326,6 +326,7 @@ public partial class Game
             .Where(x => (uint)x["enchantId_ui"] == (uint)EquipRow(e.nItemId)["callEnchantIdx_ui"] && (uint)x["enchantValue_ui"] == e.nEnchant))).ToList();
         uint cid = account.selected?.nCid ?? account.chars.Select(c => c.nCid).FirstOrDefault();
         float weight = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
-        return new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight };
+        float speed = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Sum(x => (float)x["moveSpeed_f"]);
+        return new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight, fMoveSpeed = speed };
     }
 }
