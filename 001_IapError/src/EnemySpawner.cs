@@ -41,6 +41,7 @@ public class EnemySpawner : MonoBehaviour
         }
         Singleton<EventListner>.instance.RegisterListner("EnemySpawn", OnEnemySpawn);
         Singleton<EventListner>.instance.RegisterListner("BossSpawn", OnBossSpawn);
+        Singleton<EventListner>.instance.RegisterListner("DestroyEnemy", OnDestroyEnemy);
         Ready = true;
     }
 
@@ -48,6 +49,7 @@ public class EnemySpawner : MonoBehaviour
     {
         Singleton<EventListner>.instance.RemoveEvent("EnemySpawn", OnEnemySpawn);
         Singleton<EventListner>.instance.RemoveEvent("BossSpawn", OnBossSpawn);
+        Singleton<EventListner>.instance.RemoveEvent("DestroyEnemy", OnDestroyEnemy);
     }
 
     void OnEnemySpawn(object suid)
@@ -55,13 +57,26 @@ public class EnemySpawner : MonoBehaviour
         Spawn(Convert.ToUInt32(suid));
     }
 
+    /// <summary>
+    /// In a mirror stage the summoned boss is the stage's elite: CharacterMgr and IdleState look for it among the
+    /// EliteEnemy units while SingleBossGsn is set, until it dies.
+    /// </summary>
     void OnBossSpawn(object suid)
     {
         if (G_GameInfo.GameMode == GAME_MODE.SINGLE)
         {
             SingleBossGsn = Convert.ToInt32(suid);
+            Immortal<NetData>.instance.EnemySpawnInfoDic[Convert.ToUInt32(suid)].enemyType = eUnitType.EliteEnemy;
         }
         Spawn(Convert.ToUInt32(suid));
+    }
+
+    void OnDestroyEnemy(object suid)
+    {
+        if (Convert.ToInt32(suid) == SingleBossGsn)
+        {
+            SingleBossGsn = 0;
+        }
     }
 
     /// <summary>
@@ -82,6 +97,11 @@ public class EnemySpawner : MonoBehaviour
             unit.monsterGroup = data.MonsterGroup;
             unit.SpawnGroup = (uint)data.GroupIdx;
             unit.StartPos = data.SpawnPos;
+            // the game start lets the first monsters act (GameInfoBase.GameStart); one that comes later acts at once
+            if (GameInfoBase.GameActive)
+            {
+                unit.StaticState(false);
+            }
         });
     }
 

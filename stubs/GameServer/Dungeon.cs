@@ -231,7 +231,7 @@ public partial class Game
         fights.Remove(account);
     }
 
-    /// <summary>Enters a town, a field (its normal monsters, the region boss when its time comes) or a mirror stage (normal monsters, the elite gauge and the stage time).</summary>
+    /// <summary>Enters a town, a field (its normal monsters, the region boss and event box when their time comes) or a mirror stage (normal monsters, the elite gauge and the stage time).</summary>
     ResEnterStage EnterStage(Account account, ReqEnterStage r)
     {
         Leave(account);
@@ -251,6 +251,15 @@ public partial class Game
         {
             boss.visible = false;
             boss.respawn = DateTime.Now.AddSeconds((int)stage["resgionBossCool_s"]);
+        }
+        // a field's event box (bigBoxIdx_ui) comes after the first time its bigBoxRespawn_j lists
+        if (r.eStageType == StageType.StageType_Multi && (uint)stage["bigBoxIdx_ui"] != 0)
+        {
+            Mob box = NewMob((uint)stage["bigBoxIdx_ui"], 0, MonsterGradeType.MGT_Box);
+            box.visible = false;
+            box.respawn = DateTime.Now.AddSeconds((int)stage["bigBoxRespawn_j"][0]);
+            fight.mobs[FirstMobSuid + (uint)fight.mobs.Count] = box;
+            res.nBoxRemainTime = (uint)(int)stage["bigBoxRespawn_j"][0];
         }
         res.listMonster.AddRange(fight.mobs.Select(m => Net(m.Key, m.Value)));
         res.nRegionBossRemainTime = (uint)(int)stage["resgionBossCool_s"];
@@ -706,8 +715,11 @@ public partial class Game
         else
         {
             mob.visible = false;
-            mob.respawn = DateTime.Now.AddSeconds(mob.grade == MonsterGradeType.MGT_Region_Boss ? (int)stage["resgionBossCool_s"] : MonsterRespawnSeconds);
+            mob.respawn = DateTime.Now.AddSeconds(mob.grade == MonsterGradeType.MGT_Region_Boss ? (int)stage["resgionBossCool_s"]
+                : mob.grade == MonsterGradeType.MGT_Box ? (int)stage["bigBoxRespawn_j"][0] : MonsterRespawnSeconds);
         }
+        if (mob.grade == MonsterGradeType.MGT_Box)
+            yield return (MessageType.noti_BoxRemainTime, new NotiBoxRemainTime { nRemainTime = (uint)(int)stage["bigBoxRespawn_j"][0] });
         if (mob.grade == MonsterGradeType.MGT_Region_Boss)
         {
             var told = new NotiBroadcastingRegionBossReward { nRegionBossRemainTime = (uint)(int)stage["resgionBossCool_s"] };
@@ -832,7 +844,7 @@ public partial class Game
     System.Threading.Timer ticker;
 
     /// <summary>
-    /// Once a second, for each account in a field or mirror stage: dead monsters come back (a region boss is told to every player),
+    /// Once a second, for each account in a field or mirror stage: dead monsters come back (a region boss or event box is told to every player),
     /// buffs run out, and a living character short of hit points recovers its class's baseCon each TickSeconds.
     /// </summary>
     void Tick()
@@ -849,6 +861,9 @@ public partial class Game
                 if (mob.grade == MonsterGradeType.MGT_Region_Boss)
                     foreach (Account a in online.Keys.ToList())
                         Push(a, MessageType.noti_BroadcastingRegionBoss, new NotiBroadcastingRegionBoss { nStageId = fight.id, nMonsterId = mob.cid });
+                if (mob.grade == MonsterGradeType.MGT_Box)
+                    foreach (Account a in online.Keys.ToList())
+                        Push(a, MessageType.noti_BroadcastingBox, new NotiBroadcastingBox { nStageId = fight.id, nMonsterId = mob.cid });
             }
             Hero hero = HeroOf(account);
             foreach (uint buff in hero.buffs.Where(b => b.Value <= now).Select(b => b.Key).ToList())
