@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
@@ -121,10 +122,10 @@ namespace Tests
         }
 
         /// <summary>A new account with a character of the level, logged in and in town; its account id for a later log-in.</summary>
-        static Client NewAccount(uint level, out string account)
+        static Client NewAccount(uint level, out string account, bool paid = false)
         {
             account = "account-" + Guid.NewGuid().ToString("N");
-            var client = new Client(account);
+            var client = new Client(account, paid);
             client.LogIn();
             string name = Client.NewName();
             Game.LevelForTest[name] = level;
@@ -210,6 +211,20 @@ namespace Tests
             client.WaitFor("EnterCountLbl: Entries left : 0");
         }
 
+        /// <summary>100 rubies bought through the store's paid in-app purchase (a paid client); ends in town.</summary>
+        static void BuyRubies(Client client)
+        {
+            client.Click("InGameHudPanel/go_btn_Store");
+            client.Click("StorePanel/MainTab/2");
+            client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
+            client.Click("PremGrid/0/BuyBtn");
+            client.WaitFor("InfoLabel: 100 Ruby");
+            client.Click("PopupPanel/Button/1");
+            client.WaitFor("label_Value/2: 100");
+            client.Click("StorePanel/BackBtn");
+            client.WaitFor("go_btn_Portal/name: Portal");
+        }
+
         /// <summary>From town through the world boss ready screen into its room; ends in the room.</summary>
         static void EnterWorldBossRoom(Client client)
         {
@@ -221,11 +236,15 @@ namespace Tests
         }
 
         /// <summary>A character that has cleared the first chapter (then Lv.2) and killed the three wolves of the green field (5% exp each), in its mirror stage.</summary>
-        static Client InMirrorStage()
+        static Client InMirrorStage(bool withRubies = false)
         {
             string account;
-            using (var client = NewAccount(1, out account))
+            using (var client = NewAccount(1, out account, withRubies))
+            {
+                if (withRubies)
+                    BuyRubies(client);
                 ClearFirstChapter(client);
+            }
             var again = Again(account);
             EnterField(again, 1, "Green Field");
             again.Click("InGameHudPanel/AutoButton");
@@ -348,14 +367,7 @@ namespace Tests
             {
                 using (var client = Client.InTown(10, paid: true))
                 {
-                    client.Click("InGameHudPanel/go_btn_Store");
-                    client.Click("StorePanel/MainTab/2");
-                    client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-                    client.Click("PremGrid/0/BuyBtn");
-                    client.WaitFor("InfoLabel: 100 Ruby");
-                    client.Click("PopupPanel/Button/1");
-                    client.WaitFor("label_Value/2: 100");
-                    client.Click("StorePanel/BackBtn");
+                    BuyRubies(client);
                     UseGoldEntries(client);
                     client.Click("GoldDungeonGrid/0");
                     client.WaitFor("[PopupPanel]");
@@ -472,6 +484,22 @@ namespace Tests
                     client.WaitFor("[PopupPanel]");
                     client.Click("PopupPanel/Button/1");
                     client.WaitFor("[GoodsLack/GoodsLackPanel]");
+                }
+            }
+
+            [Fact]
+            public void MirrorStageTimeIsRechargedWithRubiesAndTheRechargesLeftFall()
+            {
+                using (var client = InMirrorStage(withRubies: true))
+                {
+                    client.Click("InGameHudPanel/go_btn_SingleStageTimeRefill");
+                    string before = client.WaitFor("[PopupPanel]");
+                    client.Click("PopupPanel/Button/1");
+                    Assert.DoesNotContain("[GoodsLack/GoodsLackPanel]", client.WaitFor("[PopupPanel]"));
+                    client.Click("PopupPanel/Button/1");
+                    client.Click("InGameHudPanel/go_btn_SingleStageTimeRefill");
+                    string after = client.WaitFor("[PopupPanel]");
+                    Assert.NotEqual(Regex.Match(before, "InfoLabel: .*").Value, Regex.Match(after, "InfoLabel: .*").Value);
                 }
             }
 

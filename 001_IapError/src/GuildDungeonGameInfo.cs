@@ -15,6 +15,8 @@ public class GuildDungeonGameInfo : GameInfoBase
     protected override void InitDatas()
     {
         base.InitDatas();
+        // the gate's time limit (Contents_GuildDungeonData), shown by the HUD
+        LimitTime = System.DateTime.Now.AddSeconds(Immortal<LowDataMgr>.instance.GetGuildDungeonData(GuildDungeonState.SelectStageIdx).timeLimit);
         Singleton<EventListner>.instance.RegisterListner("GuildDungeonEnd", OnDungeonEnd);
     }
 

@@ -18,6 +18,8 @@ public class InfiniteDungeonGameinfo : GameInfoBase
     {
         base.InitDatas();
         IsWin = true;
+        // the floor's play time (Contents_InfinityData), shown by the HUD and the result
+        LimitTime = System.DateTime.Now.AddSeconds(Immortal<LowDataMgr>.instance.GetInfinityData(InfiniteDungeonState.SelectStageIdx).playTime);
         Singleton<EventListner>.instance.RegisterListner("InfiniteDungeonEnd", OnDungeonEnd);
     }
 
