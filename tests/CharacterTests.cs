@@ -381,7 +381,7 @@ namespace Tests
                 client.LogIn();
                 client.EnterTown();
                 client.Click("InGameHudPanel/go_btn_Dungeon");
-                client.Click("SelectDungeonPanel/DungeonGroup/5");
+                client.Click("SelectDungeonPanel/DungeonGroup/SlotContent5");
                 client.Click("SelectDungeonPanel/go_GuildModeObj/East");
                 string ready = client.WaitFor("label_NickName: " + mateName);
                 client.Click("GuildDungeon_ReadyPanel/" + Regex.Match(ready, @"([\w/]+)/label_NickName: " + mateName).Groups[1].Value.Replace("Guild/GuildDungeon/GuildDungeon_ReadyPanel/", "") + "/go_btnDetail");

@@ -142,7 +142,7 @@ namespace Tests
         static void WinGoldCave(Client client)
         {
             client.Click("InGameHudPanel/go_btn_Dungeon");
-            client.Click("SelectDungeonPanel/DungeonGroup/1");
+            client.Click("SelectDungeonPanel/DungeonGroup/SlotContent1");
             client.WaitFor("GoldDungeonGrid/1/TitleLbl: Gold Cave 2");
             client.Click("GoldDungeonGrid/1");
             client.Click("PopupPanel/Button/1");
