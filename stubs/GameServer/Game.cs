@@ -216,6 +216,7 @@ public partial class Game
                 res.nCurrentWeight = Weight(BagOf(account));
                 res.nExchangeCurCount = ExchangeCount(account);
                 res.nExchangeMaxCount = ExchangeMax(account);
+                PvpRemain(account, res);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
                     yield return noti;
@@ -242,7 +243,7 @@ public partial class Game
             }
             default:
                 IEnumerable<(MessageType, object)> replies = ItemReply(account, type, req) ?? StoreReply(account, type, req) ?? SocialReply(account, type, req)
-                    ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? DungeonReply(account, type, req);
+                    ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? PvpReply(account, type, req) ?? DungeonReply(account, type, req);
                 if (replies != null)
                 {
                     foreach (var reply in replies)

@@ -1,0 +1,223 @@
+// Stand-in for the game's servers: the replies about the PvP modes (champion bridge, colosseum, abyss, blizzard field), the rankings and what other players see of a character.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using darkload_common_info;
+using Fun;
+using landario;
+using quarotor;
+
+public partial class Game
+{
+    const short AbyssContest = 101, BridgeContest = 102, ColosseumContest = 103, BlizzardContest = 104;
+
+    /// <summary>The Contest_BaseInfo row of a mode.</summary>
+    static JsonNode Contest(short type) => Rows("Contest_BaseInfo").First(x => (short)x["contentsType_s"] == type);
+
+    /// <summary>A PvP fight: each side's hit points by suid, the account playing each suid (none for the bridge's opponent), and what ends it.</summary>
+    class PvpFight
+    {
+        public short mode;
+        public uint stage;
+        public Dictionary<uint, int> hp = new Dictionary<uint, int>();
+        public Dictionary<uint, Account> players = new Dictionary<uint, Account>();
+        public Dictionary<uint, uint> team = new Dictionary<uint, uint>();
+        public Dictionary<uint, uint> monster = new Dictionary<uint, uint>();
+        public CharDefaultInfo target;
+        public bool over;
+    }
+
+    readonly Dictionary<Account, PvpFight> pvp = new Dictionary<Account, PvpFight>();
+
+    /// <summary>The entries of each mode each character has used.</summary>
+    readonly Dictionary<(ulong cuid, short mode), uint> pvpEntries = new Dictionary<(ulong, short), uint>();
+
+    uint FreeEntries(Account account, short mode)
+    {
+        uint free = (uint)(short)Contest(mode)["enterCount_s"];
+        uint used = pvpEntries.GetValueOrDefault((account.selected.nCuid, mode));
+        return free > used ? free - used : 0;
+    }
+
+    /// <summary>The PvP tickets and rankings of the select reply.</summary>
+    void PvpRemain(Account account, ResSelectChar res)
+    {
+        res.infoAbyssRemain = new AbyssRemainInfo { nFreeRemainCount = FreeEntries(account, AbyssContest) };
+        res.infoBlizzardFieldRemain = new BlizzardFieldRemainInfo { nFreeRemainCount = FreeEntries(account, BlizzardContest) };
+        res.infoChampionBridgeRemain = new ChampionBridgeRemainInfo { nFreeRemainCount = FreeEntries(account, BridgeContest), nRewardRemainCount = bridgeRewarded.Contains(account.selected.nCuid) ? 0u : 1u };
+        res.nChampionBridgeRanking = BridgeRank(account.selected);
+        res.nChampionBridgeRankId = BridgeRankId(BridgeRank(account.selected));
+    }
+
+    // ---- Champion Bridge: a ladder of the characters that fought on it; a win over a higher rank takes that rank ----
+
+    readonly List<CharDefaultInfo> bridgeLadder = new List<CharDefaultInfo>();
+    readonly HashSet<ulong> bridgeRewarded = new HashSet<ulong>();
+    readonly Dictionary<ulong, List<(string nick, ChampionBridgeResultType type, uint rank, int change, DateTime at)>> bridgeHistory = new Dictionary<ulong, List<(string, ChampionBridgeResultType, uint, int, DateTime)>>();
+    const int BridgeTargets = 3;
+
+    uint BridgeRank(CharDefaultInfo c) => (uint)(bridgeLadder.IndexOf(c) + 1);
+
+    /// <summary>The Contest_Bridge row whose ranks hold the ranking; 0 unranked.</summary>
+    static uint BridgeRankId(uint ranking) => ranking == 0 ? 0 : Rows("Contest_Bridge")
+        .Where(x => (uint)x["rankMinValue_ui"] <= ranking && ranking <= (uint)x["rankMAXValue_ui"]).Select(x => (uint)x["rankId_ui"]).FirstOrDefault();
+
+    /// <summary>A character's hit points in PvP: its class's least hit points (Character_BaseData) for each ten levels.</summary>
+    static int PvpHp(CharDefaultInfo c) => (int)(Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == c.nCid / 1000 * 1000).Select(x => (float)x["hpValueMin_f"]).FirstOrDefault() * c.nLv / 10);
+
+    Account OwnerOf(CharDefaultInfo c) => accountsById.Values.First(a => a.chars.Contains(c));
+
+    IEnumerable<CharDefaultInfo> AllChars => accountsById.Values.SelectMany(a => a.chars);
+
+    /// <summary>The opponents offered: the nearest ranks above the character, then the newest unranked characters of other accounts.</summary>
+    List<CharDefaultInfo> BridgeTargetsOf(Account account)
+    {
+        CharDefaultInfo me = account.selected;
+        int mine = bridgeLadder.IndexOf(me);
+        var above = bridgeLadder.Take(mine < 0 ? bridgeLadder.Count : mine).Reverse().Where(c => !account.chars.Contains(c));
+        var unranked = AllChars.Where(c => !account.chars.Contains(c) && !bridgeLadder.Contains(c)).OrderByDescending(c => c.nCuid);
+        return above.Concat(unranked).Take(BridgeTargets).ToList();
+    }
+
+    ChampionBridgeCharInfo BridgeChar(CharDefaultInfo c, uint suid)
+    {
+        Account owner = OwnerOf(c);
+        CharDefaultInfo before = owner.selected;
+        owner.selected = c;
+        var info = new ChampionBridgeCharInfo
+        {
+            nSuid = suid, nCuid = c.nCuid, nCharId = c.nCid, strNick = c.strNick, nLv = c.nLv, infoStatPVE = Stats(owner), infoStatPVP = Stats(owner),
+            nChampionBridgeRankId = BridgeRankId(BridgeRank(c)), infoGuildSmall = c.infoGuildSmall ?? new GuildSmallInfo(),
+            infoHpMp = new HpMpInfo { nCurrentHp = (uint)PvpHp(c), nMaxHp = (uint)PvpHp(c), nCurrentMp = 100, nMaxMp = 100 },
+        };
+        info.listSkill.AddRange(Skills(owner));
+        owner.selected = before ?? c;
+        return info;
+    }
+
+    /// <summary>The bridge fight's end: an unranked side joins the ladder at its foot (the defender first); a winning challenger ranked below its target takes the target's rank.</summary>
+    IEnumerable<(MessageType, object)> EndBridge(Account account, PvpFight fight, bool won, DungeonResultReason reason)
+    {
+        pvp.Remove(account);
+        CharDefaultInfo me = account.selected, target = fight.target;
+        if (!bridgeLadder.Contains(target)) bridgeLadder.Add(target);
+        if (!bridgeLadder.Contains(me)) bridgeLadder.Add(me);
+        uint myBefore = BridgeRank(me), targetBefore = BridgeRank(target);
+        if (won && myBefore > targetBefore)
+        {
+            bridgeLadder.Remove(me);
+            bridgeLadder.Insert((int)targetBefore - 1, me);
+        }
+        DateTime now = DateTime.Now;
+        AddBridgeHistory(me, (target.strNick, won ? ChampionBridgeResultType.Attack_Success : ChampionBridgeResultType.Attack_Fail, BridgeRank(me), (int)myBefore - (int)BridgeRank(me), now));
+        AddBridgeHistory(target, (me.strNick, won ? ChampionBridgeResultType.Defense_Fail : ChampionBridgeResultType.Defense_Success, BridgeRank(target), (int)targetBefore - (int)BridgeRank(target), now));
+        Push(OwnerOf(target), MessageType.noti_ChangeChampionBridgeGrade, new NotiChangeChampionBridgeGrade { nAfterRanking = BridgeRank(target), nAfterRankId = BridgeRankId(BridgeRank(target)) });
+        yield return (MessageType.noti_ResultChampionBridge, new NotiResultChampionBridge { nWinCuid = won ? me.nCuid : target.nCuid, nRanking = BridgeRank(me), nRankId = BridgeRankId(BridgeRank(me)), eReason = reason });
+    }
+
+    void AddBridgeHistory(CharDefaultInfo c, (string, ChampionBridgeResultType, uint, int, DateTime) entry)
+    {
+        if (!bridgeHistory.ContainsKey(c.nCuid)) bridgeHistory[c.nCuid] = new List<(string, ChampionBridgeResultType, uint, int, DateTime)>();
+        bridgeHistory[c.nCuid].Add(entry);
+    }
+
+    /// <summary>The replies to a request about the PvP modes and rankings, or null where another area answers.</summary>
+    IEnumerable<(MessageType, object)> PvpReply(Account account, MessageType type, object req)
+    {
+        switch (type)
+        {
+            case MessageType.req_ChampionBridgeTargetList:
+            {
+                var res = new ResChampionBridgeTargetList();
+                foreach (CharDefaultInfo c in BridgeTargetsOf(account))
+                    res.listBridgeChar.Add(new ChampionBridgeCharListInfo { nCuid = c.nCuid, nCid = c.nCid, nLv = c.nLv, strNick = c.strNick, nRanking = BridgeRank(c), nRankId = BridgeRankId(BridgeRank(c)),
+                        strGuildName = c.infoGuildSmall?.strName ?? "" });
+                return new[] { (MessageType.res_ChampionBridgeTargetList, (object)res) };
+            }
+            case MessageType.req_ChampionBridge:
+            {
+                var r = (ReqChampionBridge)req;
+                CharDefaultInfo target = AllChars.FirstOrDefault(c => c.nCuid == r.nTargetCuid);
+                if (target == null || account.chars.Contains(target))
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.CHAMPION_BRIDGE_NOT_EXIST_TARGET) };
+                if (bridgeLadder.Contains(account.selected) && (!bridgeLadder.Contains(target) || BridgeRank(target) > BridgeRank(account.selected)))
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.CHAMPION_BRIDGE_TARGET_MY_RANK_INVERT) };
+                if ((int)(uint)Contest(BridgeContest)["activeLevel_us"] > account.selected.nLv)
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.LevelCheckFail) };
+                if (FreeEntries(account, BridgeContest) == 0)
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.NotEnoughTicket) };
+                pvpEntries[(account.selected.nCuid, BridgeContest)] = pvpEntries.GetValueOrDefault((account.selected.nCuid, BridgeContest)) + 1;
+                var fight = pvp[account] = new PvpFight { mode = BridgeContest, target = target };
+                var res = new ResChampionBridge { infoMyCharInfo = BridgeChar(account.selected, 1), infoEnemyCharInfo = BridgeChar(target, 2) };
+                fight.hp[1] = PvpHp(account.selected);
+                fight.hp[2] = PvpHp(target);
+                return new[] { (MessageType.res_ChampionBridge, (object)res),
+                    (MessageType.noti_TicketUpdate, new NotiTicketUpdate { nChampionBridgeFreeEnterRemainCount = FreeEntries(account, BridgeContest) }) };
+            }
+            case MessageType.req_ChampionBridgeHistory:
+            {
+                var res = new ResChampionBridgeHistory();
+                DateTime now = DateTime.Now;
+                foreach (var h in bridgeHistory.GetValueOrDefault(account.selected.nCuid) ?? new List<(string, ChampionBridgeResultType, uint, int, DateTime)>())
+                    res.listHistory.Add(new ChampionBridgeHistoryInfo { nTargetNick = h.nick, eType = h.type, nRanking = h.rank, nChangeRanking = h.change, nAfterTimeSec = (uint)(now - h.at).TotalSeconds });
+                return new[] { (MessageType.res_ChampionBridgeHistory, (object)res) };
+            }
+            case MessageType.req_RewardChampionBridge:
+            {
+                uint rank = BridgeRank(account.selected);
+                if (rank == 0 || bridgeRewarded.Contains(account.selected.nCuid))
+                    return new[] { Error(MessageType.res_RewardChampionBridge, NetError.NotEnoughChampionBridgeReward) };
+                bridgeRewarded.Add(account.selected.nCuid);
+                var money = new ChangeMoneyInfo();
+                JsonNode row = Rows("Contest_Bridge").First(x => (uint)x["rankId_ui"] == BridgeRankId(rank));
+                foreach (JsonNode id in row["rewardId_j"].AsArray())
+                    foreach (JsonNode reward in Rows("Contest_Reward").Where(x => (uint)x["rewardId_ui"] == (uint)id))
+                        GrantCost(account, (int)reward["itemGroup_b"], (uint)reward["rewardValue_ui"], money);
+                return new[] { (MessageType.res_RewardChampionBridge, (object)new ResRewardChampionBridge { infoChangeMoney = money, nRewardRemainCount = 0 }) };
+            }
+            case MessageType.req_UseSkill:
+            {
+                PvpFight fight;
+                if (!pvp.TryGetValue(account, out fight)) return null;
+                return PvpSkill(account, fight, (ReqUseSkill)req);
+            }
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>Adds a cost item's amount (eCostType: 3 dia, 5 achievement, 6 honor) to the wallet and to the change the reply carries.</summary>
+    void GrantCost(Account account, int costType, uint value, ChangeMoneyInfo change)
+    {
+        MoneyInfo wallet = Wallet(account);
+        switch (costType)
+        {
+            case 1: wallet.nGold += value; change.nGold += (int)value; break;
+            case 3: wallet.nDia += value; change.nDia += (int)value; break;
+            case 5: wallet.nAchievement += value; change.nAchievement += (int)value; break;
+            case 6: wallet.nHonor += value; change.nHonor += (int)value; break;
+        }
+    }
+
+    /// <summary>A hit in a PvP fight: the caster's class strength and equipped attack times the skill's rate, against the hit points the fight keeps.</summary>
+    IEnumerable<(MessageType, object)> PvpSkill(Account account, PvpFight fight, ReqUseSkill r)
+    {
+        JsonNode ability = Rows("SkillTables_Ability").FirstOrDefault(x => (uint)x["skillIdx_ui"] == r.nSkillId && (uint)x["notiIdx_ui"] == r.nNotiId);
+        float rate = ability != null ? (float)ability["factorRate_f"] : 1f;
+        Account caster = fight.players.GetValueOrDefault(r.nCasterSuid) ?? (r.nCasterSuid == 1 || fight.mode != BridgeContest ? account : OwnerOf(fight.target));
+        uint cid = fight.mode == BridgeContest && r.nCasterSuid == 2 ? fight.target.nCid : caster.selected.nCid;
+        var noti = new NotiUseSkill { nCasterSuid = r.nCasterSuid, nSkillId = r.nSkillId, nNotiId = r.nNotiId, nCasterCurrentMp = 100 };
+        foreach (uint suid in r.listTargetSuid.Where(s => fight.hp.ContainsKey(s) && fight.hp[s] > 0 && s != r.nCasterSuid))
+        {
+            int damage = (int)(rate * (Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(caster).fAtk));
+            damage = Math.Min(Math.Max(damage, 1), fight.hp[suid]);
+            fight.hp[suid] -= damage;
+            noti.listTargetInfo.Add(new SkillTargetInfo { nSuid = suid, nDamage = -damage, eType = DamageType.Hit, nCurrentHp = fight.hp[suid], nCurrentMp = 100, isDie = fight.hp[suid] == 0 });
+        }
+        var replies = new List<(MessageType, object)> { (MessageType.noti_UseSkill, noti) };
+        if (fight.mode == BridgeContest && (fight.hp[1] == 0 || fight.hp[2] == 0))
+            replies.AddRange(EndBridge(account, fight, fight.hp[2] == 0, DungeonResultReason.Result_WinorLose));
+        return replies;
+    }
+}

@@ -1,0 +1,48 @@
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The PvP modes from the HUD's battle button: champion bridge, colosseum, abyss, blizzard field; rankings and what other players see.</summary>
+    public class PvpTests
+    {
+        /// <summary>A character of another account for the bridge to offer; it logs out, as the bridge fights a stored character.</summary>
+        static string Opponent(uint level)
+        {
+            using (var other = Client.InTown(level))
+                return System.Text.RegularExpressions.Regex.Match(other.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
+        }
+
+        [Fact]
+        public void ChampionBridgeChallengeIsFoughtToItsResultAndRanksTheChallenger()
+        {
+            string foe = Opponent(20);
+            using (var client = Client.InTown(30))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("ChampionBridgeCntLbl: x5");
+                // unranked: nothing to claim yet
+                client.Click("RealTimePvpPanel/ChampionBridgeRewardBtn");
+                client.WaitFor("ToastMessagePanel/infoLabel: You have no ranking yet.");
+                client.Click("RealTimePvpPanel/Btn_ChampionBridge");
+                string targets = client.WaitFor("label_ChallengeCnt: Entry tickets : 5");
+                int slot = targets.Contains("goEnemyGroup/0/label_NickName: " + foe + "\n") ? 0 : targets.Contains("goEnemyGroup/1/label_NickName: " + foe + "\n") ? 1 : 2;
+                client.Click("ChampionBridgePanel/goEnemyGroup/" + slot);
+                client.WaitFor("InfoLabel: Challenge " + foe + "?");
+                client.Click("IntroRequestPopupPanel/Button/1");
+                string result = client.WaitFor("ChampionBridgeResult/label_title: Victory", 120);
+                Assert.Contains("label_Rank: Rank 1", result);
+                Assert.Contains("label_CurrentRankName: Now: Champion", result);
+                client.Click("ChampionBridgeResult/goBtnOk");
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Battle");
+                Assert.Contains("ChampionBridgeCntLbl: x4", client.WaitFor("ChampionBridgeInfoBase/RankLbl: My rank : Rank 1"));
+                client.Click("RealTimePvpPanel/ChampionBridgeScoreBtn");
+                string history = client.WaitFor("Grid/0/NickNameLbl: " + foe);
+                Assert.Contains("Grid/0/ResultLbl: Attack won", history);
+                client.Click("ChampionBridgeHistoryPanel/CloseBtn");
+                client.Click("RealTimePvpPanel/ChampionBridgeRewardBtn");
+                client.WaitFor("ToastMessagePanel/infoLabel: The reward was received.");
+            }
+        }
+    }
+}
