@@ -101,8 +101,8 @@ namespace Tests
                 client.Click("InGameHudPanel/go_btn_Ranking");
                 string board = client.WaitFor("RightCurRankNumLbl: Rank 1");
                 string nick = System.Text.RegularExpressions.Regex.Match(board, @"RightNickNameLbl: (\S+)").Groups[1].Value;
-                Assert.Contains("LeftGrid/0/NickNameLbl: " + nick, board);
-                Assert.Contains("LeftGrid/0/LvLbl: Lv.30", board);
+                Assert.Contains("LeftGrid/0/Center/NickNameLbl: " + nick, board);
+                Assert.Contains("LeftGrid/0/Center/LvLbl: Lv.30", board);
                 Assert.Contains("ExpPercentLbl: 0.00%", board);
             }
         }

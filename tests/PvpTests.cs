@@ -18,6 +18,8 @@ namespace Tests
             string foe = Opponent(20);
             using (var client = Client.InTown(30))
             {
+                string me = System.Text.RegularExpressions.Regex.Match(client.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
+                Assert.NotEqual("", me);
                 client.Click("InGameHudPanel/go_btn_Battle");
                 client.WaitFor("ChampionBridgeCntLbl: x5");
                 // unranked: nothing to claim yet
@@ -42,6 +44,29 @@ namespace Tests
                 client.Click("ChampionBridgeHistoryPanel/CloseBtn");
                 client.Click("RealTimePvpPanel/ChampionBridgeRewardBtn");
                 client.WaitFor("ToastMessagePanel/infoLabel: The reward was received.");
+                // the ranking's bridge tab lists the ladder the fight made
+                client.Click("RealTimePvpPanel/BackBtn");
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Ranking");
+                client.WaitFor("LeftGrid/0/Center/ClassNameLbl: ");
+                client.Click("RankingPanel/LeftTabGroup/ChampionBridge");
+                string board = client.WaitFor("ChampionBridgeVictoryLbl: 1 Victory");
+                Assert.Contains("LeftGrid/0/Center/NickNameLbl: " + me + "\n", board);
+                Assert.Contains("LeftGrid/1/Center/NickNameLbl: " + foe, board);
+            }
+        }
+    
+        [Fact]
+        public void RankingClassFilterLeavesNoOldRows()
+        {
+            using (var client = Client.InTown(30))
+            {
+                client.Click("InGameHudPanel/go_btn_Ranking");
+                client.WaitFor("LeftGrid/0/Center/ClassNameLbl: Knight");
+                client.Click("RankingPanel/SortGroup/Archer");
+                client.WaitFor("RightCurRankNumLbl: ");
+                System.Threading.Thread.Sleep(1000);
+                Assert.DoesNotContain("ClassNameLbl: Knight", client.Show());
             }
         }
     }

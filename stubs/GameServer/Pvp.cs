@@ -30,6 +30,9 @@ public partial class Game
 
     readonly Dictionary<Account, PvpFight> pvp = new Dictionary<Account, PvpFight>();
 
+    /// <summary>Each character's colosseum points, kills and deaths, once it has fought there.</summary>
+    readonly Dictionary<ulong, (int score, uint kills, uint deaths)> colosseumScores = new Dictionary<ulong, (int, uint, uint)>();
+
     /// <summary>The entries of each mode each character has used.</summary>
     readonly Dictionary<(ulong cuid, short mode), uint> pvpEntries = new Dictionary<(ulong, short), uint>();
 
@@ -175,6 +178,35 @@ public partial class Game
                     foreach (JsonNode reward in Rows("Contest_Reward").Where(x => (uint)x["rewardId_ui"] == (uint)id))
                         GrantCost(account, (int)reward["itemGroup_b"], (uint)reward["rewardValue_ui"], money);
                 return new[] { (MessageType.res_RewardChampionBridge, (object)new ResRewardChampionBridge { infoChangeMoney = money, nRewardRemainCount = 0 }) };
+            }
+            case MessageType.req_Ranking:
+            {
+                // the bridge board is its ladder (the rank row in nValue, wins and losses as mine); the colosseum board ranks its points
+                var r = (ReqRanking)req;
+                if (r.eRankingType == RankingType.Rank_Exp) return null;
+                var res = new ResRanking { eRankingType = r.eRankingType, nSubData = r.nSubData, infoMyReanking = new MyRankInfo() };
+                List<CharDefaultInfo> ranked = r.eRankingType == RankingType.Rank_Champion_Bridge ? bridgeLadder
+                    : colosseumScores.Keys.Select(cuid => AllChars.First(c => c.nCuid == cuid)).OrderByDescending(c => colosseumScores[c.nCuid].score).ToList();
+                for (int i = 0; i < ranked.Count; i++)
+                    res.listRankingInfo.Add(new RankInfo { nRanking = (uint)i + 1, nCid = ranked[i].nCid, strNickName = ranked[i].strNick, strGuildName = ranked[i].infoGuildSmall?.strName ?? "",
+                        nExp = Rows("Character_Exp").Where(x => (uint)x["level_s"] == ranked[i].nLv).Select(x => (ulong)x["totalExp_ul"]).FirstOrDefault(),
+                        nValue = r.eRankingType == RankingType.Rank_Champion_Bridge ? BridgeRankId((uint)i + 1) : (uint)colosseumScores[ranked[i].nCuid].score });
+                CharDefaultInfo me = account.selected;
+                res.infoMyReanking.nRanking = (uint)ranked.IndexOf(me) + 1;
+                res.infoMyReanking.nTotalRanking = (uint)ranked.Count;
+                if (r.eRankingType == RankingType.Rank_Champion_Bridge)
+                {
+                    var mine = bridgeHistory.GetValueOrDefault(me.nCuid) ?? new List<(string, ChampionBridgeResultType, uint, int, DateTime)>();
+                    res.infoMyReanking.nValue1 = (uint)mine.Count(h => h.type == ChampionBridgeResultType.Attack_Success || h.type == ChampionBridgeResultType.Defense_Success);
+                    res.infoMyReanking.nValue2 = (uint)mine.Count - res.infoMyReanking.nValue1;
+                }
+                else if (colosseumScores.TryGetValue(me.nCuid, out var col))
+                {
+                    res.infoMyReanking.nValue1 = col.kills;
+                    res.infoMyReanking.nValue2 = col.deaths;
+                    res.infoMyReanking.nValue3 = (uint)col.score;
+                }
+                return new[] { (MessageType.res_Ranking, (object)res) };
             }
             case MessageType.req_UseSkill:
             {
