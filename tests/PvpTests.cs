@@ -15,8 +15,8 @@ namespace Tests
         [Fact]
         public void ChampionBridgeChallengeIsFoughtToItsResultAndRanksTheChallenger()
         {
-            string foe = Opponent(20);
-            using (var client = Client.InTown(30))
+            string foe = Opponent(25);
+            using (var client = Client.InTown(27))
             {
                 string me = System.Text.RegularExpressions.Regex.Match(client.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
                 Assert.NotEqual("", me);
@@ -45,7 +45,12 @@ namespace Tests
                 client.Click("RealTimePvpPanel/ChampionBridgeRewardBtn");
                 client.WaitFor("ToastMessagePanel/infoLabel: The reward was received.");
                 // the ranking's bridge tab lists the ladder the fight made
-                client.Click("RealTimePvpPanel/BackBtn");
+                // the back button hides the reward's toast first, then the panel
+                for (int i = 0; i < 3 && client.Show().Contains("[RealTimePvpPanel]"); i++)
+                {
+                    client.Send("click RealTimePvpPanel/BackBtn");
+                    System.Threading.Thread.Sleep(1000);
+                }
                 client.WaitFor("go_btn_Portal/name: Portal");
                 client.Click("InGameHudPanel/go_btn_Ranking");
                 client.WaitFor("LeftGrid/0/Center/ClassNameLbl: ");

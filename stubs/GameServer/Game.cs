@@ -38,7 +38,10 @@ public partial class Game
     {
         lock (this)
             if (session.account != null && online.TryGetValue(session.account, out Session s) && s == session)
+            {
+                LeaveStage(session.account);
                 online.Remove(session.account);
+            }
     }
 
     public class Account
@@ -231,7 +234,10 @@ public partial class Game
                     infoMoney = Wallet(account), infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 },
                     infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = new GuildSmallInfo(),
                 };
-                yield return (MessageType.res_EnterStage, new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me });
+                LeaveStage(account);
+                var entered = new ResEnterStage { nStageId = r.nStageId, eStageType = r.eStageType, nChannelNo = EnterChannel(account, r), infoMyChar = me };
+                EnterStage(account, entered);
+                yield return (MessageType.res_EnterStage, entered);
                 break;
             }
             case MessageType.req_MailInfo:
@@ -241,6 +247,10 @@ public partial class Game
                 yield return (MessageType.res_MailInfo, mail);
                 break;
             }
+            case MessageType.req_ChangeCharState:
+            case MessageType.req_SavePosition:
+                Relay(account, type, req);
+                break;
             default:
                 IEnumerable<(MessageType, object)> replies = ItemReply(account, type, req) ?? StoreReply(account, type, req) ?? SocialReply(account, type, req)
                     ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? PvpReply(account, type, req) ?? DungeonReply(account, type, req);

@@ -73,13 +73,13 @@ public partial class Game
 
     IEnumerable<CharDefaultInfo> AllChars => accountsById.Values.SelectMany(a => a.chars);
 
-    /// <summary>The opponents offered: the nearest ranks above the character, then the newest unranked characters of other accounts.</summary>
+    /// <summary>The opponents offered: the nearest ranks above the character, then the unranked characters of other accounts nearest in level, newest first.</summary>
     List<CharDefaultInfo> BridgeTargetsOf(Account account)
     {
         CharDefaultInfo me = account.selected;
         int mine = bridgeLadder.IndexOf(me);
         var above = bridgeLadder.Take(mine < 0 ? bridgeLadder.Count : mine).Reverse().Where(c => !account.chars.Contains(c));
-        var unranked = AllChars.Where(c => !account.chars.Contains(c) && !bridgeLadder.Contains(c)).OrderByDescending(c => c.nCuid);
+        var unranked = AllChars.Where(c => !account.chars.Contains(c) && !bridgeLadder.Contains(c)).OrderBy(c => Math.Abs((int)c.nLv - (int)me.nLv)).ThenByDescending(c => c.nCuid);
         return above.Concat(unranked).Take(BridgeTargets).ToList();
     }
 
@@ -251,5 +251,59 @@ public partial class Game
         if (fight.mode == BridgeContest && (fight.hp[1] == 0 || fight.hp[2] == 0))
             replies.AddRange(EndBridge(account, fight, fight.hp[2] == 0, DungeonResultReason.Result_WinorLose));
         return replies;
+    }
+
+    // ---- What other players see: the players of a stage and channel, each known to the others by a suid of its own (its own client calls itself 1) ----
+
+    const uint SavePositionState = 15;
+    readonly Dictionary<Account, PositionInfo> positions = new Dictionary<Account, PositionInfo>();
+
+    static uint StageSuid(Account a) => 1000000 + (uint)a.auid;
+
+    IEnumerable<Account> SamePlace(Account account) => places.TryGetValue(account, out var place)
+        ? places.Where(p => p.Key != account && p.Value == place && online.ContainsKey(p.Key)).Select(p => p.Key).ToList() : new List<Account>();
+
+    StageCharInfo StageChar(Account a) => new StageCharInfo { infoBaseChar = new BaseCharInfo
+    {
+        nSuid = StageSuid(a), nCuid = a.selected.nCuid, nCharId = a.selected.nCid, strNick = a.selected.strNick, nLevel = a.selected.nLv, eCharType = CharacterType.Player,
+        infoPosition = positions.GetValueOrDefault(a) ?? new PositionInfo { infoPosition = new mVector() }, infoStatPVE = Stats(a), infoStatPVP = Stats(a),
+        infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 }, infoGuildSmall = a.selected.infoGuildSmall ?? new GuildSmallInfo(),
+    } };
+
+    /// <summary>A notice to another player of the place; a connection closing meanwhile takes none.</summary>
+    void Tell(Account to, MessageType type, object payload)
+    {
+        try { Push(to, type, payload); }
+        catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException || e is System.Net.Sockets.SocketException) { }
+    }
+
+    /// <summary>The players of the place the account leaves lose its character.</summary>
+    void LeaveStage(Account account)
+    {
+        foreach (Account other in SamePlace(account))
+            Tell(other, MessageType.noti_LeaveStageChar, new NotiLeaveStageChar { nSuid = StageSuid(account) });
+        positions.Remove(account);
+    }
+
+    /// <summary>The entered place's players are listed in the reply, and each of them sees the newcomer.</summary>
+    void EnterStage(Account account, ResEnterStage res)
+    {
+        foreach (Account other in SamePlace(account))
+        {
+            res.listStageChar.Add(StageChar(other));
+            Tell(other, MessageType.noti_EnterStageChar, new NotiEnterStageChar { infoStageCharInfo = StageChar(account) });
+        }
+    }
+
+    /// <summary>A move or attack (or a saved position) goes to the other players of the place as a change of state; the mover gets no reply.</summary>
+    void Relay(Account account, MessageType type, object req)
+    {
+        var noti = type == MessageType.req_SavePosition
+            ? new NotiChangeCharState { nSuid = StageSuid(account), nState = SavePositionState, infoPosition = ((ReqSavePosition)req).infoPosition }
+            : new NotiChangeCharState { nSuid = StageSuid(account), nState = ((ReqChangeCharState)req).nState, infoPosition = ((ReqChangeCharState)req).infoPosition };
+        noti.listData.AddRange(type == MessageType.req_SavePosition ? ((ReqSavePosition)req).listData : ((ReqChangeCharState)req).listData);
+        if (noti.infoPosition != null) positions[account] = noti.infoPosition;
+        foreach (Account other in SamePlace(account))
+            Tell(other, MessageType.noti_ChangeCharState, noti);
     }
 }
