@@ -31,16 +31,18 @@ namespace Tests
                 client.Click("ChampionBridgePanel/goEnemyGroup/" + slot);
                 client.WaitFor("InfoLabel: Challenge " + foe + "?");
                 client.Click("IntroRequestPopupPanel/Button/1");
-                string result = client.WaitFor("ChampionBridgeResult/label_title: Victory", 120);
-                Assert.Contains("label_Rank: Rank 1", result);
-                Assert.Contains("label_CurrentRankName: Now: Champion", result);
+                // the fight is fought by both sides on their own: a win takes the defender's rank 1, a loss ranks the challenger behind it
+                string result = client.WaitForAny("ChampionBridgeResult/label_title: Victory", "ChampionBridgeResult/label_title: Defeat");
+                bool won = result.Contains("label_title: Victory");
+                Assert.Contains(won ? "label_Rank: Rank 1" : "label_Rank: Rank 2", result);
+                Assert.Contains(won ? "label_CurrentRankName: Now: Champion" : "label_CurrentRankName: Now: Master", result);
                 client.Click("ChampionBridgeResult/goBtnOk");
                 client.WaitFor("go_btn_Portal/name: Portal");
                 client.Click("InGameHudPanel/go_btn_Battle");
-                Assert.Contains("ChampionBridgeCntLbl: x4", client.WaitFor("ChampionBridgeInfoBase/RankLbl: My rank : Rank 1"));
+                Assert.Contains("ChampionBridgeCntLbl: x4", client.WaitFor("ChampionBridgeInfoBase/RankLbl: My rank : Rank " + (won ? 1 : 2)));
                 client.Click("RealTimePvpPanel/ChampionBridgeScoreBtn");
                 string history = client.WaitFor("Grid/0/NickNameLbl: " + foe);
-                Assert.Contains("Grid/0/ResultLbl: Attack won", history);
+                Assert.Contains(won ? "Grid/0/ResultLbl: Attack won" : "Grid/0/ResultLbl: Attack lost", history);
                 client.Click("ChampionBridgeHistoryPanel/CloseBtn");
                 client.Click("RealTimePvpPanel/ChampionBridgeRewardBtn");
                 client.WaitFor("ToastMessagePanel/infoLabel: The reward was received.");
@@ -55,16 +57,16 @@ namespace Tests
                 client.Click("InGameHudPanel/go_btn_Ranking");
                 client.WaitFor("LeftGrid/0/Center/ClassNameLbl: ");
                 client.Click("RankingPanel/LeftTabGroup/ChampionBridge");
-                string board = client.WaitFor("ChampionBridgeVictoryLbl: 1 Victory");
-                Assert.Contains("LeftGrid/0/Center/NickNameLbl: " + me + "\n", board);
-                Assert.Contains("LeftGrid/1/Center/NickNameLbl: " + foe, board);
+                string board = client.WaitFor(won ? "ChampionBridgeVictoryLbl: 1 Victory" : "ChampionBridgeFailLbl: 1 Defeat");
+                Assert.Contains("LeftGrid/" + (won ? 0 : 1) + "/Center/NickNameLbl: " + me + "\n", board);
+                Assert.Contains("LeftGrid/" + (won ? 1 : 0) + "/Center/NickNameLbl: " + foe + "\n", board);
             }
         }
     
         [Fact]
         public void RankingClassFilterLeavesNoOldRows()
         {
-            using (var client = Client.InTown(30))
+            using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Ranking");
                 client.WaitFor("LeftGrid/0/Center/ClassNameLbl: Knight");
