@@ -75,7 +75,7 @@ public enum ChampionBridgeHistoryType { Attack_Success = 1, Attack_Fail = 2, Def
 public enum eGUILDINFO_HISTORY_TAB { ALL }
 public enum eGachaType { Equip, Rune }
 public enum NoraItemGroupT { AICHIEVE, EVENT, HONOR, SCROLLQUEST }
-public enum TeamType { Team_PVE, Team_Ours, Team_PVP }
+public enum TeamType { Team_Ours, Team_PVE, Team_PVP }
 public enum eAccumulateStoreType { Month, MonthMore }
 public enum eContestType { Abyss, Arena, BFD, Colosseum }
 public enum eEquipCategory { Relic }

@@ -25,7 +25,13 @@ public partial class Game
         public Dictionary<uint, uint> team = new Dictionary<uint, uint>();
         public Dictionary<uint, uint> monster = new Dictionary<uint, uint>();
         public CharDefaultInfo target;
-        public bool over;
+        public uint score;
+        public AuctionItemInfo auction;
+        public Account bidder;
+        public uint bid;
+        public HashSet<Account> bids = new HashSet<Account>();
+        public HashSet<Account> loaded = new HashSet<Account>();
+        public List<NetMonsterInfo> spawns;
     }
 
     readonly Dictionary<Account, PvpFight> pvp = new Dictionary<Account, PvpFight>();
@@ -208,6 +214,60 @@ public partial class Game
                 }
                 return new[] { (MessageType.res_Ranking, (object)res) };
             }
+            case MessageType.req_MatchAbyss:
+            {
+                JsonNode row = Contest(AbyssContest);
+                if ((uint)row["activeLevel_us"] > account.selected.nLv)
+                    return new[] { Error(MessageType.res_MatchAbyss, NetError.LevelCheckFail) };
+                if (FreeEntries(account, AbyssContest) == 0)
+                    return new[] { Error(MessageType.res_MatchAbyss, NetError.NotEnoughTicket) };
+                if (!abyssQueue.Contains(account)) abyssQueue.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_MatchAbyss, new ResMatchAbyss()) };
+                var count = new NotiMatchAbyssUserCnt { nCurrentMatchingUserCnt = (uint)abyssQueue.Count };
+                count.listMatchingUserNickName.AddRange(abyssQueue.Select(a => a.selected.strNick));
+                foreach (Account a in abyssQueue.Where(a => a != account)) Tell(a, MessageType.noti_MatchAbyssUserCnt, count);
+                replies.Add((MessageType.noti_MatchAbyssUserCnt, count));
+                if (abyssQueue.Count >= (short)row["maxUser_s"])
+                    replies.AddRange(StartAbyss(account, (uint)row["stageId_ui"]));
+                return replies;
+            }
+            case MessageType.req_LoadingComplete:
+            {
+                PvpFight fight;
+                if (!pvp.TryGetValue(account, out fight) || fight.mode != AbyssContest) return null;
+                fight.loaded.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_LoadingComplete, new ResLoadingComplete()) };
+                if (fight.players.Values.All(fight.loaded.Contains))
+                {
+                    // all loaded: the stage's time starts and its monsters appear
+                    var start = new NotiStartAbyss { nCurrentServerTimeMSec = NowMs, nEndNormalTimeMSec = NowMs + (uint)Contest(AbyssContest)["timeLimit_ui"] * 1000 };
+                    var spawn = new NotiMonsterSpawnAbyss();
+                    spawn.listMonster.AddRange(fight.spawns);
+                    foreach (Account a in fight.players.Values)
+                        foreach (var (t, payload) in new (MessageType, object)[] { (MessageType.noti_LoadingCompleteAllUser, new NotiLoadingCompleteAllUser()), (MessageType.noti_StartAbyss, start), (MessageType.noti_MonsterSpawnAbyss, spawn) })
+                            if (a == account) replies.Add((t, payload)); else Tell(a, t, payload);
+                }
+                return replies;
+            }
+            case MessageType.req_MatchCancelAbyss:
+                abyssQueue.Remove(account);
+                return new[] { (MessageType.res_MatchCancelAbyss, (object)new ResMatchCancelAbyss()) };
+            case MessageType.req_AuctionAbyss:
+            {
+                var r = (ReqAuctionAbyss)req;
+                PvpFight fight;
+                if (!pvp.TryGetValue(account, out fight) || fight.auction == null)
+                    return new[] { Error(MessageType.res_AuctionAbyss, NetError.AlreadyEndAuction) };
+                if (r.nBiddingPrice < fight.auction.nCost || (fight.bidder != null && r.nBiddingPrice <= fight.bid) || Wallet(account).nGold < r.nBiddingPrice)
+                    return new[] { Error(MessageType.res_AuctionAbyss, NetError.NotEnoughStartBiddingPrice) };
+                fight.bidder = account;
+                fight.bid = r.nBiddingPrice;
+                fight.bids.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_AuctionAbyss, new ResAuctionAbyss { nBiddingPrice = r.nBiddingPrice }) };
+                if (fight.players.Values.All(fight.bids.Contains))
+                    replies.AddRange(EndAuction(account, fight));
+                return replies;
+            }
             case MessageType.req_UseSkill:
             {
                 PvpFight fight;
@@ -242,12 +302,19 @@ public partial class Game
         var noti = new NotiUseSkill { nCasterSuid = r.nCasterSuid, nSkillId = r.nSkillId, nNotiId = r.nNotiId, nCasterCurrentMp = 100 };
         foreach (uint suid in r.listTargetSuid.Where(s => fight.hp.ContainsKey(s) && fight.hp[s] > 0 && s != r.nCasterSuid))
         {
-            int damage = (int)(rate * (Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(caster).fAtk));
+            // a monster strikes with its attack; a player's hit on a monster is less the monster's defence
+            JsonNode casterRow = fight.monster.ContainsKey(r.nCasterSuid) ? Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[r.nCasterSuid]) : null;
+            JsonNode targetRow = fight.monster.ContainsKey(suid) ? Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[suid]) : null;
+            int damage = casterRow != null ? (int)(uint)casterRow["monsterAttack_ui"]
+                : (int)(rate * (Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(caster).fAtk))
+                  - (int)(uint)(targetRow?["monsterDefense_ui"] ?? 0);
             damage = Math.Min(Math.Max(damage, 1), fight.hp[suid]);
             fight.hp[suid] -= damage;
             noti.listTargetInfo.Add(new SkillTargetInfo { nSuid = suid, nDamage = -damage, eType = DamageType.Hit, nCurrentHp = fight.hp[suid], nCurrentMp = 100, isDie = fight.hp[suid] == 0 });
         }
         var replies = new List<(MessageType, object)> { (MessageType.noti_UseSkill, noti) };
+        if (fight.mode == AbyssContest)
+            replies.AddRange(AbyssHits(account, fight, noti));
         if (fight.mode == BridgeContest && (fight.hp[1] == 0 || fight.hp[2] == 0))
             replies.AddRange(EndBridge(account, fight, fight.hp[2] == 0, DungeonResultReason.Result_WinorLose));
         return replies;
@@ -305,5 +372,116 @@ public partial class Game
         if (noti.infoPosition != null) positions[account] = noti.infoPosition;
         foreach (Account other in SamePlace(account))
             Tell(other, MessageType.noti_ChangeCharState, noti);
+    }
+
+    // ---- Abyss: matched players against the stage's monsters; each kill scores, and the cleared stage ends with an auction of its loot among them ----
+
+    readonly List<Account> abyssQueue = new List<Account>();
+    /// <summary>The server's clock in milliseconds, as the timed notices carry it.</summary>
+    static uint NowMs => (uint)(Environment.TickCount64 % int.MaxValue);
+
+    const uint GoldItem = 1601001, AuctionSeconds = 30, AbyssLootItem = 1000001, AbyssLootPrice = 100, AbyssPointsPerKill = 10;
+
+    /// <summary>The queue's players enter the stage together (one ticket each): their characters and the Monster_Respawn monsters of the stage.</summary>
+    IEnumerable<(MessageType, object)> StartAbyss(Account account, uint stage)
+    {
+        var fight = new PvpFight { mode = AbyssContest, stage = stage };
+        uint suid = 1;
+        foreach (Account a in abyssQueue)
+        {
+            pvpEntries[(a.selected.nCuid, AbyssContest)] = pvpEntries.GetValueOrDefault((a.selected.nCuid, AbyssContest)) + 1;
+            fight.players[suid] = a;
+            fight.hp[suid] = PvpHp(a.selected);
+            fight.team[suid++] = 1;
+            pvp[a] = fight;
+        }
+        suid = 1000;
+        var monsters = new List<NetMonsterInfo>();
+        foreach (JsonNode row in Rows("Monster_Respawn").Where(x => (uint)x["stage_ui"] == stage))
+        {
+            uint cid = (uint)row["monsterId_ui"];
+            uint hp = Rows("Monster_BaseData").Where(x => (uint)x["monsterId_ui"] == cid).Select(x => (uint)x["monsterHp_ui"]).FirstOrDefault();
+            for (uint i = 0; i < (uint)row["maxNum_ui"]; i++, suid++)
+            {
+                fight.hp[suid] = (int)hp;
+                fight.monster[suid] = cid;
+                monsters.Add(new NetMonsterInfo { nSuid = suid, nCid = cid, nCurrentHp = hp, nMonsterGroup = (uint)row["monsterGroup_us"], eGrade = MonsterGradeType.MGT_Normal,
+                    isVisible = true, infoPosition = new PositionInfo { infoPosition = new mVector() } });
+            }
+        }
+        fight.spawns = monsters;
+        var chars = fight.players.Select(p => new RoomCharInfo { infoBaseChar = StageChar(p.Value).infoBaseChar }).ToList();
+        foreach (var (s, c) in fight.players.Keys.Zip(chars))
+        {
+            c.infoBaseChar.nSuid = s;
+            c.infoBaseChar.nTeamId = fight.team[s];
+            c.infoBaseChar.infoHpMp = new HpMpInfo { nCurrentHp = (uint)fight.hp[s], nMaxHp = (uint)fight.hp[s], nCurrentMp = 100, nMaxMp = 100 };
+        }
+        JsonNode contest = Contest(AbyssContest);
+        foreach (var (s, a) in fight.players)
+        {
+            var complete = new NotiMatchAbyssComplete { nMySuid = s, nStageId = stage };
+            complete.listCharInfo.AddRange(chars);
+            complete.listMonster.AddRange(monsters);
+            var ticket = new NotiTicketUpdate { nAbyssFreeEnterRemainCount = FreeEntries(a, AbyssContest) };
+            if (a == account)
+            {
+                yield return (MessageType.noti_MatchAbyssComplete, complete);
+                yield return (MessageType.noti_TicketUpdate, ticket);
+            }
+            else
+            {
+                Tell(a, MessageType.noti_MatchAbyssComplete, complete);
+                Tell(a, MessageType.noti_TicketUpdate, ticket);
+            }
+        }
+        abyssQueue.Clear();
+    }
+
+    /// <summary>A monster's hits on a player, or a player's kills: each kill scores for the team; the last one opens the auction of the stage's loot.</summary>
+    IEnumerable<(MessageType, object)> AbyssHits(Account account, PvpFight fight, NotiUseSkill noti)
+    {
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_UseSkill, noti);
+        foreach (SkillTargetInfo t in noti.listTargetInfo.Where(t => t.isDie && fight.monster.ContainsKey(t.nSuid)))
+        {
+            fight.score += AbyssPointsPerKill;
+            var score = new NotiChangeScoreAbyss { nTeamAScore = fight.score, nUpperTeamId = 1, nLastPangSuid = noti.nCasterSuid, nAddAbyssPoint = AbyssPointsPerKill };
+            foreach (Account other in fight.players.Values.Where(a => a != account))
+                Tell(other, MessageType.noti_ChangeScoreAbyss, score);
+            yield return (MessageType.noti_ChangeScoreAbyss, score);
+        }
+        if (fight.auction != null || fight.monster.Keys.Any(s => fight.hp[s] > 0)) yield break;
+        JsonNode item = Rows("Item_Equipment").First(x => (uint)x["itemId_ui"] == AbyssLootItem);
+        fight.auction = new AuctionItemInfo { eCostType = CostType.Gold, nCost = AbyssLootPrice, eItemType = ItemType.Equip, nItemGroup = (uint)item["itemGroup_b"], nCount = 1, nItemId = AbyssLootItem };
+        var start = new NotiStartAuctionAbyss { nCurrentServerTimeMSec = NowMs, nEndAuctionTimeMSec = NowMs + AuctionSeconds * 1000, infoAuctionItem = fight.auction, nEndScore = fight.score };
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_StartAuctionAbyss, start);
+        // the auction closes when its time is up, unless every player has bid before
+        new System.Threading.Timer(_ => { lock (this) if (fight.auction != null) foreach (var (type, payload) in EndAuction(null, fight)) { } }, null, (int)AuctionSeconds * 1000, System.Threading.Timeout.Infinite);
+        yield return (MessageType.noti_StartAuctionAbyss, start);
+    }
+
+    /// <summary>The auction's end: the highest bidder pays and takes the loot; every player gets the stage's gold for the score.</summary>
+    IEnumerable<(MessageType, object)> EndAuction(Account account, PvpFight fight)
+    {
+        AuctionItemInfo lot = fight.auction;
+        fight.auction = null;
+        if (fight.bidder != null) lot.nCost = fight.bid;
+        uint bidderSuid = fight.bidder == null ? 0 : fight.players.First(p => p.Value == fight.bidder).Key;
+        if (fight.bidder != null)
+        {
+            Wallet(fight.bidder).nGold -= fight.bid;
+            BagOf(fight.bidder).equips.Add(new EquipItemInfo { nIuid = nextIuid++, nItemId = lot.nItemId, eSlot = EquipSlot.ESlot_Empty });
+        }
+        foreach (var (s, a) in fight.players)
+        {
+            pvp.Remove(a);
+            Wallet(a).nGold += fight.score;
+            var result = new NotiResultAuctionAbyss { infoAuctionItem = lot, nBidderSuid = bidderSuid, infoChangeMoney = new ChangeMoneyInfo { nGold = (int)fight.score - (a == fight.bidder ? (int)fight.bid : 0) },
+                infoBasicReward = new IntergrationItemInfo { eItemType = ItemType.Cost, nItemGroup = 1, nItemId = GoldItem, nCount = (int)fight.score } };
+            if (a == account) yield return (MessageType.noti_ResultAuctionAbyss, result);
+            else Tell(a, MessageType.noti_ResultAuctionAbyss, result);
+        }
     }
 }
