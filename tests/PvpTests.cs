@@ -76,5 +76,44 @@ namespace Tests
                 Assert.DoesNotContain("ClassNameLbl: Knight", client.Show());
             }
         }
+    
+        [Fact]
+        public void AbyssIsMatchedClearedAndItsLootAuctionedToTheBidder()
+        {
+            using (var client = Client.InTown(20))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("SuppressionCntLbl: x3");
+                client.Click("RealTimePvpPanel/SuppressionBase");
+                client.WaitFor("InfoLabel: Enter Suppression?");
+                client.Click("PopupPanel/Button/1");
+                // matched alone, the stage's three wolves are fought on auto; the cleared stage auctions its loot
+                string auction = client.WaitFor("AuctionPanel/label_Name: Sword", 120);
+                Assert.Contains("label_AbyssScore_Left: 30", auction);
+                Assert.Contains("AuctionPanel/label_MinCostValue: 100", auction);
+                client.Click("AuctionPanel/btn_Ok");
+                string result = client.WaitFor("AuctionResultPanel/label_lastPriceValue: 100");
+                Assert.Contains("AuctionResultPanel/label_Name: Sword", result);
+                Assert.Contains("AuctionResultPanel/label_baseRewardValue: 30", result);
+                client.Click("AuctionResultPanel/btn_Ok");
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("SuppressionCntLbl: x2");
+            }
+        }
+
+        [Fact]
+        public void AbyssIsRefusedBelowItsLevel()
+        {
+            using (var client = Client.InTown(10))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("[RealTimePvpPanel]");
+                client.Click("RealTimePvpPanel/SuppressionBase");
+                string refused = client.WaitFor("ToastMessagePanel/infoLabel: ");
+                Assert.DoesNotContain("[PopupPanel]", refused);
+                Assert.Contains("20", refused.Substring(refused.IndexOf("ToastMessagePanel/infoLabel: ")));
+            }
+        }
     }
 }
