@@ -115,5 +115,30 @@ namespace Tests
                 Assert.Contains("20", refused.Substring(refused.IndexOf("ToastMessagePanel/infoLabel: ")));
             }
         }
+    
+        [Fact]
+        public void BlizzardFieldMatchesTwoPlayersWhoFightUntilOneTeamFalls()
+        {
+            using (var blue = Client.InTown(20))
+            using (var red = Client.InTown(20))
+            {
+                foreach (Client c in new[] { blue, red })
+                {
+                    c.Click("InGameHudPanel/go_btn_Battle");
+                    c.WaitFor("BlizzardFieldSuppressionCntLbl: x3");
+                    c.Click("RealTimePvpPanel/blizzardFieldBase");
+                    c.WaitFor("InfoLabel: Enter Blizzard Field?");
+                    c.Click("PopupPanel/Button/1");
+                    c.WaitFor("[BlizzardFieldPanel]");
+                }
+                // matched, each steers its own player on auto until one falls: the fallen one's death panel opens
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!blue.Show().Contains("label_MainDesc: You have died.") && !red.Show().Contains("label_MainDesc: You have died."))
+                {
+                    Assert.True(watch.Elapsed.TotalSeconds < 120, "no one fell:\n" + blue.LastShow + red.LastShow);
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
     }
 }

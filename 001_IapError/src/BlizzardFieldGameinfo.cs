@@ -1,7 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Game info of the blizzard field.
+/// Game info of the blizzard field, a PvP mode of two teams whose players each steer their own character (the others' come from
+/// the server): auto play is on while it lasts, the server starts the field once every player has loaded it, and the field's HUD
+/// shows its time, scores and winner.
 /// </summary>
 public class BlizzardFieldGameinfo : GameInfoBase
 {
@@ -10,6 +12,31 @@ public class BlizzardFieldGameinfo : GameInfoBase
     public override GAME_MODE GameMode
     {
         get { return GAME_MODE.BLIZZARD_FIELD; }
+    }
+
+    bool autoBefore;
+
+    protected override void Start()
+    {
+        base.Start();
+        GameInfoBase.NewtorkMode = true;
+        GameInfoBase.PvpMode = true;
+    }
+
+    protected override void GameStart()
+    {
+        base.GameStart();
+        autoBefore = Immortal<NetData>.instance.AutoGameMode;
+        Immortal<NetData>.instance.AutoGameMode = true;
+        BlizzardFieldHudPanel.Show();
+        Immortal<MClient>.instance.LoadingComplete();
+    }
+
+    protected override void OnDestroy()
+    {
+        BlizzardFieldHudPanel.Close();
+        Immortal<NetData>.instance.AutoGameMode = autoBefore;
+        base.OnDestroy();
     }
 
     protected override void InitSpawnEnemy()

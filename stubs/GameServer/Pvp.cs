@@ -234,10 +234,17 @@ public partial class Game
             case MessageType.req_LoadingComplete:
             {
                 PvpFight fight;
-                if (!pvp.TryGetValue(account, out fight) || fight.mode != AbyssContest) return null;
+                if (!pvp.TryGetValue(account, out fight) || (fight.mode != AbyssContest && fight.mode != BlizzardContest)) return null;
                 fight.loaded.Add(account);
                 var replies = new List<(MessageType, object)> { (MessageType.res_LoadingComplete, new ResLoadingComplete()) };
-                if (fight.players.Values.All(fight.loaded.Contains))
+                if (fight.mode == BlizzardContest && fight.players.Values.All(fight.loaded.Contains))
+                {
+                    // all loaded: the field's time starts
+                    var start = new NotiStartBlizzardField { nCurrentServerTimeMSec = NowMs, nEndNormalTimeMSec = NowMs + (uint)Contest(BlizzardContest)["timeLimit_ui"] * 1000 };
+                    foreach (Account a in fight.players.Values)
+                        if (a == account) replies.Add((MessageType.noti_StartBlizzardField, start)); else Tell(a, MessageType.noti_StartBlizzardField, start);
+                }
+                else if (fight.players.Values.All(fight.loaded.Contains))
                 {
                     // all loaded: the stage's time starts and its monsters appear
                     var start = new NotiStartAbyss { nCurrentServerTimeMSec = NowMs, nEndNormalTimeMSec = NowMs + (uint)Contest(AbyssContest)["timeLimit_ui"] * 1000 };
@@ -249,6 +256,26 @@ public partial class Game
                 }
                 return replies;
             }
+            case MessageType.req_MatchBlizzardField:
+            {
+                JsonNode row = Contest(BlizzardContest);
+                if ((uint)row["activeLevel_us"] > account.selected.nLv)
+                    return new[] { Error(MessageType.res_MatchBlizzardField, NetError.LevelCheckFail) };
+                if (FreeEntries(account, BlizzardContest) == 0)
+                    return new[] { Error(MessageType.res_MatchBlizzardField, NetError.NotEnoughTicket) };
+                if (!blizzardQueue.Contains(account)) blizzardQueue.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_MatchBlizzardField, new ResMatchBlizzardField()) };
+                var count = new NotiMatchBlizzardFieldUserCnt { nCurrentMatchingUserCnt = (uint)blizzardQueue.Count };
+                count.listMatchingUserNickName.AddRange(blizzardQueue.Select(a => a.selected.strNick));
+                foreach (Account a in blizzardQueue.Where(a => a != account)) Tell(a, MessageType.noti_MatchBlizzardFieldUserCnt, count);
+                replies.Add((MessageType.noti_MatchBlizzardFieldUserCnt, count));
+                if (blizzardQueue.Count >= (short)row["maxUser_s"])
+                    replies.AddRange(StartBlizzard(account, (uint)row["stageId_ui"]));
+                return replies;
+            }
+            case MessageType.req_MatchCancelBlizzardField:
+                blizzardQueue.Remove(account);
+                return new (MessageType, object)[0];
             case MessageType.req_MatchCancelAbyss:
                 abyssQueue.Remove(account);
                 return new[] { (MessageType.res_MatchCancelAbyss, (object)new ResMatchCancelAbyss()) };
@@ -307,7 +334,7 @@ public partial class Game
             JsonNode targetRow = fight.monster.ContainsKey(suid) ? Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[suid]) : null;
             int damage = casterRow != null ? (int)(uint)casterRow["monsterAttack_ui"]
                 : (int)(rate * (Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(caster).fAtk))
-                  - (int)(uint)(targetRow?["monsterDefense_ui"] ?? 0);
+                  - (targetRow != null ? (int)(uint)targetRow["monsterDefense_ui"] : 0);
             damage = Math.Min(Math.Max(damage, 1), fight.hp[suid]);
             fight.hp[suid] -= damage;
             noti.listTargetInfo.Add(new SkillTargetInfo { nSuid = suid, nDamage = -damage, eType = DamageType.Hit, nCurrentHp = fight.hp[suid], nCurrentMp = 100, isDie = fight.hp[suid] == 0 });
@@ -315,6 +342,8 @@ public partial class Game
         var replies = new List<(MessageType, object)> { (MessageType.noti_UseSkill, noti) };
         if (fight.mode == AbyssContest)
             replies.AddRange(AbyssHits(account, fight, noti));
+        if (fight.mode == BlizzardContest)
+            replies.AddRange(BlizzardHits(account, fight, noti));
         if (fight.mode == BridgeContest && (fight.hp[1] == 0 || fight.hp[2] == 0))
             replies.AddRange(EndBridge(account, fight, fight.hp[2] == 0, DungeonResultReason.Result_WinorLose));
         return replies;
@@ -483,5 +512,71 @@ public partial class Game
             if (a == account) yield return (MessageType.noti_ResultAuctionAbyss, result);
             else Tell(a, MessageType.noti_ResultAuctionAbyss, result);
         }
+    }
+
+    // ---- Blizzard field: the matched players in two teams (0 blue, 1 red); a kill scores for the killer's team, and a team with no one standing loses ----
+
+    readonly List<Account> blizzardQueue = new List<Account>();
+
+    IEnumerable<(MessageType, object)> StartBlizzard(Account account, uint stage)
+    {
+        var fight = new PvpFight { mode = BlizzardContest, stage = stage };
+        uint suid = 1;
+        foreach (Account a in blizzardQueue)
+        {
+            pvpEntries[(a.selected.nCuid, BlizzardContest)] = pvpEntries.GetValueOrDefault((a.selected.nCuid, BlizzardContest)) + 1;
+            fight.players[suid] = a;
+            fight.hp[suid] = PvpHp(a.selected);
+            fight.team[suid] = (suid - 1) % 2;
+            pvp[a] = fight;
+            suid++;
+        }
+        var chars = fight.players.Select(p =>
+        {
+            var c = new RoomCharInfo { infoBaseChar = StageChar(p.Value).infoBaseChar };
+            c.infoBaseChar.nSuid = p.Key;
+            c.infoBaseChar.nTeamId = fight.team[p.Key];
+            c.infoBaseChar.infoHpMp = new HpMpInfo { nCurrentHp = (uint)fight.hp[p.Key], nMaxHp = (uint)fight.hp[p.Key], nCurrentMp = 100, nMaxMp = 100 };
+            return c;
+        }).ToList();
+        foreach (var (s, a) in fight.players)
+        {
+            var complete = new NotiMatchBlizzardFieldComplete { nMySuid = s, nStageId = stage };
+            complete.listCharInfo.AddRange(chars);
+            var ticket = new NotiTicketUpdate { nBlizzardFieldFreeEnterRemainCount = FreeEntries(a, BlizzardContest) };
+            if (a == account)
+            {
+                yield return (MessageType.noti_MatchBlizzardFieldComplete, complete);
+                yield return (MessageType.noti_TicketUpdate, ticket);
+            }
+            else
+            {
+                Tell(a, MessageType.noti_MatchBlizzardFieldComplete, complete);
+                Tell(a, MessageType.noti_TicketUpdate, ticket);
+            }
+        }
+        blizzardQueue.Clear();
+    }
+
+    IEnumerable<(MessageType, object)> BlizzardHits(Account account, PvpFight fight, NotiUseSkill noti)
+    {
+        var replies = new List<(MessageType, object)>();
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_UseSkill, noti);
+        foreach (SkillTargetInfo t in noti.listTargetInfo.Where(t => t.isDie))
+        {
+            fight.score += fight.team[noti.nCasterSuid] == 0 ? 1u : 0u;
+            fight.bid += fight.team[noti.nCasterSuid] == 1 ? 1u : 0u;
+            replies.Add((MessageType.noti_ChangeScoreBlizzardField, new NotiChangeScoreBlizzardField { TeamAScore = fight.score, TeamBScore = fight.bid, DieCharSuid = t.nSuid, LastAtkCharSuid = noti.nCasterSuid }));
+        }
+        foreach (uint lost in new uint[] { 0, 1 }.Where(team => fight.team.Where(x => x.Value == team).All(x => fight.hp[x.Key] == 0)))
+        {
+            replies.Add((MessageType.noti_EndBlizzardField, new NotiEndBlizzardField { WinTeamId = 1 - lost }));
+            foreach (Account a in fight.players.Values) pvp.Remove(a);
+            break;
+        }
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            foreach (var (t, payload) in replies) Tell(other, t, payload);
+        return replies;
     }
 }
