@@ -168,6 +168,7 @@ public partial class Game
         {
             case MessageType.req_CharList:
             {
+                LeaveWorld(account);
                 var res = new ResCharList();
                 res.listChar.AddRange(account.chars);
                 yield return (MessageType.res_CharList, res);

@@ -357,7 +357,7 @@ public partial class Game
     static uint StageSuid(Account a) => 1000000 + (uint)a.auid;
 
     IEnumerable<Account> SamePlace(Account account) => places.TryGetValue(account, out var place)
-        ? places.Where(p => p.Key != account && p.Value == place && online.ContainsKey(p.Key)).Select(p => p.Key).ToList() : new List<Account>();
+        ? places.Where(p => p.Key != account && p.Value == place && online.ContainsKey(p.Key) && p.Key.selected != null).Select(p => p.Key).ToList() : new List<Account>();
 
     StageCharInfo StageChar(Account a) => new StageCharInfo { infoBaseChar = new BaseCharInfo
     {
@@ -370,7 +370,7 @@ public partial class Game
     void Tell(Account to, MessageType type, object payload)
     {
         try { Push(to, type, payload); }
-        catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException || e is System.Net.Sockets.SocketException) { }
+        catch (Exception e) { Console.WriteLine("notice to a closed connection: " + e.Message); }
     }
 
     /// <summary>The players of the place the account leaves lose its character.</summary>
@@ -379,6 +379,13 @@ public partial class Game
         foreach (Account other in SamePlace(account))
             Tell(other, MessageType.noti_LeaveStageChar, new NotiLeaveStageChar { nSuid = StageSuid(account) });
         positions.Remove(account);
+    }
+
+    /// <summary>Back at character select the account is in no place: the others lose its character and it hears of none.</summary>
+    void LeaveWorld(Account account)
+    {
+        LeaveStage(account);
+        places.Remove(account);
     }
 
     /// <summary>The entered place's players are listed in the reply, and each of them sees the newcomer.</summary>
