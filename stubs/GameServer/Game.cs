@@ -38,6 +38,7 @@ public partial class Game
         lock (this)
             if (session.account != null && online.TryGetValue(session.account, out Session s) && s == session)
             {
+                LeaveStage(session.account);
                 online.Remove(session.account);
                 GuildConnection(session.account.selected, false);
             }
@@ -165,6 +166,7 @@ public partial class Game
         {
             case MessageType.req_CharList:
             {
+                LeaveWorld(account);
                 var res = new ResCharList();
                 account.chars.ForEach(c => c.infoGuildSmall = GuildSmall(c));
                 res.listChar.AddRange(account.chars);
@@ -234,13 +236,17 @@ public partial class Game
                 res.nExchangeMaxCount = ExchangeMax(account);
                 res.infoGuildLoginUser = GuildConnection(account.selected, true);
                 res.isPartyInvitationOption = !refusesInvites.Contains(account);
+                PvpRemain(account, res);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
                     yield return noti;
                 break;
             }
             case MessageType.req_EnterStage:
-                yield return (MessageType.res_EnterStage, EnterStage(account, (ReqEnterStage)req));
+                LeaveStage(account);
+                var entered = EnterStage(account, (ReqEnterStage)req);
+                JoinStage(account, entered);
+                yield return (MessageType.res_EnterStage, entered);
                 TellPartyOfPlace(account);
                 break;
             case MessageType.req_MailInfo:
@@ -250,9 +256,13 @@ public partial class Game
                 yield return (MessageType.res_MailInfo, mail);
                 break;
             }
+            case MessageType.req_ChangeCharState:
+            case MessageType.req_SavePosition:
+                Relay(account, type, req);
+                break;
             default:
                 IEnumerable<(MessageType, object)> replies = ItemReply(account, type, req) ?? StoreReply(account, type, req) ?? SocialReply(account, type, req)
-                    ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? DungeonReply(account, type, req)
+                    ?? GuildReply(account, type, req) ?? ContentReply(account, type, req) ?? PvpReply(account, type, req) ?? DungeonReply(account, type, req)
                     ?? CharacterReply(account, type, req);
                 if (replies != null)
                 {

@@ -1,0 +1,589 @@
+// Stand-in for the game's servers: the replies about the PvP modes (champion bridge, colosseum, abyss, blizzard field), the rankings and what other players see of a character.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using darkload_common_info;
+using Fun;
+using landario;
+using quarotor;
+
+public partial class Game
+{
+    const short AbyssContest = 101, BridgeContest = 102, ColosseumContest = 103, BlizzardContest = 104;
+
+    /// <summary>The Contest_BaseInfo row of a mode.</summary>
+    static JsonNode Contest(short type) => Rows("Contest_BaseInfo").First(x => (short)x["contentsType_s"] == type);
+
+    /// <summary>A PvP fight: each side's hit points by suid, the account playing each suid (none for the bridge's opponent), and what ends it.</summary>
+    class PvpFight
+    {
+        public short mode;
+        public uint stage;
+        public Dictionary<uint, int> hp = new Dictionary<uint, int>();
+        public Dictionary<uint, Account> players = new Dictionary<uint, Account>();
+        public Dictionary<uint, uint> team = new Dictionary<uint, uint>();
+        public Dictionary<uint, uint> monster = new Dictionary<uint, uint>();
+        public CharDefaultInfo target;
+        public uint score;
+        public AuctionItemInfo auction;
+        public Account bidder;
+        public uint bid;
+        public HashSet<Account> bids = new HashSet<Account>();
+        public HashSet<Account> loaded = new HashSet<Account>();
+        public List<NetMonsterInfo> spawns;
+    }
+
+    readonly Dictionary<Account, PvpFight> pvp = new Dictionary<Account, PvpFight>();
+
+    /// <summary>Each character's colosseum points, kills and deaths, once it has fought there.</summary>
+    readonly Dictionary<ulong, (int score, uint kills, uint deaths)> colosseumScores = new Dictionary<ulong, (int, uint, uint)>();
+
+    /// <summary>The entries of each mode each character has used.</summary>
+    readonly Dictionary<(ulong cuid, short mode), uint> pvpEntries = new Dictionary<(ulong, short), uint>();
+
+    uint FreeEntries(Account account, short mode)
+    {
+        uint free = (uint)(short)Contest(mode)["enterCount_s"];
+        uint used = pvpEntries.GetValueOrDefault((account.selected.nCuid, mode));
+        return free > used ? free - used : 0;
+    }
+
+    /// <summary>The PvP tickets and rankings of the select reply.</summary>
+    void PvpRemain(Account account, ResSelectChar res)
+    {
+        res.infoAbyssRemain = new AbyssRemainInfo { nFreeRemainCount = FreeEntries(account, AbyssContest) };
+        res.infoBlizzardFieldRemain = new BlizzardFieldRemainInfo { nFreeRemainCount = FreeEntries(account, BlizzardContest) };
+        res.infoChampionBridgeRemain = new ChampionBridgeRemainInfo { nFreeRemainCount = FreeEntries(account, BridgeContest), nRewardRemainCount = bridgeRewarded.Contains(account.selected.nCuid) ? 0u : 1u };
+        res.nChampionBridgeRanking = BridgeRank(account.selected);
+        res.nChampionBridgeRankId = BridgeRankId(BridgeRank(account.selected));
+    }
+
+    // ---- Champion Bridge: a ladder of the characters that fought on it; a win over a higher rank takes that rank ----
+
+    readonly List<CharDefaultInfo> bridgeLadder = new List<CharDefaultInfo>();
+    readonly HashSet<ulong> bridgeRewarded = new HashSet<ulong>();
+    readonly Dictionary<ulong, List<(string nick, ChampionBridgeResultType type, uint rank, int change, DateTime at)>> bridgeHistory = new Dictionary<ulong, List<(string, ChampionBridgeResultType, uint, int, DateTime)>>();
+    const int BridgeTargets = 3;
+
+    uint BridgeRank(CharDefaultInfo c) => (uint)(bridgeLadder.IndexOf(c) + 1);
+
+    /// <summary>The Contest_Bridge row whose ranks hold the ranking; 0 unranked.</summary>
+    static uint BridgeRankId(uint ranking) => ranking == 0 ? 0 : Rows("Contest_Bridge")
+        .Where(x => (uint)x["rankMinValue_ui"] <= ranking && ranking <= (uint)x["rankMAXValue_ui"]).Select(x => (uint)x["rankId_ui"]).FirstOrDefault();
+
+    /// <summary>A character's hit points in PvP: its class's least hit points (Character_BaseData) for each ten levels.</summary>
+    static int PvpHp(CharDefaultInfo c) => (int)(Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == c.nCid / 1000 * 1000).Select(x => (float)x["hpValueMin_f"]).FirstOrDefault() * c.nLv / 10);
+
+    Account OwnerOf(CharDefaultInfo c) => accountsById.Values.First(a => a.chars.Contains(c));
+
+    IEnumerable<CharDefaultInfo> AllChars => accountsById.Values.SelectMany(a => a.chars);
+
+    /// <summary>The opponents offered: the nearest ranks above the character, then the unranked characters of other accounts nearest in level, newest first.</summary>
+    List<CharDefaultInfo> BridgeTargetsOf(Account account)
+    {
+        CharDefaultInfo me = account.selected;
+        int mine = bridgeLadder.IndexOf(me);
+        var above = bridgeLadder.Take(mine < 0 ? bridgeLadder.Count : mine).Reverse().Where(c => !account.chars.Contains(c));
+        var unranked = AllChars.Where(c => !account.chars.Contains(c) && !bridgeLadder.Contains(c)).OrderBy(c => Math.Abs((int)c.nLv - (int)me.nLv)).ThenByDescending(c => c.nCuid);
+        return above.Concat(unranked).Take(BridgeTargets).ToList();
+    }
+
+    ChampionBridgeCharInfo BridgeChar(CharDefaultInfo c, uint suid)
+    {
+        Account owner = OwnerOf(c);
+        CharDefaultInfo before = owner.selected;
+        owner.selected = c;
+        var info = new ChampionBridgeCharInfo
+        {
+            nSuid = suid, nCuid = c.nCuid, nCharId = c.nCid, strNick = c.strNick, nLv = c.nLv, infoStatPVE = Stats(owner), infoStatPVP = Stats(owner),
+            nChampionBridgeRankId = BridgeRankId(BridgeRank(c)), infoGuildSmall = c.infoGuildSmall ?? new GuildSmallInfo(),
+            infoHpMp = new HpMpInfo { nCurrentHp = (uint)PvpHp(c), nMaxHp = (uint)PvpHp(c), nCurrentMp = 100, nMaxMp = 100 },
+        };
+        info.listSkill.AddRange(Skills(owner));
+        owner.selected = before ?? c;
+        return info;
+    }
+
+    /// <summary>The bridge fight's end: an unranked side joins the ladder at its foot (the defender first); a winning challenger ranked below its target takes the target's rank.</summary>
+    IEnumerable<(MessageType, object)> EndBridge(Account account, PvpFight fight, bool won, DungeonResultReason reason)
+    {
+        pvp.Remove(account);
+        CharDefaultInfo me = account.selected, target = fight.target;
+        if (!bridgeLadder.Contains(target)) bridgeLadder.Add(target);
+        if (!bridgeLadder.Contains(me)) bridgeLadder.Add(me);
+        uint myBefore = BridgeRank(me), targetBefore = BridgeRank(target);
+        if (won && myBefore > targetBefore)
+        {
+            bridgeLadder.Remove(me);
+            bridgeLadder.Insert((int)targetBefore - 1, me);
+        }
+        DateTime now = DateTime.Now;
+        AddBridgeHistory(me, (target.strNick, won ? ChampionBridgeResultType.Attack_Success : ChampionBridgeResultType.Attack_Fail, BridgeRank(me), (int)myBefore - (int)BridgeRank(me), now));
+        AddBridgeHistory(target, (me.strNick, won ? ChampionBridgeResultType.Defense_Fail : ChampionBridgeResultType.Defense_Success, BridgeRank(target), (int)targetBefore - (int)BridgeRank(target), now));
+        Push(OwnerOf(target), MessageType.noti_ChangeChampionBridgeGrade, new NotiChangeChampionBridgeGrade { nAfterRanking = BridgeRank(target), nAfterRankId = BridgeRankId(BridgeRank(target)) });
+        yield return (MessageType.noti_ResultChampionBridge, new NotiResultChampionBridge { nWinCuid = won ? me.nCuid : target.nCuid, nRanking = BridgeRank(me), nRankId = BridgeRankId(BridgeRank(me)), eReason = reason });
+    }
+
+    void AddBridgeHistory(CharDefaultInfo c, (string, ChampionBridgeResultType, uint, int, DateTime) entry)
+    {
+        if (!bridgeHistory.ContainsKey(c.nCuid)) bridgeHistory[c.nCuid] = new List<(string, ChampionBridgeResultType, uint, int, DateTime)>();
+        bridgeHistory[c.nCuid].Add(entry);
+    }
+
+    /// <summary>The replies to a request about the PvP modes and rankings, or null where another area answers.</summary>
+    IEnumerable<(MessageType, object)> PvpReply(Account account, MessageType type, object req)
+    {
+        switch (type)
+        {
+            case MessageType.req_ChampionBridgeTargetList:
+            {
+                var res = new ResChampionBridgeTargetList();
+                foreach (CharDefaultInfo c in BridgeTargetsOf(account))
+                    res.listBridgeChar.Add(new ChampionBridgeCharListInfo { nCuid = c.nCuid, nCid = c.nCid, nLv = c.nLv, strNick = c.strNick, nRanking = BridgeRank(c), nRankId = BridgeRankId(BridgeRank(c)),
+                        strGuildName = c.infoGuildSmall?.strName ?? "" });
+                return new[] { (MessageType.res_ChampionBridgeTargetList, (object)res) };
+            }
+            case MessageType.req_ChampionBridge:
+            {
+                var r = (ReqChampionBridge)req;
+                CharDefaultInfo target = AllChars.FirstOrDefault(c => c.nCuid == r.nTargetCuid);
+                if (target == null || account.chars.Contains(target))
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.CHAMPION_BRIDGE_NOT_EXIST_TARGET) };
+                if (bridgeLadder.Contains(account.selected) && (!bridgeLadder.Contains(target) || BridgeRank(target) > BridgeRank(account.selected)))
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.CHAMPION_BRIDGE_TARGET_MY_RANK_INVERT) };
+                if ((int)(uint)Contest(BridgeContest)["activeLevel_us"] > account.selected.nLv)
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.LevelCheckFail) };
+                if (FreeEntries(account, BridgeContest) == 0)
+                    return new[] { Error(MessageType.res_ChampionBridge, NetError.NotEnoughTicket) };
+                pvpEntries[(account.selected.nCuid, BridgeContest)] = pvpEntries.GetValueOrDefault((account.selected.nCuid, BridgeContest)) + 1;
+                var fight = pvp[account] = new PvpFight { mode = BridgeContest, target = target };
+                var res = new ResChampionBridge { infoMyCharInfo = BridgeChar(account.selected, 1), infoEnemyCharInfo = BridgeChar(target, 2) };
+                fight.hp[1] = PvpHp(account.selected);
+                fight.hp[2] = PvpHp(target);
+                return new[] { (MessageType.res_ChampionBridge, (object)res),
+                    (MessageType.noti_TicketUpdate, new NotiTicketUpdate { nChampionBridgeFreeEnterRemainCount = FreeEntries(account, BridgeContest) }) };
+            }
+            case MessageType.req_ChampionBridgeHistory:
+            {
+                var res = new ResChampionBridgeHistory();
+                DateTime now = DateTime.Now;
+                foreach (var h in bridgeHistory.GetValueOrDefault(account.selected.nCuid) ?? new List<(string, ChampionBridgeResultType, uint, int, DateTime)>())
+                    res.listHistory.Add(new ChampionBridgeHistoryInfo { nTargetNick = h.nick, eType = h.type, nRanking = h.rank, nChangeRanking = h.change, nAfterTimeSec = (uint)(now - h.at).TotalSeconds });
+                return new[] { (MessageType.res_ChampionBridgeHistory, (object)res) };
+            }
+            case MessageType.req_RewardChampionBridge:
+            {
+                uint rank = BridgeRank(account.selected);
+                if (rank == 0 || bridgeRewarded.Contains(account.selected.nCuid))
+                    return new[] { Error(MessageType.res_RewardChampionBridge, NetError.NotEnoughChampionBridgeReward) };
+                bridgeRewarded.Add(account.selected.nCuid);
+                var money = new ChangeMoneyInfo();
+                JsonNode row = Rows("Contest_Bridge").First(x => (uint)x["rankId_ui"] == BridgeRankId(rank));
+                foreach (JsonNode id in row["rewardId_j"].AsArray())
+                    foreach (JsonNode reward in Rows("Contest_Reward").Where(x => (uint)x["rewardId_ui"] == (uint)id))
+                        GrantCost(account, (int)reward["itemGroup_b"], (uint)reward["rewardValue_ui"], money);
+                return new[] { (MessageType.res_RewardChampionBridge, (object)new ResRewardChampionBridge { infoChangeMoney = money, nRewardRemainCount = 0 }) };
+            }
+            case MessageType.req_Ranking:
+            {
+                // the bridge board is its ladder (the rank row in nValue, wins and losses as mine); the colosseum board ranks its points
+                var r = (ReqRanking)req;
+                if (r.eRankingType == RankingType.Rank_Exp) return null;
+                var res = new ResRanking { eRankingType = r.eRankingType, nSubData = r.nSubData, infoMyReanking = new MyRankInfo() };
+                List<CharDefaultInfo> ranked = r.eRankingType == RankingType.Rank_Champion_Bridge ? bridgeLadder
+                    : colosseumScores.Keys.Select(cuid => AllChars.First(c => c.nCuid == cuid)).OrderByDescending(c => colosseumScores[c.nCuid].score).ToList();
+                for (int i = 0; i < ranked.Count; i++)
+                    res.listRankingInfo.Add(new RankInfo { nRanking = (uint)i + 1, nCid = ranked[i].nCid, strNickName = ranked[i].strNick, strGuildName = ranked[i].infoGuildSmall?.strName ?? "",
+                        nExp = Rows("Character_Exp").Where(x => (uint)x["level_s"] == ranked[i].nLv).Select(x => (ulong)x["totalExp_ul"]).FirstOrDefault(),
+                        nValue = r.eRankingType == RankingType.Rank_Champion_Bridge ? BridgeRankId((uint)i + 1) : (uint)colosseumScores[ranked[i].nCuid].score });
+                CharDefaultInfo me = account.selected;
+                res.infoMyReanking.nRanking = (uint)ranked.IndexOf(me) + 1;
+                res.infoMyReanking.nTotalRanking = (uint)ranked.Count;
+                if (r.eRankingType == RankingType.Rank_Champion_Bridge)
+                {
+                    var mine = bridgeHistory.GetValueOrDefault(me.nCuid) ?? new List<(string, ChampionBridgeResultType, uint, int, DateTime)>();
+                    res.infoMyReanking.nValue1 = (uint)mine.Count(h => h.type == ChampionBridgeResultType.Attack_Success || h.type == ChampionBridgeResultType.Defense_Success);
+                    res.infoMyReanking.nValue2 = (uint)mine.Count - res.infoMyReanking.nValue1;
+                }
+                else if (colosseumScores.TryGetValue(me.nCuid, out var col))
+                {
+                    res.infoMyReanking.nValue1 = col.kills;
+                    res.infoMyReanking.nValue2 = col.deaths;
+                    res.infoMyReanking.nValue3 = (uint)col.score;
+                }
+                return new[] { (MessageType.res_Ranking, (object)res) };
+            }
+            case MessageType.req_MatchAbyss:
+            {
+                JsonNode row = Contest(AbyssContest);
+                if ((uint)row["activeLevel_us"] > account.selected.nLv)
+                    return new[] { Error(MessageType.res_MatchAbyss, NetError.LevelCheckFail) };
+                if (FreeEntries(account, AbyssContest) == 0)
+                    return new[] { Error(MessageType.res_MatchAbyss, NetError.NotEnoughTicket) };
+                if (!abyssQueue.Contains(account)) abyssQueue.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_MatchAbyss, new ResMatchAbyss()) };
+                var count = new NotiMatchAbyssUserCnt { nCurrentMatchingUserCnt = (uint)abyssQueue.Count };
+                count.listMatchingUserNickName.AddRange(abyssQueue.Select(a => a.selected.strNick));
+                foreach (Account a in abyssQueue.Where(a => a != account)) Tell(a, MessageType.noti_MatchAbyssUserCnt, count);
+                replies.Add((MessageType.noti_MatchAbyssUserCnt, count));
+                if (abyssQueue.Count >= (short)row["maxUser_s"])
+                    replies.AddRange(StartAbyss(account, (uint)row["stageId_ui"]));
+                return replies;
+            }
+            case MessageType.req_LoadingComplete:
+            {
+                PvpFight fight;
+                if (!pvp.TryGetValue(account, out fight) || (fight.mode != AbyssContest && fight.mode != BlizzardContest)) return null;
+                fight.loaded.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_LoadingComplete, new ResLoadingComplete()) };
+                if (fight.mode == BlizzardContest && fight.players.Values.All(fight.loaded.Contains))
+                {
+                    // all loaded: the field's time starts
+                    var start = new NotiStartBlizzardField { nCurrentServerTimeMSec = NowMs, nEndNormalTimeMSec = NowMs + (uint)Contest(BlizzardContest)["timeLimit_ui"] * 1000 };
+                    foreach (Account a in fight.players.Values)
+                        if (a == account) replies.Add((MessageType.noti_StartBlizzardField, start)); else Tell(a, MessageType.noti_StartBlizzardField, start);
+                }
+                else if (fight.players.Values.All(fight.loaded.Contains))
+                {
+                    // all loaded: the stage's time starts and its monsters appear
+                    var start = new NotiStartAbyss { nCurrentServerTimeMSec = NowMs, nEndNormalTimeMSec = NowMs + (uint)Contest(AbyssContest)["timeLimit_ui"] * 1000 };
+                    var spawn = new NotiMonsterSpawnAbyss();
+                    spawn.listMonster.AddRange(fight.spawns);
+                    foreach (Account a in fight.players.Values)
+                        foreach (var (t, payload) in new (MessageType, object)[] { (MessageType.noti_LoadingCompleteAllUser, new NotiLoadingCompleteAllUser()), (MessageType.noti_StartAbyss, start), (MessageType.noti_MonsterSpawnAbyss, spawn) })
+                            if (a == account) replies.Add((t, payload)); else Tell(a, t, payload);
+                }
+                return replies;
+            }
+            case MessageType.req_MatchBlizzardField:
+            {
+                JsonNode row = Contest(BlizzardContest);
+                if ((uint)row["activeLevel_us"] > account.selected.nLv)
+                    return new[] { Error(MessageType.res_MatchBlizzardField, NetError.LevelCheckFail) };
+                if (FreeEntries(account, BlizzardContest) == 0)
+                    return new[] { Error(MessageType.res_MatchBlizzardField, NetError.NotEnoughTicket) };
+                if (!blizzardQueue.Contains(account)) blizzardQueue.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_MatchBlizzardField, new ResMatchBlizzardField()) };
+                var count = new NotiMatchBlizzardFieldUserCnt { nCurrentMatchingUserCnt = (uint)blizzardQueue.Count };
+                count.listMatchingUserNickName.AddRange(blizzardQueue.Select(a => a.selected.strNick));
+                foreach (Account a in blizzardQueue.Where(a => a != account)) Tell(a, MessageType.noti_MatchBlizzardFieldUserCnt, count);
+                replies.Add((MessageType.noti_MatchBlizzardFieldUserCnt, count));
+                if (blizzardQueue.Count >= (short)row["maxUser_s"])
+                    replies.AddRange(StartBlizzard(account, (uint)row["stageId_ui"]));
+                return replies;
+            }
+            case MessageType.req_MatchCancelBlizzardField:
+                blizzardQueue.Remove(account);
+                return new (MessageType, object)[0];
+            case MessageType.req_MatchCancelAbyss:
+                abyssQueue.Remove(account);
+                return new[] { (MessageType.res_MatchCancelAbyss, (object)new ResMatchCancelAbyss()) };
+            case MessageType.req_AuctionAbyss:
+            {
+                var r = (ReqAuctionAbyss)req;
+                PvpFight fight;
+                if (!pvp.TryGetValue(account, out fight) || fight.auction == null)
+                    return new[] { Error(MessageType.res_AuctionAbyss, NetError.AlreadyEndAuction) };
+                if (r.nBiddingPrice < fight.auction.nCost || (fight.bidder != null && r.nBiddingPrice <= fight.bid) || Wallet(account).nGold < r.nBiddingPrice)
+                    return new[] { Error(MessageType.res_AuctionAbyss, NetError.NotEnoughStartBiddingPrice) };
+                fight.bidder = account;
+                fight.bid = r.nBiddingPrice;
+                fight.bids.Add(account);
+                var replies = new List<(MessageType, object)> { (MessageType.res_AuctionAbyss, new ResAuctionAbyss { nBiddingPrice = r.nBiddingPrice }) };
+                if (fight.players.Values.All(fight.bids.Contains))
+                    replies.AddRange(EndAuction(account, fight));
+                return replies;
+            }
+            case MessageType.req_UseSkill:
+            {
+                PvpFight fight;
+                if (!pvp.TryGetValue(account, out fight)) return null;
+                return PvpSkill(account, fight, (ReqUseSkill)req);
+            }
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>Adds a cost item's amount (eCostType: 3 dia, 5 achievement, 6 honor) to the wallet and to the change the reply carries.</summary>
+    void GrantCost(Account account, int costType, uint value, ChangeMoneyInfo change)
+    {
+        MoneyInfo wallet = Wallet(account);
+        switch (costType)
+        {
+            case 1: wallet.nGold += value; change.nGold += (int)value; break;
+            case 3: wallet.nDia += value; change.nDia += (int)value; break;
+            case 5: wallet.nAchievement += value; change.nAchievement += (int)value; break;
+            case 6: wallet.nHonor += value; change.nHonor += (int)value; break;
+        }
+    }
+
+    /// <summary>A hit in a PvP fight: the caster's class strength and equipped attack times the skill's rate, against the hit points the fight keeps.</summary>
+    IEnumerable<(MessageType, object)> PvpSkill(Account account, PvpFight fight, ReqUseSkill r)
+    {
+        JsonNode ability = Rows("SkillTables_Ability").FirstOrDefault(x => (uint)x["skillIdx_ui"] == r.nSkillId && (uint)x["notiIdx_ui"] == r.nNotiId);
+        float rate = ability != null ? (float)ability["factorRate_f"] : 1f;
+        Account caster = fight.players.GetValueOrDefault(r.nCasterSuid) ?? (r.nCasterSuid == 1 || fight.mode != BridgeContest ? account : OwnerOf(fight.target));
+        uint cid = fight.mode == BridgeContest && r.nCasterSuid == 2 ? fight.target.nCid : caster.selected.nCid;
+        var noti = new NotiUseSkill { nCasterSuid = r.nCasterSuid, nSkillId = r.nSkillId, nNotiId = r.nNotiId, nCasterCurrentMp = 100 };
+        foreach (uint suid in r.listTargetSuid.Where(s => fight.hp.ContainsKey(s) && fight.hp[s] > 0 && s != r.nCasterSuid))
+        {
+            // a monster strikes with its attack; a player's hit on a monster is less the monster's defence
+            JsonNode casterRow = fight.monster.ContainsKey(r.nCasterSuid) ? Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[r.nCasterSuid]) : null;
+            JsonNode targetRow = fight.monster.ContainsKey(suid) ? Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[suid]) : null;
+            int damage = casterRow != null ? (int)(uint)casterRow["monsterAttack_ui"]
+                : (int)(rate * (Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault() + Stats(caster).fAtk))
+                  - (targetRow != null ? (int)(uint)targetRow["monsterDefense_ui"] : 0);
+            damage = Math.Min(Math.Max(damage, 1), fight.hp[suid]);
+            fight.hp[suid] -= damage;
+            noti.listTargetInfo.Add(new SkillTargetInfo { nSuid = suid, nDamage = -damage, eType = DamageType.Hit, nCurrentHp = fight.hp[suid], nCurrentMp = 100, isDie = fight.hp[suid] == 0 });
+        }
+        var replies = new List<(MessageType, object)> { (MessageType.noti_UseSkill, noti) };
+        if (fight.mode == AbyssContest)
+            replies.AddRange(AbyssHits(account, fight, noti));
+        if (fight.mode == BlizzardContest)
+            replies.AddRange(BlizzardHits(account, fight, noti));
+        if (fight.mode == BridgeContest && (fight.hp[1] == 0 || fight.hp[2] == 0))
+            replies.AddRange(EndBridge(account, fight, fight.hp[2] == 0, DungeonResultReason.Result_WinorLose));
+        return replies;
+    }
+
+    // ---- What other players see: the players of a stage and channel, each known to the others by a suid of its own (its own client calls itself 1) ----
+
+    const uint SavePositionState = 15;
+    readonly Dictionary<Account, PositionInfo> positions = new Dictionary<Account, PositionInfo>();
+
+    static uint StageSuid(Account a) => 1000000 + (uint)a.auid;
+
+    IEnumerable<Account> SamePlace(Account account) => places.TryGetValue(account, out var place)
+        ? places.Where(p => p.Key != account && p.Value == place && online.ContainsKey(p.Key) && p.Key.selected != null).Select(p => p.Key).ToList() : new List<Account>();
+
+    StageCharInfo StageChar(Account a) => new StageCharInfo { infoBaseChar = new BaseCharInfo
+    {
+        nSuid = StageSuid(a), nCuid = a.selected.nCuid, nCharId = a.selected.nCid, strNick = a.selected.strNick, nLevel = a.selected.nLv, eCharType = CharacterType.Player,
+        infoPosition = positions.GetValueOrDefault(a) ?? new PositionInfo { infoPosition = new mVector() }, infoStatPVE = Stats(a), infoStatPVP = Stats(a),
+        infoHpMp = new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 }, infoGuildSmall = a.selected.infoGuildSmall ?? new GuildSmallInfo(),
+    } };
+
+    /// <summary>A notice to another player of the place; a connection closing meanwhile takes none.</summary>
+    void Tell(Account to, MessageType type, object payload)
+    {
+        try { Push(to, type, payload); }
+        catch (Exception e) { Console.WriteLine("notice to a closed connection: " + e.Message); }
+    }
+
+    /// <summary>The players of the place the account leaves lose its character.</summary>
+    void LeaveStage(Account account)
+    {
+        foreach (Account other in SamePlace(account))
+            Tell(other, MessageType.noti_LeaveStageChar, new NotiLeaveStageChar { nSuid = StageSuid(account) });
+        positions.Remove(account);
+    }
+
+    /// <summary>Back at character select the account is in no place: the others lose its character and it hears of none.</summary>
+    void LeaveWorld(Account account)
+    {
+        LeaveStage(account);
+        places.Remove(account);
+    }
+
+    /// <summary>The entered place's players are listed in the reply, and each of them sees the newcomer.</summary>
+    void JoinStage(Account account, ResEnterStage res)
+    {
+        foreach (Account other in SamePlace(account))
+        {
+            res.listStageChar.Add(StageChar(other));
+            Tell(other, MessageType.noti_EnterStageChar, new NotiEnterStageChar { infoStageCharInfo = StageChar(account) });
+        }
+    }
+
+    /// <summary>A move or attack (or a saved position) goes to the other players of the place as a change of state; the mover gets no reply.</summary>
+    void Relay(Account account, MessageType type, object req)
+    {
+        var noti = type == MessageType.req_SavePosition
+            ? new NotiChangeCharState { nSuid = StageSuid(account), nState = SavePositionState, infoPosition = ((ReqSavePosition)req).infoPosition }
+            : new NotiChangeCharState { nSuid = StageSuid(account), nState = ((ReqChangeCharState)req).nState, infoPosition = ((ReqChangeCharState)req).infoPosition };
+        noti.listData.AddRange(type == MessageType.req_SavePosition ? ((ReqSavePosition)req).listData : ((ReqChangeCharState)req).listData);
+        if (noti.infoPosition != null) positions[account] = noti.infoPosition;
+        foreach (Account other in SamePlace(account))
+            Tell(other, MessageType.noti_ChangeCharState, noti);
+    }
+
+    // ---- Abyss: matched players against the stage's monsters; each kill scores, and the cleared stage ends with an auction of its loot among them ----
+
+    readonly List<Account> abyssQueue = new List<Account>();
+    /// <summary>The server's clock in milliseconds, as the timed notices carry it.</summary>
+    static uint NowMs => (uint)(Environment.TickCount64 % int.MaxValue);
+
+    const uint GoldItem = 1601001, AuctionSeconds = 30, AbyssLootItem = 1000001, AbyssLootPrice = 100, AbyssPointsPerKill = 10;
+
+    /// <summary>The queue's players enter the stage together (one ticket each): their characters and the Monster_Respawn monsters of the stage.</summary>
+    IEnumerable<(MessageType, object)> StartAbyss(Account account, uint stage)
+    {
+        var fight = new PvpFight { mode = AbyssContest, stage = stage };
+        uint suid = 1;
+        foreach (Account a in abyssQueue)
+        {
+            pvpEntries[(a.selected.nCuid, AbyssContest)] = pvpEntries.GetValueOrDefault((a.selected.nCuid, AbyssContest)) + 1;
+            fight.players[suid] = a;
+            fight.hp[suid] = PvpHp(a.selected);
+            fight.team[suid++] = 1;
+            pvp[a] = fight;
+        }
+        suid = 1000;
+        var monsters = new List<NetMonsterInfo>();
+        foreach (JsonNode row in Rows("Monster_Respawn").Where(x => (uint)x["stage_ui"] == stage))
+        {
+            uint cid = (uint)row["monsterId_ui"];
+            uint hp = Rows("Monster_BaseData").Where(x => (uint)x["monsterId_ui"] == cid).Select(x => (uint)x["monsterHp_ui"]).FirstOrDefault();
+            for (uint i = 0; i < (uint)row["maxNum_ui"]; i++, suid++)
+            {
+                fight.hp[suid] = (int)hp;
+                fight.monster[suid] = cid;
+                monsters.Add(new NetMonsterInfo { nSuid = suid, nCid = cid, nCurrentHp = hp, nMonsterGroup = (uint)row["monsterGroup_us"], eGrade = MonsterGradeType.MGT_Normal,
+                    isVisible = true, infoPosition = new PositionInfo { infoPosition = new mVector() } });
+            }
+        }
+        fight.spawns = monsters;
+        var chars = fight.players.Select(p => new RoomCharInfo { infoBaseChar = StageChar(p.Value).infoBaseChar }).ToList();
+        foreach (var (s, c) in fight.players.Keys.Zip(chars))
+        {
+            c.infoBaseChar.nSuid = s;
+            c.infoBaseChar.nTeamId = fight.team[s];
+            c.infoBaseChar.infoHpMp = new HpMpInfo { nCurrentHp = (uint)fight.hp[s], nMaxHp = (uint)fight.hp[s], nCurrentMp = 100, nMaxMp = 100 };
+        }
+        JsonNode contest = Contest(AbyssContest);
+        foreach (var (s, a) in fight.players)
+        {
+            var complete = new NotiMatchAbyssComplete { nMySuid = s, nStageId = stage };
+            complete.listCharInfo.AddRange(chars);
+            complete.listMonster.AddRange(monsters);
+            var ticket = new NotiTicketUpdate { nAbyssFreeEnterRemainCount = FreeEntries(a, AbyssContest) };
+            if (a == account)
+            {
+                yield return (MessageType.noti_MatchAbyssComplete, complete);
+                yield return (MessageType.noti_TicketUpdate, ticket);
+            }
+            else
+            {
+                Tell(a, MessageType.noti_MatchAbyssComplete, complete);
+                Tell(a, MessageType.noti_TicketUpdate, ticket);
+            }
+        }
+        abyssQueue.Clear();
+    }
+
+    /// <summary>A monster's hits on a player, or a player's kills: each kill scores for the team; the last one opens the auction of the stage's loot.</summary>
+    IEnumerable<(MessageType, object)> AbyssHits(Account account, PvpFight fight, NotiUseSkill noti)
+    {
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_UseSkill, noti);
+        foreach (SkillTargetInfo t in noti.listTargetInfo.Where(t => t.isDie && fight.monster.ContainsKey(t.nSuid)))
+        {
+            fight.score += AbyssPointsPerKill;
+            var score = new NotiChangeScoreAbyss { nTeamAScore = fight.score, nUpperTeamId = 1, nLastPangSuid = noti.nCasterSuid, nAddAbyssPoint = AbyssPointsPerKill };
+            foreach (Account other in fight.players.Values.Where(a => a != account))
+                Tell(other, MessageType.noti_ChangeScoreAbyss, score);
+            yield return (MessageType.noti_ChangeScoreAbyss, score);
+        }
+        if (fight.auction != null || fight.monster.Keys.Any(s => fight.hp[s] > 0)) yield break;
+        JsonNode item = Rows("Item_Equipment").First(x => (uint)x["itemId_ui"] == AbyssLootItem);
+        fight.auction = new AuctionItemInfo { eCostType = CostType.Gold, nCost = AbyssLootPrice, eItemType = ItemType.Equip, nItemGroup = (uint)item["itemGroup_b"], nCount = 1, nItemId = AbyssLootItem };
+        var start = new NotiStartAuctionAbyss { nCurrentServerTimeMSec = NowMs, nEndAuctionTimeMSec = NowMs + AuctionSeconds * 1000, infoAuctionItem = fight.auction, nEndScore = fight.score };
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_StartAuctionAbyss, start);
+        // the auction closes when its time is up, unless every player has bid before
+        new System.Threading.Timer(_ => { lock (this) if (fight.auction != null) foreach (var (type, payload) in EndAuction(null, fight)) { } }, null, (int)AuctionSeconds * 1000, System.Threading.Timeout.Infinite);
+        yield return (MessageType.noti_StartAuctionAbyss, start);
+    }
+
+    /// <summary>The auction's end: the highest bidder pays and takes the loot; every player gets the stage's gold for the score.</summary>
+    IEnumerable<(MessageType, object)> EndAuction(Account account, PvpFight fight)
+    {
+        AuctionItemInfo lot = fight.auction;
+        fight.auction = null;
+        if (fight.bidder != null) lot.nCost = fight.bid;
+        uint bidderSuid = fight.bidder == null ? 0 : fight.players.First(p => p.Value == fight.bidder).Key;
+        if (fight.bidder != null)
+        {
+            Wallet(fight.bidder).nGold -= fight.bid;
+            BagOf(fight.bidder).equips.Add(new EquipItemInfo { nIuid = nextIuid++, nItemId = lot.nItemId, eSlot = EquipSlot.ESlot_Empty });
+        }
+        foreach (var (s, a) in fight.players)
+        {
+            pvp.Remove(a);
+            Wallet(a).nGold += fight.score;
+            var result = new NotiResultAuctionAbyss { infoAuctionItem = lot, nBidderSuid = bidderSuid, infoChangeMoney = new ChangeMoneyInfo { nGold = (int)fight.score - (a == fight.bidder ? (int)fight.bid : 0) },
+                infoBasicReward = new IntergrationItemInfo { eItemType = ItemType.Cost, nItemGroup = 1, nItemId = GoldItem, nCount = (int)fight.score } };
+            if (a == account) yield return (MessageType.noti_ResultAuctionAbyss, result);
+            else Tell(a, MessageType.noti_ResultAuctionAbyss, result);
+        }
+    }
+
+    // ---- Blizzard field: the matched players in two teams (0 blue, 1 red); a kill scores for the killer's team, and a team with no one standing loses ----
+
+    readonly List<Account> blizzardQueue = new List<Account>();
+
+    IEnumerable<(MessageType, object)> StartBlizzard(Account account, uint stage)
+    {
+        var fight = new PvpFight { mode = BlizzardContest, stage = stage };
+        uint suid = 1;
+        foreach (Account a in blizzardQueue)
+        {
+            pvpEntries[(a.selected.nCuid, BlizzardContest)] = pvpEntries.GetValueOrDefault((a.selected.nCuid, BlizzardContest)) + 1;
+            fight.players[suid] = a;
+            fight.hp[suid] = PvpHp(a.selected);
+            fight.team[suid] = (suid - 1) % 2;
+            pvp[a] = fight;
+            suid++;
+        }
+        var chars = fight.players.Select(p =>
+        {
+            var c = new RoomCharInfo { infoBaseChar = StageChar(p.Value).infoBaseChar };
+            c.infoBaseChar.nSuid = p.Key;
+            c.infoBaseChar.nTeamId = fight.team[p.Key];
+            c.infoBaseChar.infoHpMp = new HpMpInfo { nCurrentHp = (uint)fight.hp[p.Key], nMaxHp = (uint)fight.hp[p.Key], nCurrentMp = 100, nMaxMp = 100 };
+            return c;
+        }).ToList();
+        foreach (var (s, a) in fight.players)
+        {
+            var complete = new NotiMatchBlizzardFieldComplete { nMySuid = s, nStageId = stage };
+            complete.listCharInfo.AddRange(chars);
+            var ticket = new NotiTicketUpdate { nBlizzardFieldFreeEnterRemainCount = FreeEntries(a, BlizzardContest) };
+            if (a == account)
+            {
+                yield return (MessageType.noti_MatchBlizzardFieldComplete, complete);
+                yield return (MessageType.noti_TicketUpdate, ticket);
+            }
+            else
+            {
+                Tell(a, MessageType.noti_MatchBlizzardFieldComplete, complete);
+                Tell(a, MessageType.noti_TicketUpdate, ticket);
+            }
+        }
+        blizzardQueue.Clear();
+    }
+
+    IEnumerable<(MessageType, object)> BlizzardHits(Account account, PvpFight fight, NotiUseSkill noti)
+    {
+        var replies = new List<(MessageType, object)>();
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_UseSkill, noti);
+        foreach (SkillTargetInfo t in noti.listTargetInfo.Where(t => t.isDie))
+        {
+            fight.score += fight.team[noti.nCasterSuid] == 0 ? 1u : 0u;
+            fight.bid += fight.team[noti.nCasterSuid] == 1 ? 1u : 0u;
+            replies.Add((MessageType.noti_ChangeScoreBlizzardField, new NotiChangeScoreBlizzardField { TeamAScore = fight.score, TeamBScore = fight.bid, DieCharSuid = t.nSuid, LastAtkCharSuid = noti.nCasterSuid }));
+        }
+        foreach (uint lost in new uint[] { 0, 1 }.Where(team => fight.team.Where(x => x.Value == team).All(x => fight.hp[x.Key] == 0)))
+        {
+            replies.Add((MessageType.noti_EndBlizzardField, new NotiEndBlizzardField { WinTeamId = 1 - lost }));
+            foreach (Account a in fight.players.Values) pvp.Remove(a);
+            break;
+        }
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            foreach (var (t, payload) in replies) Tell(other, t, payload);
+        return replies;
+    }
+}

@@ -1,0 +1,144 @@
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The PvP modes from the HUD's battle button: champion bridge, colosseum, abyss, blizzard field; rankings and what other players see.</summary>
+    public class PvpTests
+    {
+        /// <summary>A character of another account for the bridge to offer; it logs out, as the bridge fights a stored character.</summary>
+        static string Opponent(uint level)
+        {
+            using (var other = Client.InTown(level))
+                return System.Text.RegularExpressions.Regex.Match(other.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
+        }
+
+        [Fact]
+        public void ChampionBridgeChallengeIsFoughtToItsResultAndRanksTheChallenger()
+        {
+            string foe = Opponent(25);
+            using (var client = Client.InTown(27))
+            {
+                string me = System.Text.RegularExpressions.Regex.Match(client.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
+                Assert.NotEqual("", me);
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("ChampionBridgeCntLbl: x5");
+                // unranked: nothing to claim yet
+                client.Click("RealTimePvpPanel/ChampionBridgeRewardBtn");
+                client.WaitFor("ToastMessagePanel/infoLabel: You have no ranking yet.");
+                client.Click("RealTimePvpPanel/Btn_ChampionBridge");
+                string targets = client.WaitFor("label_ChallengeCnt: Entry tickets : 5");
+                int slot = targets.Contains("goEnemyGroup/0/label_NickName: " + foe + "\n") ? 0 : targets.Contains("goEnemyGroup/1/label_NickName: " + foe + "\n") ? 1 : 2;
+                client.Click("ChampionBridgePanel/goEnemyGroup/" + slot);
+                client.WaitFor("InfoLabel: Challenge " + foe + "?");
+                client.Click("IntroRequestPopupPanel/Button/1");
+                // the fight is fought by both sides on their own: a win takes the defender's rank 1, a loss ranks the challenger behind it
+                string result = client.WaitForAny("ChampionBridgeResult/label_title: Victory", "ChampionBridgeResult/label_title: Defeat");
+                bool won = result.Contains("label_title: Victory");
+                Assert.Contains(won ? "label_Rank: Rank 1" : "label_Rank: Rank 2", result);
+                Assert.Contains(won ? "label_CurrentRankName: Now: Champion" : "label_CurrentRankName: Now: Master", result);
+                client.Click("ChampionBridgeResult/goBtnOk");
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Battle");
+                Assert.Contains("ChampionBridgeCntLbl: x4", client.WaitFor("ChampionBridgeInfoBase/RankLbl: My rank : Rank " + (won ? 1 : 2)));
+                client.Click("RealTimePvpPanel/ChampionBridgeScoreBtn");
+                string history = client.WaitFor("Grid/0/NickNameLbl: " + foe);
+                Assert.Contains(won ? "Grid/0/ResultLbl: Attack won" : "Grid/0/ResultLbl: Attack lost", history);
+                client.Click("ChampionBridgeHistoryPanel/CloseBtn");
+                client.Click("RealTimePvpPanel/ChampionBridgeRewardBtn");
+                client.WaitFor("ToastMessagePanel/infoLabel: The reward was received.");
+                // the ranking's bridge tab lists the ladder the fight made
+                // the back button hides the reward's toast first, then the panel
+                for (int i = 0; i < 3 && client.Show().Contains("[RealTimePvpPanel]"); i++)
+                {
+                    client.Send("click RealTimePvpPanel/BackBtn");
+                    System.Threading.Thread.Sleep(1000);
+                }
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Ranking");
+                client.WaitFor("LeftGrid/0/Center/ClassNameLbl: ");
+                client.Click("RankingPanel/LeftTabGroup/ChampionBridge");
+                string board = client.WaitFor(won ? "ChampionBridgeVictoryLbl: 1 Victory" : "ChampionBridgeFailLbl: 1 Defeat");
+                Assert.Contains("LeftGrid/" + (won ? 0 : 1) + "/Center/NickNameLbl: " + me + "\n", board);
+                Assert.Contains("LeftGrid/" + (won ? 1 : 0) + "/Center/NickNameLbl: " + foe + "\n", board);
+            }
+        }
+    
+        [Fact]
+        public void RankingClassFilterLeavesNoOldRows()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Ranking");
+                client.WaitFor("LeftGrid/0/Center/ClassNameLbl: Knight");
+                client.Click("RankingPanel/SortGroup/Archer");
+                client.WaitFor("RightCurRankNumLbl: ");
+                System.Threading.Thread.Sleep(1000);
+                Assert.DoesNotContain("ClassNameLbl: Knight", client.Show());
+            }
+        }
+    
+        [Fact]
+        public void AbyssIsMatchedClearedAndItsLootAuctionedToTheBidder()
+        {
+            using (var client = Client.InTown(20))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("SuppressionCntLbl: x3");
+                client.Click("RealTimePvpPanel/SuppressionBase");
+                client.WaitFor("InfoLabel: Enter Suppression?");
+                client.Click("PopupPanel/Button/1");
+                // matched alone, the stage's three wolves are fought on auto; the cleared stage auctions its loot
+                string auction = client.WaitFor("AuctionPanel/label_Name: Sword", 120);
+                Assert.Contains("label_AbyssScore_Left: 30", auction);
+                Assert.Contains("AuctionPanel/label_MinCostValue: 100", auction);
+                client.Click("AuctionPanel/btn_Ok");
+                string result = client.WaitFor("AuctionResultPanel/label_lastPriceValue: 100");
+                Assert.Contains("AuctionResultPanel/label_Name: Sword", result);
+                Assert.Contains("AuctionResultPanel/label_baseRewardValue: 30", result);
+                client.Click("AuctionResultPanel/btn_Ok");
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("SuppressionCntLbl: x2");
+            }
+        }
+
+        [Fact]
+        public void AbyssIsRefusedBelowItsLevel()
+        {
+            using (var client = Client.InTown(10))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("[RealTimePvpPanel]");
+                client.Click("RealTimePvpPanel/SuppressionBase");
+                string refused = client.WaitFor("ToastMessagePanel/infoLabel: ");
+                Assert.DoesNotContain("[PopupPanel]", refused);
+                Assert.Contains("20", refused.Substring(refused.IndexOf("ToastMessagePanel/infoLabel: ")));
+            }
+        }
+    
+        [Fact]
+        public void BlizzardFieldMatchesTwoPlayersWhoFightUntilOneTeamFalls()
+        {
+            using (var blue = Client.InTown(20))
+            using (var red = Client.InTown(20))
+            {
+                foreach (Client c in new[] { blue, red })
+                {
+                    c.Click("InGameHudPanel/go_btn_Battle");
+                    c.WaitFor("BlizzardFieldSuppressionCntLbl: x3");
+                    c.Click("RealTimePvpPanel/blizzardFieldBase");
+                    c.WaitFor("InfoLabel: Enter Blizzard Field?");
+                    c.Click("PopupPanel/Button/1");
+                    c.WaitFor("[BlizzardFieldPanel]");
+                }
+                // matched, each steers its own player on auto until one falls: the fallen one's death panel opens
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!blue.Show().Contains("label_MainDesc: You have died.") && !red.Show().Contains("label_MainDesc: You have died."))
+                {
+                    Assert.True(watch.Elapsed.TotalSeconds < 120, "no one fell:\n" + blue.LastShow + red.LastShow);
+                    System.Threading.Thread.Sleep(500);
+                }
+            }
+        }
+    }
+}
