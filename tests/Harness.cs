@@ -194,21 +194,24 @@ namespace Tests
             int start = shown.IndexOf("StorePanel/label_Value/2: ") + "StorePanel/label_Value/2: ".Length;
             int rubies = int.Parse(shown.Substring(start, shown.IndexOf('\n', start) - start).Trim(), System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
             Click("StorePanel/MainTab/2");
-            Click("StorePanel/SubTab/1");
+            Click("StorePanel/SubTab/2");
             WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
             Click("PremGrid/0/BuyBtn");
             WaitFor("InfoLabel: 100 Ruby");
             Click("PopupPanel/Button/1");
             shown = WaitFor("StorePanel/label_Value/2: " + (rubies + 100).ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
-            // the back button hides the purchase's toast first, then the store
-            foreach (string panel in new[] { "[ToastMessagePanel]", "[Store/StorePanel]" })
-            {
-                if (!Show().Contains(panel)) continue;
-                Send("click StorePanel/BackBtn");
-                for (var watch = Stopwatch.StartNew(); Show().Contains(panel); Thread.Sleep(200))
-                    if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException(panel + " stays:\n" + LastShow);
-            }
+            LeaveStore();
             return shown;
+        }
+
+        /// <summary>The store's back button until the store is gone: it hides what opened over the store (a toast, the recommended packages) one at a time, then the store.</summary>
+        public void LeaveStore()
+        {
+            for (var watch = Stopwatch.StartNew(); Show().Contains("[Store/StorePanel]"); Thread.Sleep(1000))
+            {
+                if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the store stays:\n" + LastShow);
+                Send("click StorePanel/BackBtn");
+            }
         }
 
         public string WaitForAny(params string[] texts)

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
@@ -29,7 +30,7 @@ namespace Tests
                 client.Click("InGameHudPanel/go_btn_Store");
                 client.WaitFor("[Store/StorePanel]");
                 client.Click("StorePanel/MainTab/2");
-                client.Click("StorePanel/SubTab/1");
+                client.Click("StorePanel/SubTab/2");
                 client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
                 client.Click("PremGrid/0/BuyBtn");
                 client.WaitFor("InfoLabel: 100 Ruby");
@@ -126,6 +127,69 @@ namespace Tests
                 client.Click("PopupBuyPanel/Button/1");
                 string shown = client.WaitFor("Grid_recvItemList/0/label_Name: Transformation potion");
                 Assert.Contains("label_Value/2: 90", shown);
+            }
+        }
+
+        [Fact]
+        public void TheRecommendedPopupSellsTheStarterPackageOnceAndItsDiaBuyADiaRow()
+        {
+            using (var client = Client.InTown(paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                Assert.Contains("RecommendPackagePanel/BuyCountLbl: ", client.WaitFor("RecommendPackagePanel/BuyBtnNameLbl: KRW 5,500"));
+                Assert.Contains(" 0/1", client.LastShow);
+                client.Click("RecommendPackagePanel/GoPackageBtn");
+                client.Click("PopupPanel/Button/1");
+                string bought = client.WaitFor("StorePanel/label_Value/3: 10");
+                Assert.Contains("StorePanel/label_Value/2: 300", bought);
+                Assert.Contains(" 1/1", bought);
+                client.Click("RecommendPackagePanel/CloseBtn");
+                client.Click("NormGrid/5");
+                client.WaitFor("label_EachCost_Value: 1");
+                client.Click("StorePanel/BuyBtn");
+                client.Click("PopupBuyPanel/Button/1");
+                string shown = client.WaitFor("Grid_recvItemList/0/label_Name: Rare weapon enchant scroll");
+                Assert.Contains("StorePanel/label_Value/3: 9", shown);
+                Assert.Contains("StorePanel/label_Value/2: 300", shown);
+            }
+        }
+
+        [Fact]
+        public void TheMonthlyPassInTheSubscriptionTabSendsTheDaysGoodsByMail()
+        {
+            using (var client = Client.InTown(paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("[Store/StorePanel]");
+                client.Click("StorePanel/MainTab/5");
+                Assert.Contains("RegularGrid/0/BuyLabel: KRW 11,000", client.WaitFor("RegularGrid/0/TitleLbl: Monthly pass"));
+                client.Click("RegularGrid/0/BuyBtn");
+                client.WaitFor("InfoLabel: Monthly pass");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("StorePanel/label_Value/2: 300");
+                client.LeaveStore();
+                client.Click("InGameHudPanel/go_btn_Mail");
+                client.WaitFor("label_Message: Today's goods from your monthly pass.");
+            }
+        }
+
+        [Fact]
+        public void TheGrowthPackageFromTheSideMenuRewardsTheLevelReached()
+        {
+            using (var client = Client.InTown(10, paid: true))
+            {
+                client.Click("SideMenuBtnGroup/SideMenuBtnContentPref(Clone)");
+                client.WaitFor("GrowPackagePanel/TitleLbl: Growth package");
+                client.Click("GrowPackagePanel/BuyBtn");
+                client.WaitFor("PremGrid/2/TitleLbl: Growth package");
+                client.Click("PremGrid/2/BuyBtn");
+                client.WaitFor("InfoLabel: Growth package");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("[ToastMessagePanel]");
+                client.LeaveStore();
+                client.Click("InGameHudPanel/go_btn_Mail");
+                string mail = client.WaitFor("label_Message: Your growth package reward.");
+                Assert.Single(Regex.Matches(mail, "label_Message: Your growth package reward."));
             }
         }
 

@@ -34,7 +34,7 @@ public enum eStoreMainType { Normal, Premium, Equipment, PrologueRside, RegularP
 public enum _ACTION { GO_GAME, GO_LOGIN, GO_OPENSTAGE, GO_ABYSS, GO_ARENA, GO_TOWN, GO_COLOSSEUM, GO_GOLD_DUNGEON, GO_GUILD_DUNGEON, GO_INFINITE_DUNGEON, GO_SELECTCHAR, GO_STORY, GO_WORLD_BOSS, GO_BLIZZARD_FIELD, GO_EMPTYSCENE, GO_GUILD_RAID, GO_MIRROR_DUNGEON, GO_PROLOGUE, GO_PVPGAME, GO_RAIDGAME }
 public enum eChatType { Chat_None = 0, Chat_World = 1, Chat_Region = 2, Chat_Guild = 3, Chat_Person = 4, Chat_Party = 5, Chat_System = 6, Chat_GmNotice = 7, Chat_BroadCast_GetItem, Chat_BroadCast_AreaBossGetItem }
 public enum eGUILDINFO_TAB { INFO, BUFF, ACHIEVE, HISTORY }
-public enum ePreStoreType { RUBY, PACKAGE, GOLD, PET_N_TICKET, GACHA }
+public enum ePreStoreType { PACKAGE, RUBY, GOLD, PET_N_TICKET, GACHA }
 public enum eStoreBuffType { Pet, PET, TICKET }
 public enum eNorStoreType { ETC, HONOR, EQUIP, ACHIEV, EVENT, SCROLLQUEST }
 public enum eStoreBuffGroup { AutoPotionBuy, AutoPotionUse, AutoRevival, AutoBossSpawn }
@@ -90,7 +90,7 @@ public enum ePlatform { AOS }
 public enum eRecommendPopupType { Banner, List, Normal }
 public enum eResultcode { RC_IAP_ONESTORE_BILLING_ALREADY_PROCESSED_PURCHASE, RC_IAP_ONESTORE_BILLING_WRONG_TID }
 public enum eRegularStoreType { Mileage, Vip }
-public enum AccumulateItemGroupT { Month, MonthMore }
+public enum AccumulateItemGroupT { MonthMore, Month }
 public enum ErrorCode { GUILD_RAID_NOT_FINISH_END_TIME, USE_ITEM_STORE_BUFF_1 }
 public enum EventIndex { OnSelectDungeonTabMove }
 public enum MONSTER_ANNOUNCE_TYPE { DIE, NORMAL }

@@ -200,6 +200,7 @@ public partial class Game
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
                 };
                 account.selected = account.chars.First(c => c.nCuid == r.nCuid);
+                var storeNotices = StoreAtSelect(account, res);
                 res.listCompleteTutorial.Add(PrologueTutorialId);
                 res.listSkill.AddRange(Skills(account));
                 res.listEquipItem.AddRange(BagOf(account).equips);
@@ -211,6 +212,8 @@ public partial class Game
                 res.nExchangeMaxCount = ExchangeMax(account);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
+                    yield return noti;
+                foreach (var noti in storeNotices)
                     yield return noti;
                 break;
             }

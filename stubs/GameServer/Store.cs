@@ -43,12 +43,18 @@ public partial class Game
                 return new[] { BuyStoreItem(account, (ReqBuyStoreItem)req) };
             case MessageType.req_IAPIssueTID:
             {
-                string tid = IssuePayment(account, ((ReqIAPIssueTID)req).nStoreId, out ulong id);
+                uint storeId = ((ReqIAPIssueTID)req).nStoreId;
+                if (SoldOut(account, storeId))
+                    return new[] { Error(type, NetError.StoreItemLimitCountOver) };
+                string tid = IssuePayment(account, storeId, out ulong id);
                 return new[] { ((MessageType, object))(MessageType.res_IAPIssueTID, new ResIAPIssueTID { nPaymentId = id, strTID = tid }) };
             }
             case MessageType.req_OneStoreCashPaymentTID:
             {
-                string tid = IssuePayment(account, ((ReqOneStoreCashPaymentTID)req).nStoreId, out ulong id);
+                uint storeId = ((ReqOneStoreCashPaymentTID)req).nStoreId;
+                if (SoldOut(account, storeId))
+                    return new[] { Error(type, NetError.StoreItemLimitCountOver) };
+                string tid = IssuePayment(account, storeId, out ulong id);
                 return new[] { ((MessageType, object))(MessageType.res_OneStoreCashPaymentTID, new ResOneStoreCashPaymentTID { nPaymentId = id, strTID = tid }) };
             }
             case MessageType.req_IAPVerify:
@@ -179,6 +185,8 @@ public partial class Game
         if ((uint)row["mailage_ui"] > 0)
             Earn(account, (int)CostType.Mileage, (uint)row["mailage_ui"], change);
         replies.Insert(0, (MessageType.noti_ChangeMoney, new NotiChangeMoney { infoChangeMoney = change }));
+        replies.Add(CountBuy(account, storeId));
+        replies.AddRange(StartPackage(account, (uint)row["itemLink_ui"]));
         return replies;
     }
 
@@ -188,6 +196,8 @@ public partial class Game
         JsonNode row = Rows("Store_Data").FirstOrDefault(x => (uint)x["storeId_ui"] == r.nStoreId);
         if (row == null || r.nCount == 0)
             return Error(MessageType.res_BuyStoreItem, NetError.WrongData);
+        if ((int)row["preLimit_b"] > 0 && Bought(account, r.nStoreId) + r.nCount > (int)row["preLimit_b"])
+            return Error(MessageType.res_BuyStoreItem, NetError.StoreItemLimitCountOver);
         var change = new ChangeMoneyInfo();
         if (!Pay(account, (int)row["costType_b"], (long)(uint)row["costValue_ui"] * r.nCount, change))
             return Error(MessageType.res_BuyStoreItem, NetError.NotEnoughMoney);
@@ -198,6 +208,148 @@ public partial class Game
         foreach (IntergrationItemInfo money in res.listItem.Where(i => i.eItemType == ItemType.Cost))
             Earn(account, (int)money.nItemGroup, money.nCount, change);
         res.nCurrentWeight = Weight(BagOf(account));
+        for (uint i = 0; i < r.nCount; i++)
+            CountBuy(account, r.nStoreId);
         return (MessageType.res_BuyStoreItem, res);
+    }
+
+    /// <summary>Each account's buys of a store row in the row's current period (buyTime 1 a day, 7 a week, 28 and more a month, 0 for good).</summary>
+    readonly Dictionary<(Account, uint), (uint count, System.DateTime at)> storeBuys = new Dictionary<(Account, uint), (uint, System.DateTime)>();
+    /// <summary>Each account's monthly goods and growth packages: package id, the step given, the day of the last step.</summary>
+    readonly Dictionary<Account, List<(uint package, uint step, System.DateTime day)>> monthlyGoods = new Dictionary<Account, List<(uint, uint, System.DateTime)>>();
+    readonly Dictionary<Account, List<(uint package, uint step)>> growths = new Dictionary<Account, List<(uint, uint)>>();
+    const ushort MonthlyGoodsMail = 302, GrowthMail = 303;
+
+    static JsonNode StoreRow(uint storeId) => Rows("Store_Data").FirstOrDefault(x => (uint)x["storeId_ui"] == storeId);
+
+    /// <summary>The start of the period a buy at the time counts in: the day, the week (from Monday) or the month; none for a row without buyTime.</summary>
+    static System.DateTime PeriodStart(int buyTime, System.DateTime t) =>
+        buyTime == 1 ? t.Date : buyTime == 7 ? t.Date.AddDays(-(((int)t.DayOfWeek + 6) % 7)) : buyTime >= 28 ? new System.DateTime(t.Year, t.Month, 1) : System.DateTime.MinValue;
+
+    uint Bought(Account account, uint storeId)
+    {
+        JsonNode row = StoreRow(storeId);
+        return storeBuys.TryGetValue((account, storeId), out var b) && row != null && PeriodStart((int)row["buyTime_s"], b.at) == PeriodStart((int)row["buyTime_s"], System.DateTime.Now) ? b.count : 0;
+    }
+
+    bool SoldOut(Account account, uint storeId)
+    {
+        JsonNode row = StoreRow(storeId);
+        return row != null && (int)row["preLimit_b"] > 0 && Bought(account, storeId) >= (int)row["preLimit_b"];
+    }
+
+    /// <summary>One more buy of the row in its period, told by res_StoreBuyCount.</summary>
+    (MessageType, object) CountBuy(Account account, uint storeId)
+    {
+        uint count = Bought(account, storeId) + 1;
+        storeBuys[(account, storeId)] = (count, System.DateTime.Now);
+        return (MessageType.res_StoreBuyCount, new ResStoreBuyCount { nStoreId = storeId, nBuyCount = count });
+    }
+
+    /// <summary>A package's goods row (monthly goods or growth step) into the mailbox, told by noti_MailAdd.</summary>
+    (MessageType, object) MailGoods(Account account, ushort content, JsonNode g)
+    {
+        var mail = new MailInfo
+        {
+            nMailid = nextMailId++, eTabType = MailTabType.TabType_ItemBox, nContentType = content, eSenderType = MailSenderType.SenderType_System,
+            eItemType = (ItemType)(int)g["itemType_b"], nItemGroup = (uint)g["itemGroup_b"], nItemId = (uint)g["itemLink_ui"], nItemCount = (uint)g["rewardValue_ui"], eStateType = MailStateType.Exist,
+            strRegDate = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), strExpireDate = System.DateTime.Now.AddDays(30).ToString("yyyy-MM-dd HH:mm:ss"),
+        };
+        Mailbox(account).Add(mail);
+        return (MessageType.noti_MailAdd, new NotiMailAdd { stMailInfo = mail });
+    }
+
+    /// <summary>A bought package row linking monthly goods (Store_MonthlyManager) or a growth package (Store_GrowthManager) starts it.</summary>
+    IEnumerable<(MessageType, object)> StartPackage(Account account, uint package)
+    {
+        var replies = new List<(MessageType, object)>();
+        if (Rows("Store_MonthlyManager").Any(x => (uint)x["packageIdx_ui"] == package))
+        {
+            if (!monthlyGoods.ContainsKey(account))
+                monthlyGoods[account] = new List<(uint, uint, System.DateTime)>();
+            monthlyGoods[account].RemoveAll(m => m.package == package);
+            monthlyGoods[account].Add((package, 0, System.DateTime.MinValue));
+        }
+        if (Rows("Store_GrowthManager").Any(x => (uint)x["packageIdx_ui"] == package))
+        {
+            if (!growths.ContainsKey(account))
+                growths[account] = new List<(uint, uint)>();
+            growths[account].RemoveAll(g => g.package == package);
+            growths[account].Add((package, 0));
+        }
+        replies.AddRange(PackageSteps(account));
+        return replies;
+    }
+
+    /// <summary>
+    /// The packages' steps due now: a monthly goods step each new day (the day's goods by mail, the end after the last step), a growth step for
+    /// each step whose achieveValue the character's level reached (the step's goods by mail, the end after the last step).
+    /// </summary>
+    List<(MessageType, object)> PackageSteps(Account account)
+    {
+        var replies = new List<(MessageType, object)>();
+        List<(uint package, uint step, System.DateTime day)> months = monthlyGoods.GetValueOrDefault(account) ?? new List<(uint, uint, System.DateTime)>();
+        for (int i = 0; i < months.Count; i++)
+        {
+            var m = months[i];
+            if (m.day == System.DateTime.Today)
+                continue;
+            List<JsonNode> goods = Rows("Store_MonthlyGoods").Where(x => (uint)x["GoodsIdx_ui"] == m.package && (uint)x["step_b"] == m.step + 1).ToList();
+            if (goods.Count == 0)
+            {
+                replies.Add((MessageType.noti_MonthlyGoodsEnd, new NotiMonthlyGoodsEnd { nPackageId = (int)m.package }));
+                months.RemoveAt(i--);
+                continue;
+            }
+            months[i] = (m.package, m.step + 1, System.DateTime.Today);
+            replies.AddRange(goods.Select(g => MailGoods(account, MonthlyGoodsMail, g)));
+            replies.Add((MessageType.noti_MonthlyGoodsUpdate, new NotiMonthlyGoodsUpdate { infoMonthlyGoods = new MonthlyGoodsInfo { nPackageId = m.package, nStep = m.step + 1 } }));
+        }
+        List<(uint package, uint step)> grows = growths.GetValueOrDefault(account) ?? new List<(uint, uint)>();
+        for (int i = 0; i < grows.Count; i++)
+        {
+            var g = grows[i];
+            List<JsonNode> steps = Rows("Store_GrowthData").Where(x => (uint)x["packageIdx_ui"] == g.package && (uint)x["step_b"] > g.step).OrderBy(x => (uint)x["step_b"]).ToList();
+            foreach (JsonNode step in steps.TakeWhile(x => (uint)x["achieveValue_ui"] <= (account.selected?.nLv ?? 0)))
+            {
+                g.step = (uint)step["step_b"];
+                replies.Add(MailGoods(account, GrowthMail, step));
+                replies.Add((MessageType.noti_GrowthInfoUpdate, new NotiGrowthInfoUpdate { nPackageId = g.package, nStep = g.step }));
+            }
+            grows[i] = g;
+            if (g.step > 0 && steps.All(x => (uint)x["step_b"] <= g.step))
+            {
+                replies.Add((MessageType.noti_GrowthEnd, new NotiGrowthEnd { nPackageId = g.package }));
+                grows.RemoveAt(i--);
+            }
+        }
+        return replies;
+    }
+
+    /// <summary>
+    /// At character select: the buy counts, monthly goods and growth packages the reply carries, and the notices due since the last visit:
+    /// the daily, weekly and monthly package counts started again, the packages' steps.
+    /// </summary>
+    List<(MessageType, object)> StoreAtSelect(Account account, ResSelectChar res)
+    {
+        var replies = new List<(MessageType, object)>();
+        var reset = new HashSet<int>();
+        foreach (var key in storeBuys.Keys.Where(k => k.Item1 == account).ToList())
+        {
+            int buyTime = (int)(StoreRow(key.Item2)?["buyTime_s"] ?? 0);
+            if (buyTime > 0 && Bought(account, key.Item2) == 0)
+            {
+                storeBuys.Remove(key);
+                reset.Add(buyTime == 1 ? 1 : buyTime == 7 ? 7 : 28);
+            }
+        }
+        if (reset.Contains(1)) replies.Add((MessageType.noti_InitDailyPackage, new NotiInitDailyPackage()));
+        if (reset.Contains(7)) replies.Add((MessageType.noti_InitWeeklyPackage, new NotiInitWeeklyPackage()));
+        if (reset.Contains(28)) replies.Add((MessageType.noti_InitMonthlyPackage, new NotiInitMonthlyPackage()));
+        replies.AddRange(PackageSteps(account).Where(r => r.Item1 != MessageType.noti_MailAdd));
+        res.listStoreBuyInfo.AddRange(storeBuys.Where(b => b.Key.Item1 == account).Select(b => new StoreBuyInfo { nStoreId = b.Key.Item2, nBuyCount = b.Value.count }));
+        res.listMonthlyGoods.AddRange((monthlyGoods.GetValueOrDefault(account) ?? new List<(uint, uint, System.DateTime)>()).Select(m => new MonthlyGoodsInfo { nPackageId = m.package, nStep = m.step }));
+        res.listGrowth.AddRange((growths.GetValueOrDefault(account) ?? new List<(uint, uint)>()).Select(g => new GrowthInfo { nPackageId = g.package, nStep = g.step }));
+        return replies;
     }
 }
