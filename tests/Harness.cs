@@ -204,13 +204,23 @@ namespace Tests
             return shown;
         }
 
-        /// <summary>The store's back button until the store is gone: it hides what opened over the store (a toast, the recommended packages) one at a time, then the store.</summary>
+        /// <summary>
+        /// The store's back button until the store is gone: it hides what opened over the store (a toast, the recommended packages) one at a
+        /// time, then the store. Where the town finished loading after the store opened, the town's panel comes first in the back order (the
+        /// back button offers to quit): back again closes that offer and shows the town's panel, whose store button brings the store to the front.
+        /// </summary>
         public void LeaveStore()
         {
-            for (var watch = Stopwatch.StartNew(); Show().Contains("[Store/StorePanel]"); Thread.Sleep(1000))
+            for (var watch = Stopwatch.StartNew(); Show().Contains("[Store/StorePanel]"); Thread.Sleep(500))
             {
                 if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the store stays:\n" + LastShow);
                 Send("click StorePanel/BackBtn");
+                Send("wait 2"); // the next show (and click) after the frames that finish this one, never two clicks in one frame
+                if (LastShow.Contains("[GameExitPanel]"))
+                {
+                    Send("click InGameHudPanel/go_btn_Store");
+                    Send("wait 2");
+                }
             }
         }
 

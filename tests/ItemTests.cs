@@ -112,8 +112,7 @@ namespace Tests
                 client.WaitFor("[Store/PopupBuyPanel]");
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("Grid_recvItemList/0/label_Name: Weapon enchant scroll");
-                client.Click("StorePanel/BackBtn");
-                client.Click("StorePanel/BackBtn");
+                client.LeaveStore();
                 string bag = client.WaitFor("label_weightValue:");
                 Assert.Matches(@"label_weightValue: \d+\.\d% \(\d+/1,000\)", bag);
                 client.Click(Sword);
@@ -164,8 +163,7 @@ namespace Tests
             client.Click("StorePanel/BuyBtn");
             client.Click("PopupBuyPanel/Button/1");
             client.WaitFor("Grid_recvItemList/0/label_Name: " + name);
-            client.Click("StorePanel/BackBtn");
-            client.Click("StorePanel/BackBtn");
+            client.LeaveStore();
             client.Click("InGameHudPanel/go_btn_Inven");
             for (int i = 0; !shown.Contains(Detail + "label_Name: " + name) && i < 20; i++)
             {
