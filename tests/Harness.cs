@@ -219,7 +219,7 @@ namespace Tests
             int start = shown.IndexOf("StorePanel/label_Value/2: ") + "StorePanel/label_Value/2: ".Length;
             int rubies = int.Parse(shown.Substring(start, shown.IndexOf('\n', start) - start).Trim(), System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
             Click("StorePanel/MainTab/2");
-            Click("StorePanel/SubTab/1");
+            Click("StorePanel/SubTab/2");
             WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
             Click("PremGrid/0/BuyBtn");
             WaitFor("InfoLabel: 100 Ruby");
@@ -229,13 +229,23 @@ namespace Tests
             return shown;
         }
 
-        /// <summary>Leaves the store by its back button, pressed again while a purchase's toast or reward takes the press.</summary>
+        /// <summary>
+        /// The store's back button until the store is gone: it hides what opened over the store (a toast, the recommended packages) one at a
+        /// time, then the store. Where the town finished loading after the store opened, the town's panel comes first in the back order (the
+        /// back button offers to quit): back again closes that offer and shows the town's panel, whose store button brings the store to the front.
+        /// </summary>
         public void LeaveStore()
         {
             for (var watch = Stopwatch.StartNew(); Show().Contains("[Store/StorePanel]"); Thread.Sleep(500))
             {
                 if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the store stays:\n" + LastShow);
                 Send("click StorePanel/BackBtn");
+                Send("wait 2"); // the next show (and click) after the frames that finish this one, never two clicks in one frame
+                if (LastShow.Contains("[GameExitPanel]"))
+                {
+                    Send("click InGameHudPanel/go_btn_Store");
+                    Send("wait 2");
+                }
             }
         }
 

@@ -210,6 +210,7 @@ public partial class Game
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
                 };
                 account.selected = account.chars.First(c => c.nCuid == r.nCuid);
+                var storeNotices = StoreAtSelect(account, res);
                 res.listCompleteTutorial.AddRange(Tutorials(account.selected));
                 res.listSkillPassive.AddRange(PassiveSkills(account));
                 res.listStoreBuff.AddRange(StoreBuffs(account));
@@ -239,6 +240,8 @@ public partial class Game
                 PvpRemain(account, res);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
+                    yield return noti;
+                foreach (var noti in storeNotices)
                     yield return noti;
                 break;
             }
