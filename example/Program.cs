@@ -39,6 +39,8 @@ namespace Example
         {
             var go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(startClass, typeof(GameObject)));
             go.name = startClass;
+            // the objects its fields refer to are the scene's other objects, beside it rather than under it
+            while (go.transform.childCount > 0) go.transform.GetChild(0).SetParent(null);
             return go;
         }
 
@@ -93,6 +95,14 @@ namespace Example
             foreach (UniWebView view in UnityEngine.Object.FindObjectsOfType<UniWebView>())
                 if (view.shown)
                     sb.AppendLine("[UniWebView] " + view.url);
+            // the character tool's stage: its root's scale and turn, and the units on it with the clip each model last started
+            foreach (CharacterTool tool in UnityEngine.Object.FindObjectsOfType<CharacterTool>())
+            {
+                Transform root = tool.CharRoot.transform;
+                sb.AppendLine("[CharacterTool] " + root.name + ": scale " + root.localScale.x + ", turned " + Math.Round(root.localEulerAngles.y));
+                foreach (Unit unit in root.GetComponentsInChildren<Unit>())
+                    sb.AppendLine("  " + PathOf(unit.transform, root) + ": " + unit.GetComponentInChildren<Animation>()?.lastPlayed);
+            }
             return sb.AppendLine("-- end of show").ToString();
         }
 

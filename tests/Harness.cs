@@ -59,12 +59,12 @@ namespace Tests
         /// <summary>The account the sign-in stand-in answers with.</summary>
         public readonly string Account;
 
-        /// <summary>paid: the billing stand-in answers paid, set by the test's own start (PaidClient); market: the client's GAME_MARKET setting.</summary>
-        public Client(string account, bool paid = false, string market = null)
+        /// <summary>paid: the billing stand-in answers paid, set by the test's own start (PaidClient); market: the client's GAME_MARKET setting; tool: the CharacterTool scene (`example.dll tool`).</summary>
+        public Client(string account, bool paid = false, string market = null, bool tool = false)
         {
             Account = account;
             int[] ports = Server.Ports;
-            var info = new ProcessStartInfo("dotnet", paid ? Path.Combine(AppContext.BaseDirectory, "tests.dll") + " paid" : Path.Combine(AppContext.BaseDirectory, "example.dll"))
+            var info = new ProcessStartInfo("dotnet", paid ? Path.Combine(AppContext.BaseDirectory, "tests.dll") + " paid" : Path.Combine(AppContext.BaseDirectory, "example.dll") + (tool ? " tool" : ""))
             {
                 RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
             };

@@ -18,6 +18,15 @@ public class CameraManager : Immortal<CameraManager>
         get { return MainCamera; }
     }
 
+    /// <summary>
+    /// The scene's camera is taken as soon as the manager is first used, too: a scene entered
+    /// through no scene state (the character tool's) has its rig all the same.
+    /// </summary>
+    protected override void Init()
+    {
+        Setup();
+    }
+
     public void Setup()
     {
         MainCamera = Camera.main;

@@ -10,6 +10,9 @@ public class GameCharacterInfo
     public void Init(Unit _owner)
     {
         owner = _owner;
+        // a player's unit whose data holds no HP (made on the client, as the character tool's) starts full at its class's HP
+        if (owner.UnitType == eUnitType.None && HpMp.nMaxHp == 0)
+            HpMp.nMaxHp = HpMp.nCurrentHp = (uint)owner._UnitInfo.hpValueMax;
     }
 
     landario.HpMpInfo HpMp { get { return owner.MainUnitData.infoHpMp; } }

@@ -144,9 +144,12 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             var found = InChildren(typeof(T), includeInactive).FirstOrDefault();
-            return found != null ? (T)(object)found : placeholder ? GetComponent<T>() : default;
+            return found != null ? (T)(object)found : MadeOnSearch(typeof(T)) ? GetComponent<T>() : default;
         }
-        public Component GetComponentInChildren(Type type) => InChildren(type, false).FirstOrDefault() ?? (placeholder ? GetComponent(type) : null);
+        public Component GetComponentInChildren(Type type) => InChildren(type, false).FirstOrDefault() ?? (MadeOnSearch(type) ? GetComponent(type) : null);
+        // a search that finds nothing makes the component on a placeholder, as its prefab would hold it; but an Animation
+        // comes with a model's art, loaded under the object later (a unit's model), so a search makes none
+        bool MadeOnSearch(Type type) => placeholder && type != typeof(Animation);
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) => InChildren(typeof(T), includeInactive).Cast<T>().ToArray();
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => InChildren(type, includeInactive).ToArray();

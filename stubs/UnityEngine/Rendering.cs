@@ -177,15 +177,18 @@ namespace UnityEngine
         }
         public void AddClip(AnimationClip clip, string newName) => states.Add(new AnimationState { clip = new AnimationClip { name = newName, length = clip.length } });
         public AnimationClip GetClip(string name) => this[name].clip;
-        public bool Play() => clip != null;
+        // Not Unity API: the name of the clip last started, for the start program's show
+        public string lastPlayed { get; private set; }
+        public bool Play() { if (clip != null) lastPlayed = clip.name; return clip != null; }
         public bool Play(string animation)
         {
+            lastPlayed = animation;
             foreach (var e in this[animation].clip.events)
                 EngineLoop.Post(() => { if (!destroyed) gameObject.SendMessage(e.functionName, e.intParameter, SendMessageOptions.DontRequireReceiver); });
             return true;
         }
         public bool IsPlaying(string name) => false;
-        public AnimationState CrossFadeQueued(string animation, float fadeLength) => this[animation];
+        public AnimationState CrossFadeQueued(string animation, float fadeLength) { lastPlayed = animation; return this[animation]; }
         public void Stop() { }
         public IEnumerator GetEnumerator() => states.ToArray().GetEnumerator();
     }

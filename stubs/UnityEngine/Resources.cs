@@ -129,13 +129,16 @@ namespace UnityEngine
             }
         }
 
-        // a serialized value the prefab set on the node's behaviour ("@Popup": true), in place of the field's default
+        // a serialized value the prefab set on the node's behaviour ("@Popup": true, "@_CharTool": null), in place of the field's default
         static void SetValue(Transform t, string field, JsonElement value)
         {
             foreach (var c in t.gameObject.components)
                 for (var type = c.GetType(); type != null && type != typeof(Component); type = type.BaseType)
                     if (type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f)
                     {
+                        // a field the prefab left empty ("@field": null, a scene's object set by the code) keeps no blank
+                        if (value.ValueKind == JsonValueKind.Null && ((f.GetValue(c) as Component)?.gameObject ?? f.GetValue(c) as GameObject) is GameObject blank && blank.transform.parent == t && blank.name == field)
+                            EngineLoop.DestroyNow(blank);
                         f.SetValue(c, JsonSerializer.Deserialize(value.GetRawText(), f.FieldType));
                         return;
                     }
