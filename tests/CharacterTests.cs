@@ -260,8 +260,7 @@ namespace Tests
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("Grid_recvItemList/0/label_Name: Old blade");
-                client.Click("StorePanel/BackBtn");
-                client.Click("StorePanel/BackBtn");
+                client.LeaveStore();
                 client.Click("InGameHudPanel/CharacterAwakeButton");
                 client.WaitFor("[CharAwakePanel]");
                 client.Click("CharAwakePanel/EquipItemCenters/slot_weapon_1");
@@ -329,11 +328,13 @@ namespace Tests
                 client.Click("PopupPackageBuyPanel/BuyBtn");
                 client.WaitFor("[ToastMessagePanel]");
                 client.LeaveStore();
+                client.Click("PetPurchasePanel/BackBtn");
                 client.Click("InGameHudPanel/go_btn_Inven");
                 string bag = client.WaitFor("m_InfoGroup/1/invenGrid");
                 for (int i = 0; !bag.Contains("label_Name: Rabbit scroll") && i < 20; i++)
                 {
                     client.Click("m_InfoGroup/1/invenGrid/" + i);
+                    System.Threading.Thread.Sleep(500); // the detail of this slot, not the one before
                     bag = client.WaitFor("DetailPanelPref(Clone)/label_Name");
                 }
                 client.Click("DetailPanelPref(Clone)/btn_Use");

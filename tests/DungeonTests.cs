@@ -132,8 +132,11 @@ namespace Tests
             client.LogIn();
             string name = Client.NewName();
             Game.LevelForTest[name] = level;
+            Game.PastPrologueForTest[name] = true;
             client.CreateCharacter(name);
             client.EnterTown();
+            client.WaitFor("DescLbl: This is the town.");
+            client.ReadGuide();
             return client;
         }
 
@@ -214,20 +217,6 @@ namespace Tests
             client.WaitFor("EnterCountLbl: Entries left : 0");
         }
 
-        /// <summary>100 rubies bought through the store's paid in-app purchase (a paid client); ends in town.</summary>
-        static void BuyRubies(Client client)
-        {
-            client.Click("InGameHudPanel/go_btn_Store");
-            client.Click("StorePanel/MainTab/2");
-            client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-            client.Click("PremGrid/0/BuyBtn");
-            client.WaitFor("InfoLabel: 100 Ruby");
-            client.Click("PopupPanel/Button/1");
-            client.WaitFor("label_Value/2: 100");
-            client.Click("StorePanel/BackBtn");
-            client.WaitFor("go_btn_Portal/name: Portal");
-        }
-
         /// <summary>From town through the world boss ready screen into its room; ends in the room.</summary>
         static void EnterWorldBossRoom(Client client)
         {
@@ -245,7 +234,7 @@ namespace Tests
             using (var client = NewAccount(1, out account, withRubies))
             {
                 if (withRubies)
-                    BuyRubies(client);
+                    client.BuyRubies();
                 ClearFirstChapter(client);
             }
             var again = Again(account);
@@ -370,7 +359,7 @@ namespace Tests
             {
                 using (var client = Client.InTown(10, paid: true))
                 {
-                    BuyRubies(client);
+                    client.BuyRubies();
                     UseGoldEntries(client);
                     client.Click("GoldDungeonGrid/0");
                     client.WaitFor("[PopupPanel]");
@@ -465,7 +454,7 @@ namespace Tests
                 using (var client = Client.InTown())
                 {
                     client.Click("InGameHudPanel/go_btn_Quest");
-                    client.WaitFor("LeftGrid/0/CountLbl: 0/2");
+                    client.WaitFor("LeftGrid/0/Center/CountLbl: 0/2");
                     client.Click("QuestPanel/DirectWarpBtn");
                     client.WaitFor("label_MinimapName: Green Field Ch.1");
                     System.Threading.Thread.Sleep(2000);

@@ -104,9 +104,25 @@ namespace Tests
             while (watch.Elapsed.TotalSeconds < seconds)
             {
                 if (Show().Contains(text) && Settled(text)) return LastShow;
+                ClosePopUp(text);
                 Thread.Sleep(200);
             }
             throw new TimeoutException("no \"" + text + "\" in:\n" + LastShow);
+        }
+
+        /// <summary>
+        /// The pop-ups the town opens by itself (the day's attendance board, the recommended packages on a return) stand over what a test
+        /// waits for or clicks: a person closes them, the topmost first, unless the test is on the event board.
+        /// </summary>
+        void ClosePopUp(string wanted)
+        {
+            if (LastShow.Contains("[RecommendPackage/RecommendPackagePanel]") && wanted.Contains("InGameHudPanel"))
+                Send("click RecommendPackagePanel/CloseBtn");
+            else if (LastShow.Contains("attendanceEventPanel/TitleLbl") && !wanted.Contains("vent"))
+                Send("click EventPanel/BackBtn");
+            else
+                return;
+            Send("wait 2");
         }
 
         /// <summary>Clicks the object, once it is there.</summary>
@@ -122,6 +138,7 @@ namespace Tests
             {
                 Send(command);
                 if (!Show().Contains(refusal)) return;
+                ClosePopUp(command);
                 Thread.Sleep(200);
             } while (watch.Elapsed.TotalSeconds < 30);
             throw new TimeoutException(refusal + " in:\n" + LastShow);

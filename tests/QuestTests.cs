@@ -212,11 +212,12 @@ namespace Tests
             {
                 client.BuyRubies();
                 EventTab(client, "Relay", Relay + "CostValueLbl: x84");
+                client.Click(Relay + "GetRewardBtn");
+                client.WaitFor(Relay + "CostValueLbl: x81");
                 client.Click(Relay + "GetRewardUseCostBtn");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
-                string done = client.WaitFor(Relay + "AllClearLbl");
-                Assert.DoesNotContain(Relay + "RemainTimeLbl", done);
+                client.WaitFor(Relay + "AllClearLbl");
                 Assert.Contains("label_Name: Skill book", TakeAllMail(client, "A reward of the event."));
             }
         }

@@ -376,7 +376,7 @@ namespace Tests
                 string aName = Name(a), bName = Name(b);
                 PartyOfTwo(a, b, aName, bName);
                 b.Click("InGameHudPanel/go_btn_Portal");
-                b.Click("PortalPanel/go_Area/2");
+                b.Click("PortalPanel/go_Area/1");
                 b.WaitFor("label_Stagename: Green Field");
                 b.Click("PortalPanel/FieldBtn");
                 b.WaitFor("go_btn_Portal/name: Town");

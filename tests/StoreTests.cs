@@ -143,7 +143,7 @@ namespace Tests
                 Assert.Contains("StorePanel/label_Value/2: 300", bought);
                 Assert.Contains(" 1/1", bought);
                 client.Click("RecommendPackagePanel/CloseBtn");
-                client.Click("NormGrid/5");
+                client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Rare weapon enchant scroll"), @"NormGrid/(\d+)/ItemName: Rare weapon enchant scroll").Groups[1].Value);
                 client.WaitFor("label_EachCost_Value: 1");
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
