@@ -56,6 +56,13 @@ namespace Tests
                 client.WaitFor("m_InfoGroup/3/label_CurSkillLevel: Lv.1");
                 client.Click("AdministerPanel/m_InfoGroup/3/TabBtns/2");
                 client.WaitFor("label_CostValue_Passive: 100 / 10");
+                // none of the prologue is left: the tower's fight is put on auto and reaches its result
+                client.Click("AdministerPanel/prev");
+                client.EnterInfiniteTower();
+                client.Click("InGameHudPanel/AutoButton");
+                string result = client.WaitFor("[Result/ResultPanel]");
+                Assert.DoesNotContain("[Tutorial/ProloguePanel]", result);
+                Assert.DoesNotContain("StroryStepInfo", result);
             }
         }
 
