@@ -71,6 +71,20 @@ namespace Example
                     if (words.Length < 2 || !Enum.TryParse(words[1], true, out KeyCode key)) return "no key " + words.ElementAtOrDefault(1) + "\n";
                     Input.Press(key);
                     return "";
+                case "drag":
+                    // a finger pressed on the object, moved by (dx, dy) screen pixels, held there for the frames, then lifted
+                    if (go == null) return "no object " + words.ElementAtOrDefault(1) + "\n";
+                    string[] move = words.Length > 2 ? words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                    if (move.Length < 2 || !float.TryParse(move[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float dx) || !float.TryParse(move[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float dy)) return "drag <path> <dx> <dy> [frames]\n";
+                    int hold = move.Length > 2 ? int.Parse(move[2]) : 1;
+                    Vector2 at = new Vector2(Screen.width * 0.5f + go.transform.position.x, Screen.height * 0.5f + go.transform.position.y);
+                    UICamera.lastTouchPosition = at;
+                    UICamera.Notify(go, "OnPress", true);
+                    UICamera.lastTouchPosition = at + new Vector2(dx, dy);
+                    UICamera.Notify(go, "OnDrag", new Vector2(dx, dy));
+                    for (int i = 0; i < hold; i++) { EngineLoop.Tick(); Thread.Sleep(5); }
+                    UICamera.Notify(go, "OnPress", false);
+                    return "";
                 case "wait":
                     int frames = words.Length > 1 ? int.Parse(words[1]) : 1;
                     for (int i = 0; i < frames; i++) { EngineLoop.Tick(); Thread.Sleep(5); }
@@ -81,7 +95,7 @@ namespace Example
                     Application.Quit();
                     return "";
             }
-            return "commands: click <path>, type <path> <text> (then Enter), key <name>, show, wait <frames>, quit\n";
+            return "commands: click <path>, type <path> <text> (then Enter), key <name>, drag <path> <dx> <dy> [frames], show, wait <frames>, quit\n";
         }
 
         /// <summary>The panels open now (and the tutorial guide and the prologue's bar, which stand outside them), each with the text of its active labels (path from the panel: text), and the web pages shown.</summary>

@@ -60,6 +60,21 @@ namespace Tests
         }
 
         [Fact]
+        public void TheProloguesWalkFollowsTheJoystickToTheArrow()
+        {
+            using (var client = new Client("walk-" + System.Guid.NewGuid().ToString("N")))
+            {
+                IntoThePrologue(client, Client.NewName());
+                client.ReadGuide();
+                client.WaitFor("StroryStepInfo/TitleLbl: Walk");
+                client.ReadGuide();
+                // pushed left and a little down, the leader walks from Lea's side to the arrow, 40 steps off
+                client.Send("drag InGameHudPanel/JoystickGroup 40 16 740");
+                Assert.Contains("StroryStepInfo/ChapterLbl: 2챕터", client.WaitFor("DescLbl: Good. You can walk anywhere like that."));
+            }
+        }
+
+        [Fact]
         public void APrologueLeftUnfinishedGoesOnFromItsFirstUnclearedChapter()
         {
             string account = "prologue-" + System.Guid.NewGuid().ToString("N");
