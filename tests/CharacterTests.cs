@@ -329,6 +329,12 @@ namespace Tests
                 client.WaitFor("[ToastMessagePanel]");
                 client.LeaveStore();
                 client.Click("PetPurchasePanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_Mail");
+                client.WaitFor("go_Center/label_Message");
+                client.Click("MailboxPanel/go_btn_RecvAll");
+                client.WaitFor("[RecvItemList/RecvItemListPanel]");
+                client.Click("RecvItemListPanel/go_OkBtn");
+                client.Click("MailboxPanel/go_btn_Prev");
                 client.Click("InGameHudPanel/go_btn_Inven");
                 string bag = client.WaitFor("m_InfoGroup/1/invenGrid");
                 for (int i = 0; !bag.Contains("label_Name: Rabbit scroll") && i < 20; i++)
