@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -111,18 +112,31 @@ namespace Tests
         }
 
         /// <summary>
-        /// The pop-ups the town opens by itself (the day's attendance board, the recommended packages on a return) stand over what a test
-        /// waits for or clicks: a person closes them, the topmost first, unless the test is on the event board.
+        /// The pop-ups the town opens by itself over its bare HUD (the day's attendance board, the recommended packages on a return) stand
+        /// over what a test waits for or clicks: a person closes them, the packages by their close button, the board by the back button
+        /// while nothing else is open over the HUD (the back button closes the topmost panel).
         /// </summary>
         void ClosePopUp(string wanted)
         {
+            string[] others = LastShow.Split('\n').Where(l => l.StartsWith("[") && !AboveTheHud.Contains(l.Trim())).ToArray();
             if (LastShow.Contains("[RecommendPackage/RecommendPackagePanel]") && wanted.Contains("InGameHudPanel"))
                 Send("click RecommendPackagePanel/CloseBtn");
-            else if (LastShow.Contains("attendanceEventPanel/TitleLbl") && !wanted.Contains("vent"))
+            else if (LastShow.Contains("attendanceEventPanel/TitleLbl") && others.Length == 0 && !wanted.Contains("vent"))
                 Send("click EventPanel/BackBtn");
             else
                 return;
             Send("wait 2");
+        }
+
+        static readonly string[] AboveTheHud = { "[InGameHudPanel]", "[Event/EventPanel]", "[RecommendPackage/RecommendPackagePanel]", "[TutorialPanel(Clone)]", "[ToastMessagePanel]" };
+
+        /// <summary>The day's attendance board, which the town opens over its bare HUD once the guide is read, closed by its back button.</summary>
+        public void CloseAttendanceBoard()
+        {
+            for (var watch = Stopwatch.StartNew(); !Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
+                if (watch.Elapsed.TotalSeconds > 3) return;
+            Click("EventPanel/BackBtn");
+            WaitFor("InGameHudPanel/go_btn_Inven/name");
         }
 
         /// <summary>Clicks the object, once it is there.</summary>
@@ -197,6 +211,7 @@ namespace Tests
             client.EnterTown();
             client.WaitFor("DescLbl: This is the town.");
             client.ReadGuide();
+            client.CloseAttendanceBoard();
             return client;
         }
 

@@ -28,14 +28,13 @@ namespace Tests
             while (client.Show().Contains("[LoadingPanel]") && watch.Elapsed.TotalSeconds < 60)
                 Thread.Sleep(200);
             Thread.Sleep(2000); // the town's panels open a moment after the loading screen closes
+            client.CloseAttendanceBoard();
         }
 
-        /// <summary>Back from a panel until the town's HUD shows; the day's attendance board, opened on the way back from the tower, comes first.</summary>
+        /// <summary>Back from a panel until the town's HUD shows (past the pop-ups the way back from the tower opens).</summary>
         static void BackToTown(Client client, string back)
         {
             client.Click(back);
-            if (client.WaitForAny("[Event/EventPanel]", "InGameHudPanel/go_btn_Inven/name").Contains("[Event/EventPanel]") && !client.LastShow.Contains("InGameHudPanel/go_btn_Inven/name"))
-                client.Click("EventPanel/BackBtn");
             client.WaitFor("InGameHudPanel/go_btn_Inven/name");
         }
 
