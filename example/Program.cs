@@ -84,12 +84,13 @@ namespace Example
             return "commands: click <path>, type <path> <text> (then Enter), key <name>, show, wait <frames>, quit\n";
         }
 
-        /// <summary>The panels open now (and the tutorial guide and the prologue's bar, which stand outside them), each with the text of its active labels (path from the panel: text), and the web pages shown.</summary>
+        /// <summary>The panels open now (and the tutorial guide, the prologue's bar and the blizzard field's HUD, which stand outside them), each with the text of its active labels (path from the panel: text), and the web pages shown.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
             var panels = UnityEngine.Object.FindObjectsOfType<UIBasePanel>().Cast<MonoBehaviour>()
-                .Concat(UnityEngine.Object.FindObjectsOfType<TutorialPanel>()).Concat(UnityEngine.Object.FindObjectsOfType<PrologueGamePanel>());
+                .Concat(UnityEngine.Object.FindObjectsOfType<TutorialPanel>()).Concat(UnityEngine.Object.FindObjectsOfType<PrologueGamePanel>())
+                .Concat(UnityEngine.Object.FindObjectsOfType<BlizzardFieldHudPanel>());
             foreach (MonoBehaviour panel in panels)
             {
                 sb.AppendLine("[" + panel.name + "]");

@@ -117,7 +117,7 @@ namespace Tests
         }
     
         [Fact]
-        public void BlizzardFieldMatchesTwoPlayersWhoFightUntilOneTeamFalls()
+        public void BlizzardFieldMatchesTwoPlayersWhoFightUntilOneTeamFallsThenBothGoBackToTown()
         {
             using (var blue = Client.InTown(20))
             using (var red = Client.InTown(20))
@@ -137,6 +137,17 @@ namespace Tests
                 {
                     Assert.True(watch.Elapsed.TotalSeconds < 120, "no one fell:\n" + blue.LastShow + red.LastShow);
                     System.Threading.Thread.Sleep(500);
+                }
+                // the field's HUD names the winning team on both sides, then each goes back to town with one entry less
+                bool blueFell = blue.LastShow.Contains("label_MainDesc: You have died.");
+                string winner = "AreaAlertLabel: " + (blueFell ? "RED" : "BLUE") + " 팀이 승리하였습니다!";
+                foreach (Client c in new[] { blue, red })
+                    c.WaitFor(winner);
+                foreach (Client c in new[] { blue, red })
+                {
+                    Assert.DoesNotContain("[BlizzardFieldHudPanel", c.WaitFor("go_btn_Portal/name: Portal"));
+                    c.Click("InGameHudPanel/go_btn_Battle");
+                    c.WaitFor("BlizzardFieldSuppressionCntLbl: x2");
                 }
             }
         }

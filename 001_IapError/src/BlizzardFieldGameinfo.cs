@@ -16,6 +16,25 @@ public class BlizzardFieldGameinfo : GameInfoBase
 
     bool autoBefore;
 
+    const float ReturnDelay = 10f;
+
+    protected override void InitDatas()
+    {
+        base.InitDatas();
+        Singleton<EventListner>.instance.RegisterListner("BlizzardFieldEnd", OnFieldEnd);
+    }
+
+    void OnFieldEnd(object result)
+    {
+        GameActive = false;
+        Invoke("ReturnToTown", ReturnDelay);
+    }
+
+    void ReturnToTown()
+    {
+        UIMgr.GetUI("InGameHudPanel").GetComponent<InGameHudPanel>().GoTown();
+    }
+
     protected override void Start()
     {
         base.Start();
@@ -34,6 +53,7 @@ public class BlizzardFieldGameinfo : GameInfoBase
 
     protected override void OnDestroy()
     {
+        Singleton<EventListner>.instance.RemoveEvent("BlizzardFieldEnd", OnFieldEnd);
         BlizzardFieldHudPanel.Close();
         Immortal<NetData>.instance.AutoGameMode = autoBefore;
         base.OnDestroy();
