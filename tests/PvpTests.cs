@@ -151,5 +151,30 @@ namespace Tests
                 }
             }
         }
+    
+        [Fact]
+        public void ColosseumIsFoughtWhileItsTimeLastsAndLeavingCountsTheStay()
+        {
+            using (var client = Client.InTown(20))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("ColoseumCntLbl: x600s");
+                client.Click("RealTimePvpPanel/ColoseumBase");
+                client.WaitFor("InfoLabel: Enter Colosseum?");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("PlayTimeLbl: ");
+                // on auto the room's two wolves are fought (the room shows no kills; its end does)
+                client.Click("InGameHudPanel/AutoButton");
+                client.WaitFor("MainTargetLbl: Wolf");
+                System.Threading.Thread.Sleep(40000);
+                // leaving ends the stay: its kills and points, and the time spent taken from the day's
+                client.Click("InGameHudPanel/go_btn_Portal");
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Battle");
+                string after = client.WaitFor("ColoseumInfoBase/KillLbl: 2");
+                Assert.Contains("ColoseumInfoBase/ScoreLbl: Points : 20pt", after);
+                Assert.Matches(@"ColoseumCntLbl: x5\d\ds", after);
+            }
+        }
     }
 }

@@ -77,7 +77,7 @@ public enum eGachaType { Equip, Rune }
 public enum NoraItemGroupT { AICHIEVE, EVENT, HONOR, SCROLLQUEST }
 public enum TeamType { Team_Ours, Team_PVE, Team_PVP }
 public enum eAccumulateStoreType { Month, MonthMore }
-public enum eContestType { Abyss, Arena, BFD, Colosseum }
+public enum eContestType { Abyss = 101, Arena = 102, Colosseum = 103, BFD = 104 }
 public enum eEquipCategory { Relic }
 public enum eEquipStoreType { ENCHANT, ACC, GEM }
 public enum eMaketType { google, onestore, GOOGLE = google }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Game info of the real-time colosseum.
+/// Game info of the real-time colosseum: a networked PvP room (hits are settled by the server, which counts the kills).
 /// </summary>
 public class ColosseumGameinfo : GameInfoBase
 {
@@ -10,6 +10,13 @@ public class ColosseumGameinfo : GameInfoBase
     public override GAME_MODE GameMode
     {
         get { return GAME_MODE.COLOSSEUM; }
+    }
+
+    protected override void Start()
+    {
+        base.Start();
+        GameInfoBase.NewtorkMode = true;
+        GameInfoBase.PvpMode = true;
     }
 
     protected override void InitSpawnEnemy()

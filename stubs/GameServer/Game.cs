@@ -246,6 +246,8 @@ public partial class Game
                 break;
             }
             case MessageType.req_EnterStage:
+                foreach (var left in LeaveColosseum(account))
+                    yield return left;
                 LeaveStage(account);
                 var entered = EnterStage(account, (ReqEnterStage)req);
                 JoinStage(account, entered);

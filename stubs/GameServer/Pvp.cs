@@ -54,6 +54,9 @@ public partial class Game
     {
         res.infoAbyssRemain = new AbyssRemainInfo { nFreeRemainCount = FreeEntries(account, AbyssContest) };
         res.infoBlizzardFieldRemain = new BlizzardFieldRemainInfo { nFreeRemainCount = FreeEntries(account, BlizzardContest) };
+        res.infoColosseumRemain = new ColosseumRemainInfo { nRemainTimeMSec = ColosseumLeft(account) };
+        if (colosseumScores.TryGetValue(account.selected.nCuid, out var col))
+            res.infoColosseum = new ColosseumInfo { nScore = col.score, nKillCount = col.kills, nDeadCount = col.deaths };
         res.infoChampionBridgeRemain = new ChampionBridgeRemainInfo { nFreeRemainCount = FreeEntries(account, BridgeContest), nRewardRemainCount = bridgeRewarded.Contains(account.selected.nCuid) ? 0u : 1u };
         res.nChampionBridgeRanking = BridgeRank(account.selected);
         res.nChampionBridgeRankId = BridgeRankId(BridgeRank(account.selected));
@@ -295,6 +298,10 @@ public partial class Game
                     replies.AddRange(EndAuction(account, fight));
                 return replies;
             }
+            case MessageType.req_EnterRoom when ((ReqEnterRoom)req).eRoomType == RoomType.RT_Colosseum:
+                return EnterColosseum(account);
+            case MessageType.req_LeaveRoom when colosseumSince.ContainsKey(account):
+                return LeaveColosseum(account).Append((MessageType.res_LeaveRoom, new ResLeaveRoom()));
             case MessageType.req_UseSkill:
             {
                 PvpFight fight;
@@ -344,6 +351,8 @@ public partial class Game
             replies.AddRange(AbyssHits(account, fight, noti));
         if (fight.mode == BlizzardContest)
             replies.AddRange(BlizzardHits(account, fight, noti));
+        if (fight.mode == ColosseumContest)
+            replies.AddRange(ColosseumHits(account, fight, noti));
         if (fight.mode == BridgeContest && (fight.hp[1] == 0 || fight.hp[2] == 0))
             replies.AddRange(EndBridge(account, fight, fight.hp[2] == 0, DungeonResultReason.Result_WinorLose));
         return replies;
@@ -585,5 +594,117 @@ public partial class Game
         foreach (Account other in fight.players.Values.Where(a => a != account))
             foreach (var (t, payload) in replies) Tell(other, t, payload);
         return replies;
+    }
+
+    // ---- Colosseum: one room the players enter while their day's time lasts (Contest_BaseInfo 103's timeLimit_ui, in seconds); each kill scores, and leaving ends their stay with its totals ----
+
+    const uint ColosseumPointsPerKill = 10;
+    readonly Dictionary<ulong, uint> colosseumUsedMs = new Dictionary<ulong, uint>();
+    readonly Dictionary<Account, DateTime> colosseumSince = new Dictionary<Account, DateTime>();
+    PvpFight colosseum;
+
+    uint ColosseumLeft(Account account)
+    {
+        uint day = (uint)Contest(ColosseumContest)["timeLimit_ui"] * 1000, used = colosseumUsedMs.GetValueOrDefault(account.selected.nCuid);
+        return day > used ? day - used : 0;
+    }
+
+    RoomCharInfo ColosseumChar(PvpFight fight, uint suid)
+    {
+        var c = new RoomCharInfo { infoBaseChar = StageChar(fight.players[suid]).infoBaseChar };
+        c.infoBaseChar.nSuid = suid;
+        c.infoBaseChar.nTeamId = fight.team[suid];
+        c.infoBaseChar.infoHpMp = new HpMpInfo { nCurrentHp = (uint)fight.hp[suid], nMaxHp = (uint)PvpHp(fight.players[suid].selected), nCurrentMp = 100, nMaxMp = 100 };
+        return c;
+    }
+
+    /// <summary>Enters the room (its stage's Monster_Respawn monsters while they live, the players in it, each a team of its own); refused below the row's level or with no time left.</summary>
+    IEnumerable<(MessageType, object)> EnterColosseum(Account account)
+    {
+        JsonNode row = Contest(ColosseumContest);
+        if ((uint)row["activeLevel_us"] > account.selected.nLv)
+            return new[] { Error(MessageType.res_EnterRoom, NetError.LevelCheckFail) };
+        if (ColosseumLeft(account) == 0)
+            return new[] { Error(MessageType.res_EnterRoom, NetError.NotEnoughTicket) };
+        if (colosseum == null)
+        {
+            colosseum = new PvpFight { mode = ColosseumContest, stage = (uint)row["stageId_ui"] };
+            uint m = 1000;
+            foreach (JsonNode spawn in Rows("Monster_Respawn").Where(x => (uint)x["stage_ui"] == colosseum.stage))
+                for (uint i = 0; i < (uint)spawn["maxNum_ui"]; i++, m++)
+                {
+                    colosseum.monster[m] = (uint)spawn["monsterId_ui"];
+                    colosseum.hp[m] = (int)Rows("Monster_BaseData").Where(x => (uint)x["monsterId_ui"] == colosseum.monster[m]).Select(x => (uint)x["monsterHp_ui"]).FirstOrDefault();
+                    colosseum.team[m] = (uint)spawn["monsterGroup_us"]; // a monster's team: its group
+                }
+        }
+        PvpFight fight = colosseum;
+        uint suid = 1;
+        while (fight.players.ContainsKey(suid)) suid++;
+        fight.players[suid] = account;
+        fight.hp[suid] = PvpHp(account.selected);
+        fight.team[suid] = suid;
+        pvp[account] = fight;
+        colosseumSince[account] = DateTime.Now;
+        var res = new ResEnterRoom { infoMyRoomCharInfo = ColosseumChar(fight, suid) };
+        foreach (var (s, other) in fight.players.Where(p => p.Value != account))
+        {
+            res.listRoomCharInfo.Add(ColosseumChar(fight, s));
+            Tell(other, MessageType.noti_EnterRoomChar, new NotiEnterRoomChar { infoRoomCharInfo = ColosseumChar(fight, suid) });
+        }
+        foreach (var (m, cid) in fight.monster.Where(x => fight.hp[x.Key] > 0))
+            res.listMonster.Add(new NetMonsterInfo { nSuid = m, nCid = cid, nCurrentHp = (uint)fight.hp[m], nMonsterGroup = fight.team[m], eGrade = MonsterGradeType.MGT_Normal,
+                isVisible = true, infoPosition = new PositionInfo { infoPosition = new mVector() } });
+        return new[] { (MessageType.res_EnterRoom, (object)res) };
+    }
+
+    /// <summary>A kill in the room: the killer scores, a fallen player counts a death and hears who killed it; everyone in the room sees it.</summary>
+    IEnumerable<(MessageType, object)> ColosseumHits(Account account, PvpFight fight, NotiUseSkill noti)
+    {
+        var replies = new List<(MessageType, object)>();
+        foreach (Account other in fight.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_UseSkill, noti);
+        foreach (SkillTargetInfo t in noti.listTargetInfo.Where(t => t.isDie))
+        {
+            if (fight.players.TryGetValue(noti.nCasterSuid, out Account killer))
+            {
+                var k = colosseumScores.GetValueOrDefault(killer.selected.nCuid);
+                colosseumScores[killer.selected.nCuid] = (k.score + (int)ColosseumPointsPerKill, k.kills + 1, k.deaths);
+            }
+            if (fight.players.TryGetValue(t.nSuid, out Account dead))
+            {
+                var d = colosseumScores.GetValueOrDefault(dead.selected.nCuid);
+                colosseumScores[dead.selected.nCuid] = (d.score, d.kills, d.deaths + 1);
+                var died = new NotiColosseumDead { strKillerName = killer?.selected.strNick ?? Locale((uint)Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[noti.nCasterSuid])["monsterName_ui"]) };
+                if (dead == account) replies.Add((MessageType.noti_ColosseumDead, died)); else Tell(dead, MessageType.noti_ColosseumDead, died);
+            }
+            var kill = new NotiColosseumKill { nKillerSuid = noti.nCasterSuid, nDeadSuid = t.nSuid, nBasicsScore = killer != null ? ColosseumPointsPerKill : 0 };
+            foreach (Account a in fight.players.Values)
+                if (a == account) replies.Add((MessageType.noti_ColosseumKill, kill)); else Tell(a, MessageType.noti_ColosseumKill, kill);
+        }
+        return replies;
+    }
+
+    /// <summary>Leaving the room (or going elsewhere): the stay's time is used up from the day's, and the character's totals end it.</summary>
+    IEnumerable<(MessageType, object)> LeaveColosseum(Account account)
+    {
+        if (!colosseumSince.TryGetValue(account, out DateTime since))
+            return new (MessageType, object)[0];
+        colosseumSince.Remove(account);
+        pvp.Remove(account);
+        ulong cuid = account.selected.nCuid;
+        colosseumUsedMs[cuid] = colosseumUsedMs.GetValueOrDefault(cuid) + (uint)Math.Min((DateTime.Now - since).TotalMilliseconds, ColosseumLeft(account));
+        uint suid = colosseum.players.First(p => p.Value == account).Key;
+        colosseum.players.Remove(suid);
+        foreach (Account other in colosseum.players.Values)
+            Tell(other, MessageType.noti_LeaveRoomChar, new NotiLeaveRoomChar { nSuid = suid });
+        if (colosseum.players.Count == 0)
+            colosseum = null;
+        var totals = colosseumScores.GetValueOrDefault(cuid);
+        return new (MessageType, object)[]
+        {
+            (MessageType.noti_ColosseumEnd, new NotiColosseumEnd { nScore = totals.score, nKillCount = totals.kills, nDeadCount = totals.deaths }),
+            (MessageType.noti_TicketUpdate, new NotiTicketUpdate { nColosseumRemainTimeMSec = ColosseumLeft(account) }),
+        };
     }
 }
