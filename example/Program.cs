@@ -84,7 +84,7 @@ namespace Example
             return "commands: click <path>, type <path> <text> (then Enter), key <name>, show, wait <frames>, quit\n";
         }
 
-        /// <summary>The panels open now (and the tutorial guide, the prologue's bar and the blizzard field's HUD, which stand outside them), each with the text of its active labels (path from the panel: text), and the web pages shown.</summary>
+        /// <summary>The panels open now (and the tutorial guide, the prologue's bar and the blizzard field's HUD, which stand outside them), each with the text of its active labels (path from the panel: text), the other players' characters with their states and places, and the web pages shown.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
@@ -98,6 +98,9 @@ namespace Example
                     if (!string.IsNullOrEmpty(label.text))
                         sb.AppendLine("  " + PathOf(label.transform, panel.transform) + ": " + label.text);
             }
+            // the other players' characters this client shows, each with the state it last took
+            foreach (Unit unit in Immortal<CharacterMgr>.instance.AllUnits.Where(u => u != null && !u.IsMain && u.UnitType == eUnitType.Self))
+                sb.AppendLine("[Player] " + unit.UnitName + ": " + unit.CurrentState + " at " + Math.Round(unit.transform.position.x) + ", " + Math.Round(unit.transform.position.z));
             foreach (UniWebView view in UnityEngine.Object.FindObjectsOfType<UniWebView>())
                 if (view.shown)
                     sb.AppendLine("[UniWebView] " + view.url);

@@ -165,6 +165,22 @@ namespace Tests
             return account;
         }
 
+        [Fact]
+        public void PlayersOfARoomSeeEachOthersStateChanges()
+        {
+            using (var watcher = Client.InTown(20))
+            using (var hunter = Client.InTown(20))
+            {
+                string nick = System.Text.RegularExpressions.Regex.Match(hunter.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
+                EnterWorldBossRoom(watcher);
+                EnterWorldBossRoom(hunter);
+                watcher.WaitFor("[Player] " + nick + ": Idle");
+                // the hunter takes the boss as its target on auto: the watcher's copy of it gets ready to attack (a state only its notice sets)
+                hunter.Click("InGameHudPanel/AutoButton");
+                watcher.WaitFor("[Player] " + nick + ": AttackReady");
+            }
+        }
+
         /// <summary>From town through the portal into the field of an area button; ends in the field.</summary>
         static string EnterField(Client client, int area, string name)
         {

@@ -407,15 +407,19 @@ public partial class Game
         }
     }
 
-    /// <summary>A move or attack (or a saved position) goes to the other players of the place as a change of state; the mover gets no reply.</summary>
+    /// <summary>A move or attack (or a saved position) goes to the other players of the place as a change of state, under the suid they know
+    /// the mover by: its PvP fight's, its room's, or the stage's; the mover gets no reply.</summary>
     void Relay(Account account, MessageType type, object req)
     {
+        PvpFight fight = pvp.GetValueOrDefault(account);
+        bool room = fight == null && fights.TryGetValue(account, out Fight f) && f.room != RoomType.RT_None;
+        uint suid = fight != null ? fight.players.First(p => p.Value == account).Key : room ? Suid(account) : StageSuid(account);
         var noti = type == MessageType.req_SavePosition
-            ? new NotiChangeCharState { nSuid = StageSuid(account), nState = SavePositionState, infoPosition = ((ReqSavePosition)req).infoPosition }
-            : new NotiChangeCharState { nSuid = StageSuid(account), nState = ((ReqChangeCharState)req).nState, infoPosition = ((ReqChangeCharState)req).infoPosition };
+            ? new NotiChangeCharState { nSuid = suid, nState = SavePositionState, infoPosition = ((ReqSavePosition)req).infoPosition }
+            : new NotiChangeCharState { nSuid = suid, nState = ((ReqChangeCharState)req).nState, infoPosition = ((ReqChangeCharState)req).infoPosition };
         noti.listData.AddRange(type == MessageType.req_SavePosition ? ((ReqSavePosition)req).listData : ((ReqChangeCharState)req).listData);
-        if (noti.infoPosition != null) positions[account] = noti.infoPosition;
-        foreach (Account other in SamePlace(account))
+        if (fight == null && !room && noti.infoPosition != null) positions[account] = noti.infoPosition;
+        foreach (Account other in fight != null ? fight.players.Values.Where(a => a != account) : room ? RoomMates(account) : SamePlace(account))
             Tell(other, MessageType.noti_ChangeCharState, noti);
     }
 
