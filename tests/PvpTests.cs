@@ -138,17 +138,18 @@ namespace Tests
                     Assert.True(watch.Elapsed.TotalSeconds < 120, "no one fell:\n" + blue.LastShow + red.LastShow);
                     System.Threading.Thread.Sleep(500);
                 }
-                // the field's HUD names the winning team on both sides, then each goes back to town with one entry less
+                // the field's HUD names the winning team on both sides, then each goes back to town with one entry less and its reward
                 bool blueFell = blue.LastShow.Contains("label_MainDesc: You have died.");
                 string winner = "AreaAlertLabel: " + (blueFell ? "RED" : "BLUE") + " 팀이 승리하였습니다!";
                 foreach (Client c in new[] { blue, red })
                     c.WaitFor(winner);
                 foreach (Client c in new[] { blue, red })
-                {
                     Assert.DoesNotContain("[BlizzardFieldHudPanel", c.WaitFor("go_btn_Portal/name: Portal"));
-                    c.Click("InGameHudPanel/go_btn_Battle");
-                    c.WaitFor("BlizzardFieldSuppressionCntLbl: x2");
-                }
+                blue.Click("InGameHudPanel/go_btn_Battle");
+                blue.WaitFor("BlizzardFieldSuppressionCntLbl: x2");
+                // the reward came by mail, as the HUD said
+                red.Click("InGameHudPanel/go_btn_Mail");
+                red.WaitFor("label_Message: Your reward from the blizzard field.");
             }
         }
     

@@ -589,16 +589,30 @@ public partial class Game
             fight.bid += fight.team[noti.nCasterSuid] == 1 ? 1u : 0u;
             replies.Add((MessageType.noti_ChangeScoreBlizzardField, new NotiChangeScoreBlizzardField { TeamAScore = fight.score, TeamBScore = fight.bid, DieCharSuid = t.nSuid, LastAtkCharSuid = noti.nCasterSuid }));
         }
+        uint? winner = null;
         foreach (uint lost in new uint[] { 0, 1 }.Where(team => fight.team.Where(x => x.Value == team).All(x => fight.hp[x.Key] == 0)))
         {
+            winner = 1 - lost;
             replies.Add((MessageType.noti_EndBlizzardField, new NotiEndBlizzardField { WinTeamId = 1 - lost }));
             foreach (Account a in fight.players.Values) pvp.Remove(a);
             break;
         }
         foreach (Account other in fight.players.Values.Where(a => a != account))
             foreach (var (t, payload) in replies) Tell(other, t, payload);
+        // the rewards go by mail, as the field's HUD tells: the Contest_BlizzardField row of the stage, the winners' or the losers'
+        JsonNode reward = Rows("Contest_BlizzardField").FirstOrDefault(x => (uint)x["stageIdx_ui"] == fight.stage);
+        if (winner != null && reward != null)
+            foreach (var (s, a) in fight.players)
+            {
+                string side = fight.team[s] == winner ? "winTeamReward" : "loseTeamReward";
+                JsonNode item = Rows("Item_Data").First(x => (uint)x["itemId_ui"] == (uint)reward[side + "_ui"]);
+                var mail = Mail(a, BlizzardRewardMail, (ItemType)(int)item["itemType_b"], (uint)(int)item["itemGroup_b"], (uint)item["itemId_ui"], (uint)reward[side + "Count_ui"]);
+                if (a == account) replies.Add(mail); else Tell(a, mail.Item1, mail.Item2);
+            }
         return replies;
     }
+
+    const uint BlizzardRewardMail = 701;
 
     // ---- Colosseum: one room the players enter while their day's time lasts (Contest_BaseInfo 103's timeLimit_ui, in seconds); each kill scores, and leaving ends their stay with its totals ----
 
