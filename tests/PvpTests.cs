@@ -117,7 +117,7 @@ namespace Tests
         }
     
         [Fact]
-        public void BlizzardFieldMatchesTwoPlayersWhoFightUntilOneTeamFalls()
+        public void BlizzardFieldMatchesTwoPlayersWhoFightUntilOneTeamFallsThenBothGoBackToTown()
         {
             using (var blue = Client.InTown(20))
             using (var red = Client.InTown(20))
@@ -138,6 +138,43 @@ namespace Tests
                     Assert.True(watch.Elapsed.TotalSeconds < 120, "no one fell:\n" + blue.LastShow + red.LastShow);
                     System.Threading.Thread.Sleep(500);
                 }
+                // the field's HUD names the winning team on both sides, then each goes back to town with one entry less and its reward
+                bool blueFell = blue.LastShow.Contains("label_MainDesc: You have died.");
+                string winner = "AreaAlertLabel: " + (blueFell ? "RED" : "BLUE") + " 팀이 승리하였습니다!";
+                foreach (Client c in new[] { blue, red })
+                    c.WaitFor(winner);
+                foreach (Client c in new[] { blue, red })
+                    Assert.DoesNotContain("[BlizzardFieldHudPanel", c.WaitFor("go_btn_Portal/name: Portal"));
+                blue.Click("InGameHudPanel/go_btn_Battle");
+                blue.WaitFor("BlizzardFieldSuppressionCntLbl: x2");
+                // the reward came by mail, as the HUD said
+                red.Click("InGameHudPanel/go_btn_Mail");
+                red.WaitFor("label_Message: Your reward from the blizzard field.");
+            }
+        }
+    
+        [Fact]
+        public void ColosseumIsFoughtWhileItsTimeLastsAndLeavingCountsTheStay()
+        {
+            using (var client = Client.InTown(20))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("ColoseumCntLbl: x600s");
+                client.Click("RealTimePvpPanel/ColoseumBase");
+                client.WaitFor("InfoLabel: Enter Colosseum?");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("PlayTimeLbl: ");
+                // on auto the room's two wolves are fought (the room shows no kills; its end does)
+                client.Click("InGameHudPanel/AutoButton");
+                client.WaitFor("MainTargetLbl: Wolf");
+                System.Threading.Thread.Sleep(40000);
+                // leaving ends the stay: its kills and points, and the time spent taken from the day's
+                client.Click("InGameHudPanel/go_btn_Portal");
+                client.WaitFor("go_btn_Portal/name: Portal");
+                client.Click("InGameHudPanel/go_btn_Battle");
+                string after = client.WaitFor("ColoseumInfoBase/KillLbl: 2");
+                Assert.Contains("ColoseumInfoBase/ScoreLbl: Points : 20pt", after);
+                Assert.Matches(@"ColoseumCntLbl: x5\d\ds", after);
             }
         }
     }
