@@ -331,5 +331,42 @@ namespace Tests
                 Assert.Equal(items - 1, Regex.Matches(client.WaitFor("infoLabel: The blessing was bought."), @"invenGrid/\d+/label_Count").Count);
             }
         }
+
+        [Fact]
+        public void APetScrollGoneFromTheServersBagIsRefusedAndItsCountRefreshed()
+        {
+            using (var client = Client.InTown(1, paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Pet");
+                client.Click("PetPurchasePanel/Grid/0/PurchaseBtn");
+                client.WaitFor("PremGrid/0/BuyLabel: KRW 3,300");
+                client.Click("PremGrid/0/BuyBtn");
+                client.Click("PopupPackageBuyPanel/BuyBtn");
+                client.WaitFor("infoLabel: Purchase complete.");
+                client.LeaveStore();
+                if (client.Show().Contains("[Pet/PetPurchasePanel]"))
+                    client.Click("PetPurchasePanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_Mail");
+                client.Click("MailboxPanel/go_btn_RecvAll");
+                client.WaitFor("[RecvItemList/RecvItemListPanel]");
+                client.Click("RecvItemListPanel/go_OkBtn");
+                client.Click("MailboxPanel/go_btn_Prev");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                string bag = client.WaitFor("m_InfoGroup/1/invenGrid");
+                int items = Regex.Matches(bag, @"invenGrid/\d+/label_Count").Count;
+                for (int i = 0; !bag.Contains(Detail + "label_Name: Rabbit scroll") && i < items; i++)
+                {
+                    client.Click("m_InfoGroup/1/invenGrid/" + i);
+                    bag = client.WaitFor(Detail + "label_Name");
+                }
+                Game.TakeItemsForTest(client.Account, 9101101);
+                client.Click(Detail + "btn_Use");
+                client.WaitFor("<USE_ITEM_STORE_BUFF_1>");
+                client.Click("PopupPanel/Button/1");
+                client.Click("AdministerPanel/prev");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                Assert.Equal(items - 1, Regex.Matches(client.WaitFor("m_InfoGroup/1/invenGrid"), @"invenGrid/\d+/label_Count").Count);
+            }
+        }
     }
 }

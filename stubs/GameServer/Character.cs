@@ -255,8 +255,8 @@ public partial class Game
         JsonNode buff = item == null ? null : Rows("Store_Buff").FirstOrDefault(x => (uint)x["storeBuffId_ui"] == (uint)item["callIndex_ui"]);
         if (buff == null)
             return Error(MessageType.res_UsePetItem, NetError.WrongData);
-        if (Count(bag, itemId) < 1)
-            return Error(MessageType.res_UsePetItem, NetError.NotEnoughItemCount);
+        if (Count(bag, itemId) < 1) // the client's count is behind the bag's: the error names the item, whose count the client then asks for
+            return (MessageType.res_Error, new ResError { eError = NetError.USE_ITEM_STORE_BUFF_1, strPacketType = MessageType.res_UsePetItem.ToString(), nData = itemId });
         Take(bag, itemId, 1);
         uint id = (uint)buff["storeBuffId_ui"];
         Dictionary<uint, DateTime> had = PetsOf(account);

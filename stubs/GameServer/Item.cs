@@ -354,6 +354,14 @@ public partial class Game
         }
     }
 
+    /// <summary>Takes the account's items of this id out of its bag unseen by its client (tests only: the client's count is then behind the bag's).</summary>
+    public static void TakeItemsForTest(string accountId, uint itemId)
+    {
+        lock (running)
+            foreach (Account a in running.accountsById.Values.Where(a => a.id == accountId))
+                Take(running.BagOf(a), itemId, Count(running.BagOf(a), itemId));
+    }
+
     /// <summary>The account's open quick slots, each with the item id registered in it (0: none).</summary>
     SortedDictionary<uint, uint> QuickSlotsOf(Account account)
     {
