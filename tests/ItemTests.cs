@@ -368,5 +368,46 @@ namespace Tests
                 Assert.Equal(items - 1, Regex.Matches(client.WaitFor("m_InfoGroup/1/invenGrid"), @"invenGrid/\d+/label_Count").Count);
             }
         }
+
+        [Fact]
+        public void AFightLostWithoutGearOpensTheGrowStrongGuideInTownAndItsEnchantButtonTheEnchantTab()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.WaitFor("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/label_Name: Sword");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Atk: 0");
+                client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
+                client.WaitFor("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/label_Name: Coat");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Def: 0");
+                client.Click("AdministerPanel/prev");
+                // the wolves' hits on the bare character carry over from fight to fight until one is lost
+                string result = "VictoryLbl: Clear";
+                for (int fight = 0; result.Contains("VictoryLbl: Clear"); fight++)
+                {
+                    Assert.True(fight < 5, "no fight lost");
+                    Assert.DoesNotContain("[GrowStrongPanel]", client.Show());
+                    if (client.LastShow.Contains("[RecommendPackage/RecommendPackagePanel]"))
+                        client.Click("RecommendPackagePanel/CloseBtn");
+                    client.Click("InGameHudPanel/go_btn_Dungeon");
+                    client.WaitFor("Chapter1/TitleLbl: 1. Wolves at the Edge");
+                    client.Click("_ExpDungeon/StartBtn");
+                    client.WaitFor("[PopupPanel]");
+                    client.Click("PopupPanel/Button/1");
+                    client.WaitFor("StroryStepInfo/CntLbl: 0/2");
+                    if (fight == 0)
+                        client.Click("InGameHudPanel/AutoButton");
+                    result = client.WaitFor("[Result/ResultPanel]", 180);
+                    client.Click("ResultPanel/OkBtn");
+                    client.WaitFor("go_btn_Portal/name: Portal");
+                }
+                client.WaitFor("GrowStrongPanel/GuideLbl: Grow stronger with these.");
+                client.Click("GrowStrongPanel/GoEnchantBtn");
+                Assert.DoesNotContain("[GrowStrongPanel]", client.WaitFor("m_InfoGroup/4/label_NormalEnchantBtn: Enchant"));
+            }
+        }
     }
 }
