@@ -143,7 +143,7 @@ namespace Tests
                 Assert.Contains("StorePanel/label_Value/2: 300", bought);
                 Assert.Contains(" 1/1", bought);
                 client.Click("RecommendPackagePanel/CloseBtn");
-                client.Click("NormGrid/5");
+                client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Rare weapon enchant scroll"), @"NormGrid/(\d+)/ItemName: Rare weapon enchant scroll").Groups[1].Value);
                 client.WaitFor("label_EachCost_Value: 1");
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
@@ -227,6 +227,20 @@ namespace Tests
                 client.Type("OptionPanel/InputCupon", "WELCOME");
                 client.Click("OptionPanel/CuponOkBtn");
                 client.WaitFor("infoLabel: This coupon was already used.");
+            }
+        }
+
+        [Fact]
+        public void TheArmorEnchantScrollOfTheEnchantTabsStoreRowIsBoughtWithGold()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                string shown = client.WaitFor("ItemName: Armor enchant scroll");
+                client.Click("StorePanel/NormGrid/" + System.Text.RegularExpressions.Regex.Match(shown, @"NormGrid/(\d+)/ItemName: Armor enchant scroll").Groups[1].Value);
+                client.Click("StorePanel/BuyBtn");
+                client.Click("PopupBuyPanel/Button/1");
+                Assert.Contains("label_Value/1: 950", client.WaitFor("Grid_recvItemList/0/label_Name: Armor enchant scroll"));
             }
         }
     }
