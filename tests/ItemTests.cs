@@ -409,5 +409,33 @@ namespace Tests
                 Assert.DoesNotContain("[GrowStrongPanel]", client.WaitFor("m_InfoGroup/4/label_NormalEnchantBtn: Enchant"));
             }
         }
+
+        [Fact]
+        public void TheCoatsEnchantWithoutScrollsLeadsToTheArmorScrollInTheStoreAndEnchantsWithIt()
+        {
+            const string Bag = "AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/";
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
+                client.WaitFor(Bag + "label_Name: Coat");
+                client.Click(Bag + "btn_Enchant");
+                client.WaitFor("m_InfoGroup/4/label_NormalMaterialCnt: 0");
+                client.Click("btn_NormalEnchant");
+                client.WaitFor("Armor enchant scroll");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_EachCost_Value: 50");
+                client.Click("StorePanel/BuyBtn");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("Grid_recvItemList/0/label_Name: Armor enchant scroll");
+                client.LeaveStore();
+                client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
+                client.WaitFor(Bag + "label_Name: Coat");
+                client.Click(Bag + "btn_Enchant");
+                client.WaitFor("m_InfoGroup/4/label_NormalMaterialCnt: 1");
+                client.Click("btn_NormalEnchant");
+                client.WaitFor("enchantGrid/0/label_EnchantGrade: +1");
+            }
+        }
     }
 }

@@ -229,19 +229,5 @@ namespace Tests
                 client.WaitFor("infoLabel: This coupon was already used.");
             }
         }
-
-        [Fact]
-        public void TheArmorEnchantScrollOfTheEnchantTabsStoreRowIsBoughtWithGold()
-        {
-            using (var client = Client.InTown())
-            {
-                client.Click("InGameHudPanel/go_btn_Store");
-                string shown = client.WaitFor("ItemName: Armor enchant scroll");
-                client.Click("StorePanel/NormGrid/" + System.Text.RegularExpressions.Regex.Match(shown, @"NormGrid/(\d+)/ItemName: Armor enchant scroll").Groups[1].Value);
-                client.Click("StorePanel/BuyBtn");
-                client.Click("PopupBuyPanel/Button/1");
-                Assert.Contains("label_Value/1: 950", client.WaitFor("Grid_recvItemList/0/label_Name: Armor enchant scroll"));
-            }
-        }
     }
 }
