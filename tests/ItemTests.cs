@@ -331,5 +331,111 @@ namespace Tests
                 Assert.Equal(items - 1, Regex.Matches(client.WaitFor("infoLabel: The blessing was bought."), @"invenGrid/\d+/label_Count").Count);
             }
         }
+
+        [Fact]
+        public void APetScrollGoneFromTheServersBagIsRefusedAndItsCountRefreshed()
+        {
+            using (var client = Client.InTown(1, paid: true))
+            {
+                client.Click("InGameHudPanel/go_btn_Pet");
+                client.Click("PetPurchasePanel/Grid/0/PurchaseBtn");
+                client.WaitFor("PremGrid/0/BuyLabel: KRW 3,300");
+                client.Click("PremGrid/0/BuyBtn");
+                client.Click("PopupPackageBuyPanel/BuyBtn");
+                client.WaitFor("infoLabel: Purchase complete.");
+                client.LeaveStore();
+                if (client.Show().Contains("[Pet/PetPurchasePanel]"))
+                    client.Click("PetPurchasePanel/BackBtn");
+                client.Click("InGameHudPanel/go_btn_Mail");
+                client.Click("MailboxPanel/go_btn_RecvAll");
+                client.WaitFor("[RecvItemList/RecvItemListPanel]");
+                client.Click("RecvItemListPanel/go_OkBtn");
+                client.Click("MailboxPanel/go_btn_Prev");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                string bag = client.WaitFor("m_InfoGroup/1/invenGrid");
+                int items = Regex.Matches(bag, @"invenGrid/\d+/label_Count").Count;
+                for (int i = 0; !bag.Contains(Detail + "label_Name: Rabbit scroll") && i < items; i++)
+                {
+                    client.Click("m_InfoGroup/1/invenGrid/" + i);
+                    bag = client.WaitFor(Detail + "label_Name");
+                }
+                Game.TakeItemsForTest(client.Account, 9101101);
+                client.Click(Detail + "btn_Use");
+                client.WaitFor("<USE_ITEM_STORE_BUFF_1>");
+                client.Click("PopupPanel/Button/1");
+                client.Click("AdministerPanel/prev");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                Assert.Equal(items - 1, Regex.Matches(client.WaitFor("m_InfoGroup/1/invenGrid"), @"invenGrid/\d+/label_Count").Count);
+            }
+        }
+
+        [Fact]
+        public void AFightLostWithoutGearOpensTheGrowStrongGuideInTownAndItsEnchantButtonTheEnchantTab()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.WaitFor("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/label_Name: Sword");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Atk: 0");
+                client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
+                client.WaitFor("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/label_Name: Coat");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Equip");
+                client.WaitFor("label_Def: 0");
+                client.Click("AdministerPanel/prev");
+                // the wolves' hits on the bare character carry over from fight to fight until one is lost
+                string result = "VictoryLbl: Clear";
+                for (int fight = 0; result.Contains("VictoryLbl: Clear"); fight++)
+                {
+                    Assert.True(fight < 5, "no fight lost");
+                    Assert.DoesNotContain("[GrowStrongPanel]", client.Show());
+                    if (client.LastShow.Contains("[RecommendPackage/RecommendPackagePanel]"))
+                        client.Click("RecommendPackagePanel/CloseBtn");
+                    client.Click("InGameHudPanel/go_btn_Dungeon");
+                    client.WaitFor("Chapter1/TitleLbl: 1. Wolves at the Edge");
+                    client.Click("_ExpDungeon/StartBtn");
+                    client.WaitFor("[PopupPanel]");
+                    client.Click("PopupPanel/Button/1");
+                    client.WaitFor("StroryStepInfo/CntLbl: 0/2");
+                    if (fight == 0)
+                        client.Click("InGameHudPanel/AutoButton");
+                    result = client.WaitFor("[Result/ResultPanel]", 180);
+                    client.Click("ResultPanel/OkBtn");
+                    client.WaitFor("go_btn_Portal/name: Portal");
+                }
+                client.WaitFor("GrowStrongPanel/GuideLbl: Grow stronger with these.");
+                client.Click("GrowStrongPanel/GoEnchantBtn");
+                Assert.DoesNotContain("[GrowStrongPanel]", client.WaitFor("m_InfoGroup/4/label_NormalEnchantBtn: Enchant"));
+            }
+        }
+
+        [Fact]
+        public void TheCoatsEnchantWithoutScrollsLeadsToTheArmorScrollInTheStoreAndEnchantsWithIt()
+        {
+            const string Bag = "AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/";
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
+                client.WaitFor(Bag + "label_Name: Coat");
+                client.Click(Bag + "btn_Enchant");
+                client.WaitFor("m_InfoGroup/4/label_NormalMaterialCnt: 0");
+                client.Click("btn_NormalEnchant");
+                client.WaitFor("Armor enchant scroll");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("label_EachCost_Value: 50");
+                client.Click("StorePanel/BuyBtn");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("Grid_recvItemList/0/label_Name: Armor enchant scroll");
+                client.LeaveStore();
+                client.Click("goEquipSlot/4/exampleInventorySlotPref(Clone)");
+                client.WaitFor(Bag + "label_Name: Coat");
+                client.Click(Bag + "btn_Enchant");
+                client.WaitFor("m_InfoGroup/4/label_NormalMaterialCnt: 1");
+                client.Click("btn_NormalEnchant");
+                client.WaitFor("enchantGrid/0/label_EnchantGrade: +1");
+            }
+        }
     }
 }
