@@ -121,12 +121,12 @@ namespace Tests
         }
 
         /// <summary>Buys runes in the shop (its grid row, how many) and opens the rune page with them in its bag.</summary>
-        static void BuyRunesAndOpenThePage(Client client, params (int row, string name, int count)[] runes)
+        static void BuyRunesAndOpenThePage(Client client, params (string name, int count)[] runes)
         {
             client.Click("InGameHudPanel/go_btn_Store");
-            foreach (var (row, name, count) in runes)
+            foreach (var (name, count) in runes)
             {
-                client.WaitFor("NormGrid/" + row + "/ItemName: " + name);
+                string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: " + name), @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value;
                 client.Click("StorePanel/NormGrid/" + row);
                 foreach (int i in Enumerable.Range(1, count - 1))
                     client.Click("StorePanel/PlusBtn/1");
@@ -136,6 +136,7 @@ namespace Tests
                 client.WaitFor("Grid_recvItemList/" + (count - 1) + "/label_Name: " + name);
             }
             client.LeaveStore();
+            client.CloseAttendanceBoard();
             client.Click("InGameHudPanel/go_btn_RunePage");
             client.WaitFor("Grid_RuneInven/" + (runes.Sum(r => r.count) - 1) + "/sprIcon/label_TierName");
         }
@@ -146,7 +147,7 @@ namespace Tests
             const string Slot = "RunePage/go_RuneSlotParent_PVE/{0}/go_RuneSlot_Pref(Clone)";
             using (var client = Client.InTown())
             {
-                BuyRunesAndOpenThePage(client, (5, "Rune of Might", 2));
+                BuyRunesAndOpenThePage(client, ("Rune of Might", 2));
                 client.Click("RunePage/Grid_RuneInven/0");
                 client.WaitFor("label_Right_Name: Rune of Might");
                 client.Click("RunePage/go_BtnEquip");
@@ -175,7 +176,7 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
-                BuyRunesAndOpenThePage(client, (5, "Rune of Might", 3), (6, "Rune of Guard", 2));
+                BuyRunesAndOpenThePage(client, ("Rune of Might", 3), ("Rune of Guard", 2));
                 client.Click("RunePage/go_BtnCompose");
                 client.Click("go_arrAutoInsert/1");
                 client.WaitFor("label_ComposeInputCnt: 3 / 3");

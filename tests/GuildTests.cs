@@ -151,6 +151,7 @@ namespace Tests
             Assert.Contains("RewardGoldLabel: 10000", client.WaitFor("[Result/ResultPanel]"));
             client.Click("ResultPanel/OkBtn");
             client.WaitFor("go_btn_Portal/name: Portal");
+            client.CloseAttendanceBoard();
         }
 
         /// <summary>A level 30 character wins the gold cave, founds a guild and gives it 10,000 gold; ends on the guild home.</summary>
@@ -366,6 +367,7 @@ namespace Tests
                 client.WaitFor("Grid_recvItemList/0/label_Name: Guild rename ticket");
                 client.Click("RecvItemListPanel/go_OkBtn");
                 client.Click("Guildpanel/goPrevBtn");
+                client.CloseAttendanceBoard();
                 client.Click("InGameHudPanel/go_btn_Inven");
                 for (int i = 0; !client.Show().Contains("DetailPanelPref(Clone)/label_Name: Guild rename ticket"); i++)
                 {
@@ -383,6 +385,7 @@ namespace Tests
                 Assert.DoesNotContain("[Administer/GuildNameChangePanel]", client.WaitFor("[PopupPanel]"));
                 client.Click("PopupPanel/Button/1");
                 client.Click("AdministerPanel/prev");
+                client.CloseAttendanceBoard();
                 client.Click("InGameHudPanel/go_btn_Guild");
                 client.WaitFor("label_GuildNameValue: " + name);
             }

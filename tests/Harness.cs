@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -111,32 +110,27 @@ namespace Tests
             throw new TimeoutException("no \"" + text + "\" in:\n" + LastShow);
         }
 
-        /// <summary>
-        /// The pop-ups the town opens by itself over its bare HUD (the day's attendance board, the recommended packages on a return) stand
-        /// over what a test waits for or clicks: a person closes them, the packages by their close button, the board by the back button
-        /// while nothing else is open over the HUD (the back button closes the topmost panel).
-        /// </summary>
+        /// <summary>The recommended packages the town opens by itself on a return stand over the HUD a test waits for or clicks: a person closes them.</summary>
         void ClosePopUp(string wanted)
         {
-            string[] others = LastShow.Split('\n').Where(l => l.StartsWith("[") && !AboveTheHud.Contains(l.Trim())).ToArray();
-            if (LastShow.Contains("[RecommendPackage/RecommendPackagePanel]") && wanted.Contains("InGameHudPanel"))
-                Send("click RecommendPackagePanel/CloseBtn");
-            else if (LastShow.Contains("attendanceEventPanel/TitleLbl") && others.Length == 0 && !wanted.Contains("vent"))
-                Send("click EventPanel/BackBtn");
-            else
+            if (!LastShow.Contains("[RecommendPackage/RecommendPackagePanel]") || !wanted.Contains("InGameHudPanel"))
                 return;
+            Send("click RecommendPackagePanel/CloseBtn");
             Send("wait 2");
         }
 
-        static readonly string[] AboveTheHud = { "[InGameHudPanel]", "[Event/EventPanel]", "[RecommendPackage/RecommendPackagePanel]", "[TutorialPanel(Clone)]", "[ToastMessagePanel]" };
-
-        /// <summary>The day's attendance board, which the town opens over its bare HUD once the guide is read, closed by its back button.</summary>
+        /// <summary>The day's attendance board, which the town opens over its bare HUD (once the guide is read, the loading screen gone), closed by its back button (again, where a panel it opened over goes first).</summary>
         public void CloseAttendanceBoard()
         {
+            for (var watch = Stopwatch.StartNew(); Show().Contains("[LoadingPanel]") && watch.Elapsed.TotalSeconds < 60; Thread.Sleep(200)) { }
             for (var watch = Stopwatch.StartNew(); !Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
-                if (watch.Elapsed.TotalSeconds > 3) return;
-            Click("EventPanel/BackBtn");
-            WaitFor("InGameHudPanel/go_btn_Inven/name");
+                if (watch.Elapsed.TotalSeconds > 4) return;
+            for (var watch = Stopwatch.StartNew(); !Show().Contains("InGameHudPanel/go_btn_Inven/name"); Thread.Sleep(1000))
+            {
+                if (watch.Elapsed.TotalSeconds > 20) throw new TimeoutException("the board stays:\n" + LastShow);
+                Send("click EventPanel/BackBtn");
+                Send("wait 2");
+            }
         }
 
         /// <summary>Clicks the object, once it is there.</summary>

@@ -58,6 +58,7 @@ namespace Tests
                 client.WaitFor("label_CostValue_Passive: 100 / 10");
                 // none of the prologue is left: the tower's fight is put on auto and reaches its result
                 client.Click("AdministerPanel/prev");
+                client.CloseAttendanceBoard();
                 client.EnterInfiniteTower();
                 client.Click("InGameHudPanel/AutoButton");
                 string result = client.WaitFor("[Result/ResultPanel]");
