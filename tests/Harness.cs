@@ -125,7 +125,7 @@ namespace Tests
             for (var watch = Stopwatch.StartNew(); Show().Contains("[LoadingPanel]") && watch.Elapsed.TotalSeconds < 60; Thread.Sleep(200)) { }
             for (var watch = Stopwatch.StartNew(); !Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
                 if (watch.Elapsed.TotalSeconds > 4) return;
-            for (var watch = Stopwatch.StartNew(); !Show().Contains("InGameHudPanel/go_btn_Inven/name"); Thread.Sleep(1000))
+            for (var watch = Stopwatch.StartNew(); Show().Contains("[Event/EventPanel]"); Thread.Sleep(1000))
             {
                 if (watch.Elapsed.TotalSeconds > 20) throw new TimeoutException("the board stays:\n" + LastShow);
                 Send("click EventPanel/BackBtn");
