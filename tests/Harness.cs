@@ -119,18 +119,20 @@ namespace Tests
             Send("wait 2");
         }
 
-        /// <summary>The day's attendance board, which the town opens over its bare HUD (once the guide is read, the loading screen gone), closed by its back button (again, where a panel it opened over goes first).</summary>
+        /// <summary>The day's attendance board, which the town opens over its bare HUD (once the guide is read, the loading screen gone), closed by its back button (again, where a panel it opened over goes first) until the HUD is back.</summary>
         public void CloseAttendanceBoard()
         {
             for (var watch = Stopwatch.StartNew(); Show().Contains("[LoadingPanel]") && watch.Elapsed.TotalSeconds < 60; Thread.Sleep(200)) { }
             for (var watch = Stopwatch.StartNew(); !Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
                 if (watch.Elapsed.TotalSeconds > 4) return;
-            for (var watch = Stopwatch.StartNew(); Show().Contains("[Event/EventPanel]"); Thread.Sleep(1000))
+            Click("EventPanel/BackBtn");
+            for (int i = 0; i < 2 && !Settled("InGameHudPanel/go_btn_Inven/name"); i++)
             {
-                if (watch.Elapsed.TotalSeconds > 20) throw new TimeoutException("the board stays:\n" + LastShow);
-                Send("click EventPanel/BackBtn");
-                Send("wait 2");
+                Thread.Sleep(3000);
+                if (!Show().Contains("InGameHudPanel/go_btn_Inven/name"))
+                    Click("EventPanel/BackBtn");
             }
+            WaitFor("InGameHudPanel/go_btn_Inven/name");
         }
 
         /// <summary>Clicks the object, once it is there.</summary>

@@ -364,6 +364,7 @@ namespace Tests
                 client.WaitFor("<USE_ITEM_STORE_BUFF_1>");
                 client.Click("PopupPanel/Button/1");
                 client.Click("AdministerPanel/prev");
+                client.CloseAttendanceBoard();
                 client.Click("InGameHudPanel/go_btn_Inven");
                 Assert.Equal(items - 1, Regex.Matches(client.WaitFor("m_InfoGroup/1/invenGrid"), @"invenGrid/\d+/label_Count").Count);
             }
