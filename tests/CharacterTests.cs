@@ -137,6 +137,7 @@ namespace Tests
                 client.Click("CostumePanel/Grid_Costume/0");
                 client.Click("CostumePanel/go_Btn_Equip");
                 Assert.DoesNotContain("label_Current_None", client.WaitFor("CostumePanel/label_CurrentTitle: Knight costume"));
+                System.Threading.Thread.Sleep(1000); // the wear reply, before taking it off
                 client.Click("CostumePanel/go_Btn_UnEquip");
                 client.WaitFor("CostumePanel/label_Current_None: 장착중인 코스튬이 없습니다.");
             }
@@ -389,7 +390,7 @@ namespace Tests
                 client.EnterTown();
                 client.Click("InGameHudPanel/go_btn_Dungeon");
                 client.Click("SelectDungeonPanel/DungeonGroup/SlotContent5");
-                client.Click("SelectDungeonPanel/go_GuildModeObj/East");
+                client.Click("go_GuildModeObj/East");
                 string ready = client.WaitFor("label_NickName: " + mateName);
                 client.Click("GuildDungeon_ReadyPanel/" + Regex.Match(ready, @"([\w/]+)/label_NickName: " + mateName).Groups[1].Value.Replace("Guild/GuildDungeon/GuildDungeon_ReadyPanel/", "") + "/go_btnDetail");
                 string profile = client.WaitFor("[OtherUserInfo/OtherUserInfoPanel]");

@@ -101,10 +101,11 @@ namespace Tests
             using (var client = Client.InTown(30))
             {
                 client.Click("InGameHudPanel/go_btn_Ranking");
-                string board = client.WaitFor("RightCurRankNumLbl: Rank 1");
+                string board = client.WaitFor("RightCurRankNumLbl: Rank ");
                 string nick = System.Text.RegularExpressions.Regex.Match(board, @"RightNickNameLbl: (\S+)").Groups[1].Value;
-                Assert.Contains("LeftGrid/0/Center/NickNameLbl: " + nick, board);
-                Assert.Contains("LeftGrid/0/Center/LvLbl: Lv.30", board);
+                int row = int.Parse(System.Text.RegularExpressions.Regex.Match(board, @"RightCurRankNumLbl: Rank (\d+)").Groups[1].Value) - 1; // other tests' characters rank too
+                Assert.Contains("LeftGrid/" + row + "/Center/NickNameLbl: " + nick, board);
+                Assert.Contains("LeftGrid/" + row + "/Center/LvLbl: Lv.30", board);
                 Assert.Matches(@"ExpPercentLbl: \d+\.\d\d%", board);
             }
         }
