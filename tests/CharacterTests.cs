@@ -137,7 +137,6 @@ namespace Tests
                 client.Click("CostumePanel/Grid_Costume/0");
                 client.Click("CostumePanel/go_Btn_Equip");
                 Assert.DoesNotContain("label_Current_None", client.WaitFor("CostumePanel/label_CurrentTitle: Knight costume"));
-                System.Threading.Thread.Sleep(1000); // the wear reply, before taking it off
                 client.Click("CostumePanel/go_Btn_UnEquip");
                 client.WaitFor("CostumePanel/label_Current_None: 장착중인 코스튬이 없습니다.");
             }

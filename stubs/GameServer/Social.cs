@@ -119,7 +119,7 @@ public partial class Game
                 uint id = type == MessageType.req_CostumeEquip ? ((ReqCostumeEquip)req).nItemId : ((ReqCostumeUnEquip)req).nItemId;
                 if (!CostumesOf(account).Contains(id))
                     return new[] { Error(MessageType.noti_Costume, NetError.WrongData) };
-                return new[] { ((MessageType, object))(MessageType.noti_Costume, new NotiCostume { nSuid = 1, nItemId = type == MessageType.req_CostumeEquip ? id : 0, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() }) };
+                return new[] { ((MessageType, object))(MessageType.noti_Costume, new NotiCostume { nSuid = Suid(account), nItemId = type == MessageType.req_CostumeEquip ? id : 0, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() }) };
             }
             case MessageType.req_PartySearch:
                 return new[] { PartySearch(account, (ReqPartySearch)req) };
