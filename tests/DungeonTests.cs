@@ -128,16 +128,8 @@ namespace Tests
         /// <summary>A new account with a character of the level, logged in and in town; its account id for a later log-in.</summary>
         static Client NewAccount(uint level, out string account, bool paid = false)
         {
-            account = "account-" + Guid.NewGuid().ToString("N");
-            var client = new Client(account, paid);
-            client.LogIn();
-            string name = Client.NewName();
-            Game.LevelForTest[name] = level;
-            Game.PastPrologueForTest[name] = true;
-            client.CreateCharacter(name);
-            client.EnterTown();
-            client.WaitFor("DescLbl: This is the town.");
-            client.ReadGuide();
+            var client = Client.InTown(level, paid);
+            account = client.Account;
             return client;
         }
 
