@@ -210,7 +210,7 @@ namespace Tests
         }
 
         /// <summary>Opens the quest panel from town and selects the class change quest.</summary>
-        static void OpenClassChangeQuest(Client client)
+        internal static void OpenClassChangeQuest(Client client)
         {
             client.Click("InGameHudPanel/go_btn_Quest");
             string row = Regex.Match(client.WaitFor("NameLbl: Class change"), @"LeftGrid/(\d+)/Center/NameLbl: Class change").Groups[1].Value;

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.Threading;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -174,6 +176,33 @@ namespace Tests
                 // the hunter takes the boss as its target on auto: the watcher's copy of it gets ready to attack (a state only its notice sets)
                 hunter.Click("InGameHudPanel/AutoButton");
                 watcher.WaitFor("[Player] " + nick + ": AttackReady");
+            }
+        }
+
+        [Fact]
+        public void APaladinWalkingOutOfItsHeldGuardEndsTheGuardsBuffs()
+        {
+            using (var client = Client.InTown(30))
+            {
+                CharacterTests.OpenClassChangeQuest(client);
+                client.WaitFor("SelectUpgradeClassPanel/UpgradeClassName1: Paladin");
+                client.Click("SelectUpgradeClassPanel/Select1");
+                client.Click("SelectUpgradeClassPanel/UpgradeBtn");
+                client.Click("PopupPanel/Button/1");
+                client.WaitFor("CountLbl: 1/1");
+                client.Send("key Escape");
+                EnterField(client, 1, "Green Field");
+                client.Click("InGameHudPanel/go_BuffDetailBtn");
+                // the field's game starts a moment after its loading screen; until then a tap does nothing
+                for (int i = 0; i < 20 && !client.Show().Contains("go_Center/label_Name: Guardian might"); i++)
+                {
+                    client.Click("Skillbutton/7");
+                    Thread.Sleep(1000);
+                }
+                Assert.Contains("go_Center/label_Name: Guardian wall", client.WaitFor("go_Center/label_Name: Guardian might"));
+                client.Send("drag InGameHudPanel/JoystickGroup 40 0 30");
+                for (var watch = Stopwatch.StartNew(); client.Show().Contains("label_Name: Guardian") && watch.Elapsed.TotalSeconds < 10; Thread.Sleep(200)) { }
+                Assert.DoesNotContain("label_Name: Guardian", client.LastShow);
             }
         }
 

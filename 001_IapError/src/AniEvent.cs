@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Receives the animation events of a unit's model: the event's int is the hit (notice) index. A
-/// skill script that handles its own hits sets callBack; otherwise the hit goes to the skill in use.
+/// skill script that handles its own hits sets callBack; otherwise the hit goes to the skill in use,
+/// unless a part of a skill played by its script is playing (the script applies those hits).
 /// </summary>
 public class AniEvent : MonoBehaviour
 {
@@ -15,7 +16,7 @@ public class AniEvent : MonoBehaviour
         {
             callBack(idx);
         }
-        else if (Owner != null && Owner._SkillController != null)
+        else if (Owner != null && Owner._SkillController != null && !Owner.Animator.PlayingPart)
         {
             Owner._SkillController.UseSkill(Owner.UseSkillIdx, idx);
         }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// One player of a game scene (the main player or another one), kept by NetData per team.
 /// SpawnUnit makes its unit (Leader) from the game unit data of its suid; LeaderLoadCall runs
-/// once the leader is ready.
+/// once the leader is ready, and for the main unit the "LoadedMainUnit" event is raised then.
 /// </summary>
 public class PlayerController : MonoBehaviour
 {
@@ -37,17 +37,19 @@ public class PlayerController : MonoBehaviour
         GameInfoBase.SpawnUnit(TeamID, data, StatusType, pos, Quaternion.identity, (unit) =>
         {
             Leader = unit;
-            if (LeaderLoadCall == null)
+            Action loaded = LeaderLoadCall;
+            if (nSuid == Immortal<NetData>.instance.MainUnit.nSuid)
             {
-                return;
+                // the HUD's skill bar and job icon take the main unit once it is loaded
+                loaded += () => Singleton<EventListner>.instance.TriggerEvent("LoadedMainUnit");
             }
             if (unit.InitDone)
             {
-                LeaderLoadCall();
+                loaded();
             }
             else
             {
-                unit.ModelLoadComplete += LeaderLoadCall;
+                unit.ModelLoadComplete += loaded;
             }
         });
     }

@@ -45,6 +45,8 @@ public class UnitAnimator
     public Animation Animation;
     public eAnimName CurrentAnim;
     public AnimationState CurrentAnimState = new AnimationState();
+    /// <summary>A part of a skill that its script plays by name: the script applies its hits itself or through AniEvent.callBack.</summary>
+    public bool PlayingPart;
 
     public bool IsReady { get { return Animation != null; } }
 
@@ -87,6 +89,7 @@ public class UnitAnimator
         }
 
         CurrentAnim = anim;
+        PlayingPart = clipName != ClipName(anim);
         if (Animation == null)
         {
             return false;

@@ -334,6 +334,8 @@ public partial class Game
             }
             case MessageType.req_UseSkill:
                 return UseSkill(account, (ReqUseSkill)req);
+            case MessageType.req_RemoveBuff:
+                return RemoveBuff(account, ((ReqRemoveBuff)req).nRemoveBuffIdx);
             case MessageType.req_RewardInfinityDungeon:
             {
                 // the day's reward of the last floor cleared: its dayClearRewardValue in dia
@@ -580,6 +582,17 @@ public partial class Game
         float strength = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Select(x => (float)(uint)x["baseStr_ui"]).FirstOrDefault();
         float buff = hero.buffs.Keys.Sum(b => Rows("SkillTables_Buff").Where(x => (uint)x["buffIndex_ui"] == b).Select(x => (float)x["factorRate_f"]).FirstOrDefault());
         var noti = new NotiUseSkill { nCasterSuid = me, nSkillId = r.nSkillId, nNotiId = r.nNotiId, nCasterCurrentMp = (uint)hero.mp };
+        JsonNode buffRow = ability == null || (int)ability["skillType_b"] != 3 ? null : Rows("SkillTables_Buff").FirstOrDefault(x => (uint)x["buffIndex_ui"] == (uint)ability["callBuffIdx_ui"]);
+        if (buffRow != null && r.listTargetSuid.Contains(me))
+        {
+            // a buff on the caster: it lasts its row's time and the skill's added time a level
+            uint buffId = (uint)buffRow["buffIndex_ui"];
+            JsonNode info = Rows("SkillTables_Info").FirstOrDefault(x => (uint)x["skillIdx_ui"] == r.nSkillId);
+            hero.buffs[buffId] = DateTime.Now.AddMilliseconds((uint)buffRow["buffDurationTime_ui"] + (info == null ? 0 : (uint)info["addBuffDurationTime_ui"]));
+            var add = new NotiAddBuff { nSuid = me, nCasterSuid = me, infoStatPVE = Stats(account), infoStatPVP = Stats(account) };
+            add.listBuffInfo.AddRange(Buffs(account).Where(b => b.nBuffId == buffId));
+            replies.Add((MessageType.noti_AddBuff, add));
+        }
         var hit = new List<(uint, Mob)>();
         var after = new List<(MessageType, object)>();
         foreach (uint suid in r.listTargetSuid.Where(s => fight.mobs.ContainsKey(s) && fight.mobs[s].hp > 0 && fight.mobs[s].visible))
@@ -601,6 +614,16 @@ public partial class Game
             if (!hero.dead)
                 replies.AddRange(Strike(account, fight, suid, mob, 0, 1));
         return replies.Concat(End(account, fight));
+    }
+
+    /// <summary>A buff the player ends early (a held skill left): gone from the hero, told by its removal notice.</summary>
+    IEnumerable<(MessageType, object)> RemoveBuff(Account account, uint buffId)
+    {
+        if (!HeroOf(account).buffs.Remove(buffId))
+            yield break;
+        var removed = new NotiRemoveBuff { nSuid = Suid(account), infoStatPVE = Stats(account), infoStatPVP = Stats(account) };
+        removed.listBuffInfo.Add(new BuffInfo { nBuffId = buffId, isSuccess = true });
+        yield return (MessageType.noti_RemoveBuff, removed);
     }
 
     /// <summary>A hit on a room's boss: its hit points shared by the room, the damage noted for the guild's ranking.</summary>
