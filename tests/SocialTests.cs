@@ -24,11 +24,19 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 string name = client.Show().Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
-                client.Click("PartyGroup(Clone)/go_PartyBtn");
+                PartyButton(client);
                 client.WaitFor("[PartyGroup/PartyMenu]");
                 client.Click("PartyMenu/go_btn_Create");
                 Assert.Contains("PartyGroup(Clone)/UnitSlot/1/label_Lv: Lv.1", client.WaitFor("PartyGroup(Clone)/UnitSlot/1/label_Name: " + name));
             }
+        }
+
+        /// <summary>The HUD's party button: the small one while the party group is folded, as it is with no party.</summary>
+        static void PartyButton(Client c)
+        {
+            c.Send("click PartyGroup(Clone)/go_PartyBtn");
+            if (c.Show().Contains("no object PartyGroup(Clone)/go_PartyBtn"))
+                c.Click("PartyGroup(Clone)/go_PartyBtn_Small");
         }
 
         static string Name(Client client) => client.Show().Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
@@ -167,7 +175,7 @@ namespace Tests
                 b.Click("PartyGrid/0/SignupBtn");
                 a.WaitFor("UnitSlot/2/label_Name: " + bName);
                 b.Click("ChattingPanel/closeBtn");
-                b.Click("PartyGroup(Clone)/go_PartyBtn");
+                PartyButton(b);
                 b.WaitFor("[PartyGroup/PartyManagePanel]");
                 b.Click("PartyManagePanel/go_btn_PartyOut");
                 b.WaitFor("ToastMessagePanel/infoLabel: You left the party.");
@@ -188,7 +196,7 @@ namespace Tests
 
         static void CreateParty(Client a, string aName)
         {
-            a.Click("PartyGroup(Clone)/go_PartyBtn");
+            PartyButton(a);
             a.Click("PartyMenu/go_btn_Create");
             a.WaitFor("UnitSlot/1/label_Name: " + aName);
         }
@@ -196,7 +204,7 @@ namespace Tests
         /// <summary>b finds a's party in the party search and asks to join.</summary>
         static void ApplyTo(Client b, string aName)
         {
-            b.Click("PartyGroup(Clone)/go_PartyBtn");
+            PartyButton(b);
             b.Click("PartyMenu/go_btn_Search");
             string row = b.WaitFor("PartyList/1/Center/nickname: " + aName).Split("/PartyList/1/Center/nickname: " + aName)[0].Split('/')[^1];
             b.Click("PartySearchContentGroup/" + row + "/SignupBtn");
@@ -214,7 +222,7 @@ namespace Tests
         /// <summary>From town, the party panel with its member slots.</summary>
         static void OpenManage(Client c)
         {
-            c.Click("PartyGroup(Clone)/go_PartyBtn");
+            PartyButton(c);
             c.WaitFor("[PartyGroup/PartyManagePanel]");
         }
 

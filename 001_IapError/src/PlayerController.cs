@@ -43,6 +43,10 @@ public class PlayerController : MonoBehaviour
                 // the HUD's skill bar and job icon take the main unit once it is loaded
                 loaded += () => Singleton<EventListner>.instance.TriggerEvent("LoadedMainUnit");
             }
+            if (loaded == null)
+            {
+                return;
+            }
             if (unit.InitDone)
             {
                 loaded();
