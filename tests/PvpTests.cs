@@ -177,5 +177,31 @@ namespace Tests
                 Assert.Matches(@"ColoseumCntLbl: x5\d\ds", after);
             }
         }
+
+        [Fact]
+        public void UsedUpColosseumTimeIsBoughtAgainWithRubies()
+        {
+            string account;
+            using (var first = Client.InTown(20, paid: true))
+            {
+                first.BuyRubies();
+                account = first.Account;
+            }
+            Game.ColosseumTimeUsedForTest[account] = true;
+            using (var client = new Client(account))
+            {
+                client.LogIn();
+                client.EnterTown();
+                client.CloseAttendanceBoard();
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("ColoseumCntLbl: x0s");
+                client.Click("RealTimePvpPanel/ColoseumBase");
+                client.WaitFor("InfoLabel: Buy an entry for 10 ruby?");
+                client.Click("PopupPanel/Button/1");
+                Assert.Contains("An entry was added.", client.WaitFor("ColoseumCntLbl: x600s"));
+                client.Click("RealTimePvpPanel/ColoseumBase");
+                client.WaitFor("InfoLabel: Enter Colosseum?");
+            }
+        }
     }
 }

@@ -348,7 +348,7 @@ public partial class Game
             }
             case MessageType.req_EnterDungeonFreeTicketBuy:
             {
-                // one more entry, at the price its row lists for the paid entries bought so far
+                // one more entry (for the colosseum a day's time, its time left in place of the free count), at the price its row lists for the paid entries bought so far
                 var r = (ReqEnterDungeonFreeTicketBuy)req;
                 var row = TicketRow(r.eType);
                 var t = Ticket(account, r.eType);
@@ -358,7 +358,7 @@ public partial class Game
                 if (!Pay(account, row.costType, row.prices[row.prices.Count - (int)t.pay], change))
                     return new[] { Error(type, NetError.NotEnoughMoney) };
                 tickets[(account, r.eType)] = t = (t.free + 1, t.pay - 1);
-                return new[] { (MessageType.res_EnterDungeonFreeTicketBuy, (object)new ResEnterDungeonFreeTicketBuy { eType = r.eType, nRemainFreeCount = t.free, nRemainPayCount = t.pay, infoChangeMoney = change }) };
+                return new[] { (MessageType.res_EnterDungeonFreeTicketBuy, (object)new ResEnterDungeonFreeTicketBuy { eType = r.eType, nRemainFreeCount = r.eType == TicketType.Colosseum_Ticket ? BuyColosseumTime(account) : t.free, nRemainPayCount = t.pay, infoChangeMoney = change }) };
             }
             case MessageType.req_Revival:
                 return Revival(account, (ReqRevival)req);

@@ -54,7 +54,7 @@ public partial class Game
     {
         res.infoAbyssRemain = new AbyssRemainInfo { nFreeRemainCount = FreeEntries(account, AbyssContest) };
         res.infoBlizzardFieldRemain = new BlizzardFieldRemainInfo { nFreeRemainCount = FreeEntries(account, BlizzardContest) };
-        res.infoColosseumRemain = new ColosseumRemainInfo { nRemainTimeMSec = ColosseumLeft(account) };
+        res.infoColosseumRemain = new ColosseumRemainInfo { nRemainTimeMSec = ColosseumLeft(account), nPayRemainCount = Ticket(account, TicketType.Colosseum_Ticket).pay };
         if (colosseumScores.TryGetValue(account.selected.nCuid, out var col))
             res.infoColosseum = new ColosseumInfo { nScore = col.score, nKillCount = col.kills, nDeadCount = col.deaths };
         res.infoChampionBridgeRemain = new ChampionBridgeRemainInfo { nFreeRemainCount = FreeEntries(account, BridgeContest), nRewardRemainCount = bridgeRewarded.Contains(account.selected.nCuid) ? 0u : 1u };
@@ -621,10 +621,24 @@ public partial class Game
     readonly Dictionary<Account, DateTime> colosseumSince = new Dictionary<Account, DateTime>();
     PvpFight colosseum;
 
+    /// <summary>Accounts (by id) whose character's day of colosseum time is used up when the server next counts it (tests only: a day's time is ten minutes).</summary>
+    public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> ColosseumTimeUsedForTest = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+
     uint ColosseumLeft(Account account)
     {
-        uint day = (uint)Contest(ColosseumContest)["timeLimit_ui"] * 1000, used = colosseumUsedMs.GetValueOrDefault(account.selected.nCuid);
+        uint day = (uint)Contest(ColosseumContest)["timeLimit_ui"] * 1000;
+        if (ColosseumTimeUsedForTest.TryRemove(account.id ?? "", out _))
+            colosseumUsedMs[account.selected.nCuid] = day;
+        uint used = colosseumUsedMs.GetValueOrDefault(account.selected.nCuid);
         return day > used ? day - used : 0;
+    }
+
+    /// <summary>A bought colosseum ticket gives a day's time more; returns the time left.</summary>
+    uint BuyColosseumTime(Account account)
+    {
+        uint day = (uint)Contest(ColosseumContest)["timeLimit_ui"] * 1000, used = colosseumUsedMs.GetValueOrDefault(account.selected.nCuid);
+        colosseumUsedMs[account.selected.nCuid] = used - Math.Min(used, day);
+        return ColosseumLeft(account);
     }
 
     RoomCharInfo ColosseumChar(PvpFight fight, uint suid)
