@@ -125,11 +125,12 @@ namespace Tests
                 using (var buyer = OpenExchange())
                 {
                     Buy(buyer, 313);
+                    // the sale's toast, while it stands
+                    Assert.Contains(Register + "CurResisterCountLbl: Listed 0/5", seller.WaitFor("(Skill book)이 판매되었습니다."));
                     string taken = TakeMail(buyer, "Your purchase from the exchange.");
                     Assert.Contains("Grid_recvItemList/0/label_Name: Skill book", taken);
                     Assert.Contains("Grid_recvItemList/0/label_Cnt: x2", taken);
                 }
-                Assert.Contains(Register + "CurResisterCountLbl: Listed 0/5", seller.WaitFor("(Skill book)이 판매되었습니다."));
                 seller.Click(Register + "CollectionGrid/0");
                 seller.Click("PopupPanel/Button/1");
                 string refused = seller.WaitFor("PopupPanel/InfoLabel: ");
@@ -148,12 +149,12 @@ namespace Tests
                 using (var buyer = OpenExchange())
                 {
                     Buy(buyer, 314);
+                    seller.WaitFor("(Skill book)이 판매되었습니다.");
                     buyer.Click("ExChangePanel/TabGroup/History");
                     Assert.Contains(History + "EmptyListLbl", buyer.WaitFor(History + "PageLbl: 1"));
                     buyer.Click(History + "LeftTabGroup/Buy");
                     buyer.WaitFor(History + "Grid/0/Center/GetCostValueLbl: 314");
                 }
-                seller.WaitFor("(Skill book)이 판매되었습니다.");
                 seller.Click("ExChangePanel/TabGroup/History");
                 Assert.Contains(History + "Grid/0/Center/NameLbl: Skill book", seller.WaitFor(History + "Grid/0/Center/GetCostValueLbl: 314"));
                 seller.Click(History + "LeftTabGroup/Buy");
