@@ -624,9 +624,12 @@ public partial class Game
     /// <summary>Accounts (by id) whose character's day of colosseum time is used up when the server next counts it (tests only: a day's time is ten minutes).</summary>
     public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> ColosseumTimeUsedForTest = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
 
+    /// <summary>A day's colosseum time in ms (its row's timeLimit).</summary>
+    uint ColosseumDayMs() => (uint)Contest(ColosseumContest)["timeLimit_ui"] * 1000;
+
     uint ColosseumLeft(Account account)
     {
-        uint day = (uint)Contest(ColosseumContest)["timeLimit_ui"] * 1000;
+        uint day = ColosseumDayMs();
         if (ColosseumTimeUsedForTest.TryRemove(account.id ?? "", out _))
             colosseumUsedMs[account.selected.nCuid] = day;
         uint used = colosseumUsedMs.GetValueOrDefault(account.selected.nCuid);
@@ -636,8 +639,8 @@ public partial class Game
     /// <summary>A bought colosseum ticket gives a day's time more; returns the time left.</summary>
     uint BuyColosseumTime(Account account)
     {
-        uint day = (uint)Contest(ColosseumContest)["timeLimit_ui"] * 1000, used = colosseumUsedMs.GetValueOrDefault(account.selected.nCuid);
-        colosseumUsedMs[account.selected.nCuid] = used - Math.Min(used, day);
+        uint used = colosseumUsedMs.GetValueOrDefault(account.selected.nCuid);
+        colosseumUsedMs[account.selected.nCuid] = used - Math.Min(used, ColosseumDayMs());
         return ColosseumLeft(account);
     }
 
