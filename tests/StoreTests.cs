@@ -106,6 +106,7 @@ namespace Tests
                 // the start bag holds 20 health potions and no speed potion: the HUD offers speed potions
                 client.WaitFor("PurchasePotionBtnLbl: Buy Speed potion x5");
                 client.Click("InGameHudPanel/PurchasePotionBtn");
+                client.WaitFor("Bought, 1 a unit (cost 20)"); // the toast: the store row's count and unit cost
                 client.WaitFor("PotionButton/PotionButton_1/Label: 5");
                 client.Click("InGameHudPanel/go_btn_Store");
                 client.WaitFor("StorePanel/label_Value/1: 900");

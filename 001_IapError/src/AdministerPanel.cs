@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using darkCommon = darkload_common_info;
 using darkGame = landario;
 using darkMessage = quarotor;
-//using eUnitClassType = landario.eUnitClassType;
 using ResError = darkload_common_info.ResError;
 
 public class AdministerPanel : UIBasePanel

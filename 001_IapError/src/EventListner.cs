@@ -64,6 +64,12 @@ public class EventListner : Singleton<EventListner>
         }
     }
 
+    /// <summary>One argument, its type named by the caller (TriggerEvent&lt;object&gt;).</summary>
+    public void TriggerEvent<T>(string key, T arg)
+    {
+        TriggerEvent(key, new object[] { arg });
+    }
+
     public void TriggerEvent(string key, params object[] args)
     {
         object arg0 = (args != null && args.Length > 0) ? args[0] : null;

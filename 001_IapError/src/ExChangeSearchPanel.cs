@@ -320,8 +320,8 @@ public class ExChangeSearchPanel : MonoBehaviour
                     {
                         case LeftSubTabType.Alchemy:
                             _itemType = ItemType.Use;
-                            // Alchemy and Design both send ItemType_Alchemy, and Material and
-                            // SkillStone both send ItemType_Material. They are told apart only by
+                            // Alchemy and Design both send ItemType.Use, and Material and
+                            // SkillStone both send ItemType.Normal. They are told apart only by
                             // _ItemGroup. Alchemy sends 51, which is the lower bound of the
                             // 51..100 range used to build its dropdown.
                             _ItemGroup = 51;

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Text;
 using UnityEngine;
 
-//using RecvHandler = MClient.RecvHandler;
 using MessageHandler = RecvHandler.MessageHandler;
 
 /// <summary>

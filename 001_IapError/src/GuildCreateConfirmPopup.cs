@@ -79,7 +79,7 @@ public class GuildCreateConfirmPopup : UIBasePanel
         label_Value_GuildName.text = strName;
         label_Value_LevelLimit.text = string.Format( instance.GetLocale( 100011 ).title, LevelLimit.ToString() );
 
-        // Only the allreadyjoin case gets text 100009; every other accept type gets 100008.
+        // Only the Automatic case gets text 100009; every other accept type gets 100008.
         string GuildAcceptState = (eAcceptType == landario.GuildAcceptCaseType.Automatic) ? instance.GetLocale(100009).title : instance.GetLocale(100008).title;
         label_Value_JoinCondition.text = GuildAcceptState;
 

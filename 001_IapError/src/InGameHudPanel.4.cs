@@ -717,7 +717,7 @@ public partial class InGameHudPanel : UIBasePanel {
                                 string strBuyCompleteMessage = Immortal<LowDataMgr>.instance.GetLocale(70192).title;
                                 // The toast uses the store entry's count and unit cost, not the
                                 // configured purchase count or the total charged.
-                                string strName = string.Format(strBuyCompleteMessage, storeinfo.rewardValue);
+                                string strName = string.Format(strBuyCompleteMessage, storeinfo.count);
                                 string strCost = string.Format(Immortal<LowDataMgr>.instance.GetLocale(70132).title, storeinfo.costValue); 
                                 Immortal<UIMgr>.instance.ShowToastMessagePanel(strName + strCost);
 
@@ -777,7 +777,7 @@ public partial class InGameHudPanel : UIBasePanel {
                                 quarotor.ResBuyStoreItem result2 = (quarotor.ResBuyStoreItem)message;
 
                                 string strBuyCompleteMessage = Immortal<LowDataMgr>.instance.GetLocale(70192).title;
-                                string strName = string.Format(strBuyCompleteMessage, storeinfo.rewardValue);
+                                string strName = string.Format(strBuyCompleteMessage, storeinfo.count);
                                 string strCost = string.Format(Immortal<LowDataMgr>.instance.GetLocale(70132).title, storeinfo.costValue);
                                 Immortal<UIMgr>.instance.ShowToastMessagePanel(strName + strCost);
 
@@ -833,7 +833,7 @@ public partial class InGameHudPanel : UIBasePanel {
                                 quarotor.ResBuyStoreItem result2 = (quarotor.ResBuyStoreItem)message;
 
                                 string strBuyCompleteMessage = Immortal<LowDataMgr>.instance.GetLocale(70192).title;
-                                string strName = string.Format(strBuyCompleteMessage, storeinfo.rewardValue);
+                                string strName = string.Format(strBuyCompleteMessage, storeinfo.count);
                                 string strCost = string.Format(Immortal<LowDataMgr>.instance.GetLocale(70132).title, storeinfo.costValue);
                                 Immortal<UIMgr>.instance.ShowToastMessagePanel(strName + strCost);
 

@@ -585,7 +585,7 @@ public class MClient : Immortal<MClient> {
 
 	#region 우편관련
 	/// <summary>
-	/// Requests the mail list. The reply arrives under kResMailServerInfo.
+	/// Requests the mail list. The reply arrives under res_MailInfo.
 	/// </summary>
 	public void GetMailInfo(RecvHandler.MessageHandler _cb = null)
 	{
@@ -1241,8 +1241,7 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            // Keyed on the request type name rather than a response name. The callback fires only
-            // if the reply is dispatched under that same name.
+            // Keyed on the notice the server sends back for this request.
             _recver.AddCBDic(MessageType.noti_FirstPetUpdate.ToString(), _cb);
             _gc.FirstPetUpdate(nPetId);
         }
@@ -1385,8 +1384,6 @@ public class MClient : Immortal<MClient> {
     {
         if (_gc != null)
         {
-            // Keyed on the request type name, like several later party and exchange calls. Replies
-            // must be dispatched under that name for _cb to run.
             _recver.AddCBDic(MessageType.res_WorldChatingCountBuy.ToString(), _cb);
             _gc.WorldChatingCountBuy();
         }
@@ -1456,10 +1453,6 @@ public class MClient : Immortal<MClient> {
         }
     }
 
-    /// <summary>
-    /// The reply is keyed on kResExchangeSelectCountGet, not on a "my item list" reply, so the
-    /// callback is tied to that message type.
-    /// </summary>
     public void ExchangeMyItemList(uint nPageNum, RecvHandler.MessageHandler _cb = null)
     {
         if (_gc != null)
@@ -1497,10 +1490,6 @@ public class MClient : Immortal<MClient> {
     #endregion
 
     #region 파티
-    /// <summary>
-    /// The party requests below are all keyed on request type names. Each one occupies a separate
-    /// callback slot.
-    /// </summary>
     public void PartyCreate(RecvHandler.MessageHandler _cb = null)
     {
         if (_gc != null)
@@ -1902,7 +1891,7 @@ public class MClient : Immortal<MClient> {
     // 테스트 서버 타겟 // 시드 얻기
     public void GetSeed(RecvHandler.MessageHandler _cb = null)
     {
-        // Requests seed for the account. The reply comes back keyed on kResAddSeed.
+        // Requests seed for the account.
         if (_gc != null)
         {
             _recver.AddCBDic(MessageType.res_GetSeed.ToString(), _cb);

@@ -20,7 +20,7 @@ public partial class RecvHandler
         if( Immortal<NetData>.instance._partyInfo.nPartyIdx == info.nPartyId )
         {
             Immortal<NetData>.instance._partyInfo.SetMember(info.infoMember);
-            Singleton<EventListner>.instance.TriggerEvent("SetPartyInfo", null);
+            Singleton<EventListner>.instance.TriggerEvent<object>("SetPartyInfo", null);
         }                     
     }
 

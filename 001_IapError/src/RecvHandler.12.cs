@@ -7,7 +7,6 @@ using funapi.network.fun_message;
 using landario;
 using quarotor;
 using darkload_common_info;
-//using _ACTION=SceneManagerCustom._ACTION;
 
 public partial class RecvHandler
 {

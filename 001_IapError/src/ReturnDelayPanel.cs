@@ -155,7 +155,7 @@ public class ReturnDelayPanel : UIBasePanel {
 
 	void GoTown()
 	{
-		// The town entry uses stage 7001000 as a story stage; the scene changes only after the
+		// The town entry uses stage 7001000 as the town stage; the scene changes only after the
 		// server replies without an error.
 		Immortal<MClient>.instance.EnterStage(7001000 , StageType.StageType_Town , 0u , (message) => 
 		{

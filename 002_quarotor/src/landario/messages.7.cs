@@ -232,8 +232,8 @@ namespace landario
             
         /// <summary>
         /// Cash is 0 and therefore the default(T) of this enum, so an unassigned cost type reads as
-        /// Cash. The currencies run 0 to 12 without gaps, and OnlyTicket sits apart at 99, leaving
-        /// 13 to 98 free.
+        /// Cash. The currencies run 0 to 12 without gaps, COST_FREE is 13, and OnlyTicket sits apart at 99, leaving
+        /// 14 to 98 free.
         /// </summary>
         [global::ProtoBuf.ProtoEnum(Name = @"Cash", Value = 0)]
         Cash = 0,
