@@ -411,7 +411,7 @@ namespace Tests
         public class Rooms
         {
             [Fact]
-            public void GuildRaidBossIsEnteredAndFoughtByAGuildMember()
+            public void GuildRaidBossIsFoughtByAGuildMemberUntilItFallsAndTheGuildIsRankedByItsClearTime()
             {
                 using (var client = Again(GuildFounder()))
                 {
@@ -423,6 +423,22 @@ namespace Tests
                     client.Click("GuildRaidReadyPanel/EnterBtn");
                     client.Click("InGameHudPanel/AutoButton");
                     Assert.Contains("MainTargetLbl: Stone Golem", client.WaitFor("[DeathPanel/DeathPanel]"));
+                    // stood up by the timed revival, the member fights on until the boss falls, and then nothing strikes it down
+                    for (int life = 0; life < 6 && client.Show().Contains("[DeathPanel/DeathPanel]"); life++)
+                    {
+                        client.Click("InGameHudPanel/AutoButton");
+                        client.WaitFor("HpValueLbl: 100/100", 30);
+                        client.Click("InGameHudPanel/AutoButton");
+                        for (var watch = System.Diagnostics.Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < 20 && !client.Show().Contains("[DeathPanel/DeathPanel]"); System.Threading.Thread.Sleep(500)) { }
+                    }
+                    client.Click("InGameHudPanel/go_btn_Portal");
+                    client.WaitFor("go_btn_Portal/name: Portal");
+                    OpenDungeonTab(client, 6);
+                    client.Click("_GuildRaidDungeon/EnterReady");
+                    string cleared = client.WaitFor("NoticeLbl: The boss is defeated.");
+                    // the tab that opens the ranking: GuildRank by the panel's view, else the blank first tab, whose name parses to it
+                    client.Click(cleared.Contains("RightTabGroup/GuildRank") ? "GuildRaidReadyPanel/RightTabGroup/GuildRank" : "GuildRaidReadyPanel/RightTabGroup/1");
+                    Assert.Matches(@"RankGrid1/0/ClearTimeLbl: 00h \d\dm \d\ds", client.WaitFor("RankGrid1/0/GuildNameLbl: G"));
                 }
             }
 

@@ -145,6 +145,25 @@ namespace Tests
                     c.WaitFor(winner);
                 foreach (Client c in new[] { blue, red })
                     Assert.DoesNotContain("[BlizzardFieldHudPanel", c.WaitFor("go_btn_Portal/name: Portal"));
+                // the fallen one's PvP history names the winner; its revenge takes it, for its gold, to the field the winner went on to
+                Client victor = blueFell ? red : blue, loser = blueFell ? blue : red;
+                string winnerNick = System.Text.RegularExpressions.Regex.Match(victor.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
+                victor.Click("InGameHudPanel/go_btn_Portal");
+                victor.Click("PortalPanel/go_Area/1");
+                victor.WaitFor("label_Stagename: Green Field");
+                victor.Click("PortalPanel/FieldBtn");
+                victor.WaitFor("label_MinimapName: Green Field Ch.1");
+                loser.Click("InGameHudPanel/go_btn_PVPCondition");
+                // the tab that fetches the history: History by the panel's view, else the blank first tab, whose name parses to it
+                loser.Click(loser.WaitFor("[PVPCondition/PVPCondition]").Contains("TabGroup/History") ? "PVPCondition/TabGroup/History" : "PVPCondition/TabGroup/1");
+                string history = loser.WaitFor("PvpHistoryGrid/0/ResultLbl: Defeat");
+                Assert.Contains("PvpHistoryGrid/0/NickNameLbl: " + winnerNick + "\n", history);
+                Assert.Contains("PvpHistoryGrid/0/BattleAreaLbl: Blizzard Field", history);
+                loser.Click("PVPCondition/PvpHistoryGrid/0");
+                loser.WaitFor("PvpRevengePanel/NickNameLbl: " + winnerNick);
+                loser.Click("PvpRevengePanel/ConfirmBtn");
+                loser.WaitFor("label_MinimapName: Green Field Ch.1");
+                loser.WaitFor("[Player] " + winnerNick + ":");
                 blue.Click("InGameHudPanel/go_btn_Battle");
                 blue.WaitFor("BlizzardFieldSuppressionCntLbl: x2");
                 // the reward came by mail, as the HUD said
@@ -154,7 +173,7 @@ namespace Tests
         }
     
         [Fact]
-        public void ColosseumIsFoughtWhileItsTimeLastsAndLeavingCountsTheStay()
+        public void ColosseumIsFoughtWhileItsTimeLastsAndLeavingCountsTheStayWhoseRewardIsClaimedOnce()
         {
             using (var client = Client.InTown(20))
             {
@@ -175,6 +194,20 @@ namespace Tests
                 string after = client.WaitFor("ColoseumInfoBase/KillLbl: 2");
                 Assert.Contains("ColoseumInfoBase/ScoreLbl: Points : 20pt", after);
                 Assert.Matches(@"ColoseumCntLbl: x5\d\ds", after);
+                // the stay's place on the board gives its reward once, shown from the next entry on
+                client.Click("RealTimePvpPanel/BackBtn");
+                client.CloseAttendanceBoard();
+                client.Click("InGameHudPanel/go_btn_Option");
+                client.Click("OptionPanel/SelectUnitBtn");
+                client.WaitFor("[SelectUnitPanel]");
+                client.EnterTown();
+                client.CloseAttendanceBoard();
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.WaitFor("ColoseumInfoBase/PrevScoreLbl: Last season: rank ");
+                client.Click("RealTimePvpPanel/ColoseumGetRewardBtn");
+                client.WaitFor("ToastMessagePanel/infoLabel: The reward was received.");
+                client.Click("RealTimePvpPanel/ColoseumGetRewardBtn");
+                client.WaitFor("ToastMessagePanel/infoLabel: No reward to receive.");
             }
         }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Revenge on a player who killed us (from the PvP history): shows who and where, and the
-/// confirm button teleports to them for gold (MClient.RevengeTeleport; the reply moves the scene).
+/// confirm button teleports to them for gold (MClient.RevengeTeleport; the reply moves the scene, a refusal shows its error).
 /// </summary>
 public class PvpRevengePanel : UIBasePanel
 {
@@ -33,6 +33,12 @@ public class PvpRevengePanel : UIBasePanel
             Close();
             return;
         }
-        Immortal<MClient>.instance.RevengeTeleport(info.nIdx, info.NickName, landario.CostType.Gold, (object message) => Close());
+        Immortal<MClient>.instance.RevengeTeleport(info.nIdx, info.NickName, landario.CostType.Gold, (object message) =>
+        {
+            Close();
+            // a refusal (the killer offline or out of reach, too little gold) is told as the other moves tell theirs
+            if (message is darkload_common_info.ResError)
+                UIMgr.OpenPopup(string.Empty, UIHelper.GetNetErrorMessage((message as darkload_common_info.ResError).eError), () => { }, null, string.Empty, string.Empty, false);
+        });
     }
 }

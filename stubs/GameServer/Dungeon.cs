@@ -62,6 +62,10 @@ public partial class Game
     /// <summary>Each raid's damage by character (cuid), by guild id.</summary>
     readonly Dictionary<ulong, Dictionary<ulong, uint>> raidDamage = new Dictionary<ulong, Dictionary<ulong, uint>>();
 
+    /// <summary>By guild id: when its raid took its first damage; for a raid whose boss fell, its Contents_Guildraid id and the seconds from that first damage.</summary>
+    readonly Dictionary<ulong, DateTime> raidStart = new Dictionary<ulong, DateTime>();
+    readonly Dictionary<ulong, (uint contents, uint seconds)> raidClear = new Dictionary<ulong, (uint, uint)>();
+
     /// <summary>Entries of each account by ticket: the free ones left and the paid ones left to buy.</summary>
     readonly Dictionary<(Account, TicketType), (uint free, uint pay)> tickets = new Dictionary<(Account, TicketType), (uint, uint)>();
 
@@ -381,6 +385,16 @@ public partial class Game
                 res.listMonster.AddRange(raidDamage.GetValueOrDefault(guild.nGuildId, new Dictionary<ulong, uint>()).Select(d => new GuildRaidDamageInfo { cuid = (uint)d.Key, totaldamage = d.Value }));
                 return new[] { (MessageType.res_GuildRaidInfo, (object)res) };
             }
+            case MessageType.req_GuildRaidRankingInfo:
+            {
+                // the guilds whose raid boss fell, each under its raid with the time its members took
+                var res = new ResGuildRaidRankingInfo();
+                lock (guilds)
+                    foreach (GuildInfo g in guilds.Select(x => x.info).Where(x => raidClear.ContainsKey(x.nGuildId)))
+                        res.listRankings.Add(new GuildRaidRankingInfo { guildid = (uint)g.nGuildId, strGuildName = g.strName, Emblem = g.nEmblem, BackGround = g.nBackGround,
+                            contentsid_i = raidClear[g.nGuildId].contents, clear_bi = raidClear[g.nGuildId].seconds });
+                return new[] { (MessageType.res_GuildRaidRankingInfo, (object)res) };
+            }
             case MessageType.req_StageMonsterKillCount:
             {
                 uint stage = ((ReqStageMonsterKillCount)req).nStageId;
@@ -639,6 +653,10 @@ public partial class Game
             if (!raidDamage.ContainsKey(fight.id))
                 raidDamage[fight.id] = new Dictionary<ulong, uint>();
             raidDamage[fight.id][account.selected.nCuid] = raidDamage[fight.id].GetValueOrDefault(account.selected.nCuid) + (uint)damage;
+            if (!raidStart.ContainsKey(fight.id))
+                raidStart[fight.id] = DateTime.Now;
+            if (mob.hp == 0 && !raidClear.ContainsKey(fight.id))
+                raidClear[fight.id] = ((uint)GuildRaid(account)["contentsIdx_ui"], (uint)(DateTime.Now - raidStart[fight.id]).TotalSeconds);
         }
         var data = new NotiWorldBossData { nSuid = suid, nCurrentHp = (uint)mob.hp };
         foreach (Account other in RoomMates(account))

@@ -57,6 +57,8 @@ public partial class Game
         res.infoColosseumRemain = new ColosseumRemainInfo { nRemainTimeMSec = ColosseumLeft(account), nPayRemainCount = Ticket(account, TicketType.Colosseum_Ticket).pay };
         if (colosseumScores.TryGetValue(account.selected.nCuid, out var col))
             res.infoColosseum = new ColosseumInfo { nScore = col.score, nKillCount = col.kills, nDeadCount = col.deaths };
+        res.nLastColosseumRanking = colosseumLastRank.GetValueOrDefault(account.selected.nCuid);
+        res.infoColosseumRemain.nRewardRemainCount = colosseumRewards.Contains(account.selected.nCuid) ? 1u : 0u;
         res.infoChampionBridgeRemain = new ChampionBridgeRemainInfo { nFreeRemainCount = FreeEntries(account, BridgeContest), nRewardRemainCount = bridgeRewarded.Contains(account.selected.nCuid) ? 0u : 1u };
         res.nChampionBridgeRanking = BridgeRank(account.selected);
         res.nChampionBridgeRankId = BridgeRankId(BridgeRank(account.selected));
@@ -122,6 +124,7 @@ public partial class Game
             bridgeLadder.Insert((int)targetBefore - 1, me);
         }
         DateTime now = DateTime.Now;
+        RecordPvp(won ? me : target, won ? target : me, (uint)Contest(BridgeContest)["stageId_ui"]);
         AddBridgeHistory(me, (target.strNick, won ? ChampionBridgeResultType.Attack_Success : ChampionBridgeResultType.Attack_Fail, BridgeRank(me), (int)myBefore - (int)BridgeRank(me), now));
         AddBridgeHistory(target, (me.strNick, won ? ChampionBridgeResultType.Defense_Fail : ChampionBridgeResultType.Defense_Success, BridgeRank(target), (int)targetBefore - (int)BridgeRank(target), now));
         Push(OwnerOf(target), MessageType.noti_ChangeChampionBridgeGrade, new NotiChangeChampionBridgeGrade { nAfterRanking = BridgeRank(target), nAfterRankId = BridgeRankId(BridgeRank(target)) });
@@ -132,6 +135,82 @@ public partial class Game
     {
         if (!bridgeHistory.ContainsKey(c.nCuid)) bridgeHistory[c.nCuid] = new List<(string, ChampionBridgeResultType, uint, int, DateTime)>();
         bridgeHistory[c.nCuid].Add(entry);
+    }
+
+    // ---- PvP history: each fight between two players (blizzard field, colosseum, champion bridge) kept for both sides; a death can be avenged once ----
+
+    class PvpRecord
+    {
+        public ulong idx;
+        public PvPActionType type;
+        public uint stage, revenges;
+        public CharDefaultInfo other;
+        public DateTime at;
+    }
+
+    readonly Dictionary<ulong, List<PvpRecord>> pvpHistory = new Dictionary<ulong, List<PvpRecord>>();
+    ulong nextPvpRecord = 1;
+
+    /// <summary>A kill: the winner's record and the loser's, each naming the other.</summary>
+    void RecordPvp(CharDefaultInfo winner, CharDefaultInfo loser, uint stage)
+    {
+        foreach (var (c, type, other) in new[] { (winner, PvPActionType.PvP_Kill, loser), (loser, PvPActionType.PvP_Die, winner) })
+        {
+            if (!pvpHistory.ContainsKey(c.nCuid)) pvpHistory[c.nCuid] = new List<PvpRecord>();
+            pvpHistory[c.nCuid].Add(new PvpRecord { idx = nextPvpRecord++, type = type, stage = stage, other = other, at = DateTime.UtcNow });
+        }
+    }
+
+    /// <summary>The character's records, newest first, with the other player's class and guild as they are now.</summary>
+    ResPvPHistory PvpHistory(Account account)
+    {
+        var res = new ResPvPHistory();
+        foreach (PvpRecord h in Enumerable.Reverse(pvpHistory.GetValueOrDefault(account.selected.nCuid) ?? new List<PvpRecord>()))
+        {
+            GuildSmallInfo guild = GuildSmall(h.other);
+            res.listPvPHistory.Add(new PvPHistoryInfo { eType = h.type, nStageId = h.stage, strNickName = h.other.strNick, nCid = h.other.nCid, nIdx = h.idx, nRevengeCnt = h.revenges,
+                strGuildName = guild.strName ?? "", nEmblem = guild.nEmblem, nBackground = guild.nBackground, nUnixTimeStamp = (uint)new DateTimeOffset(h.at).ToUnixTimeSeconds() });
+        }
+        return res;
+    }
+
+    /// <summary>
+    /// Revenge for a death of the history: for the cost (Config RevengeTeleportGold in gold) the character goes to the killer's town or field,
+    /// channel and position. Refused for a record that is no death or is avenged, a killer offline, or one in a dungeon, room or PvP fight.
+    /// </summary>
+    IEnumerable<(MessageType, object)> RevengeTeleport(Account account, ReqRevengeTeleport r)
+    {
+        PvpRecord record = (pvpHistory.GetValueOrDefault(account.selected.nCuid) ?? new List<PvpRecord>()).FirstOrDefault(h => h.idx == r.nIdx && h.type == PvPActionType.PvP_Die);
+        if (record == null || record.revenges > 0)
+            return new[] { Error(MessageType.res_RevengeTeleport, NetError.WrongData) };
+        Account target = online.Keys.FirstOrDefault(a => a.selected == record.other && places.ContainsKey(a));
+        if (target == null)
+            return new[] { Error(MessageType.res_RevengeTeleport, NetError.NoneConnectUser) };
+        Fight there = fights.GetValueOrDefault(target);
+        if (pvp.ContainsKey(target) || (there != null && (there.stage != StageType.StageType_Multi || there.room != RoomType.RT_None || there.type != DungeonType.DT_None)))
+            return new[] { Error(MessageType.res_RevengeTeleport, NetError.WrongStageType) };
+        uint price = Config("RevengeTeleportGold");
+        if (r.eCostType != CostType.Gold || Wallet(account).nGold < price)
+            return new[] { Error(MessageType.res_RevengeTeleport, NetError.NotEnoughMoney) };
+        var replies = LeaveColosseum(account).ToList();
+        LeaveStage(account);
+        var (stage, channel) = places[target];
+        var entered = EnterStage(account, new ReqEnterStage { nStageId = stage, eStageType = there?.stage ?? StageType.StageType_Town, nChannelNo = channel + 1 });
+        if (positions.TryGetValue(target, out PositionInfo at))
+            entered.infoMyChar.infoPosition = positions[account] = at;
+        JoinStage(account, entered);
+        // the reply's money is the wallet before the cost, which its change then takes away
+        entered.infoMyChar.infoMoney = ProtoBuf.Serializer.DeepClone(Wallet(account));
+        var change = new ChangeMoneyInfo();
+        Pay(account, (int)CostType.Gold, price, change);
+        record.revenges++;
+        var res = (ResRevengeTeleport)Copy(entered, new ResRevengeTeleport { infoChangeMoney = change });
+        res.listStageChar.AddRange(entered.listStageChar);
+        res.listMonster.AddRange(entered.listMonster);
+        res.listSkillInfo.AddRange(entered.listSkillInfo);
+        replies.Add((MessageType.res_RevengeTeleport, res));
+        TellPartyOfPlace(account);
+        return replies;
     }
 
     /// <summary>The replies to a request about the PvP modes and rankings, or null where another area answers.</summary>
@@ -188,6 +267,12 @@ public partial class Game
                         GrantCost(account, (int)reward["itemGroup_b"], (uint)reward["rewardValue_ui"], money);
                 return new[] { (MessageType.res_RewardChampionBridge, (object)new ResRewardChampionBridge { infoChangeMoney = money, nRewardRemainCount = 0 }) };
             }
+            case MessageType.req_RewardColosseum:
+                return RewardColosseum(account);
+            case MessageType.req_PvPHistory:
+                return new[] { (MessageType.res_PvPHistory, (object)PvpHistory(account)) };
+            case MessageType.req_RevengeTeleport:
+                return RevengeTeleport(account, (ReqRevengeTeleport)req);
             case MessageType.req_Ranking:
             {
                 // the bridge board is its ladder (the rank row in nValue, wins and losses as mine); the colosseum board ranks its points
@@ -587,6 +672,8 @@ public partial class Game
         {
             fight.score += fight.team[noti.nCasterSuid] == 0 ? 1u : 0u;
             fight.bid += fight.team[noti.nCasterSuid] == 1 ? 1u : 0u;
+            if (fight.players.TryGetValue(noti.nCasterSuid, out Account killer) && fight.players.TryGetValue(t.nSuid, out Account dead))
+                RecordPvp(killer.selected, dead.selected, fight.stage);
             replies.Add((MessageType.noti_ChangeScoreBlizzardField, new NotiChangeScoreBlizzardField { TeamAScore = fight.score, TeamBScore = fight.bid, DieCharSuid = t.nSuid, LastAtkCharSuid = noti.nCasterSuid }));
         }
         uint? winner = null;
@@ -710,6 +797,7 @@ public partial class Game
             {
                 var d = colosseumScores.GetValueOrDefault(dead.selected.nCuid);
                 colosseumScores[dead.selected.nCuid] = (d.score, d.kills, d.deaths + 1);
+                if (killer != null) RecordPvp(killer.selected, dead.selected, fight.stage);
                 var died = new NotiColosseumDead { strKillerName = killer?.selected.strNick ?? Locale((uint)Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[noti.nCasterSuid])["monsterName_ui"]) };
                 if (dead == account) replies.Add((MessageType.noti_ColosseumDead, died)); else Tell(dead, MessageType.noti_ColosseumDead, died);
             }
@@ -718,6 +806,30 @@ public partial class Game
                 if (a == account) replies.Add((MessageType.noti_ColosseumKill, kill)); else Tell(a, MessageType.noti_ColosseumKill, kill);
         }
         return replies;
+    }
+
+    /// <summary>The characters that fought in the colosseum, most points first.</summary>
+    List<ulong> ColosseumBoard() => colosseumScores.Keys.OrderByDescending(c => colosseumScores[c].score).ToList();
+
+    /// <summary>Each character's place on the board when its last stay ended; the characters whose reward for it is unclaimed.</summary>
+    readonly Dictionary<ulong, uint> colosseumLastRank = new Dictionary<ulong, uint>();
+    readonly HashSet<ulong> colosseumRewards = new HashSet<ulong>();
+
+    /// <summary>The reward of the last place: the Contest_Colosseum row of places (rankType 1) that holds it, else the row of
+    /// percentiles of the board (rankType 2); its Contest_Reward goes to the wallet. Refused with nothing to claim.</summary>
+    IEnumerable<(MessageType, object)> RewardColosseum(Account account)
+    {
+        ulong cuid = account.selected.nCuid;
+        if (!colosseumRewards.Remove(cuid))
+            return new[] { Error(MessageType.res_RewardColosseum, NetError.ColosseumNotExistReward) };
+        uint rank = colosseumLastRank[cuid], percent = (uint)Math.Ceiling(rank * 100.0 / colosseumScores.Count);
+        JsonNode row = Rows("Contest_Colosseum").OrderBy(x => (byte)x["rankType_b"]).First(x =>
+            (byte)x["rankType_b"] == 1 ? (uint)x["rankMinValue_ui"] <= rank && rank <= (uint)x["rankMaxValue_ui"] : (uint)x["rankMinValue_ui"] <= percent && percent <= (uint)x["rankMaxValue_ui"]);
+        JsonNode reward = Rows("Contest_Reward").First(x => (uint)x["rewardId_ui"] == (uint)row["rewardId_ui"]);
+        var money = new ChangeMoneyInfo();
+        GrantCost(account, (int)reward["itemGroup_b"], (uint)reward["rewardValue_ui"], money);
+        var res = new ResRewardColosseum { eRankRewardType = (CostType)(int)reward["itemGroup_b"], nRankRewardValue = (uint)reward["rewardValue_ui"], nRewardRemainCount = 0 };
+        return new (MessageType, object)[] { (MessageType.res_RewardColosseum, res), (MessageType.noti_ChangeMoney, new NotiChangeMoney { infoChangeMoney = money }) };
     }
 
     /// <summary>Leaving the room (or going elsewhere): the stay's time is used up from the day's, and the character's totals end it.</summary>
@@ -736,6 +848,12 @@ public partial class Game
         if (colosseum.players.Count == 0)
             colosseum = null;
         var totals = colosseumScores.GetValueOrDefault(cuid);
+        if (colosseumScores.ContainsKey(cuid))
+        {
+            // the stay ends the character's season: its place on the points board, whose reward it may claim once
+            colosseumLastRank[cuid] = (uint)ColosseumBoard().IndexOf(cuid) + 1;
+            colosseumRewards.Add(cuid);
+        }
         return new (MessageType, object)[]
         {
             (MessageType.noti_ColosseumEnd, new NotiColosseumEnd { nScore = totals.score, nKillCount = totals.kills, nDeadCount = totals.deaths }),
