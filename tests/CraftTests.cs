@@ -237,7 +237,7 @@ namespace Tests
                 client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
                 client.Click(Bag + "btn_Enchant");
                 client.Click("m_InfoGroup/4/btn_ShowPercentage");
-                client.WaitFor("EnchantPercentagePanel/label_GradeValue");
+                Assert.Contains("Grade 2: 80%", client.WaitFor("EnchantPercentagePanel/label_GradeValue: Grade 1: 100%"));
             }
         }
 

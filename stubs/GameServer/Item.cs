@@ -153,11 +153,23 @@ public partial class Game
                     return new[] { Error(type, NetError.NotEnoughItemCount) };
                 Take(bag, r.nEnchantItemId, items.Count);
                 var res = new ResEnchantItem { nEnchantItemId = r.nEnchantItemId, nEnchantItemUseCount = -items.Count, infoChangeMoney = new ChangeMoneyInfo(), isStatChange = items.Any(e => e.eSlot != EquipSlot.ESlot_Empty) };
+                // From GameDefine.SAFE_ENCHANT (7) on, where the client warns of breaking, an enchant takes with the odds panel's
+                // Config Enchant_<item tier>_Percent / 10000; a failure breaks the item (enchant 0), with a rare scroll
+                // (Administer_Enchant's 1301004..1301006) it keeps the item as it was.
+                const uint SafeEnchant = 7;
+                bool rare = r.nEnchantItemId >= 1301004 && r.nEnchantItemId <= 1301006;
                 foreach (EquipItemInfo e in items)
                 {
+                    JsonNode row = EquipRow(e.nItemId);
+                    if (e.nEnchant >= SafeEnchant && dice.NextDouble() >= (float)Config("Enchant_" + (uint)row["itemTier_b"] + "_Percent") / 10000)
+                    {
+                        if (!rare)
+                            bag.equips.Remove(e);
+                        res.listEnchantInfo.Add(new EnchantInfo { nIuid = e.nIuid, nEnchant = rare ? e.nEnchant : 0 });
+                        continue;
+                    }
                     res.listEnchantInfo.Add(new EnchantInfo { nIuid = e.nIuid, nEnchant = ++e.nEnchant, nUpgradeCount = 1 });
                     // the enchant book keeps the highest enchant reached per equipment group, grade and tier
-                    JsonNode row = EquipRow(e.nItemId);
                     EnchantBookInfo book = EnchantBooksOf(account).FirstOrDefault(b => b.itemgroup == (uint)row["itemGroup_b"] && b.itemgrade == (uint)row["itemCategory_b"] && b.tier == (uint)row["itemTier_b"]);
                     if (book == null)
                         EnchantBooksOf(account).Add(book = new EnchantBookInfo { itemgroup = (uint)row["itemGroup_b"], itemgrade = (uint)row["itemCategory_b"], tier = (uint)row["itemTier_b"] });
