@@ -12,12 +12,17 @@ namespace Tests
         {
             using (var client = Client.InTown())
             {
+                client.Click("InGameHudPanel/PurchasePotionBtn");
+                client.WaitFor("PotionButton/PotionButton_1/Label: 5");
                 client.Click("InGameHudPanel/go_btn_Inven");
                 client.WaitFor("invenGrid/0/label_Count: 20");
                 client.Click("m_InfoGroup/1/invenGrid/0");
-                Assert.Contains("label_Name: Health potion", client.WaitFor("DetailPanelPref(Clone)/label_Name"));
+                Assert.Contains(Detail + "label_Type: Type: Healing potion", client.WaitFor(Detail + "label_Name: Health potion"));
+                client.Click(Detail + "btn_Use"); // at full hit points the health potion is kept
+                client.Click("m_InfoGroup/1/invenGrid/1");
+                client.WaitFor(Detail + "label_Name: Speed potion");
                 client.Click(Detail + "btn_Use");
-                client.WaitFor("invenGrid/0/label_Count: 19");
+                Assert.Contains("invenGrid/0/label_Count: 20", client.WaitFor("invenGrid/1/label_Count: 4"));
             }
         }
 
@@ -67,15 +72,14 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 Assert.Contains("PotionButton/PotionButton_1/Label: 0", client.WaitFor("PotionButton/PotionButton_0/Label: 20"));
-                client.Click("InGameHudPanel/go_btn_Inven");
-                client.Click("m_InfoGroup/1/invenGrid/0");
-                client.WaitFor(Detail + "label_Name: Health potion");
-                client.Click(Detail + "btn_Use");
-                client.WaitFor("invenGrid/0/label_Count: 19");
-                client.Click("AdministerPanel/prev");
-                client.WaitFor("PotionButton/PotionButton_0/Label: 19");
                 client.Click("InGameHudPanel/PotionButton/PotionButton_1");
                 client.WaitFor("ToastMessagePanel/infoLabel: 포션이 부족합니다");
+                client.Click("InGameHudPanel/PurchasePotionBtn");
+                client.WaitFor("PotionButton/PotionButton_1/Label: 5");
+                client.Click("InGameHudPanel/PotionButton/PotionButton_1");
+                client.WaitFor("PotionButton/PotionButton_1/Label: 4");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("invenGrid/1/label_Count: 4");
             }
         }
 
