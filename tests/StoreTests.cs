@@ -31,7 +31,8 @@ namespace Tests
                 client.WaitFor("[Store/StorePanel]");
                 client.Click("StorePanel/MainTab/2");
                 client.Click("StorePanel/SubTab/2");
-                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
+                Assert.Contains("StorePanel/SubTab/1/Label: Packages", client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby"));
+                Assert.Contains("StorePanel/SubTab/2/Label: Ruby", client.LastShow);
                 client.Click("PremGrid/0/BuyBtn");
                 client.WaitFor("InfoLabel: 100 Ruby");
                 client.Click("PopupPanel/Button/1");
