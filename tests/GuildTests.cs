@@ -332,8 +332,10 @@ namespace Tests
                 client.Click("GuildAttendPopup/go_CloseBtn");
                 client.Click("infoPage/goTabBtns/ACHIEVE");
                 Assert.Contains("AchieveGrid/0/Center/ProgressBarValueLbl: (1 / 1)", client.WaitFor("AchieveGrid/0/Center/TitleLbl: Check-ins Lv.1"));
+                Assert.Contains("AchieveGrid/0/Center/RewardNameLbl: Health potionx2", client.LastShow);
                 client.Click("AchieveGrid/0/Center/GetRewardBtn");
                 Assert.Contains("AchieveGrid/0/Center/ProgressBarValueLbl: (1 / 5)", client.WaitFor("AchieveGrid/0/Center/TitleLbl: Check-ins Lv.2"));
+                Assert.Contains("AchieveGrid/0/Center/RewardNameLbl: Health potionx4", client.LastShow);
             }
         }
 
