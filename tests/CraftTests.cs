@@ -130,7 +130,7 @@ namespace Tests
                 client.Click("StorePanel/NormGrid/" + row);
                 foreach (int i in Enumerable.Range(1, count - 1))
                     client.Click("StorePanel/PlusBtn/1");
-                client.WaitFor("label_TotalCost_Value: " + count * 100);
+                Assert.Matches(@"StorePanel/ItemDescLbl: Raises \w+ by 5%\.", client.WaitFor("label_TotalCost_Value: " + count * 100));
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("Grid_recvItemList/" + (count - 1) + "/label_Name: " + name);
