@@ -137,6 +137,13 @@ namespace Tests
                 client.Click("CostumePanel/Grid_Costume/0");
                 client.Click("CostumePanel/go_Btn_Equip");
                 Assert.DoesNotContain("label_Current_None", client.WaitFor("CostumePanel/label_CurrentTitle: Knight costume"));
+                // its attack 10 is added to the start gear's 10
+                client.Click("CostumePanel/go_Btn_Close");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.WaitFor("m_InfoGroup/2/label_Atk: 20");
+                client.Click("AdministerPanel/prev");
+                client.Click("InGameHudPanel/PotionButton/PotionButton_2");
+                client.Click("TransformationPanel/CostumeBtn");
                 client.Click("CostumePanel/go_Btn_UnEquip");
                 client.WaitFor("CostumePanel/label_Current_None: 장착중인 코스튬이 없습니다.");
             }
@@ -271,13 +278,21 @@ namespace Tests
                 client.Click("CharAwakePanel/AwakeButton");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
-                Assert.Equal(3, Regex.Matches(client.WaitFor("CharAwakeChoiceOptionObject(Clone)/OptionLabel"), @"CharAwakeChoiceOptionObject\(Clone\)/OptionLabel").Count);
-                client.Click("CharAwakePanel/ChoiceButton");
+                string options = client.WaitFor("CharAwakeChoiceOptionObject(Clone)/OptionLabel");
+                Assert.Equal(3, Regex.Matches(options, @"CharAwakeChoiceOptionObject\(Clone\)/OptionLabel").Count);
+                Match first = Regex.Match(options, @"OptionLabel: (.+) \+(\d+)"); // the first option, selected
+                client.Click("OptionGroup/ChoiceButton");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
-                Assert.DoesNotContain("NowOptionLabel: 없음", client.WaitFor("CharAwakePanel/NowOptionLabel"));
+                Assert.DoesNotContain("Not awakened yet", client.WaitFor("CharAwakePanel/NowOptionLabel: " + first.Value.Substring("OptionLabel: ".Length)));
                 client.Click("CharAwakePanel/SelectSlot");
                 client.WaitFor("선택할수 있는 장비가 없습니다");
+                // the bag's stats count it: HP and MP from 100, MP recovery from 0
+                client.Click("CharAwakePanel/CloseButton");
+                client.Click("InGameHudPanel/go_btn_Inven");
+                string bag = client.WaitFor("detailInfoPanel/status_10/Value");
+                string stat = Regex.Match(bag, @"(status_\d+)/Title: " + Regex.Escape(first.Groups[1].Value) + "$", RegexOptions.Multiline).Groups[1].Value;
+                Assert.Contains(stat + "/Value: " + ((first.Groups[1].Value == "MP recovery" ? 0 : 100) + int.Parse(first.Groups[2].Value)), bag);
             }
         }
 

@@ -270,6 +270,24 @@ public partial class Game
 
     List<CharacterAwakeInfo> Awakenings(CharDefaultInfo c) => awakenings.TryGetValue(c.nCuid, out var l) ? l : awakenings[c.nCuid] = new List<CharacterAwakeInfo>();
 
+    /// <summary>The stat each awakening status type adds to, as UIHelper.GetStatusStr names the types; the percent types (24, 26, 27, 34) have none.</summary>
+    static readonly Dictionary<uint, string> AwakeStats = new Dictionary<uint, string> { [6] = "fHp", [7] = "fMp", [8] = "fTickHpRecovery", [9] = "fTickMpRecovery",
+        [10] = "fPotionRate", [11] = "fAtk", [12] = "fAddAtk", [13] = "fHit", [17] = "fDef", [18] = "fDamageDown", [21] = "fStunResist", [23] = "fCritical" };
+
+    /// <summary>The stats with each chosen awakening added: its value times its CharacterAwake_Gacha row's targetvalue, as the panel shows it.</summary>
+    CharStatInfo WithAwakenings(Account account, CharStatInfo stat)
+    {
+        if (account.selected == null)
+            return stat;
+        foreach (CharacterAwakeInfo a in Awakenings(account.selected).Where(a => AwakeStats.ContainsKey(a.status_type)))
+        {
+            var field = typeof(CharStatInfo).GetProperty(AwakeStats[a.status_type]);
+            uint times = Rows("CharacterAwake_Gacha").Where(x => (uint)x["Id_ui"] == a.status_targetidx).Select(x => (uint)x["targetvalue_ui"]).FirstOrDefault();
+            field.SetValue(stat, (float)field.GetValue(stat) + (uint)(times * a.status_value));
+        }
+        return stat;
+    }
+
     /// <summary>An unworn, unlocked piece of equipment awakened in a slot of its group: its CharacterAwake_Data row (tier, group, category) takes the gold and the piece, and three options are drawn from the row's CharacterAwake_Gacha rows to choose from.</summary>
     (MessageType, object) Awake(Account account, ReqCharacterAwake r)
     {

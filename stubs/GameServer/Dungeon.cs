@@ -182,6 +182,7 @@ public partial class Game
         {
             nMySuid = Suid(account), infoLevel = new CharLvInfo { nLv = account.selected?.nLv ?? 1, nTotalExp = HeroOf(account).exp }, infoStatPVE = Stats(account), infoStatPVP = Stats(account),
             infoMoney = Wallet(account), infoHpMp = HpMpOf(account), infoPosition = new PositionInfo { infoPosition = new mVector() }, infoGuildSmall = GuildSmall(account.selected),
+            nEquipCostume = wornCostumes.GetValueOrDefault(account),
         };
         me.listMyBuff.AddRange(Buffs(account));
         return me;

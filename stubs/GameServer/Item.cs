@@ -500,15 +500,19 @@ public partial class Game
 
     static HpMpInfo HpMp() => new HpMpInfo { nCurrentHp = 100, nMaxHp = 100, nCurrentMp = 100, nMaxMp = 100 };
 
-    /// <summary>Attack and defence: the sums of the mounted equipment's rows and their enchant rows, and the passive skills; max weight and move speed: the class's row; max hp and mp as HpMp.</summary>
+    /// <summary>The costume each account wears (its Item_Equipment id), absent when none.</summary>
+    readonly Dictionary<Account, uint> wornCostumes = new Dictionary<Account, uint>();
+
+    /// <summary>Attack and defence: the sums of the mounted equipment's rows, their enchant rows and the worn costume's row, and the passive skills; the chosen awakenings; max weight and move speed: the class's row; max hp and mp as HpMp.</summary>
     CharStatInfo Stats(Account account)
     {
         List<EquipItemInfo> worn = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).ToList();
         List<JsonNode> rows = worn.Select(e => EquipRow(e.nItemId)).Concat(worn.SelectMany(e => Rows("Item_Enchant")
-            .Where(x => (uint)x["enchantId_ui"] == (uint)EquipRow(e.nItemId)["callEnchantIdx_ui"] && (uint)x["enchantValue_ui"] == e.nEnchant))).ToList();
+            .Where(x => (uint)x["enchantId_ui"] == (uint)EquipRow(e.nItemId)["callEnchantIdx_ui"] && (uint)x["enchantValue_ui"] == e.nEnchant)))
+            .Concat(Rows("Item_Equipment").Where(x => (uint)x["itemId_ui"] == wornCostumes.GetValueOrDefault(account))).ToList();
         uint cid = account.selected?.nCid ?? account.chars.Select(c => c.nCid).FirstOrDefault();
         float weight = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
         float speed = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Sum(x => (float)x["moveSpeed_f"]);
-        return WithPassives(account, new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight, fHp = HpMp().nMaxHp, fMp = HpMp().nMaxMp, fMoveSpeed = speed });
+        return WithAwakenings(account, WithPassives(account, new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight, fHp = HpMp().nMaxHp, fMp = HpMp().nMaxMp, fMoveSpeed = speed }));
     }
 }

@@ -119,6 +119,7 @@ public partial class Game
                 uint id = type == MessageType.req_CostumeEquip ? ((ReqCostumeEquip)req).nItemId : ((ReqCostumeUnEquip)req).nItemId;
                 if (!CostumesOf(account).Contains(id))
                     return new[] { Error(MessageType.noti_Costume, NetError.WrongData) };
+                wornCostumes[account] = type == MessageType.req_CostumeEquip ? id : 0;
                 return new[] { ((MessageType, object))(MessageType.noti_Costume, new NotiCostume { nSuid = Suid(account), nItemId = type == MessageType.req_CostumeEquip ? id : 0, infoStatPVE = Stats(account), infoStatPVP = Stats(account), infoHpMp = HpMp() }) };
             }
             case MessageType.req_PartySearch:
