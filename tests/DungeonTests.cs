@@ -278,7 +278,7 @@ namespace Tests
             var again = Again(account);
             EnterField(again, 1, "Green Field");
             again.Click("InGameHudPanel/AutoButton");
-            again.WaitFor("ExpPerValueLbl: 15.00%", 90);
+            again.WaitFor("ExpPerValueLbl: 20.00%", 90); // the town guide's 10 exp and the chapter's 100, then 10 a wolf
             again.Click("InGameHudPanel/AutoButton");
             again.Click("InGameHudPanel/go_btn_MirrorCondition");
             again.WaitFor("[Mirror/MirrorConditionPanel]");

@@ -143,6 +143,7 @@ namespace Tests
                 client.Click("QuestPanel/RightInfo/CompleteBtn");
                 client.WaitFor("StageRewardContentPref(Clone)/NameLbl: 60");
                 BackToTown(client, "QuestPanel/BackBtn");
+                client.WaitFor("label_MainLevel: Lv.2"); // 50 and 60 exp reach level 2's 100
                 const string Row = "eventRepeatQuestPanel/EventRepeatQuestGrid/0/Center/";
                 Assert.Contains(Row + "QuestCountLbl: 2/2", EventTab(client, "RepeatQuest", Row + "QuestTitleLbl: Wolf Patrol"));
                 client.Click(Row + "GetRewardBtn");

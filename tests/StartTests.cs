@@ -52,6 +52,7 @@ namespace Tests
                 client.WaitFor("DescLbl: This is the town.");
                 string town = client.ReadGuide();
                 Assert.Contains("label_MainNickName: " + name, town);
+                client.WaitFor("ExpPerValueLbl: 20.00%"); // the first chapter's tutorial exp kept in town, and the town's
                 client.Click("InGameHudPanel/go_btn_Skill");
                 client.WaitFor("m_InfoGroup/3/label_CurSkillLevel: Lv.1");
                 client.Click("AdministerPanel/m_InfoGroup/3/TabBtns/2");

@@ -128,7 +128,7 @@ public partial class Game
         }
     }
 
-    /// <summary>A tutorial recorded as cleared, with its reward: the Quest_QuestData row of the same id (its exp and Quest_QuestReward items); a tutorial cleared before gives nothing again.</summary>
+    /// <summary>A tutorial recorded as cleared, with its reward: the Quest_QuestData row of the same id (its exp, gained, and Quest_QuestReward items); a tutorial cleared before gives nothing again.</summary>
     (MessageType, object) TutorialComplete(Account account, uint id)
     {
         List<uint> done = Tutorials(account.selected);
@@ -140,6 +140,7 @@ public partial class Game
         if (row != null)
         {
             res.nAddExp = (uint)row["rewardExp_ui"];
+            (res.nAddLevel, res.infoStatPVE, res.infoStatPVP, res.infoHpMp) = Gain(account, res.nAddExp);
             foreach (JsonNode p in Rows("Quest_QuestReward").Where(x => (uint)x["rewardIndex_ui"] == (uint)row["rewardItem_ui"]))
                 res.listRewardItem.Add(Give(account, new MailInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nItemCount = (uint)p["rewardValue_ui"] }));
         }

@@ -180,6 +180,9 @@ public partial class Game
         return (uint)row["rewardExp_ui"];
     }
 
+    /// <summary>A reward's exp gained as a kill's is (GainExp): the levels it gives, with the stats and hit points a reply carries for them.</summary>
+    (uint, CharStatInfo, CharStatInfo, HpMpInfo) Gain(Account account, uint exp) => (GainExp(account, exp), Stats(account), Stats(account), HpMpOf(account));
+
     /// <summary>The refusal of a quest reward: none open (already rewarded), or its goal not reached.</summary>
     static NetError? RewardRefusal(bool open, uint current, uint goal) => !open ? NetError.AlreadyRewardQuest : current < goal ? NetError.NotEnoughQuestCurrentCount : (NetError?)null;
 
@@ -323,6 +326,7 @@ public partial class Game
                 Quests(account).Remove(q);
                 var res = new ResQuestReward { nQuestId = q.nQuestId };
                 res.nAddExp = QuestRewards(account, QuestRow("Quest_QuestData", q.nQuestId), res.listDropItem);
+                (res.nAddLevel, res.infoStatPVE, res.infoStatPVP, res.infoHpMp) = Gain(account, res.nAddExp);
                 res.nCurrentWeight = Weight(BagOf(account));
                 return new[] { ((MessageType, object))(MessageType.res_QuestReward, res) };
             }
@@ -336,6 +340,7 @@ public partial class Game
                 DailyQuests(account).Remove(q);
                 var res = new ResQuestDailyReward { nQuid = q.nQuid, nQuestId = q.nQuestId };
                 res.nAddExp = QuestRewards(account, QuestRow("Quest_QuestDailyData", q.nQuestId), res.listDropItem);
+                (res.nAddLevel, res.infoStatPVE, res.infoStatPVP, res.infoHpMp) = Gain(account, res.nAddExp);
                 res.nCurrentWeight = Weight(BagOf(account));
                 return new[] { ((MessageType, object))(MessageType.res_QuestDailyReward, res) };
             }
@@ -349,6 +354,7 @@ public partial class Game
                 Missions(account).Remove(q);
                 var res = new ResMissionDailyReward { nMuid = q.nMuid, nMissionId = q.nMissionId };
                 res.nAddExp = QuestRewards(account, QuestRow("Quest_MissionDailyData", q.nMissionId), res.listDropItem);
+                (res.nAddLevel, res.infoStatPVE, res.infoStatPVP, res.infoHpMp) = Gain(account, res.nAddExp);
                 res.nCurrentWeight = Weight(BagOf(account));
                 return new[] { ((MessageType, object))(MessageType.res_MissionDailyReward, res) };
             }
@@ -362,6 +368,7 @@ public partial class Game
                 ScrollQuests(account).Remove(q);
                 var res = new ResScrollQuestReward { nQuestId = q.nQuestId };
                 res.nAddExp = QuestRewards(account, QuestRow("Quest_ScrollQuest", q.nQuestId), res.listDropItem);
+                (res.nAddLevel, res.infoStatPVE, res.infoStatPVP, res.infoHpMp) = Gain(account, res.nAddExp);
                 res.nCurrentWeight = Weight(BagOf(account));
                 return new[] { ((MessageType, object))(MessageType.res_ScrollQuestReward, res) };
             }
