@@ -213,20 +213,25 @@ namespace Tests
         }
 
         [Fact]
-        public void ACouponIsTakenOnceOnly()
+        public void ACouponGrantsItsGoodsOnceAndAnUnknownOneIsRefused()
         {
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Option");
                 client.WaitFor("[OptionPanel]");
-                client.Click("OptionPanel/CuponBtn");
-                client.Type("OptionPanel/InputCupon", "WELCOME");
-                client.Click("OptionPanel/CuponOkBtn");
-                client.WaitFor("infoLabel: The coupon was used.");
-                client.Click("OptionPanel/CuponBtn");
-                client.Type("OptionPanel/InputCupon", "WELCOME");
-                client.Click("OptionPanel/CuponOkBtn");
-                client.WaitFor("infoLabel: This coupon was already used.");
+                foreach (var (code, toast) in new[] { ("NOSUCH", "This coupon does not exist."), ("WELCOME", "The coupon was used."), ("WELCOME", "This coupon was already used.") })
+                {
+                    client.Click("OptionPanel/CuponBtn");
+                    client.Type("OptionPanel/InputCupon", code);
+                    client.Click("OptionPanel/CuponOkBtn");
+                    client.WaitFor("infoLabel: " + toast);
+                }
+                client.Click("OptionPanel/CloseBtn");
+                client.Click("InGameHudPanel/go_btn_Mail");
+                client.WaitFor("Grid_MailList/1/go_Center/label_Message: Your coupon's gift.");
+                client.Click("MailboxPanel/go_btn_RecvAll");
+                string taken = client.WaitFor("Grid_recvItemList/1/label_Name: Health potion");
+                Assert.Contains("Grid_recvItemList/1/label_Cnt: x5", taken);
             }
         }
     }

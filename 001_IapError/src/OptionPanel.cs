@@ -1027,7 +1027,7 @@ public class OptionPanel : UIBasePanel
 				{
 					switch ((message as ResError).eError)
 					{
-						case NetError.PartyNotExist:
+						case NetError.NOT_EXIST:
 							Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70401).title);
 							break;
 						case NetError.AlreadyUseCoupon:

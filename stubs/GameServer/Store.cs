@@ -13,6 +13,10 @@ public partial class Game
 {
     readonly Dictionary<Account, MoneyInfo> wallets = new Dictionary<Account, MoneyInfo>();
     readonly Dictionary<Account, HashSet<string>> coupons = new Dictionary<Account, HashSet<string>>();
+    const uint CouponMail = 304;
+
+    /// <summary>The stand-in's coupons (Coupons.json): a row per good, its code, item type, group, item and count as a reward table's.</summary>
+    static readonly JsonArray Coupons = JsonNode.Parse(typeof(Game).Assembly.GetManifestResourceStream("Coupons.json")).AsArray();
     readonly Dictionary<(Account, uint), uint> blessings = new Dictionary<(Account, uint), uint>();
 
     /// <summary>The account's money, starting with the gold Character_BaseProvide gives its first character's class.</summary>
@@ -73,11 +77,18 @@ public partial class Game
                 return new[] { Error(type, NetError.NotFoundReceipt) };
             case MessageType.req_UseCoupon:
             {
-                // The stand-in knows no coupon rewards: each code is taken once per account and gives nothing.
+                // a code the stand-in's coupons lack does not exist; a known one is taken once per account, its goods each sent by mail
+                string code = ((ReqUseCoupon)req).strCoupon ?? "";
+                var goods = Coupons.Where(x => (string)x["code_c"] == code).ToList();
+                if (goods.Count == 0)
+                    return new[] { Error(type, NetError.NOT_EXIST) };
                 HashSet<string> used;
                 if (!coupons.TryGetValue(account, out used))
                     coupons[account] = used = new HashSet<string>();
-                return new[] { used.Add(((ReqUseCoupon)req).strCoupon ?? "") ? (MessageType.res_UseCoupon, new ResUseCoupon()) : Error(type, NetError.AlreadyUseCoupon) };
+                if (!used.Add(code))
+                    return new[] { Error(type, NetError.AlreadyUseCoupon) };
+                return new[] { ((MessageType, object))(MessageType.res_UseCoupon, new ResUseCoupon()) }
+                    .Concat(goods.Select(p => Mail(account, CouponMail, (ItemType)(int)p["itemType_b"], (uint)p["itemGroup_b"], (uint)p["itemLink_ui"], (uint)p["rewardValue_ui"]))).ToList();
             }
             case MessageType.req_EllaBlessBuy:
             {

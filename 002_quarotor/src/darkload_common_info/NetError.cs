@@ -570,6 +570,9 @@ namespace darkload_common_info {
         [global::ProtoBuf.ProtoEnum(Name = @"USE_ITEM_STORE_BUFF_1", Value = 2009)]
         USE_ITEM_STORE_BUFF_1 = 2009,
 
+        [global::ProtoBuf.ProtoEnum(Name = @"NOT_EXIST", Value = 2010)]
+        NOT_EXIST = 2010,
+
         // Codes that only the client's error texts name (UIHelper.GetNetErrorMessage); 3001-3022 are unused by the server.
         [global::ProtoBuf.ProtoEnum(Name = @"ERR_SESSION", Value = 3001)]
         ERR_SESSION = 3001,
