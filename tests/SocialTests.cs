@@ -279,6 +279,13 @@ namespace Tests
                 client.Click("ChattingPanel/sendBtn");
                 client.WaitFor("label_Message: hi all");
                 client.WaitFor("label_World_RemainCnt: 9");
+                using (var again = new Client(client.Account))
+                {
+                    again.LogIn();
+                    again.EnterTown();
+                    again.Click("InGameHudPanel/go_btn_ChatGroup");
+                    again.WaitFor("label_World_RemainCnt: 9");
+                }
             }
         }
 

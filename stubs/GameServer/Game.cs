@@ -237,6 +237,7 @@ public partial class Game
                 res.nExchangeMaxCount = ExchangeMax(account);
                 res.infoGuildLoginUser = GuildConnection(account.selected, true);
                 res.isPartyInvitationOption = !refusesInvites.Contains(account);
+                res.nWorldChatingCount = worldChats.GetValueOrDefault(account);
                 PvpRemain(account, res);
                 yield return (MessageType.res_SelectChar, res);
                 foreach (var noti in attended)
