@@ -95,6 +95,7 @@ namespace Tests
                 string result = client.WaitFor("AuctionResultPanel/label_lastPriceValue: 100");
                 Assert.Contains("AuctionResultPanel/label_Name: Sword", result);
                 Assert.Contains("AuctionResultPanel/label_baseRewardValue: 30", result);
+                client.WaitFor("Grid_recvItemList/0/label_Name: Sword");
                 client.Click("AuctionResultPanel/btn_Ok");
                 client.WaitFor("go_btn_Portal/name: Portal");
                 client.Click("InGameHudPanel/go_btn_Battle");

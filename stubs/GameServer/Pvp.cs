@@ -518,10 +518,11 @@ public partial class Game
         fight.auction = null;
         if (fight.bidder != null) lot.nCost = fight.bid;
         uint bidderSuid = fight.bidder == null ? 0 : fight.players.First(p => p.Value == fight.bidder).Key;
+        IntergrationItemInfo won = null;
         if (fight.bidder != null)
         {
             Wallet(fight.bidder).nGold -= fight.bid;
-            BagOf(fight.bidder).equips.Add(new EquipItemInfo { nIuid = nextIuid++, nItemId = lot.nItemId, eSlot = EquipSlot.ESlot_Empty });
+            won = Give(fight.bidder, new MailInfo { eItemType = lot.eItemType, nItemGroup = lot.nItemGroup, nItemId = lot.nItemId, nItemCount = (uint)lot.nCount });
         }
         foreach (var (s, a) in fight.players)
         {
@@ -531,6 +532,11 @@ public partial class Game
                 infoBasicReward = new IntergrationItemInfo { eItemType = ItemType.Cost, nItemGroup = 1, nItemId = GoldItem, nCount = (int)fight.score } };
             if (a == account) yield return (MessageType.noti_ResultAuctionAbyss, result);
             else Tell(a, MessageType.noti_ResultAuctionAbyss, result);
+            // the winner's bag takes the lot now, as a taken item
+            if (a != fight.bidder) continue;
+            var taken = new NotiMailTakeItemBox { stTakeItem = won, nCurrentWeight = Weight(BagOf(a)) };
+            if (a == account) yield return (MessageType.noti_MailTakeItemBox, taken);
+            else Tell(a, MessageType.noti_MailTakeItemBox, taken);
         }
     }
 
