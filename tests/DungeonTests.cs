@@ -300,6 +300,8 @@ namespace Tests
                     Assert.Contains("label_MainLevel: Lv.2", result);
                     client.Click("ResultPanel/OkBtn");
                     client.WaitFor("go_btn_Portal/name: Portal");
+                    client.Click("InGameHudPanel/go_btn_Dungeon");
+                    Assert.DoesNotContain("Chapter2/LimitLvLbl", client.WaitFor("Chapter2/TitleLbl: 2. The Pack Leader"));
                 }
             }
 

@@ -46,7 +46,18 @@ public class StoryGameInfo : GameInfoBase
         if (Immortal<LowDataMgr>.instance.GetStoryStep(StoryGameState.SelectStoryChapter, (ushort)(Step + 1)) != null)
             UpdateStep();
         else
-            OpenResult(true, null);
+            Clear();
+    }
+
+    /// <summary>
+    /// The chapter is cleared: it becomes the last cleared chapter (as the select reply's nLastClearId), which opens the chapters
+    /// and the stages that wait for it; a chapter played again leaves a later one.
+    /// </summary>
+    void Clear()
+    {
+        if (StoryGameState.SelectStoryChapter > Immortal<NetData>.instance.nLastClearStoryChapterId)
+            Immortal<NetData>.instance.nLastClearStoryChapterId = StoryGameState.SelectStoryChapter;
+        OpenResult(true, null);
     }
 
     void OnDungeonEnd(object isWin)
