@@ -77,9 +77,13 @@ namespace Tests
                 client.ReadGuide();
                 client.WaitFor("StroryStepInfo/TitleLbl: Walk");
                 client.ReadGuide();
-                // pushed left and a little down, the leader walks from Lea's side to the arrow, 40 steps off
-                client.Send("drag InGameHudPanel/JoystickGroup 40 16 740");
-                Assert.Contains("StroryStepInfo/ChapterLbl: 2챕터", client.WaitFor("DescLbl: Good. You can walk anywhere like that."));
+                // pushed left and a little down, the leader walks from Lea's side to the arrow, 40 steps off. It walks in real time and a
+                // drag holds for frames, whose length the machine sets: the stick is pushed again, as a person would, until Lea speaks
+                // there; eight holds of 300 frames reach it at the fastest frames, only while the held stick keeps the leader walking
+                string good = "DescLbl: Good. You can walk anywhere like that.";
+                for (int push = 0; push < 8 && !client.Show().Contains(good); push++)
+                    client.Send("drag InGameHudPanel/JoystickGroup 40 16 300");
+                Assert.Contains("StroryStepInfo/ChapterLbl: 2챕터", client.WaitFor(good));
             }
         }
 
