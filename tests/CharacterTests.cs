@@ -114,6 +114,8 @@ namespace Tests
             {
                 client.WaitFor("PotionButton/PotionButton_2/Label: 1");
                 client.Click("InGameHudPanel/PotionButton/PotionButton_2");
+                string rows = client.WaitFor("TransformationPanel/Grid/0/Center/NameLbl: Wolf");
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(rows, "PromotionGuideLbl"));
                 client.WaitFor("TransformationPanel/CurTransformaionLbl: Wolf");
                 client.Click("TransformationPanel/TransformationBtn");
                 Assert.DoesNotContain("[Transformation/TransformationPanel]", client.WaitFor("PotionButton/PotionButton_2/Label: 0"));
@@ -136,9 +138,9 @@ namespace Tests
                 client.WaitFor("infoLabel: The costume is bought.");
                 client.Click("CostumePanel/Grid_Costume/0");
                 client.Click("CostumePanel/go_Btn_Equip");
-                Assert.DoesNotContain("label_Current_None", client.WaitFor("CostumePanel/label_CurrentTitle: Knight costume"));
+                Assert.DoesNotContain("label_Current_None", client.WaitFor("go_CurrentCostumeGroup/label_CurrentTitle: Knight costume"));
                 client.Click("CostumePanel/go_Btn_UnEquip");
-                client.WaitFor("CostumePanel/label_Current_None: 장착중인 코스튬이 없습니다.");
+                Assert.DoesNotContain("label_CurrentTitle", client.WaitFor("CostumePanel/label_Current_None: 장착중인 코스튬이 없습니다."));
             }
         }
 
@@ -149,7 +151,7 @@ namespace Tests
             Game.LoginQueueForTest[account] = 2;
             using (var client = new Client(account))
             {
-                client.WaitFor("[LoginPanel]", 90);
+                Assert.DoesNotContain("label_WaitDesc", client.WaitFor("[LoginPanel]", 90));
                 client.Click("LoginPanel/TouchBack");
                 client.WaitFor("[TermsPanel]");
                 client.Click("TermsPanel/AllAgreementBtn");
@@ -322,8 +324,8 @@ namespace Tests
                 client.Click("InGameHudPanel/go_btn_Pet");
                 client.WaitFor("Grid/0/PurchaseBtn");
                 client.Click("PetPurchasePanel/Grid/0/PurchaseBtn");
-                client.WaitFor("PremGrid/0/BuyLabel: KRW 3,300");
-                client.Click("PremGrid/0/BuyBtn");
+                client.WaitFor("PremGrid/0/Center/BuyLabel: KRW 3,300");
+                client.Click("PremGrid/0/Center/BuyBtn");
                 client.WaitFor("PopupPackageBuyPanel/InfoLabel: Rabbit scrollx1");
                 client.Click("PopupPackageBuyPanel/BuyBtn");
                 client.WaitFor("[ToastMessagePanel]");

@@ -15,7 +15,7 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Production");
-                client.WaitFor("ProductionGrid/0/NameLbl: Speed potion");
+                client.WaitFor("ProductionGrid/0/Center/NameLbl: Speed potion");
                 client.Click("ProductionGrid/0");
                 client.WaitFor(Detail + "RecipeGrid/0/CntLbl: 20/2");
                 client.Click(Detail + "AddCreateAlchemyCnt_1");
@@ -92,7 +92,12 @@ namespace Tests
                 client.Click("AdministerPanel/prev");
                 client.Click("InGameHudPanel/go_btn_Production");
                 client.WaitFor("[Production/ProductionPanel]");
-                client.Click("ProductionPanel/TabGroup/2");
+                client.Click("ProductionPanel/TabGroup/Upgrade");
+                client.WaitFor("ProductionGrid/0/Center/NameLbl: Steel sword");
+                client.Click("ProductionPanel/SubTabGroup/Armor");
+                Thread.Sleep(1000);
+                Assert.DoesNotContain("ProductionGrid/0/Center", client.Show());
+                client.Click("ProductionPanel/SubTabGroup/Weapon");
                 client.Click("ProductionGrid/0");
                 client.WaitFor(Detail + "TopItemNameLbl: Steel sword");
                 client.Click(Detail + "RecipeGrid/0");
@@ -248,8 +253,8 @@ namespace Tests
             {
                 client.Click("InGameHudPanel/go_btn_Production");
                 client.WaitFor("[Production/ProductionPanel]");
-                client.Click("ProductionPanel/TabGroup/1");
-                client.WaitFor("ProductionGrid/0/NameLbl: Coat");
+                client.Click("ProductionPanel/TabGroup/Compose");
+                client.WaitFor("ProductionGrid/0/Center/NameLbl: Coat");
                 client.Click("ProductionGrid/0");
                 client.WaitFor(Detail + "RecipeGrid/0/CntLbl: 5/3");
                 client.Click(Detail + "CreateBtn");

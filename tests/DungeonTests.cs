@@ -420,6 +420,11 @@ namespace Tests
                     string ready = client.WaitFor("BossNameLbl: Stone Golem");
                     Assert.Contains("RemainHpLbl: 100%", ready);
                     Assert.Contains("CostValueLabel: 300", ready);
+                    client.Click("GuildRaidReadyPanel/RightTabGroup/GuildRank");
+                    Assert.Contains("RightTabGroup/GuildRank/name: Ranking", ready);
+                    client.WaitFor("[Guild/GuildRaidRankPanel]");
+                    client.Click("GuildRaidRankPanel/BackBtn");
+                    client.WaitFor("GuildRaidReadyPanel/BossNameLbl: Stone Golem");
                     client.Click("GuildRaidReadyPanel/EnterBtn");
                     client.Click("InGameHudPanel/AutoButton");
                     Assert.Contains("MainTargetLbl: Stone Golem", client.WaitFor("[DeathPanel/DeathPanel]"));

@@ -39,8 +39,9 @@ namespace Tests
         static string FindListing(Client client, int price)
         {
             client.Click("ExChangePanel/TabGroup/Search");
-            client.Click(Search + "LeftSubTabGroup/1");
+            client.Click(Search + "LeftSubTabGroup/LeftSubTab1");
             string found = client.WaitFor("Center/SelectCostValueLbl: " + price.ToString("N0"));
+            Assert.Contains(Search + "SelectTabLbl: Materials", found);
             string row = Regex.Match(found, @"SearchGrid/(\d+)/Center/SelectCostValueLbl: " + Regex.Escape(price.ToString("N0")) + "\r?\n").Groups[1].Value;
             client.Click(Search + "SearchGrid/" + row);
             return row;

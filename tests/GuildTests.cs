@@ -174,14 +174,14 @@ namespace Tests
         [Fact]
         public void TheRankTabRanksTheGuilds()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 5; i++)
                 Server.FoundGuild("G" + Client.NewName(), GuildAcceptCaseType.Automatic);
             using (var client = Client.InTown(20))
             {
                 client.Click("InGameHudPanel/go_btn_Guild");
                 client.Click("btn_Intro_Join");
                 client.WaitFor("grid_GuildList/0/go_Center/label_GuildName");
-                client.Click("guildJoinPage/go_guildJoin_TabBtn/3");
+                client.Click("guildJoinPage/go_guildJoin_TabBtn/RANK");
                 Assert.Contains("grid_GuildList/3/go_Center/label_Rank: 4", client.WaitFor("grid_GuildList/4/go_Center/label_Rank: 5"));
             }
         }

@@ -248,8 +248,8 @@ namespace Tests
             int rubies = int.Parse(shown.Substring(start, shown.IndexOf('\n', start) - start).Trim(), System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture);
             Click("StorePanel/MainTab/2");
             Click("StorePanel/SubTab/2");
-            WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-            Click("PremGrid/0/BuyBtn");
+            WaitFor("PremGrid/0/Center/TitleLbl: 100 Ruby");
+            Click("PremGrid/0/Center/BuyBtn");
             WaitFor("InfoLabel: 100 Ruby");
             Click("PopupPanel/Button/1");
             shown = WaitFor("StorePanel/label_Value/2: " + (rubies + 100).ToString("N0", System.Globalization.CultureInfo.InvariantCulture));

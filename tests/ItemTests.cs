@@ -339,8 +339,8 @@ namespace Tests
             {
                 client.Click("InGameHudPanel/go_btn_Pet");
                 client.Click("PetPurchasePanel/Grid/0/PurchaseBtn");
-                client.WaitFor("PremGrid/0/BuyLabel: KRW 3,300");
-                client.Click("PremGrid/0/BuyBtn");
+                client.WaitFor("PremGrid/0/Center/BuyLabel: KRW 3,300");
+                client.Click("PremGrid/0/Center/BuyBtn");
                 client.Click("PopupPackageBuyPanel/BuyBtn");
                 client.WaitFor("infoLabel: Purchase complete.");
                 client.LeaveStore();

@@ -92,8 +92,9 @@ namespace Tests
                 Assert.Contains("label_AbyssScore_Left: 30", auction);
                 Assert.Contains("AuctionPanel/label_MinCostValue: 100", auction);
                 client.Click("AuctionPanel/btn_Ok");
-                string result = client.WaitFor("AuctionResultPanel/label_lastPriceValue: 100");
-                Assert.Contains("AuctionResultPanel/label_Name: Sword", result);
+                string result = client.WaitFor("AuctionResultPanel/goAuctionGroup/label_lastPriceValue: 100");
+                Assert.Contains("AuctionResultPanel/goAuctionGroup/label_Name: Sword", result);
+                Assert.DoesNotContain("label_NoneRewardTitle", result);
                 Assert.Contains("AuctionResultPanel/label_baseRewardValue: 30", result);
                 client.Click("AuctionResultPanel/btn_Ok");
                 client.WaitFor("go_btn_Portal/name: Portal");
@@ -201,6 +202,20 @@ namespace Tests
                 Assert.Contains("An entry was added.", client.WaitFor("ColoseumCntLbl: x600s"));
                 client.Click("RealTimePvpPanel/ColoseumBase");
                 client.WaitFor("InfoLabel: Enter Colosseum?");
+            }
+        }
+
+        [Fact]
+        public void TheHistoryTabOfThePvpPanelShowsTheHistory()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_PVPCondition");
+                client.WaitFor("PvpInfoBase/PvpInfoDescLbl: ");
+                client.Click("PVPCondition/TabGroup/History");
+                string history = client.WaitFor("PvpHistoryBase/label_HistoryNone: No battles yet.");
+                Assert.DoesNotContain("PvpInfoBase", history);
+                Assert.DoesNotContain("NickNameTitleLbl", history);
             }
         }
     }

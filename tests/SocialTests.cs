@@ -206,8 +206,8 @@ namespace Tests
         {
             PartyButton(b);
             b.Click("PartyMenu/go_btn_Search");
-            string row = b.WaitFor("PartyList/1/Center/nickname: " + aName).Split("/PartyList/1/Center/nickname: " + aName)[0].Split('/')[^1];
-            b.Click("PartySearchContentGroup/" + row + "/SignupBtn");
+            string row = b.WaitFor("PartyList/1/Center/nickname: " + aName).Split("/Center/PartyList/1/Center/nickname: " + aName)[0].Split('/')[^1];
+            b.Click("PartySearchContentGroup/" + row + "/Center/SignupBtn");
         }
 
         /// <summary>a leads, b is the second member.</summary>
@@ -432,6 +432,23 @@ namespace Tests
                 a.WaitFor("label_Message: guild only");
                 System.Threading.Thread.Sleep(2000);
                 Assert.DoesNotContain("label_Message: guild only", b.Show());
+            }
+        }
+
+        [Fact]
+        public void ASearchOfAnotherAreaLeavesNoRowOfTheLastSearch()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a);
+                CreateParty(a, aName);
+                PartyButton(b);
+                b.Click("PartyMenu/go_btn_Search");
+                b.WaitFor("PartyList/1/Center/nickname: " + aName);
+                b.Click("PartySearchPanel/dropdownList");
+                b.Click("PartySearchPanel/dropdownList/grid_ItemGrid/3");
+                Assert.DoesNotContain("PartyList/1/Center/nickname", b.WaitFor("PartySearchPanel/EmptyListLbl: No parties found."));
             }
         }
     }

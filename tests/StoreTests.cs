@@ -31,8 +31,8 @@ namespace Tests
                 client.WaitFor("[Store/StorePanel]");
                 client.Click("StorePanel/MainTab/2");
                 client.Click("StorePanel/SubTab/2");
-                client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby");
-                client.Click("PremGrid/0/BuyBtn");
+                client.WaitFor("PremGrid/0/Center/TitleLbl: 100 Ruby");
+                client.Click("PremGrid/0/Center/BuyBtn");
                 client.WaitFor("InfoLabel: 100 Ruby");
                 client.Click("PopupPanel/Button/1");
                 string shown = client.WaitFor("InfoLabel: The payment was not completed.");
@@ -72,9 +72,9 @@ namespace Tests
                 client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Transformation potion"), @"NormGrid/(\d+)/ItemName: Transformation potion").Groups[1].Value);
                 client.WaitFor("label_EachCost_Value: 10");
                 client.Click("StorePanel/BuyBtn");
-                client.WaitFor("GoodsLackPanel/label_DirectMove: Ruby shop");
+                client.WaitFor("GoodsLackPanel/go_btn_DirectMove/label_DirectMove: Ruby shop");
                 client.Click("GoodsLackPanel/go_btn_DirectMove");
-                Assert.Contains("label_Value/2: 0", client.WaitFor("PremGrid/0/TitleLbl: 100 Ruby"));
+                Assert.Contains("label_Value/2: 0", client.WaitFor("PremGrid/0/Center/TitleLbl: 100 Ruby"));
             }
         }
 
@@ -92,9 +92,9 @@ namespace Tests
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("label_Value/1: 0");
                 client.Click("StorePanel/BuyBtn");
-                client.WaitFor("GoodsLackPanel/label_DirectMove: Gold shop");
+                client.WaitFor("GoodsLackPanel/go_btn_DirectMove/label_DirectMove: Gold shop");
                 client.Click("GoodsLackPanel/go_btn_DirectMove");
-                Assert.Contains("label_Value/1: 0", client.WaitFor("PremGrid/0/TitleLbl: 10,000 Gold"));
+                Assert.Contains("label_Value/1: 0", client.WaitFor("PremGrid/0/Center/TitleLbl: 10,000 Gold"));
             }
         }
 
@@ -161,8 +161,8 @@ namespace Tests
                 client.Click("InGameHudPanel/go_btn_Store");
                 client.WaitFor("[Store/StorePanel]");
                 client.Click("StorePanel/MainTab/5");
-                Assert.Contains("RegularGrid/0/BuyLabel: KRW 11,000", client.WaitFor("RegularGrid/0/TitleLbl: Monthly pass"));
-                client.Click("RegularGrid/0/BuyBtn");
+                Assert.Contains("RegularGrid/0/Center/BuyLabel: KRW 11,000", client.WaitFor("RegularGrid/0/Center/TitleLbl: Monthly pass"));
+                client.Click("RegularGrid/0/Center/BuyBtn");
                 client.WaitFor("InfoLabel: Monthly pass");
                 client.Click("PopupPanel/Button/1");
                 client.WaitFor("StorePanel/label_Value/2: 300");
@@ -180,8 +180,8 @@ namespace Tests
                 client.Click("SideMenuBtnGroup/SideMenuBtnContentPref(Clone)");
                 client.WaitFor("GrowPackagePanel/TitleLbl: Growth package");
                 client.Click("GrowPackagePanel/BuyBtn");
-                client.WaitFor("PremGrid/2/TitleLbl: Growth package");
-                client.Click("PremGrid/2/BuyBtn");
+                client.WaitFor("PremGrid/2/Center/TitleLbl: Growth package");
+                client.Click("PremGrid/2/Center/BuyBtn");
                 client.WaitFor("InfoLabel: Growth package");
                 client.Click("PopupPanel/Button/1");
                 client.WaitFor("[ToastMessagePanel]");
@@ -227,6 +227,36 @@ namespace Tests
                 client.Type("OptionPanel/InputCupon", "WELCOME");
                 client.Click("OptionPanel/CuponOkBtn");
                 client.WaitFor("infoLabel: This coupon was already used.");
+            }
+        }
+
+        [Fact]
+        public void RowsPastTheEndOfTheGoldTabKeepNoPackage()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.WaitFor("[Store/StorePanel]");
+                client.Click("StorePanel/MainTab/2");
+                client.Click("StorePanel/SubTab/1");
+                client.WaitFor("PremGrid/2/Center/TitleLbl: Growth package");
+                client.Click("StorePanel/SubTab/3");
+                string gold = client.WaitFor("PremGrid/0/Center/TitleLbl: 10,000 Gold");
+                Assert.DoesNotContain("PremGrid/1/", gold);
+                Assert.DoesNotContain("Sold out", gold);
+            }
+        }
+
+        [Fact]
+        public void ADiaShortageOffersNoWayToTheShop()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.Click("NormGrid/" + Regex.Match(client.WaitFor("ItemName: Rare weapon enchant scroll"), @"NormGrid/(\d+)/ItemName: Rare weapon enchant scroll").Groups[1].Value);
+                client.WaitFor("label_EachCost_Value: 1");
+                client.Click("StorePanel/BuyBtn");
+                Assert.DoesNotContain("label_DirectMove", client.WaitFor("GoodsLackPanel/label_Desc_CostType: Not enough Dia."));
             }
         }
     }

@@ -43,7 +43,7 @@ public enum eGUILDEMBLEM_TAB { ICON, BACKGROUND, MAX }
 public enum ChattingSendType { World, Normal, Guild, Party }
 public enum eBuffType { HPPotionRecover_addPer, Attack, Attack_absolute, AttackAdd_absolute, AttackAdd_Per, AttackSpeed, AvoidRate, BuffType_Inven_weight_debuff, CriticalRate, DecDamage_absolute, DecDamage_Per, Def, Defffence_absolute, Hit_absolute, Hit_Per, HolyAttack_absolute, HolyDefense_absolute, HPPotion, MagicAtack, MagicAttack_absolute, ManaShield, MpRecover_absolute, Speed, Stun, StunResist_absolute, Transformation }
 public enum eGUILDDUNGEON_TYPE { EAST = 1, WEST, SOUTH, NORTH, MAX }
-public enum eGUILDJOIN_TAB { APPLY, RECOMMEND, RANK }
+public enum eGUILDJOIN_TAB { RANK, RECOMMEND, APPLY }
 public enum eETC_UnUsable { Alchemy_Material, EquipEnchantScroll, ETC, SkillEnchantScroll }
 public enum eChatCheckMessage { Normal = 1, World = 2, Party = 4, Guild = 8, System = 16, Max = 32 }
 public enum eQuickMoveFirstValue { Inventory, Quest, Battle, Dungeon, EllaBless, Event, Exchange, Guild, Option, Pet, Portal, Production, Rank, Rune, Store, UpgradeClass }
