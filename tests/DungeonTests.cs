@@ -422,6 +422,7 @@ namespace Tests
                     string ready = client.WaitFor("BossNameLbl: Stone Golem");
                     Assert.Contains("RemainHpLbl: 100%", ready);
                     Assert.Contains("CostValueLabel: 300", ready);
+                    Assert.Contains("RightTabGroup/GuildRank/name: Ranking", ready);
                     client.Click("GuildRaidReadyPanel/EnterBtn");
                     client.Click("InGameHudPanel/AutoButton");
                     Assert.Contains("MainTargetLbl: Stone Golem", client.WaitFor("[DeathPanel/DeathPanel]"));
@@ -437,9 +438,8 @@ namespace Tests
                     client.WaitFor("go_btn_Portal/name: Portal");
                     OpenDungeonTab(client, 6);
                     client.Click("_GuildRaidDungeon/EnterReady");
-                    string cleared = client.WaitFor("NoticeLbl: The boss is defeated.");
-                    // the tab that opens the ranking: GuildRank by the panel's view, else the blank first tab, whose name parses to it
-                    client.Click(cleared.Contains("RightTabGroup/GuildRank") ? "GuildRaidReadyPanel/RightTabGroup/GuildRank" : "GuildRaidReadyPanel/RightTabGroup/1");
+                    client.WaitFor("NoticeLbl: The boss is defeated.");
+                    client.Click("GuildRaidReadyPanel/RightTabGroup/GuildRank");
                     Assert.Matches(@"RankGrid1/0/ClearTimeLbl: 00h \d\dm \d\ds", client.WaitFor("RankGrid1/0/GuildNameLbl: G"));
                 }
             }
