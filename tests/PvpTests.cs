@@ -157,10 +157,10 @@ namespace Tests
                 victor.WaitFor("label_MinimapName: Green Field Ch.1");
                 loser.Click("InGameHudPanel/go_btn_PVPCondition");
                 loser.Click("PVPCondition/TabGroup/History");
-                string history = loser.WaitFor("PvpHistoryGrid/0/ResultLbl: Defeat");
-                Assert.Contains("PvpHistoryGrid/0/NickNameLbl: " + winnerNick + "\n", history);
-                Assert.Contains("PvpHistoryGrid/0/BattleAreaLbl: Blizzard Field", history);
-                loser.Click("PVPCondition/PvpHistoryGrid/0");
+                string history = loser.WaitFor("PvpHistoryGrid/0/Center/ResultLbl: Defeat");
+                Assert.Contains("PvpHistoryGrid/0/Center/NickNameLbl: " + winnerNick + "\n", history);
+                Assert.Contains("PvpHistoryGrid/0/Center/BattleAreaLbl: Blizzard Field", history);
+                loser.Click("PvpHistoryGrid/0");
                 loser.WaitFor("PvpRevengePanel/NickNameLbl: " + winnerNick);
                 loser.Click("PvpRevengePanel/ConfirmBtn");
                 loser.WaitFor("label_MinimapName: Green Field Ch.1");
