@@ -407,7 +407,7 @@ public partial class RecvHandler
                 {
                     case landario.GuildManagementType.GuildManagement_Create:
                         //자신을 포함한 길드원들 길드 표시기 정보 변경.
-                        if (Resp.ePositionType > landario.GuildPositionType.GeneralMember)
+                        if (Resp.ePositionType > landario.GuildPositionType.StandByJoin)
                         {
                             unit.MainUnitData.nGuildId = Resp.infoGuild.nGuildId;
                             unit.MainUnitData.strGuildName = Resp.infoGuild.strName;
@@ -549,7 +549,7 @@ public partial class RecvHandler
 
                     // A newbie entry means an applicant waiting for approval, so the member
                     // management tab gets a badge.
-                    if (Resp.infoMember.ePosition == landario.GuildPositionType.GeneralMember) //신입일 경우라면 길마에게 승인 대기자가 왔다는 표시.
+                    if (Resp.infoMember.ePosition == landario.GuildPositionType.StandByJoin) //신입일 경우라면 길마에게 승인 대기자가 왔다는 표시.
                     {
                         Singleton<EventListner>.instance.TriggerEvent("SetMainTabDot", eGUILDPAGESTATE.Main_MemberManagement, true);
                     }

@@ -440,11 +440,15 @@ public partial class Game
             }
             case MessageType.req_TeleportCharacter:
             {
-                // a move within the stage: the account and the others there see it at the place asked
-                var noti = new NotiTeleportCharacter { nSuid = Suid(account), infoPosition = ((ReqTeleportCharacter)req).infoPosition ?? new PositionInfo { infoPosition = new mVector() } };
-                foreach (Account other in online.Keys.Where(a => a != account && places.TryGetValue(a, out var p) && p == places.GetValueOrDefault(account)).ToList())
-                    Push(other, MessageType.noti_TeleportCharacter, noti);
-                return new[] { (MessageType.noti_TeleportCharacter, (object)noti) };
+                // a move within the stage: the account and the others there see it at the place asked, the others under the suid they know it by (its room's or the stage's)
+                PositionInfo at = ((ReqTeleportCharacter)req).infoPosition ?? new PositionInfo { infoPosition = new mVector() };
+                bool room = fights.TryGetValue(account, out Fight f) && f.room != RoomType.RT_None;
+                if (!room)
+                    positions[account] = at;
+                var seen = new NotiTeleportCharacter { nSuid = room ? Suid(account) : StageSuid(account), infoPosition = at };
+                foreach (Account other in room ? RoomMates(account) : SamePlace(account))
+                    Push(other, MessageType.noti_TeleportCharacter, seen);
+                return new[] { (MessageType.noti_TeleportCharacter, (object)new NotiTeleportCharacter { nSuid = Suid(account), infoPosition = at }) };
             }
             default:
                 return null;
@@ -538,6 +542,7 @@ public partial class Game
         Hero hero = HeroOf(account);
         hero.dead = false;
         hero.hp = Math.Max(hero.hp, 1);
+        LeaveStage(account);
         places[account] = (r.eRoomType == RoomType.RT_WorldRaid ? r.nContentsId : (uint)row["contentsIdx_ui"], r.nChannelNo);
         var fight = fights[account] = new Fight { id = id, room = r.eRoomType };
         Mob mob = NewMob(boss, 1, MonsterGradeType.MGT_Region_Boss);

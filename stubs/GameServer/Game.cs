@@ -22,6 +22,9 @@ public partial class Game
         public Action<FunMessage> send;
     }
 
+    /// <summary>The accounts whose character plays the prologue, alone: selected without it cleared (false), then in it from its first entry (true).</summary>
+    readonly Dictionary<Account, bool> prologue = new Dictionary<Account, bool>();
+
     /// <summary>Each logged-in account's open game connection.</summary>
     readonly Dictionary<Account, Session> online = new Dictionary<Account, Session>();
 
@@ -39,6 +42,7 @@ public partial class Game
             if (session.account != null && online.TryGetValue(session.account, out Session s) && s == session)
             {
                 LeaveStage(session.account);
+                LogOutOfParty(session.account);
                 online.Remove(session.account);
                 GuildConnection(session.account.selected, false);
             }
@@ -167,6 +171,8 @@ public partial class Game
             case MessageType.req_CharList:
             {
                 LeaveWorld(account);
+                LogOutOfParty(account);
+                prologue.Remove(account);
                 var res = new ResCharList();
                 account.chars.ForEach(c => c.infoGuildSmall = GuildSmall(c));
                 res.listChar.AddRange(account.chars);
@@ -210,6 +216,8 @@ public partial class Game
                     infoBlizzardFieldRemain = new BlizzardFieldRemainInfo(), infoChampionBridgeRemain = new ChampionBridgeRemainInfo(),
                 };
                 account.selected = account.chars.First(c => c.nCuid == r.nCuid);
+                if (!Tutorials(account.selected).Contains(LastPrologueChapter))
+                    prologue[account] = false;
                 var storeNotices = StoreAtSelect(account, res);
                 res.listCompleteTutorial.AddRange(Tutorials(account.selected));
                 res.listSkillPassive.AddRange(PassiveSkills(account));
@@ -246,14 +254,25 @@ public partial class Game
                 break;
             }
             case MessageType.req_EnterStage:
+            {
                 foreach (var left in LeaveColosseum(account))
                     yield return left;
                 LeaveStage(account);
+                // the prologue is played alone; its client reads the reply of the entry that ends it while still in the prologue, and the players present then come as arrivals
+                bool endsPrologue = prologue.TryGetValue(account, out bool playing) && playing;
+                if (endsPrologue)
+                    prologue.Remove(account);
+                else if (prologue.ContainsKey(account))
+                    prologue[account] = true;
                 var entered = EnterStage(account, (ReqEnterStage)req);
                 JoinStage(account, entered);
                 yield return (MessageType.res_EnterStage, entered);
+                if (endsPrologue)
+                    foreach (StageCharInfo other in entered.listStageChar)
+                        yield return (MessageType.noti_EnterStageChar, new NotiEnterStageChar { infoStageCharInfo = other });
                 TellPartyOfPlace(account);
                 break;
+            }
             case MessageType.req_MailInfo:
             {
                 var mail = new ResMailInfo();
@@ -273,6 +292,9 @@ public partial class Game
                 {
                     foreach (var reply in replies)
                         yield return reply;
+                    // who went into a dungeon or a PvP fight is gone from the place it was in, for those there and for later arrivals
+                    foreach (Account a in places.Keys.Where(a => pvp.ContainsKey(a) || fights.TryGetValue(a, out Fight f) && f.type != DungeonType.DT_None).ToList())
+                        LeaveWorld(a);
                     break;
                 }
                 yield return Generic(type, req);

@@ -31,7 +31,7 @@ public partial class Game
     static ulong nextGuildId = 1, nextPostId = 1;
     static readonly Dictionary<ulong, List<GuildNoticeBoardInfo>> boards = new Dictionary<ulong, List<GuildNoticeBoardInfo>>();
 
-    /// <summary>How long a guild day lasts (attendance, donation caps, kicks); --guild-day-seconds shortens it for trying attendance rewards by hand.</summary>
+    /// <summary>How long a guild day lasts (attendance, donation caps, kicks, the wait to join again after leaving); --guild-day-seconds shortens it for trying them by hand.</summary>
     public static long GuildDaySeconds = 24 * 60 * 60;
 
     const int CheckIns = 1, Donations = 2;
@@ -79,6 +79,12 @@ public partial class Game
         return new GuildMemberInfo { nGuildID = guildId, nCuid = c.nCuid, nCid = c.nCid, nLv = c.nLv, strMemberName = c.strNick, ePosition = position, isConnecting = true, strConnectedDate = Now(), strJoinDate = Now() };
     }
 
+    /// <summary>When each character left its guild, by character id.</summary>
+    static readonly Dictionary<ulong, DateTime> leftGuild = new Dictionary<ulong, DateTime>();
+
+    /// <summary>The guild time since the character left its guild, in milliseconds (a guild day lasts GuildDaySeconds); none when it never left.</summary>
+    static ulong SinceLeaving(ulong cuid) => leftGuild.TryGetValue(cuid, out DateTime left) ? (ulong)((DateTime.Now - left).TotalSeconds * 86400000 / GuildDaySeconds) : ulong.MaxValue;
+
     static long Today(Guild g) => DateTime.Now.Ticks / TimeSpan.FromSeconds(GuildDaySeconds).Ticks + g.shift;
 
     /// <summary>On a new guild day: yesterday's check-ins are counted, and each member's check-in, reward, donations and refresh start again.</summary>
@@ -95,6 +101,15 @@ public partial class Game
             m.nTodayDonation = 0;
         }
         g.day = today;
+    }
+
+    /// <summary>Points a member earns, to its week's and its total and to its guild's; returns the member's week's.</summary>
+    static uint Earn(Guild g, GuildMemberInfo m, uint points)
+    {
+        m.nTotalScore += points;
+        g.info.nTotalScore += points;
+        g.info.nWeekScore += points;
+        return m.nWeekScore += points;
     }
 
     /// <summary>Guild ranks: by level, then exp, then weekly score, then founding.</summary>
@@ -151,10 +166,10 @@ public partial class Game
         }
     }
 
-    /// <summary>A notice to the guild's members who are connected, but one.</summary>
-    void ToMembers(Guild g, MessageType type, object payload, ulong but)
+    /// <summary>A notice to the guild's members who are connected, but one (and only those whose position has the power named, where one is).</summary>
+    void ToMembers(Guild g, MessageType type, object payload, ulong but, string power = null)
     {
-        foreach (GuildMemberInfo m in g.members.Where(m => m.ePosition > GuildPositionType.StandByJoin && m.nCuid != but).ToList())
+        foreach (GuildMemberInfo m in g.members.Where(m => m.ePosition > GuildPositionType.StandByJoin && m.nCuid != but && (power == null || Power(m.ePosition, power) > 0)).ToList())
             Push(AccountOf(m.nCuid), type, payload);
     }
 
@@ -250,12 +265,16 @@ public partial class Game
                         return new[] { Error(MessageType.res_GuildAddMember, NetError.AlreadyGuildJoin) };
                     if (g == null || me.nLv < g.info.nCheckLv)
                         return new[] { Error(MessageType.res_GuildAddMember, NetError.WrongData) };
+                    // within the wait after leaving (Config GuildJoinLimit) the reply tells the time waited, naming no guild: none is joined or applied to
+                    if (SinceLeaving(me.nCuid) < Config("GuildJoinLimit"))
+                        return new[] { (MessageType.res_GuildAddMember, (object)new ResGuildAddMember { nMemberCuid = me.nCuid, nStandByJoinTime = (uint)Math.Max(1, SinceLeaving(me.nCuid)) }) };
                     bool automatic = g.info.eAcceptCase == GuildAcceptCaseType.Automatic;
                     g.members.RemoveAll(m => m.nCuid == me.nCuid);
                     GuildMemberInfo joined = Member(me, automatic ? GuildPositionType.GeneralMember : GuildPositionType.StandByJoin, g.info.nGuildId);
                     g.members.Add(joined);
                     g.info.nMemberCount = (uint)g.members.Count(m => m.ePosition > GuildPositionType.StandByJoin);
-                    ToMembers(g, MessageType.noti_GuildMemberUpdate, new NotiGuildMemberUpdate { eType = GuildMemberUpdateType.MemberUpdateType_In, infoMember = joined }, me.nCuid);
+                    // a join is told to every member, an application to those who may accept it
+                    ToMembers(g, MessageType.noti_GuildMemberUpdate, new NotiGuildMemberUpdate { eType = GuildMemberUpdateType.MemberUpdateType_In, infoMember = joined }, me.nCuid, automatic ? null : "gJoing_b");
                     var replies = new List<(MessageType, object)> { (MessageType.res_GuildAddMember, new ResGuildAddMember { nGuildId = g.info.nGuildId, nMemberCuid = me.nCuid }) };
                     if (automatic)
                     {
@@ -277,7 +296,8 @@ public partial class Game
                 case MessageType.req_GuildStandByJoinCancle:
                 {
                     ulong id = ((ReqGuildStandByJoinCancle)req).nGuildId;
-                    guilds.Where(g => g.info.nGuildId == id).ToList().ForEach(g => g.members.RemoveAll(m => m.nCuid == me.nCuid && m.ePosition == GuildPositionType.StandByJoin));
+                    foreach (Guild g in guilds.Where(g => g.info.nGuildId == id && g.members.RemoveAll(m => m.nCuid == me.nCuid && m.ePosition == GuildPositionType.StandByJoin) > 0).ToList())
+                        ToMembers(g, MessageType.noti_GuildStandByJoinCancle, new NotiGuildStandByJoinCancle { nCancleCuid = me.nCuid }, me.nCuid, "gJoing_b");
                     return new[] { (MessageType.res_GuildStandByJoinCancle, (object)new ResGuildStandByJoinCancle { nGuildId = id }) };
                 }
             }
@@ -300,7 +320,7 @@ public partial class Game
                     if (!self.isAttendance)
                     {
                         self.isAttendance = true;
-                        self.nWeekScore += (uint)Rows("Guild_Config").First()["GuildWeeklypointAttendance_ui"];
+                        Earn(mine, self, (uint)Rows("Guild_Config").First()["GuildWeeklypointAttendance_ui"]);
                         mine.counts[CheckIns] = mine.counts.GetValueOrDefault(CheckIns) + 1;
                     }
                     var res = new ResGuildMemberAttendance { nTodayAttendanceCount = (uint)mine.members.Count(m => m.isAttendance), nYesterdayAttendanceCount = mine.info.nYesterDayAttendance };
@@ -333,12 +353,15 @@ public partial class Game
                     wallet.nGold -= gold;
                     wallet.nGuildMoney += guildMoney;
                     self.nTodayDonation += gold;
-                    self.nWeekScore += (uint)config["GuildWeeklypointDonation_ui"];
-                    mine.info.nWeekScore += (uint)config["GuildWeeklypointDonation_ui"];
+                    Earn(mine, self, (uint)config["GuildWeeklypointDonation_ui"]);
                     mine.info.nGold += gold;
                     mine.info.nExp += steps * (uint)config["gdonationexp_ui"];
                     mine.counts[Donations] = mine.counts.GetValueOrDefault(Donations) + 1;
                     History(mine, 6, me.strNick, gold.ToString());
+                    // the members online see the guild's gold, exp and the donor's points as they are now
+                    ToMembers(mine, MessageType.noti_GuildGoldUpdate, new NotiGuildGoldUpdate { nGold = mine.info.nGold }, me.nCuid);
+                    ToMembers(mine, MessageType.noti_GuildLvUp, new NotiGuildLvUp { nLv = mine.info.nLv, nExp = mine.info.nExp }, me.nCuid);
+                    ToMembers(mine, MessageType.noti_GuildMemberWeekScoreUpdate, new NotiGuildMemberWeekScoreUpdate { nMemberId = me.nCuid, nWeekScore = self.nWeekScore }, me.nCuid);
                     return new[] { (MessageType.res_GuildDonation, (object)new ResGuildDonation { nTodayDonationGold = self.nTodayDonation, isDonationRefresh = self.isDonationRefresh, nGuildGold = mine.info.nGold, nExp = mine.info.nExp,
                         nGuildWeekScore = mine.info.nWeekScore, nMemberWeekScore = self.nWeekScore, infoChangeMoney = new ChangeMoneyInfo { nGold = -(int)gold, nGuildMoney = (int)guildMoney } }) };
                 }
@@ -396,8 +419,8 @@ public partial class Game
                     if (!Pay(account, (int)(uint)row["gbuffbuyCostLtype_ui"], (uint)row["gbuffbuyCostvaluecount_ui"], res.infoChangeMoney))
                         return new[] { Error(type, NetError.NotEnoughMoney) };
                     uint points = Config("GuildWeeklypointBuffbuy");
-                    res.nMemberWeekScore = self.nWeekScore += points;
-                    res.nGuildWeekScore = mine.info.nWeekScore += points;
+                    res.nMemberWeekScore = Earn(mine, self, points);
+                    res.nGuildWeekScore = mine.info.nWeekScore;
                     return new[] { (MessageType.res_GuildBuffBuy, (object)res) };
                 }
                 case MessageType.req_GuildQuestInfo:
@@ -501,6 +524,7 @@ public partial class Game
                     if (self.ePosition == GuildPositionType.Master)
                         return new[] { Error(type, NetError.WrongData) };
                     mine.members.Remove(self);
+                    leftGuild[me.nCuid] = DateTime.Now;
                     mine.info.nMemberCount = (uint)mine.members.Count(x => x.ePosition > GuildPositionType.StandByJoin);
                     History(mine, 3, me.strNick);
                     ToMembers(mine, MessageType.noti_GuildMemberUpdate, new NotiGuildMemberUpdate { eType = GuildMemberUpdateType.MemberUpdateType_Out, infoMember = self }, me.nCuid);

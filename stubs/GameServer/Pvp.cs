@@ -365,8 +365,11 @@ public partial class Game
 
     static uint StageSuid(Account a) => 1000000 + (uint)a.auid;
 
-    IEnumerable<Account> SamePlace(Account account) => places.TryGetValue(account, out var place)
-        ? places.Where(p => p.Key != account && p.Value == place && online.ContainsKey(p.Key) && p.Key.selected != null).Select(p => p.Key).ToList() : new List<Account>();
+    IEnumerable<Account> SamePlace(Account account) => places.TryGetValue(account, out var place) && !Alone(account)
+        ? places.Where(p => p.Key != account && p.Value == place && !Alone(p.Key) && online.ContainsKey(p.Key) && p.Key.selected != null).Select(p => p.Key).ToList() : new List<Account>();
+
+    /// <summary>Whether the account plays where it sees no other player and none sees it: the prologue, a mirror stage.</summary>
+    bool Alone(Account a) => prologue.GetValueOrDefault(a) || fights.TryGetValue(a, out Fight f) && f.stage == StageType.StageType_Single;
 
     StageCharInfo StageChar(Account a) => new StageCharInfo { infoBaseChar = new BaseCharInfo
     {

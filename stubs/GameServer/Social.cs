@@ -339,7 +339,17 @@ public partial class Game
             PushLeader(id);
     }
 
-    /// <summary>The leader invites a character in town; it gets the invitation as a notice.</summary>
+    /// <summary>A character logging out (its connection closed, or back at character select) leaves its party, the others told; its invitations and requests to join lapse.</summary>
+    void LogOutOfParty(Account account)
+    {
+        if (partyOf.ContainsKey(account))
+            LeaveParty(account);
+        invitesOf.Remove(account);
+        foreach (List<Account> waiting in joinRequests.Values)
+            waiting.Remove(account);
+    }
+
+    /// <summary>The leader invites a character in town; it gets the invitation as a notice naming the party's area.</summary>
     (MessageType, object) PartyInvite(Account account, ulong cuid)
     {
         Account other = online.Keys.FirstOrDefault(a => a.selected != null && a.selected.nCuid == cuid);
@@ -358,7 +368,7 @@ public partial class Game
         if (!invitesOf.ContainsKey(other))
             invitesOf[other] = new List<ulong>();
         invitesOf[other].Add(id);
-        var invite = new PartyInvitationInfo { nPartyId = id, nStageId = TownStageId, nStandByMSec = 30000 };
+        var invite = new PartyInvitationInfo { nPartyId = id, nStageId = partyStage.GetValueOrDefault(id), nStandByMSec = 30000 };
         invite.listMember.AddRange(members.Select((a, i) => new PartySmallCharInfo { strNick = a.selected.strNick, nLevel = a.selected.nLv, nCid = a.selected.nCid, eClassType = i == 0 ? PartyClassType.PCT_Manager : PartyClassType.PCT_Member }));
         var noti = new NotiPartyInvitation();
         noti.listParty.Add(invite);
