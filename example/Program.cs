@@ -98,7 +98,7 @@ namespace Example
             return "commands: click <path>, type <path> <text> (then Enter), key <name>, drag <path> <dx> <dy> [frames], show, wait <frames>, quit\n";
         }
 
-        /// <summary>The panels open now (and the tutorial guide, the prologue's bar and the blizzard field's HUD, which stand outside them), each with the text of its active labels (path from the panel: text), the other players' characters with their states and places, and the web pages shown.</summary>
+        /// <summary>The panels open now (and the tutorial guide, the prologue's bar and the blizzard field's HUD, which stand outside them), each with the text of its active labels (path from the panel: text) and its badges lit, the other players' characters with their states and places, and the web pages shown.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
@@ -111,6 +111,10 @@ namespace Example
                 foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())
                     if (!string.IsNullOrEmpty(label.text))
                         sb.AppendLine("  " + PathOf(label.transform, panel.transform) + ": " + label.text);
+                // the badges lit (a dot over a tab or a button)
+                foreach (Transform t in panel.GetComponentsInChildren<Transform>())
+                    if (t.name.EndsWith("dot", StringComparison.OrdinalIgnoreCase))
+                        sb.AppendLine("  " + PathOf(t, panel.transform) + ": (dot)");
             }
             // the other players' characters this client shows, each with the state it last took
             foreach (Unit unit in Immortal<CharacterMgr>.instance.AllUnits.Where(u => u != null && !u.IsMain && u.UnitType == eUnitType.Self))

@@ -6,14 +6,16 @@ namespace Tests
     /// <summary>Guild jobs from the guild panel of the HUD.</summary>
     public class GuildTests
     {
-        /// <summary>Founds a guild from the create page; ends on the guild home.</summary>
-        static string Found(Client client, string name)
+        /// <summary>Founds a guild from the create page (one whose master accepts each application, where asked); ends on the guild home.</summary>
+        static string Found(Client client, string name, bool manual = false)
         {
             client.Click("InGameHudPanel/go_btn_Guild");
             client.WaitFor("label_btn_Intro_Create: Found a guild");
             client.Click("btn_Intro_Create");
             client.WaitFor("label_CreatePrice: 500");
             client.Type("guildCreatePage/input", name);
+            if (manual)
+                client.Click("label_Condition_MasterCheck");
             client.Click("goCreateBtn");
             client.WaitFor("[Guild/GuildCreateConfirmPopup]");
             client.Click("goBtn_Ok");
@@ -159,6 +161,12 @@ namespace Tests
         {
             WinGoldCave(client);
             Found(client, name);
+            return Donate(client);
+        }
+
+        /// <summary>On the guild home, gives the guild 10,000 gold; ends on the guild home.</summary>
+        static string Donate(Client client)
+        {
             client.Click("INFO/go_Btn_Donation");
             client.WaitFor("[Guild/GuildDonationPopup]");
             client.Click("GuildDonationPopup/go_btn_Pluse");
@@ -518,6 +526,83 @@ namespace Tests
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
                 client.WaitFor("InfoLabel: The payment was not completed.");
+            }
+        }
+    
+
+        [Fact]
+        public void ADonationReachesTheMastersOpenHomeWhichLevelsTheGuildUp()
+        {
+            string name = "G" + Client.NewName();
+            using (var master = Client.InTown(20))
+            using (var member = Client.InTown(30))
+            {
+                Found(master, name);
+                WinGoldCave(member);
+                OpenDetail(member, name);
+                member.Click("Guild/GuildDetailPanel/go_BtnApply");
+                member.WaitFor("[PopupPanel]");
+                member.Click("PopupPanel/Button/1");
+                member.WaitFor("label_GuildNameValue: " + name);
+                member.Click("PopupPanel/Button/1");
+                Donate(member);
+                Assert.Contains("label_GuildExpValue: 100%", master.WaitFor("label_GuildGoldValue: 10,000"));
+                master.Click("INFO/go_Btn_LevelUp");
+                master.WaitFor("label_GuildLvValue: Lv.2");
+            }
+        }
+
+        [Fact]
+        public void TotalPointsCountThePointsEarned()
+        {
+            using (var client = Client.InTown(20))
+            {
+                Found(client, "G" + Client.NewName());
+                client.Click("INFO/go_Btn_Attend");
+                client.WaitFor("[Guild/GuildAttendPopup]");
+                client.Click("GuildAttendPopup/go_CloseBtn");
+                client.Click("Guildpanel/goPrevBtn");
+                client.CloseAttendanceBoard();
+                client.Click("InGameHudPanel/go_btn_Guild");
+                client.Click("go_MainTabs/Main_MemberManagement");
+                Assert.Contains("go_TabInfoObjects/INFO/label_WeekPointValue: 10", client.WaitFor("go_TabInfoObjects/INFO/label_TotalPointValue: 10"));
+            }
+        }
+
+        [Fact]
+        public void LeavingAGuildPutsOffANewJoinForTheTimeItsPopupStates()
+        {
+            string name = "G" + Client.NewName();
+            Server.FoundGuild(name, GuildAcceptCaseType.Automatic);
+            using (var member = Joiner(name, out _))
+            {
+                member.Click("go_MainTabs/Main_MemberManagement");
+                member.Click("INFO/go_BtnLeave");
+                member.WaitFor("InfoLabel: Leave the guild? You cannot join a guild for 24 hours.");
+                member.Click("PopupPanel/Button/1");
+                member.WaitFor("label_btn_Intro_Join: Join a guild");
+                OpenDetail(member, name, false);
+                member.Click("Guild/GuildDetailPanel/go_BtnApply");
+                member.WaitFor("[PopupPanel]");
+                member.Click("PopupPanel/Button/1");
+                member.WaitFor("InfoLabel: You can join a guild again in 23h");
+            }
+        }
+
+        [Fact]
+        public void AnApplicationLightsTheMastersMemberBadge()
+        {
+            string name = "G" + Client.NewName();
+            using (var master = Client.InTown(20))
+            using (var applicant = Client.InTown(20))
+            {
+                Assert.DoesNotContain("Main_MemberManagement/dot", Found(master, name, manual: true));
+                OpenDetail(applicant, name);
+                applicant.Click("Guild/GuildDetailPanel/go_BtnApply");
+                applicant.WaitFor("[PopupPanel]");
+                applicant.Click("PopupPanel/Button/1");
+                applicant.WaitFor("InfoLabel: Your application is sent.");
+                master.WaitFor("go_MainTabs/Main_MemberManagement/dot: (dot)");
             }
         }
     }

@@ -66,8 +66,9 @@ namespace Tests
             b.WaitFor("[Chatting/ChattingPanel]");
             Say(b, "hello");
             a.Click("InGameHudPanel/go_btn_ChatGroup");
-            a.WaitFor("m_chatGrid/0/Center/label_Name: " + bName);
-            a.Click("m_chatGrid/0/Center/label_Name");
+            // b's line is the first line of a player (a system line may come before it)
+            string row = System.Text.RegularExpressions.Regex.Match(a.WaitFor("/Center/label_Name: " + bName), @"m_chatGrid/(\d+)/Center/label_Name: " + bName + "\n").Groups[1].Value;
+            a.Click("m_chatGrid/" + row + "/Center/label_Name");
             a.WaitFor("[Minimap/PlayerMenu]");
         }
 
@@ -432,6 +433,99 @@ namespace Tests
                 a.WaitFor("label_Message: guild only");
                 System.Threading.Thread.Sleep(2000);
                 Assert.DoesNotContain("label_Message: guild only", b.Show());
+            }
+        }
+    
+
+        [Fact]
+        public void AnArrivalSeesThePlayersPresentAndADepartureLeavesTheirView()
+        {
+            using (var a = Client.InTown())
+            using (var b = new Client("sight-" + System.Guid.NewGuid().ToString("N")))
+            {
+                string aName = Name(a), bName = Client.NewName();
+                // b comes to town from its prologue, whose client reads the players present as arrivals
+                b.LogIn();
+                b.CreateCharacter(bName);
+                b.Click("SelectUnitPanel/EnterBtn");
+                b.WaitFor("[Tutorial/ProloguePanel]", 90);
+                b.Click("ProloguePanel/SkipBtn");
+                b.Click("PrologueGamePanel(Clone)/SkipBtn");
+                b.WaitFor("DescLbl: This is the town.");
+                b.WaitFor("[Player] " + aName + ": ");
+                a.WaitFor("[Player] " + bName + ": ");
+                b.ReadGuide();
+                b.CloseAttendanceBoard();
+                b.EnterInfiniteTower();
+                WaitGone(a, "[Player] " + bName + ": ");
+            }
+        }
+
+        [Fact]
+        public void MoveToAMemberInTheSameTownStandsBesideThem()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                PartyOfTwo(a, b, aName, bName);
+                // b walks off; once a's copy of b stands still, a moves to it
+                b.Send("drag InGameHudPanel/JoystickGroup 40 0 30");
+                a.WaitFor("[Player] " + bName + ": Move at");
+                string place = "", was;
+                do
+                {
+                    was = place;
+                    System.Threading.Thread.Sleep(1000);
+                    place = System.Text.RegularExpressions.Regex.Match(a.Show(), @"\[Player\] " + bName + @": \w+ at (-?\d+, -?\d+)").Groups[1].Value;
+                } while (place != was);
+                Assert.NotEqual("0, 0", place);
+                OpenManage(a);
+                MemberMenu(a, 1, bName);
+                a.Click("PartyMemberMenu/go_btn_MoveToMember");
+                b.WaitFor("[Player] " + aName + ": Idle at " + place);
+            }
+        }
+
+        [Fact]
+        public void AMemberLoggingOutLeavesThePartyAndFoundsOneOnReturn()
+        {
+            using (var a = Client.InTown())
+            {
+                string aName = Name(a), bName, account;
+                using (var b = Client.InTown())
+                {
+                    bName = Name(b);
+                    account = b.Account;
+                    PartyOfTwo(a, b, aName, bName);
+                }
+                a.WaitFor("ToastMessagePanel/infoLabel: " + bName + " left the party.");
+                WaitGone(a, "UnitSlot/2/label_Name");
+                using (var b = new Client(account))
+                {
+                    b.LogIn();
+                    b.EnterTown();
+                    b.CloseAttendanceBoard();
+                    CreateParty(b, bName);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheInvitationNamesThePartysArea()
+        {
+            using (var a = Client.InTown())
+            using (var b = Client.InTown())
+            {
+                string aName = Name(a), bName = Name(b);
+                CreateParty(a, aName);
+                OpenManage(a);
+                a.Click("PartyManagePanel/dropdownList");
+                a.Click("PartyManagePanel/dropdownList/grid_ItemGrid/2");
+                a.WaitFor("PartyManagePanel/dropdownList/label_Title: Green Field");
+                a.Click("PartyManagePanel/go_btn_Close");
+                Invite(a, b, aName, bName);
+                b.WaitFor("PartyGrid/0/TitleLbl: Green Field");
             }
         }
     }
