@@ -13,8 +13,10 @@ public class LoginState : SceneStateBase
         GameEnter = false;
         SceneName = "Login";
         base.OnEnter(callback);
-        // The UI root outlives scenes: the panels of the session left behind go with it.
+        // The UI root outlives scenes: the panels of the session left behind go with it, the HUD
+        // too (leaving the last scene only hid it).
         UIMgr.ClearAll();
+        UIMgr.Close(UIMgr.strEndPanelName);
 
         LoadLevelAsync(SceneName);
     }

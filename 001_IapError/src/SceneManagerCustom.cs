@@ -5,8 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// Scene flow of the client. Each _ACTION leads to a scene state, a component on this persistent
-/// object (so it hears OnLevelWasLoaded). ActionEvent shows the loading panel for the action (none
-/// for GO_LOGIN), then leaves the current state and enters the new one; the caller's callback runs
+/// object (so it hears OnLevelWasLoaded). ActionEvent leaves the current state, shows the loading
+/// panel for the action (none for GO_LOGIN), then enters the new state; the caller's callback runs
 /// on entry. The loading panel closes in GameInfoBase.GameStart while isLoadingPanelAutoClose is set.
 /// RecvHandler runs its message coroutine on this object.
 /// </summary>
@@ -52,16 +52,26 @@ public class SceneManagerCustom : Immortal<SceneManagerCustom>
     }
 
     /// <summary>
-    /// GO_EMPTYSCENE has no state: only the callback runs once the loading panel is up.
+    /// An action to a state first leaves the current one (its OnExit clears the scene's panels), then
+    /// puts up the loading panel, whose callback enters the new state. GO_EMPTYSCENE has no state:
+    /// only the callback runs once the loading panel is up.
     /// </summary>
     public void ActionEvent(_ACTION action, Action callback = null)
     {
+        _STATE state;
+        bool change = ActionStates.TryGetValue(action, out state);
+        if (change && currState != null)
+        {
+            currState.OnExit(null);
+            Destroy(currState);
+            currState = null;
+        }
+
         Immortal<UIMgr>.instance.SetLoadingPanel(delegate ()
         {
-            _STATE state;
-            if (ActionStates.TryGetValue(action, out state))
+            if (change)
             {
-                ChangeState(state, callback);
+                EnterState(state, callback);
             }
             else if (callback != null)
             {
@@ -96,8 +106,9 @@ public class SceneManagerCustom : Immortal<SceneManagerCustom>
 
     /// <summary>
     /// Run as the EnterStage callback of a content result: once the town has started (GameStart
-    /// sets IsTown; callers clear it and isLoadingPanelAutoClose first), the loading panel closes
-    /// and the lobby panel of the content opens again.
+    /// sets IsTown; callers clear it and isLoadingPanelAutoClose first) and put its HUD first
+    /// (TownState.IsUILoad), the loading panel closes and the lobby panel of the content opens
+    /// again, in front of the HUD.
     /// </summary>
     public void LobbyActionEvent(_STATE state, _ACTION action)
     {
@@ -106,7 +117,7 @@ public class SceneManagerCustom : Immortal<SceneManagerCustom>
 
     IEnumerator LobbyAction(_STATE state)
     {
-        while (!IsTown || currStateType != _STATE.TOWN)
+        while (!IsTown || currStateType != _STATE.TOWN || !TownState.IsUILoad)
         {
             yield return null;
         }
@@ -124,14 +135,8 @@ public class SceneManagerCustom : Immortal<SceneManagerCustom>
         }
     }
 
-    void ChangeState(_STATE state, Action callback)
+    void EnterState(_STATE state, Action callback)
     {
-        if (currState != null)
-        {
-            currState.OnExit(null);
-            Destroy(currState);
-        }
-
         currStateType = state;
         currState = (SceneStateBase)gameObject.AddComponent(StateTypes[state]);
         currState.OnEnter(callback);

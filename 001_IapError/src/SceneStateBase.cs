@@ -2,9 +2,9 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Base of the scene states that SceneManagerCustom puts on its persistent object. OnEnter runs
-/// the caller's callback (it closes the old UI); the state then loads its scene and builds the
-/// game when OnLevelWasLoaded reports SceneName.
+/// Base of the scene states that SceneManagerCustom puts on its persistent object. OnExit clears
+/// the panels of the scene left; OnEnter runs the caller's callback (it closes the old UI); the
+/// state then loads its scene and builds the game when OnLevelWasLoaded reports SceneName.
 /// </summary>
 public abstract class SceneStateBase : MonoBehaviour
 {
@@ -18,8 +18,14 @@ public abstract class SceneStateBase : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Leaving the state clears the scene's panels (UIMgr.Clear), before the loading panel of the
+    /// next state goes up: each is destroyed but a NotClear one (the HUD, the loading panel), which
+    /// is hidden and so stops its coroutines until it is shown again.
+    /// </summary>
     public virtual void OnExit(Action callback)
     {
+        UIMgr.ClearAll();
         if (callback != null)
         {
             callback();
