@@ -5,7 +5,9 @@ using UnityEngine;
 
 /// <summary>
 /// The client's chat: lines by channel (whispers apart), whisper partners, block list, notices,
-/// kill messages of the battle HUD and the sent-message history. Lines the player writes go to
+/// kill messages of the battle HUD and the sent-message history. Lines and kill messages are kept
+/// newest first, as their readers show them from index 0 (the HUD's chat rows, the chat panel's
+/// list, the battle HUD's front message). Lines the player writes go to
 /// the server through MClient.Chating; system lines are only local. After a send, input stays
 /// locked (bUseChatInput false) for ChatCoolTime seconds.
 /// </summary>
@@ -78,10 +80,10 @@ public static class ChatMgr
         }
         else
         {
-            chatList.Add(new KeyValuePair<eChatCheckMessage, ChatData>(check, data));
+            chatList.Insert(0, new KeyValuePair<eChatCheckMessage, ChatData>(check, data));
             if (chatList.Count > MaxChatCount)
             {
-                chatList.RemoveAt(0);
+                chatList.RemoveAt(chatList.Count - 1);
             }
         }
 
@@ -196,17 +198,17 @@ public static class ChatMgr
     }
 
     /// <summary>
-    /// A kill line of the battle HUD.
+    /// A kill line of the battle HUD, first in its list.
     /// </summary>
     public static void AddIngameMessage(string message)
     {
         IngameMessageInfo info = new IngameMessageInfo();
         info._strMessage = message;
         info._dtCreateTime = DateTime.Now;
-        list_IngameMessage.Add(info);
+        list_IngameMessage.Insert(0, info);
         if (list_IngameMessage.Count > MaxChatCount)
         {
-            list_IngameMessage.RemoveAt(0);
+            list_IngameMessage.RemoveAt(list_IngameMessage.Count - 1);
         }
     }
 
