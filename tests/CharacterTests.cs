@@ -398,5 +398,20 @@ namespace Tests
                 Assert.Contains("label_Lv: Lv. 20", profile);
             }
         }
+
+        [Fact]
+        public void LoggingOutFromTheTowerEndsTheHudWithoutAFault()
+        {
+            using (var client = Client.InTown())
+            {
+                client.EnterInfiniteTower();
+                client.Click("InGameHudPanel/go_btn_Option");
+                int before = client.Log.Length;
+                client.Click("OptionPanel/LogoutBtn");
+                client.WaitFor("[LoginPanel]");
+                System.Threading.Thread.Sleep(1000);
+                Assert.DoesNotContain("Exception", client.Log.Substring(before));
+            }
+        }
     }
 }

@@ -22,6 +22,8 @@ namespace Tests
                 client.WaitFor(Detail + "CreateAlchemyCostValueLbl: 100");
                 client.Click(Detail + "CreateBtn");
                 Assert.Contains("label_Value/1: 900", client.WaitFor(Detail + "RecipeGrid/0/CntLbl: 16/2"));
+                client.Send("key Escape"); // crafting is left by the back key, the reward popup standing or gone
+                Assert.DoesNotContain("[Production/ProductionPanel]", client.WaitFor("InGameHudPanel/go_btn_Inven/name"));
             }
         }
 

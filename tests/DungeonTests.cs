@@ -46,7 +46,9 @@ namespace Tests
                 client.Click("PortalPanel/go_Area/1");
                 client.WaitFor("label_Stagename: Green Field");
                 client.Click("PortalPanel/FieldBtn");
-                Assert.Contains("label_MinimapName: Green Field Ch.1", client.WaitFor("go_btn_Portal/name: Town"));
+                string field = client.WaitFor("go_btn_Portal/name: Town");
+                Assert.Contains("label_MinimapName: Green Field Ch.1", field);
+                Assert.DoesNotContain("[Portal/PortalPanel]", field);
                 client.Click("InGameHudPanel/ChannelChangeBtn");
                 client.WaitFor("grid/2/channelName: Channel 3");
                 client.Click("ChannelChangePanel/grid/1/goCenter");

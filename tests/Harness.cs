@@ -55,6 +55,10 @@ namespace Tests
         readonly BlockingCollection<string> lines = new BlockingCollection<string>();
         readonly string dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         public string LastShow = "";
+        readonly ConcurrentQueue<string> log = new ConcurrentQueue<string>();
+
+        /// <summary>The client's log (what the engine writes to its error stream) so far.</summary>
+        public string Log => string.Join("\n", log);
 
         /// <summary>The account the sign-in stand-in answers with.</summary>
         public readonly string Account;
@@ -76,7 +80,7 @@ namespace Tests
             if (market != null) info.Environment["GAME_MARKET"] = market;
             process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
-            process.ErrorDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { if (e.Data != null) log.Enqueue(e.Data); };
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
         }
@@ -119,18 +123,24 @@ namespace Tests
             Send("wait 2");
         }
 
-        /// <summary>The day's attendance board, which the town opens over its bare HUD (once the guide is read, the loading screen gone), closed by its back button (again, where a panel it opened over goes first) until the HUD is back.</summary>
+        /// <summary>
+        /// The day's attendance board, which the town opens over its bare HUD (when the HUD shows with no guide to run, the loading screen
+        /// gone), closed by its back button; the HUD shown again offers the day's recommended packages a moment later, closed by their button.
+        /// </summary>
         public void CloseAttendanceBoard()
         {
             for (var watch = Stopwatch.StartNew(); Show().Contains("[LoadingPanel]") && watch.Elapsed.TotalSeconds < 60; Thread.Sleep(200)) { }
             for (var watch = Stopwatch.StartNew(); !Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
                 if (watch.Elapsed.TotalSeconds > 4) return;
             Click("EventPanel/BackBtn");
-            for (int i = 0; i < 2 && !Settled("InGameHudPanel/go_btn_Inven/name"); i++)
+            for (var watch = Stopwatch.StartNew(); Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
+                if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the board stays:\n" + LastShow);
+            for (var watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < 3; Thread.Sleep(200))
             {
-                Thread.Sleep(3000);
-                if (!Show().Contains("InGameHudPanel/go_btn_Inven/name"))
-                    Click("EventPanel/BackBtn");
+                if (!Show().Contains("[RecommendPackage/RecommendPackagePanel]")) continue;
+                Send("click RecommendPackagePanel/CloseBtn"); // until its pictures have loaded, the button waits
+                Send("wait 2");
+                watch.Restart();
             }
             WaitFor("InGameHudPanel/go_btn_Inven/name");
         }
@@ -257,11 +267,7 @@ namespace Tests
             return shown;
         }
 
-        /// <summary>
-        /// The store's back button until the store is gone: it hides what opened over the store (a toast, the recommended packages) one at a
-        /// time, then the store. Where the town finished loading after the store opened, the town's panel comes first in the back order (the
-        /// back button offers to quit): back again closes that offer and shows the town's panel, whose store button brings the store to the front.
-        /// </summary>
+        /// <summary>The store's back button until the store is gone: it hides what opened over the store (a toast, the recommended packages) one at a time, then the store.</summary>
         public void LeaveStore()
         {
             for (var watch = Stopwatch.StartNew(); Show().Contains("[Store/StorePanel]"); Thread.Sleep(500))
@@ -269,11 +275,6 @@ namespace Tests
                 if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the store stays:\n" + LastShow);
                 Send("click StorePanel/BackBtn");
                 Send("wait 2"); // the next show (and click) after the frames that finish this one, never two clicks in one frame
-                if (LastShow.Contains("[GameExitPanel]"))
-                {
-                    Send("click InGameHudPanel/go_btn_Store");
-                    Send("wait 2");
-                }
             }
         }
 

@@ -327,11 +327,11 @@ namespace Tests
                 client.Click("InGameHudPanel/UserMacBtn");
                 client.WaitFor("UserMacroPanel/label_PrevMessage/1: hello");
                 client.Click("UserMacroPanel/arrGoSelectBtn/1");
-                client.WaitFor("InGameHudPanel/label_chatMessage/2: 안녕 하세요~");
+                client.WaitFor("InGameHudPanel/label_chatMessage/1: 안녕 하세요~"); // the latest line first
                 System.Threading.Thread.Sleep(2500);
                 client.Click("InGameHudPanel/UserMacBtn");
                 client.Click("UserMacroPanel/go_PrevMessage/1");
-                client.WaitFor("InGameHudPanel/label_chatMessage/3: hello");
+                client.WaitFor("InGameHudPanel/label_chatMessage/1: hello");
             }
         }
 
