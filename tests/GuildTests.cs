@@ -92,12 +92,13 @@ namespace Tests
             }
         }
 
-        /// <summary>Opens the detail panel of the named guild from the join page (from town, or from the guild panel already open).</summary>
+        /// <summary>Opens the detail panel of the named guild, searched for by its name on the join page (from town, or from the guild panel already open).</summary>
         static void OpenDetail(Client client, string name, bool fromTown = true)
         {
             if (fromTown) client.Click("InGameHudPanel/go_btn_Guild");
             client.WaitFor("label_btn_Intro_Join: Join a guild");
             client.Click("btn_Intro_Join");
+            client.Type("guildJoinPage/input_Search", name);
             string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("label_GuildName: " + name), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + name + "\n").Groups[1].Value;
             client.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
             client.WaitFor("GuildDetailPanel/label_GuildName: " + name);

@@ -153,6 +153,8 @@ namespace Tests
 
         void Until(string command, string refusal)
         {
+            // nothing is touched through the loading screen
+            for (var loading = Stopwatch.StartNew(); Show().Contains("[LoadingPanel]") && loading.Elapsed.TotalSeconds < 90; Thread.Sleep(200)) { }
             var watch = Stopwatch.StartNew();
             do
             {
