@@ -374,12 +374,7 @@ namespace Tests
         /// <summary>Joins the named guild, which takes everyone who applies, from town.</summary>
         static void JoinGuild(Client client, string guild)
         {
-            client.Click("InGameHudPanel/go_btn_Guild");
-            client.WaitFor("label_btn_Intro_Join: Join a guild");
-            client.Click("btn_Intro_Join");
-            string row = Regex.Match(client.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + guild + "\n").Groups[1].Value;
-            client.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
-            client.WaitFor("GuildDetailPanel/label_GuildName: " + guild);
+            GuildTests.OpenDetail(client, guild);
             client.Click("Guild/GuildDetailPanel/go_BtnApply");
             client.WaitFor("[PopupPanel]");
             client.Click("PopupPanel/Button/1");

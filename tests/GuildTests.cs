@@ -92,16 +92,21 @@ namespace Tests
             }
         }
 
-        /// <summary>Opens the detail panel of the named guild, searched for by its name on the join page (from town, or from the guild panel already open).</summary>
-        static void OpenDetail(Client client, string name, bool fromTown = true)
+        /// <summary>
+        /// Opens the detail panel of the named guild, searched for by its name on the join page, as the list holds the first 20 (from town,
+        /// or from the guild panel already open); returns the found row's labels.
+        /// </summary>
+        internal static string OpenDetail(Client client, string name, bool fromTown = true)
         {
             if (fromTown) client.Click("InGameHudPanel/go_btn_Guild");
             client.WaitFor("label_btn_Intro_Join: Join a guild");
             client.Click("btn_Intro_Join");
             client.Type("guildJoinPage/input_Search", name);
             string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("label_GuildName: " + name), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + name + "\n").Groups[1].Value;
+            string found = string.Join("\n", System.Linq.Enumerable.Where(client.LastShow.Split('\n'), l => l.Contains("grid_GuildList/" + row + "/")));
             client.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
             client.WaitFor("GuildDetailPanel/label_GuildName: " + name);
+            return found;
         }
 
         [Fact]
@@ -126,13 +131,7 @@ namespace Tests
             Server.FoundGuild(name, GuildAcceptCaseType.Automatic);
             using (var client = Client.InTown())
             {
-                client.Click("InGameHudPanel/go_btn_Guild");
-                client.WaitFor("label_btn_Intro_Join: Join a guild");
-                client.Click("btn_Intro_Join");
-                string list = client.WaitFor("label_GuildName: " + name);
-                Assert.Contains("label_Mastername: Founder", list);
-                client.Click("goBtn_Detail");
-                client.WaitFor("[Guild/GuildDetailPanel]");
+                Assert.Contains("label_Mastername: Founder", OpenDetail(client, name));
                 client.Click("Guild/GuildDetailPanel/go_BtnApply");
                 Assert.Contains("InfoLabel: Joining a guild needs level 20.", client.WaitFor("[PopupPanel]"));
             }

@@ -402,7 +402,7 @@ namespace Tests
                     client.Click("_ExpDungeon/StartBtn");
                     client.WaitFor("[PopupPanel]");
                     client.Click("PopupPanel/Button/1");
-                    client.WaitFor("StroryStepInfo/CntLbl: 0/2");
+                    client.WaitFor("StroryStepInfo/CntLbl: 0/"); // the first chapter, then the next one its clear opened
                     if (fight == 0)
                         client.Click("InGameHudPanel/AutoButton");
                     result = client.WaitFor("[Result/ResultPanel]", 180);

@@ -407,10 +407,7 @@ namespace Tests
         /// <summary>From town, joins a guild that takes whoever applies, and goes back to town.</summary>
         static void JoinGuild(Client c, string guild)
         {
-            c.Click("InGameHudPanel/go_btn_Guild");
-            c.Click("btn_Intro_Join");
-            string row = System.Text.RegularExpressions.Regex.Match(c.WaitFor("label_GuildName: " + guild), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + guild + "\n").Groups[1].Value;
-            c.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
+            GuildTests.OpenDetail(c, guild);
             c.Click("Guild/GuildDetailPanel/go_BtnApply");
             c.WaitFor("[PopupPanel]");
             c.Click("PopupPanel/Button/1");
