@@ -127,7 +127,7 @@ namespace Tests
         /// The day's attendance board, which the town opens over its bare HUD (when the HUD shows with no guide to run, the loading screen
         /// gone), closed by its back button; the HUD shown again offers the day's recommended packages a moment later, closed by their button.
         /// </summary>
-        public void CloseAttendanceBoard()
+        public void CloseAttendanceBoard(bool packagesLeft = false)
         {
             for (var watch = Stopwatch.StartNew(); Show().Contains("[LoadingPanel]") && watch.Elapsed.TotalSeconds < 60; Thread.Sleep(200)) { }
             for (var watch = Stopwatch.StartNew(); !Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
@@ -135,6 +135,11 @@ namespace Tests
             Click("EventPanel/BackBtn");
             for (var watch = Stopwatch.StartNew(); Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
                 if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the board stays:\n" + LastShow);
+            if (packagesLeft)
+            {
+                WaitFor("[RecommendPackage/RecommendPackagePanel]");
+                return;
+            }
             for (var watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < 3; Thread.Sleep(200))
             {
                 if (!Show().Contains("[RecommendPackage/RecommendPackagePanel]")) continue;
@@ -207,8 +212,8 @@ namespace Tests
             return LastShow;
         }
 
-        /// <summary>A new client of a new account, logged in with a new character of the given level, started past the prologue, in town with the town's first guide read.</summary>
-        public static Client InTown(uint level = 1, bool paid = false, string market = null)
+        /// <summary>A new client of a new account, logged in with a new character of the given level, started past the prologue, in town with the town's first guide read and the day's board closed (the recommended packages after it left standing if asked).</summary>
+        public static Client InTown(uint level = 1, bool paid = false, string market = null, bool packagesLeft = false)
         {
             var client = new Client("account-" + Guid.NewGuid().ToString("N"), paid, market);
             client.LogIn();
@@ -219,7 +224,11 @@ namespace Tests
             client.EnterTown();
             client.WaitFor("DescLbl: This is the town.");
             client.ReadGuide();
-            client.CloseAttendanceBoard();
+            // the day's attendance board opens when the HUD first comes back after the guide: the bag opened and closed brings it
+            client.Click("InGameHudPanel/go_btn_Inven");
+            client.WaitFor("invenGrid/0/label_Count");
+            client.Send("key Escape");
+            client.CloseAttendanceBoard(packagesLeft);
             return client;
         }
 

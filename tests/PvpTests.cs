@@ -37,6 +37,9 @@ namespace Tests
                 Assert.Contains(won ? "label_Rank: Rank 1" : "label_Rank: Rank 2", result);
                 Assert.Contains(won ? "label_CurrentRankName: Now: Champion" : "label_CurrentRankName: Now: Master", result);
                 client.Click("ChampionBridgeResult/goBtnOk");
+                // OK goes back to town with the bridge's panel open again, left by the back key
+                client.WaitFor("ChampionBridgePanel/label_ChallengeCnt: Entry tickets : 4");
+                client.Send("key Escape");
                 client.WaitFor("go_btn_Portal/name: Portal");
                 client.Click("InGameHudPanel/go_btn_Battle");
                 Assert.Contains("ChampionBridgeCntLbl: x4", client.WaitFor("ChampionBridgeInfoBase/RankLbl: My rank : Rank " + (won ? 1 : 2)));

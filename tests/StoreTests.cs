@@ -134,17 +134,17 @@ namespace Tests
         [Fact]
         public void TheRecommendedPopupSellsTheStarterPackageOnceAndItsDiaBuyADiaRow()
         {
-            using (var client = Client.InTown(paid: true))
+            using (var client = Client.InTown(paid: true, packagesLeft: true))
             {
-                client.Click("InGameHudPanel/go_btn_Store");
+                // the day's packages follow the attendance board over the HUD
                 Assert.Contains("RecommendPackagePanel/BuyCountLbl: ", client.WaitFor("RecommendPackagePanel/BuyBtnNameLbl: KRW 5,500"));
                 Assert.Contains(" 0/1", client.LastShow);
                 client.Click("RecommendPackagePanel/GoPackageBtn");
                 client.Click("PopupPanel/Button/1");
-                string bought = client.WaitFor("StorePanel/label_Value/3: 10");
-                Assert.Contains("StorePanel/label_Value/2: 300", bought);
-                Assert.Contains(" 1/1", bought);
+                client.WaitFor("RecommendPackagePanel/BuyCountLbl: Bought 1/1");
                 client.Click("RecommendPackagePanel/CloseBtn");
+                client.Click("InGameHudPanel/go_btn_Store");
+                Assert.Contains("StorePanel/label_Value/2: 300", client.WaitFor("StorePanel/label_Value/3: 10"));
                 client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Rare weapon enchant scroll"), @"NormGrid/(\d+)/ItemName: Rare weapon enchant scroll").Groups[1].Value);
                 client.WaitFor("label_EachCost_Value: 1");
                 client.Click("StorePanel/BuyBtn");
