@@ -494,6 +494,7 @@ public partial class Game
         hero.dead = false;
         hero.hp = Math.Max(hero.hp, 1);
         var fight = fights[account] = new Fight { id = r.nDungeonId, type = type };
+        LeaveWorld(account);
         Spawn(fight, r.nDungeonId, g => true);
         var res = new ResEnterDungeon { nDungeonId = r.nDungeonId, eType = type, infoMyChar = MyChar(account) };
         res.listMonster.AddRange(fight.mobs.Select(m => new MonsterInfo { nSuid = m.Key, nCid = m.Value.cid, nMaxHp = (uint)m.Value.max, nMonsterGroup = m.Value.group,

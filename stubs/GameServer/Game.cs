@@ -293,9 +293,6 @@ public partial class Game
                 {
                     foreach (var reply in replies)
                         yield return reply;
-                    // who went into a dungeon or a PvP fight is gone from the place it was in, for those there and for later arrivals
-                    foreach (Account a in places.Keys.Where(a => pvp.ContainsKey(a) || fights.TryGetValue(a, out Fight f) && f.type != DungeonType.DT_None).ToList())
-                        LeaveWorld(a);
                     break;
                 }
                 yield return Generic(type, req);

@@ -240,6 +240,7 @@ public partial class Game
                     return new[] { Error(MessageType.res_ChampionBridge, NetError.NotEnoughTicket) };
                 pvpEntries[(account.selected.nCuid, BridgeContest)] = pvpEntries.GetValueOrDefault((account.selected.nCuid, BridgeContest)) + 1;
                 var fight = pvp[account] = new PvpFight { mode = BridgeContest, target = target };
+                LeaveWorld(account);
                 var res = new ResChampionBridge { infoMyCharInfo = BridgeChar(account.selected, 1), infoEnemyCharInfo = BridgeChar(target, 2) };
                 fight.hp[1] = PvpHp(account.selected);
                 fight.hp[2] = PvpHp(target);
@@ -478,7 +479,7 @@ public partial class Game
         positions.Remove(account);
     }
 
-    /// <summary>Back at character select the account is in no place: the others lose its character and it hears of none.</summary>
+    /// <summary>Back at character select, or gone into a dungeon or a PvP fight, the account is in no place: the others lose its character and it hears of none (later arrivals too).</summary>
     void LeaveWorld(Account account)
     {
         LeaveStage(account);
@@ -531,6 +532,7 @@ public partial class Game
             fight.hp[suid] = PvpHp(a.selected);
             fight.team[suid++] = 1;
             pvp[a] = fight;
+            LeaveWorld(a);
         }
         suid = 1000;
         var monsters = new List<NetMonsterInfo>();
@@ -643,6 +645,7 @@ public partial class Game
             fight.hp[suid] = PvpHp(a.selected);
             fight.team[suid] = (suid - 1) % 2;
             pvp[a] = fight;
+            LeaveWorld(a);
             suid++;
         }
         var chars = fight.players.Select(p =>
@@ -776,6 +779,7 @@ public partial class Game
         fight.hp[suid] = PvpHp(account.selected);
         fight.team[suid] = suid;
         pvp[account] = fight;
+        LeaveWorld(account);
         colosseumSince[account] = DateTime.Now;
         var res = new ResEnterRoom { infoMyRoomCharInfo = ColosseumChar(fight, suid) };
         foreach (var (s, other) in fight.players.Where(p => p.Value != account))
