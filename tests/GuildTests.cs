@@ -406,13 +406,19 @@ namespace Tests
         {
             var client = Client.InTown(20);
             nick = Nick(client);
+            Join(client, name);
+            return client;
+        }
+
+        /// <summary>Joins the named guild, which takes each applicant; ends on its home.</summary>
+        static void Join(Client client, string name)
+        {
             OpenDetail(client, name);
             client.Click("Guild/GuildDetailPanel/go_BtnApply");
             client.WaitFor("[PopupPanel]");
             client.Click("PopupPanel/Button/1");
             client.WaitFor("label_GuildNameValue: " + name);
             client.Click("PopupPanel/Button/1");
-            return client;
         }
 
         /// <summary>The member management popup of the named member, from the master's member page; returns its show.</summary>
@@ -480,12 +486,7 @@ namespace Tests
                     Found(master, name);
                     master.Click("go_MainTabs/Main_MemberManagement");
                     masterLabel = Text(master.WaitFor("go_TabInfoObjects/INFO/label_Position"), "go_TabInfoObjects/INFO/label_Position");
-                    OpenDetail(member, name);
-                    member.Click("Guild/GuildDetailPanel/go_BtnApply");
-                    member.WaitFor("[PopupPanel]");
-                    member.Click("PopupPanel/Button/1");
-                    member.WaitFor("label_GuildNameValue: " + name);
-                    member.Click("PopupPanel/Button/1");
+                    Join(member, name);
                     Manage(master, memberNick);
                     master.Click("go_Btn_Position/SubMaster");
                     master.WaitFor("[PopupPanel]");
@@ -541,12 +542,7 @@ namespace Tests
             {
                 Found(master, name);
                 WinGoldCave(member);
-                OpenDetail(member, name);
-                member.Click("Guild/GuildDetailPanel/go_BtnApply");
-                member.WaitFor("[PopupPanel]");
-                member.Click("PopupPanel/Button/1");
-                member.WaitFor("label_GuildNameValue: " + name);
-                member.Click("PopupPanel/Button/1");
+                Join(member, name);
                 Donate(member);
                 Assert.Contains("label_GuildExpValue: 100%", master.WaitFor("label_GuildGoldValue: 10,000"));
                 master.Click("INFO/go_Btn_LevelUp");

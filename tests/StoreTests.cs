@@ -6,6 +6,10 @@ namespace Tests
     /// <summary>The store: buying with game money, a real-money purchase that the billing leaves unpaid, Ella's blessing, coupons.</summary>
     public class StoreTests
     {
+        /// <summary>In the store, selects the row of the named item.</summary>
+        static void SelectRow(Client client, string name) =>
+            client.Click("NormGrid/" + Regex.Match(client.WaitFor("ItemName: " + name), @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value);
+
         [Fact]
         public void BuyingAPotionTakesGoldAndListsTheItem()
         {
@@ -70,7 +74,7 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Transformation potion"), @"NormGrid/(\d+)/ItemName: Transformation potion").Groups[1].Value);
+                SelectRow(client, "Transformation potion");
                 client.WaitFor("label_EachCost_Value: 10");
                 client.Click("StorePanel/BuyBtn");
                 client.WaitFor("GoodsLackPanel/go_btn_DirectMove/label_DirectMove: Ruby shop");
@@ -121,7 +125,7 @@ namespace Tests
             {
                 client.BuyRubies();
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Transformation potion"), @"NormGrid/(\d+)/ItemName: Transformation potion").Groups[1].Value);
+                SelectRow(client, "Transformation potion");
                 client.WaitFor("label_EachCost_Value: 10");
                 client.Click("StorePanel/BuyBtn");
                 client.WaitFor("[Store/PopupBuyPanel]");
@@ -145,7 +149,7 @@ namespace Tests
                 client.Click("RecommendPackagePanel/CloseBtn");
                 client.Click("InGameHudPanel/go_btn_Store");
                 Assert.Contains("StorePanel/label_Value/2: 300", client.WaitFor("StorePanel/label_Value/3: 10"));
-                client.Click("NormGrid/" + System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: Rare weapon enchant scroll"), @"NormGrid/(\d+)/ItemName: Rare weapon enchant scroll").Groups[1].Value);
+                SelectRow(client, "Rare weapon enchant scroll");
                 client.WaitFor("label_EachCost_Value: 1");
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
@@ -260,7 +264,7 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Store");
-                client.Click("NormGrid/" + Regex.Match(client.WaitFor("ItemName: Rare weapon enchant scroll"), @"NormGrid/(\d+)/ItemName: Rare weapon enchant scroll").Groups[1].Value);
+                SelectRow(client, "Rare weapon enchant scroll");
                 client.WaitFor("label_EachCost_Value: 1");
                 client.Click("StorePanel/BuyBtn");
                 Assert.DoesNotContain("label_DirectMove", client.WaitFor("GoodsLackPanel/label_Desc_CostType: Not enough Dia."));
