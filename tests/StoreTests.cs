@@ -27,6 +27,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoOldBladesBoughtAreTwoPiecesInTheBag()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                SelectRow(client, "Old blade");
+                client.Click("StorePanel/PlusBtn/1");
+                client.WaitFor("label_TotalCost_Value: 600");
+                client.Click("StorePanel/BuyBtn");
+                client.Click("PopupBuyPanel/Button/1");
+                client.WaitFor("Grid_recvItemList/1/label_Name: Old blade");
+                client.LeaveStore();
+                client.Click("InGameHudPanel/go_btn_Inven");
+                client.Click("m_InfoGroup/1/invenGrid/1"); // the bag's equipment first: the second blade
+                client.WaitFor("m_InfoGroup/1/ItemDetailPanelParent/DetailPanelPref(Clone)/label_Name: Old blade");
+            }
+        }
+
+        [Fact]
         public void UnpaidInAppPurchaseGrantsNothing()
         {
             using (var client = Client.InTown())

@@ -433,9 +433,9 @@ public partial class Game
 
     static int RuneStat(uint itemId) => Rows("Item_Rune").Where(x => (uint)x["itemId_ui"] == itemId).Select(x => (int)x["attrType_b"]).FirstOrDefault();
 
-    /// <summary>A store reward as the client takes it: runes one entry each, anything else as it is.</summary>
-    static IEnumerable<IntergrationItemInfo> OneEntryARune(IntergrationItemInfo info) =>
-        info.eItemType != ItemType.Rune ? new[] { info } : Enumerable.Range(0, info.nCount).Select(_ => new IntergrationItemInfo { eItemType = info.eItemType, nItemGroup = info.nItemGroup, nItemId = info.nItemId, nCount = 1 });
+    /// <summary>A store reward as the client takes it: runes and equipment one entry (one piece) each, anything else as it is.</summary>
+    static IEnumerable<IntergrationItemInfo> OneEntryAPiece(IntergrationItemInfo info) =>
+        info.eItemType != ItemType.Rune && info.eItemType != ItemType.Equip ? new[] { info } : Enumerable.Range(0, info.nCount).Select(_ => new IntergrationItemInfo { eItemType = info.eItemType, nItemGroup = info.nItemGroup, nItemId = info.nItemId, nCount = 1 });
 
     static void Take(Bag bag, uint itemId, int n)
     {

@@ -214,7 +214,7 @@ public partial class Game
             return Error(MessageType.res_BuyStoreItem, NetError.NotEnoughMoney);
         var res = new ResBuyStoreItem { infoChangeMoney = change, nBuyCount = (int)r.nCount };
         foreach (JsonNode p in Rows("Store_PackageData").Where(x => (uint)x["storeId_ui"] == r.nStoreId))
-            res.listItem.AddRange(OneEntryARune(new IntergrationItemInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nCount = (int)((uint)p["rewardValue_ui"] * r.nCount) }));
+            res.listItem.AddRange(OneEntryAPiece(new IntergrationItemInfo { eItemType = (ItemType)(int)p["itemType_b"], nItemGroup = (uint)p["itemGroup_b"], nItemId = (uint)p["itemLink_ui"], nCount = (int)((uint)p["rewardValue_ui"] * r.nCount) }));
         res.listItem.ForEach(i => Give(account, i));
         foreach (IntergrationItemInfo money in res.listItem.Where(i => i.eItemType == ItemType.Cost))
             Earn(account, (int)money.nItemGroup, money.nCount, change);
