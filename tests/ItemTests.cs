@@ -45,6 +45,20 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSwordsMagicAttackAccuracyAndBlessingReachTheCharactersStats()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Inven");
+                Assert.Contains("detailInfoPanel/status_12/Value: 5", client.WaitFor("detailInfoPanel/status_13/Value: 10")); // accuracy and magic attack
+                client.Click("goEquipSlot/1/exampleInventorySlotPref(Clone)");
+                client.Click("AdministerPanel/ItemDetailPanelParent/DetailPanelPref(Clone)/btn_Blessing");
+                client.Click("UpgradePanel/go_btn_StartUpgrade");
+                client.WaitFor("detailInfoPanel/status_17/Value: 3"); // holy attack
+            }
+        }
+
+        [Fact]
         public void AnUnequippedWeaponIsExtracted()
         {
             using (var client = Client.InTown())

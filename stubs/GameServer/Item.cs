@@ -515,7 +515,15 @@ public partial class Game
     /// <summary>The costume each account wears (its Item_Equipment id), absent when none.</summary>
     readonly Dictionary<Account, uint> wornCostumes = new Dictionary<Account, uint>();
 
-    /// <summary>Attack and defence: the sums of the mounted equipment's rows, their enchant rows and the worn costume's row, and the passive skills; the chosen awakenings; max weight and move speed: the class's row; max hp and mp as HpMp.</summary>
+    /// <summary>The stat each column of Item_Equipment and Item_Enchant adds to (AbilityType's names, as the bag shows an item's stats), where the stat panel reads it; a blessed piece's bless columns add to its holy attack and defence.</summary>
+    static readonly Dictionary<string, string> ItemStats = new Dictionary<string, string> { ["attack_f"] = "fAtk", ["defense_f"] = "fDef", ["magicAttack_f"] = "fMagicAtk",
+        ["magicDefense_f"] = "fMagicDef", ["attackAdd_f"] = "fAddAtk", ["decDamage_f"] = "fDamageDown", ["hit_f"] = "fHit", ["addStr_f"] = "fStr", ["addDex_f"] = "fDex",
+        ["addCon_f"] = "fCon", ["addWiz_f"] = "fWiz", ["addInt_f"] = "fInt", ["hpRecover_f"] = "fTickHpRecovery", ["maxHpUp_f"] = "fHp", ["mpRecover_f"] = "fTickMpRecovery",
+        ["maxMpUp_f"] = "fMp", ["addWeight_f"] = "fWeight", ["potionRecover_f"] = "fPotionRate", ["stunResist_f"] = "fStunResist", ["holyAttack_f"] = "fHolyAtk",
+        ["holyDefense_f"] = "fHolyDef", ["grassDefense_f"] = "fGrassDef", ["poisonDefense_f"] = "fPoisonDef", ["waterDefense_f"] = "fWaterDef", ["groundDefense_f"] = "fGroundDef",
+        ["fireDefense_f"] = "fFireDef", ["moveSpd_f"] = "fMoveSpeed" };
+
+    /// <summary>The items' stats: the sums of the mounted equipment's rows (with their bless columns where blessed), their enchant rows and the worn costume's row, as ItemStats reads them, and the passive skills; the chosen awakenings; max weight and move speed: the class's row; max hp and mp as HpMp.</summary>
     CharStatInfo Stats(Account account)
     {
         List<EquipItemInfo> worn = BagOf(account).equips.Where(e => e.eSlot != EquipSlot.ESlot_Empty).ToList();
@@ -525,6 +533,15 @@ public partial class Game
         uint cid = account.selected?.nCid ?? account.chars.Select(c => c.nCid).FirstOrDefault();
         float weight = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid).Sum(x => (float)(uint)x["maxWeight_ui"]);
         float speed = Rows("Character_BaseData").Where(x => (uint)x["classId_ui"] == cid / 1000 * 1000).Sum(x => (float)x["moveSpeed_f"]);
-        return WithAwakenings(account, WithPassives(account, new CharStatInfo { fAtk = rows.Sum(x => (float)x["attack_f"]), fDef = rows.Sum(x => (float)x["defense_f"]), fWeight = weight, fHp = HpMp().nMaxHp, fMp = HpMp().nMaxMp, fMoveSpeed = speed }));
+        var stat = new CharStatInfo { fWeight = weight, fHp = HpMp().nMaxHp, fMp = HpMp().nMaxMp, fMoveSpeed = speed };
+        foreach (var s in ItemStats)
+        {
+            var field = typeof(CharStatInfo).GetProperty(s.Value);
+            field.SetValue(stat, (float)field.GetValue(stat) + rows.Where(x => x[s.Key] != null).Sum(x => (float)x[s.Key]));
+        }
+        List<JsonNode> blessed = worn.Where(e => e.isHoly).Select(e => EquipRow(e.nItemId)).ToList();
+        stat.fHolyAtk += blessed.Sum(x => (float)x["blessHolyAttack_f"]);
+        stat.fHolyDef += blessed.Sum(x => (float)x["blessHolyDefense_f"]);
+        return WithAwakenings(account, WithPassives(account, stat));
     }
 }
