@@ -496,6 +496,22 @@ namespace Tests
             }
 
             [Fact]
+            public void ADeadCharactersPotionIsRefusedAndKept()
+            {
+                using (var client = Client.InTown(10))
+                {
+                    EnterField(client, 2, "Dark Wood");
+                    client.Click("InGameHudPanel/AutoButton");
+                    client.WaitFor("[DeathPanel/FieldDeathPanel]");
+                    client.Click("InGameHudPanel/AutoButton");
+                    client.Click("InGameHudPanel/PotionButton/PotionButton_0");
+                    for (var watch = Stopwatch.StartNew(); !client.Log.Contains("Error - DieStateWrongAction"); Thread.Sleep(200))
+                        Assert.True(watch.Elapsed.TotalSeconds < 30, "no refusal:\n" + client.Log);
+                    Assert.Contains("HpValueLbl: 0/100", client.WaitFor("PotionButton/PotionButton_0/Label: 20"));
+                }
+            }
+
+            [Fact]
             public void FieldKillsGiveExpAndTheMonstersComeBack()
             {
                 using (var client = Client.InTown())

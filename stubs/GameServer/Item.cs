@@ -118,6 +118,8 @@ public partial class Game
             {
                 var r = (ReqUsePotion)req;
                 uint n = System.Math.Max(r.nCount, 1);
+                if (HeroOf(account).dead)
+                    return new[] { Error(type, NetError.DieStateWrongAction) };
                 if (Count(bag, r.nItemId) < n)
                     return new[] { Error(type, NetError.NotEnoughItemCount) };
                 bag.others.First(o => o.nItemId == r.nItemId).nInvenCount -= (int)n;
