@@ -198,5 +198,31 @@ namespace Tests
                 Assert.Contains("AuctionObject(Clone)/NowTenderValueLabel: " + bid, client.WaitFor("infoLabel: Your bid is placed."));
             }
         }
+
+        /// <summary>Opens the auction house and bids the first lot's next price; returns that price.</summary>
+        static int Bid(Client client)
+        {
+            client.Click("InGameHudPanel/go_btn_MainAuctionButton");
+            string lot = client.WaitFor("MainAuctionPanel/ItemNameLabel: Skill book");
+            Thread.Sleep(1500); // a lot takes bids from its timer's second tick on
+            client.Click("MainAuctionPanel/TenderButton");
+            client.WaitFor("infoLabel: Your bid is placed.");
+            return int.Parse(Regex.Match(lot, @"NewTenderValueGroup/PriceLabel: (\d+)").Groups[1].Value);
+        }
+
+        [Fact]
+        public void AnOutbidAccountsRefundShowsOnItsScreenAtOnce()
+        {
+            using (var seller = Client.InTown())
+            using (var buyer = Client.InTown())
+            {
+                int bid = Bid(seller);
+                seller.Send("key Escape");
+                seller.Click("InGameHudPanel/go_btn_Mail");
+                seller.WaitFor("MailboxPanel/label_Value/1: " + (1000 - bid).ToString("N0"));
+                Bid(buyer);
+                seller.WaitFor("MailboxPanel/label_Value/1: 1,000");
+            }
+        }
     }
 }

@@ -585,9 +585,12 @@ public partial class Game
                 else
                 {
                     Account outbid = accountsById.Values.FirstOrDefault(a => lot.AuctionCuid != 0 && a.chars.Any(c => c.nCuid == lot.AuctionCuid));
-                    PropertyInfo money = typeof(MoneyInfo).GetProperty("n" + (CostType)(uint)g["itemBuyType_ui"], BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                     if (outbid != null)
-                        money.SetValue(Wallet(outbid), (uint)money.GetValue(Wallet(outbid)) + lot.TenderValue);
+                    {
+                        var refund = new ChangeMoneyInfo();
+                        Earn(outbid, (int)(uint)g["itemBuyType_ui"], lot.TenderValue, refund);
+                        Push(outbid, MessageType.noti_ChangeMoney, new NotiChangeMoney { infoChangeMoney = refund });
+                    }
                     lot.TenderValue = r.TenderValue;
                     lot.AuctionCuid = account.selected?.nCuid ?? 0;
                 }
