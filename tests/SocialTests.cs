@@ -441,6 +441,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AChatLinesMenuShowsTheWritersLevelAndGuild()
+        {
+            string guild = "G" + Client.NewName();
+            Server.FoundGuild(guild, GuildAcceptCaseType.Automatic);
+            using (var a = Client.InTown())
+            using (var b = Client.InTown(20))
+            {
+                string bName = Name(b);
+                JoinGuild(b, guild);
+                OpenMenuOn(a, b, bName);
+                Assert.Contains("PlayerMenu/GuildNameLbl: 길드 이름 : " + guild, a.WaitFor("PlayerMenu/label_PlayerName: Lv.20 " + bName));
+            }
+        }
+
+        [Fact]
         public void AnArrivalSeesThePlayersPresentAndADepartureLeavesTheirView()
         {
             using (var a = Client.InTown())

@@ -103,6 +103,9 @@ public static class ChatMgr
         data.RecverNickName = info.strRecverNickName;
         data.nRecvMsgTime = info.nRegDate;
         data.nChampionBridgeRankId = info.nChampionBridgeRankId;
+        data.Lv = info.nLv;
+        data.Cid = info.nCid;
+        data.GuildName = info.strGuildName;
         return data;
     }
 

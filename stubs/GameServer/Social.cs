@@ -206,7 +206,7 @@ public partial class Game
         }
         yield return (MessageType.res_Chating, new ResChating());
         var noti = new NotiChating();
-        noti.listChatInfo.Add(new ChatInfo { eChatType = r.eChatType, strMessage = r.strMessage, nSenderCuid = me.nCuid, strSenderNickName = me.strNick, strRecverNickName = r.strRecverNickName, nLv = me.nLv, nRegDate = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+        noti.listChatInfo.Add(new ChatInfo { eChatType = r.eChatType, strMessage = r.strMessage, nSenderCuid = me.nCuid, strSenderNickName = me.strNick, strRecverNickName = r.strRecverNickName, nLv = me.nLv, nCid = me.nCid, strGuildName = GuildSmall(me).strName, nRegDate = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
         IEnumerable<Account> listeners = r.eChatType == ChatType.Chat_Person ? new[] { to } : r.eChatType == ChatType.Chat_Party ? Members(account)
             : r.eChatType == ChatType.Chat_Guild ? GuildMates(me) : online.Keys.Where(a => a.selected != null);
         foreach (Account a in listeners.Where(a => a != account && !BlockList(a).ContainsKey(me.nCuid)).ToList())
