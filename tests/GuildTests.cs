@@ -79,12 +79,14 @@ namespace Tests
             using (var client = Client.InTown(20))
             {
                 OpenDetail(client, name);
+                Assert.DoesNotContain("label_BtnApply_Cancel", client.LastShow);
                 client.Click("Guild/GuildDetailPanel/go_BtnApply");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
                 client.WaitFor("InfoLabel: Your application is sent.");
                 client.Click("PopupPanel/Button/1");
                 OpenDetail(client, name, false);
+                Assert.DoesNotContain("label_BtnApply:", client.LastShow);
                 client.Click("Guild/GuildDetailPanel/go_Btn_ApplyCancel");
                 client.WaitFor("[PopupPanel]");
                 client.Click("PopupPanel/Button/1");
@@ -101,12 +103,25 @@ namespace Tests
             if (fromTown) client.Click("InGameHudPanel/go_btn_Guild");
             client.WaitFor("label_btn_Intro_Join: Join a guild");
             client.Click("btn_Intro_Join");
-            client.Type("guildJoinPage/input_Search", name);
+            client.Type("guildJoinPage/go_SearchGroup/input_Search", name);
             string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("label_GuildName: " + name), @"grid_GuildList/(\d+)/go_Center/label_GuildName: " + name + "\n").Groups[1].Value;
             string found = string.Join("\n", System.Linq.Enumerable.Where(client.LastShow.Split('\n'), l => l.Contains("grid_GuildList/" + row + "/")));
             client.Click("grid_GuildList/" + row + "/go_Center/goBtn_Detail");
             client.WaitFor("GuildDetailPanel/label_GuildName: " + name);
             return found;
+        }
+
+        [Fact]
+        public void TheApplyTabHasNoSearchBox()
+        {
+            using (var client = Client.InTown(20))
+            {
+                client.Click("InGameHudPanel/go_btn_Guild");
+                client.Click("btn_Intro_Join");
+                client.WaitFor("go_SearchGroup/input_Search/inputBaseLabel: Search by guild name");
+                client.Click("guildJoinPage/go_guildJoin_TabBtn/APPLY");
+                Assert.DoesNotContain("inputBaseLabel", client.WaitFor("label_JoinCondition: Member"));
+            }
         }
 
         [Fact]
@@ -354,6 +369,7 @@ namespace Tests
             {
                 Found(client, "G" + Client.NewName());
                 client.Click("INFO/go_Btn_EmblemChange");
+                Assert.DoesNotContain("Opens at guild Lv.1.", client.WaitFor("grid/1/2/go_Lock/ICON/label_LockLv/ICON: Opens at guild Lv.2."));
                 client.Click("emblemSettingPage/grid/1/2");
                 client.WaitFor("[ToastMessagePanel]");
                 client.Click("emblemSettingPage/grid/1/1");
