@@ -369,7 +369,10 @@ namespace Tests
             {
                 Found(client, "G" + Client.NewName());
                 client.Click("INFO/go_Btn_EmblemChange");
-                Assert.DoesNotContain("Opens at guild Lv.1.", client.WaitFor("grid/1/2/go_Lock/ICON/label_LockLv/ICON: Opens at guild Lv.2."));
+                Assert.DoesNotContain("Opens at guild Lv.1.", client.WaitFor("grid/1/2/go_Lock/ICON/label_Lv: Opens at guild Lv.2."));
+                client.Click("emblemSettingPage/go_TabBtn/2");
+                Assert.DoesNotContain("Opens at guild Lv.1.", client.WaitFor("grid/2/2/go_Lock/BACKGROUND/label_Lv: Opens at guild Lv.2."));
+                client.Click("emblemSettingPage/go_TabBtn/1");
                 client.Click("emblemSettingPage/grid/1/2");
                 client.WaitFor("[ToastMessagePanel]");
                 client.Click("emblemSettingPage/grid/1/1");

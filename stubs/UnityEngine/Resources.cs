@@ -174,10 +174,10 @@ namespace UnityEngine
             var node = IsObject(ft) || ft.IsArray || typeof(IList).IsAssignableFrom(ft) ? ViewNode(go.transform, f.Name) : null;
             if (node != null && (IsObject(ft) || ((ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : null) is Type boundType && IsObject(boundType))))
             {
-                // bound to the view's node: an array or list takes its children in order
+                // bound to the view's node: an array or list takes its children in order, a child named by a path ("../a/b") the node there
                 if (IsObject(ft)) { f.SetValue(c, Bound(node, ft)); return; }
                 var elementType = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
-                var items = node.children.Select(x => Bound(x, elementType)).ToList();
+                var items = node.children.Select(x => Bound(x.name.Contains('/') ? node.Find(x.name) : x, elementType)).ToList();
                 if (ft.IsArray) { var arr = Array.CreateInstance(elementType, items.Count); for (int i = 0; i < items.Count; i++) arr.SetValue(items[i], i); f.SetValue(c, arr); }
                 else { var list = (IList)Activator.CreateInstance(ft); items.ForEach(x => list.Add(x)); f.SetValue(c, list); }
                 return;
