@@ -198,20 +198,70 @@ namespace Tests
                 string after = client.WaitFor("ColoseumInfoBase/KillLbl: 2");
                 Assert.Contains("ColoseumInfoBase/ScoreLbl: Points : 20pt", after);
                 Assert.Matches(@"ColoseumCntLbl: x5\d\ds", after);
-                // the stay's place on the board gives its reward once, shown from the next entry on
-                client.Click("RealTimePvpPanel/BackBtn");
-                client.CloseAttendanceBoard();
-                client.Click("InGameHudPanel/go_btn_Option");
-                client.Click("OptionPanel/SelectUnitBtn");
-                client.WaitFor("[SelectUnitPanel]");
-                client.EnterTown();
-                client.CloseAttendanceBoard();
-                client.Click("InGameHudPanel/go_btn_Battle");
-                client.WaitFor("ColoseumInfoBase/PrevScoreLbl: Last season: rank ");
+                // the stay's place on the board gives its reward once, right after it
+                Assert.Matches(@"PrevScoreLbl: Last season: rank [1-9]", after);
                 client.Click("RealTimePvpPanel/ColoseumGetRewardBtn");
                 client.WaitFor("ToastMessagePanel/infoLabel: The reward was received.");
                 client.Click("RealTimePvpPanel/ColoseumGetRewardBtn");
                 client.WaitFor("ToastMessagePanel/infoLabel: No reward to receive.");
+            }
+        }
+
+        [Fact]
+        public void AColosseumDeathIsRevivedWhenItsWaitIsOver()
+        {
+            using (var one = Client.InTown(30))
+            using (var two = Client.InTown(30))
+            {
+                foreach (Client c in new[] { one, two })
+                {
+                    c.Click("InGameHudPanel/go_btn_Battle");
+                    c.Click("RealTimePvpPanel/ColoseumBase");
+                    c.WaitFor("InfoLabel: Enter Colosseum?");
+                    c.Click("PopupPanel/Button/1");
+                    c.WaitFor("PlayTimeLbl: ");
+                    c.Click("InGameHudPanel/AutoButton");
+                }
+                // on auto the two fight until one falls; both stop, and the fallen one stands again with full hit points after the panel's wait
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!one.Show().Contains("[DeathPanel/DeathPanel]") && !two.Show().Contains("[DeathPanel/DeathPanel]"))
+                {
+                    Assert.True(watch.Elapsed.TotalSeconds < 120, "no one fell:\n" + one.LastShow + two.LastShow);
+                    System.Threading.Thread.Sleep(500);
+                }
+                Client fallen = one.LastShow.Contains("[DeathPanel/DeathPanel]") ? one : two;
+                foreach (Client c in new[] { one, two })
+                    c.Click("InGameHudPanel/AutoButton");
+                Assert.DoesNotContain("[DeathPanel/DeathPanel]", fallen.WaitFor("HpValueLbl: 300/300", 30));
+                Assert.DoesNotContain("Exception", fallen.Log);
+                foreach (Client c in new[] { one, two })
+                {
+                    c.Click("InGameHudPanel/go_btn_Portal");
+                    c.WaitFor("go_btn_Portal/name: Portal");
+                }
+            }
+        }
+
+        [Fact]
+        public void ChampionBridgeTargetsNameTheGuildTheyAreInNow()
+        {
+            string guild = "G" + Client.NewName(), foe;
+            Server.FoundGuild(guild, landario.GuildAcceptCaseType.Automatic);
+            using (var other = Client.InTown(33))
+            {
+                foe = System.Text.RegularExpressions.Regex.Match(other.Show(), @"label_MainNickName: (\S+)").Groups[1].Value;
+                GuildTests.OpenDetail(other, guild);
+                other.Click("Guild/GuildDetailPanel/go_BtnApply");
+                other.Click("PopupPanel/Button/1");
+                other.WaitFor("label_GuildNameValue: " + guild);
+            }
+            using (var client = Client.InTown(33))
+            {
+                client.Click("InGameHudPanel/go_btn_Battle");
+                client.Click("RealTimePvpPanel/Btn_ChampionBridge");
+                string targets = client.WaitFor("label_NickName: " + foe + "\n");
+                string slot = System.Text.RegularExpressions.Regex.Match(targets, @"goEnemyGroup/(\d)/label_NickName: " + foe + "\n").Groups[1].Value;
+                Assert.Contains("goEnemyGroup/" + slot + "/label_GuildName: [" + guild + "]", targets);
             }
         }
 

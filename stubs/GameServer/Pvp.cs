@@ -32,6 +32,7 @@ public partial class Game
         public HashSet<Account> bids = new HashSet<Account>();
         public HashSet<Account> loaded = new HashSet<Account>();
         public List<NetMonsterInfo> spawns;
+        public Dictionary<uint, DateTime> diedAt = new Dictionary<uint, DateTime>();
     }
 
     readonly Dictionary<Account, PvpFight> pvp = new Dictionary<Account, PvpFight>();
@@ -223,7 +224,7 @@ public partial class Game
                 var res = new ResChampionBridgeTargetList();
                 foreach (CharDefaultInfo c in BridgeTargetsOf(account))
                     res.listBridgeChar.Add(new ChampionBridgeCharListInfo { nCuid = c.nCuid, nCid = c.nCid, nLv = c.nLv, strNick = c.strNick, nRanking = BridgeRank(c), nRankId = BridgeRankId(BridgeRank(c)),
-                        strGuildName = c.infoGuildSmall?.strName ?? "" });
+                        strGuildName = GuildSmall(c).strName ?? "" });
                 return new[] { (MessageType.res_ChampionBridgeTargetList, (object)res) };
             }
             case MessageType.req_ChampionBridge:
@@ -386,6 +387,8 @@ public partial class Game
             }
             case MessageType.req_EnterRoom when ((ReqEnterRoom)req).eRoomType == RoomType.RT_Colosseum:
                 return EnterColosseum(account);
+            case MessageType.req_Revival when colosseumSince.ContainsKey(account):
+                return ColosseumRevival(account, (ReqRevival)req);
             case MessageType.req_LeaveRoom when colosseumSince.ContainsKey(account):
                 return LeaveColosseum(account).Append((MessageType.res_LeaveRoom, new ResLeaveRoom()));
             case MessageType.req_UseSkill:
@@ -810,6 +813,7 @@ public partial class Game
             {
                 var d = colosseumScores.GetValueOrDefault(dead.selected.nCuid);
                 colosseumScores[dead.selected.nCuid] = (d.score, d.kills, d.deaths + 1);
+                fight.diedAt[t.nSuid] = DateTime.Now;
                 if (killer != null) RecordPvp(killer.selected, dead.selected, fight.stage);
                 var died = new NotiColosseumDead { strKillerName = killer?.selected.strNick ?? Locale((uint)Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[noti.nCasterSuid])["monsterName_ui"]) };
                 if (dead == account) replies.Add((MessageType.noti_ColosseumDead, died)); else Tell(dead, MessageType.noti_ColosseumDead, died);
@@ -819,6 +823,24 @@ public partial class Game
                 if (a == account) replies.Add((MessageType.noti_ColosseumKill, kill)); else Tell(a, MessageType.noti_ColosseumKill, kill);
         }
         return replies;
+    }
+
+    /// <summary>A revival in the room: free once the row's respawnTime (ms) has passed since the death, else for its respawnPrice in rubies or that
+    /// times Config EmeraldRevivalValue in dia. The character stands again with full hit points; everyone in the room sees it.</summary>
+    IEnumerable<(MessageType, object)> ColosseumRevival(Account account, ReqRevival r)
+    {
+        JsonNode row = Contest(ColosseumContest);
+        uint suid = colosseum.players.First(p => p.Value == account).Key;
+        if (colosseum.hp[suid] > 0 || r.eType == RevivalType.Revival_Free && DateTime.Now < colosseum.diedAt[suid].AddMilliseconds((uint)row["respawnTime_ui"]))
+            return new[] { Error(MessageType.res_Revival, NetError.WrongData) };
+        var change = new ChangeMoneyInfo();
+        if (r.eType == RevivalType.Revival_Cost && !Pay(account, (int)r.eCostType, (uint)row["respawnPrice_ui"] * (r.eCostType == CostType.Dia ? Config("EmeraldRevivalValue") : 1), change))
+            return new[] { Error(MessageType.res_Revival, NetError.NotEnoughMoney) };
+        colosseum.hp[suid] = PvpHp(account.selected);
+        var revived = new NotiRevival { infoRevivalChar = ColosseumChar(colosseum, suid).infoBaseChar };
+        foreach (Account other in colosseum.players.Values.Where(a => a != account))
+            Tell(other, MessageType.noti_Revival, revived);
+        return new[] { (MessageType.res_Revival, (object)new ResRevival { infoChangeMoney = change }), (MessageType.noti_Revival, revived) };
     }
 
     /// <summary>The characters that fought in the colosseum, most points first.</summary>
@@ -861,16 +883,28 @@ public partial class Game
         if (colosseum.players.Count == 0)
             colosseum = null;
         var totals = colosseumScores.GetValueOrDefault(cuid);
-        if (colosseumScores.ContainsKey(cuid))
-        {
-            // the stay ends the character's season: its place on the points board, whose reward it may claim once
-            colosseumLastRank[cuid] = (uint)ColosseumBoard().IndexOf(cuid) + 1;
-            colosseumRewards.Add(cuid);
-        }
-        return new (MessageType, object)[]
+        var replies = new List<(MessageType, object)>
         {
             (MessageType.noti_ColosseumEnd, new NotiColosseumEnd { nScore = totals.score, nKillCount = totals.kills, nDeadCount = totals.deaths }),
             (MessageType.noti_TicketUpdate, new NotiTicketUpdate { nColosseumRemainTimeMSec = ColosseumLeft(account) }),
         };
+        if (colosseumScores.ContainsKey(cuid))
+        {
+            // the stay ends the character's season: its place on the points board, whose reward it may claim once; the client hears both now
+            colosseumLastRank[cuid] = (uint)ColosseumBoard().IndexOf(cuid) + 1;
+            colosseumRewards.Add(cuid);
+            replies.Add((MessageType.noti_ColosseumInfoClear, new NotiColosseumInfoClear { nScore = totals.score, nKill = totals.kills, nDeath = totals.deaths, nLastRanking = colosseumLastRank[cuid] }));
+            replies.Add((MessageType.noti_DailyDungeonInfoRefresh, DailyDungeons(account)));
+        }
+        return replies;
+    }
+
+    /// <summary>The day's dungeon and PvP counts, as the select reply carries them.</summary>
+    NotiDailyDungeonInfoRefresh DailyDungeons(Account account)
+    {
+        var counts = new ResSelectChar();
+        PvpRemain(account, counts);
+        return new NotiDailyDungeonInfoRefresh { infoGoldDungeon = GoldDungeon(account), infoInfinityDungeon = InfinityDungeon(account), infoStoryDungeon = StoryDungeon(account), infoGuildDungeon = GuildDungeon(account),
+            infoIllusionDungeon = IllusionDungeon(account), infoChampionBridgeRemain = counts.infoChampionBridgeRemain, infoAbyssRemain = counts.infoAbyssRemain, infoColosseumRemain = counts.infoColosseumRemain };
     }
 }
