@@ -104,6 +104,22 @@ namespace Tests
         }
 
         [Fact]
+        public void APremiumGoldRowWithoutRubiesLeadsToTheRubyTabOfTheSameStore()
+        {
+            using (var client = Client.InTown())
+            {
+                client.Click("InGameHudPanel/go_btn_Store");
+                client.Click("StorePanel/MainTab/2");
+                client.Click("StorePanel/SubTab/3");
+                client.WaitFor("PremGrid/0/Center/TitleLbl: 10,000 Gold");
+                client.Click("PremGrid/0/Center/BuyBtn");
+                client.WaitFor("GoodsLackPanel/label_Desc_CostType: Not enough Ruby.");
+                client.Click("GoodsLackPanel/go_btn_DirectMove");
+                client.WaitFor("PremGrid/0/Center/TitleLbl: 100 Ruby"); // the store stays open on its ruby tab
+            }
+        }
+
+        [Fact]
         public void TheHudBuysTheLowPotionWithGold()
         {
             using (var client = Client.InTown())

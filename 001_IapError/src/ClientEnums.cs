@@ -11,7 +11,8 @@ global using UnitTypeFlag = eUnitType;
 global using eUNIT_TYPE = eUnitType;
 
 public enum GAME_MODE { NONE, OPENSTAGE, SINGLE, TOWN, ABYSS, ARENA, COLOSSEUM, BLIZZARD_FIELD, PROLOGUE, GUILD_DUNGEON, STORY, GOLD_DUNGEON, INFINITE_DUNGEON, GUILD_RAID, WORLD_BOSS, MIRROR_DUNGEON, RAID, MAX }
-public enum eCostType { CASH = 0, GOLD = 1, RUBY = 2, DIA = 3, MITHRIL = 4, ACHIEVEMENT = 5, HONOR = 6, HOLYWATER = 7, KINGDOMSCOIN = 8, GUILDCOIN = 9, MILEAGE = 10, VIPPOINT = 11, DARKCOIN = 12, Dollar, Coin, Energy, FairyCoin, JJanTaewoong, Money, NormalGo, OnlyTicket = 99 }
+// Money, Coin, Energy, FairyCoin, JJanTaewoong: the currencies StorePremiumContent.cs keeps its store open for after the goods-lack move, as StorePanel.cs does (gold, ruby, dia)
+public enum eCostType { CASH = 0, GOLD = 1, RUBY = 2, DIA = 3, MITHRIL = 4, ACHIEVEMENT = 5, HONOR = 6, HOLYWATER = 7, KINGDOMSCOIN = 8, GUILDCOIN = 9, MILEAGE = 10, VIPPOINT = 11, DARKCOIN = 12, Dollar, Coin = RUBY, Energy = GOLD, FairyCoin = DIA, JJanTaewoong = RUBY, Money = GOLD, NormalGo = 19, OnlyTicket = 99 }
 public enum UnitState { Idle = 1, Move = 2, Skill = 3, Dying = 4, Attack, AttackReady, MoveToAttack, MoveToSkill, MoveToNPC, Stun, Push, Return, Wander, Event, SavePosition, End }
 public enum eUnitType { None = 0, Enemy = 1, Npc = 2, Boss = 3, EliteEnemy, EventBox, Region_Boss, MAX, NPC = Npc, Self = None, Main = None, Pc = None, BlueTeam = None, MainChar = None, Player = None, Human = None, PC = None, PLAYER = None, Character = None, UT_USER = None, NORMAL = None }
 public enum eInvenTabType { All, Equip, NonEquip, Weapon, Armor, Accessories, Etc, MAX }
