@@ -179,6 +179,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ASelectedRuneStaysSelectedWhileAnotherPlayerComesToTown()
+        {
+            using (var client = Client.InTown())
+            {
+                BuyRunesAndOpenThePage(client, ("Rune of Might", 1));
+                client.Click("RunePage/Grid_RuneInven/0");
+                client.WaitFor("label_Right_Name: Rune of Might");
+                using (var other = Client.InTown())
+                    client.WaitFor("[Player] " + other.Show().Split("label_MainNickName: ")[1].Split('\n')[0].Trim() + ": "); // its arrival is an event on this client
+                Assert.Contains("label_Right_Name: Rune of Might", client.Show());
+            }
+        }
+
+        [Fact]
         public void ThreeRunesComposeIntoAGreaterOneAndTwoChangeIntoAnotherKind()
         {
             using (var client = Client.InTown())
@@ -194,6 +208,7 @@ namespace Tests
                 client.Click("PopupPanel/Button/1");
                 client.WaitFor("label_Value/1: 400");
                 Assert.DoesNotContain("Grid_RuneInven/3/sprIcon", client.LastShow);
+                client.Click("go_Btn_Compose_Close"); // the compose popup stays open after a compose, its result shown
                 client.Click("RunePage/Grid_RuneInven/0");
                 client.WaitFor("label_Right_Name: Greater Rune of Might");
                 client.Click("RunePage/Grid_RuneInven/0");

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Named events between panels, handlers and managers. Handlers take no argument, one or two;
-/// TriggerEvent passes its arguments in order (missing ones as null). Listeners registered
-/// without a key run on every event.
+/// TriggerEvent passes its arguments in order (missing ones as null). A listener registered
+/// without a key is keyed by its handler's name.
 /// </summary>
 public class EventListner : Singleton<EventListner>
 {
@@ -24,7 +24,6 @@ public class EventListner : Singleton<EventListner>
     }
 
     Dictionary<string, List<Delegate>> listeners = new Dictionary<string, List<Delegate>>();
-    List<Action> anyListeners = new List<Action>();
 
     public void RegisterListner(string key, Action handler) { Add(key, handler); }
     public void RegisterListner(string key, Action<object> handler) { Add(key, handler); }
@@ -32,7 +31,7 @@ public class EventListner : Singleton<EventListner>
 
     public void RegisterListner(Action handler)
     {
-        anyListeners.Add(handler);
+        Add(handler.Method.Name, handler);
     }
 
     public void RemoveEvent(string key, Action handler) { Remove(key, handler); }
@@ -41,7 +40,7 @@ public class EventListner : Singleton<EventListner>
 
     public void RemoveEvent(Action handler)
     {
-        anyListeners.Remove(handler);
+        Remove(handler.Method.Name, handler);
     }
 
     void Add(string key, Delegate handler)
@@ -88,11 +87,6 @@ public class EventListner : Singleton<EventListner>
                 else if (d is Action<object, object>)
                     ((Action<object, object>)d)(arg0, arg1);
             }
-        }
-
-        foreach (Action a in anyListeners.ToArray())
-        {
-            a();
         }
     }
 }

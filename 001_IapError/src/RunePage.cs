@@ -152,8 +152,8 @@ public class RunePage : UIBasePanel
     readonly int[] nRuneTier = { 1, 2, 3, 4, 5 };
 
     /// <summary>
-    /// Any EventListner broadcast rebuilds the tab through SetTabInfo, which also resets the mode
-    /// and the selection.
+    /// The RunePageUpdate event (the handler's name is its key) rebuilds the tab through SetTabInfo,
+    /// which also resets the mode and the selection.
     /// </summary>
     void OnEnable()
     {
