@@ -79,6 +79,7 @@ namespace Tests
                 Assert.Contains("UpgradePanel/label_ItemName/2: Steel sword", client.LastShow);
                 client.Click("UpgradePanel/go_btn_StartUpgrade");
                 client.WaitFor("UpgradeEffectPanel/label_ItemName: Steel sword");
+                client.WaitFor("ToastMessagePanel/infoLabel: The upgrade is done.");
             }
         }
 
