@@ -480,7 +480,7 @@ namespace Tests
         public class Fields
         {
             [Fact]
-            public void DeathInAFieldIsRevivedWhereItFell()
+            public void DeathInAFieldRefusesAPotionAndIsRevivedWhereItFell()
             {
                 using (var client = Client.InTown(10))
                 {
@@ -488,26 +488,15 @@ namespace Tests
                     client.Click("InGameHudPanel/AutoButton");
                     client.WaitFor("[DeathPanel/FieldDeathPanel]");
                     client.Click("InGameHudPanel/AutoButton");
-                    client.Click("FieldDeathPanel/go_BtnReviveThisPos");
-                    string revived = client.WaitFor("HpValueLbl: 100/100");
-                    Assert.Contains("label_MinimapName: Dark Wood Ch.1", revived);
-                    Assert.DoesNotContain("[DeathPanel/FieldDeathPanel]", revived);
-                }
-            }
-
-            [Fact]
-            public void ADeadCharactersPotionIsRefusedAndKept()
-            {
-                using (var client = Client.InTown(10))
-                {
-                    EnterField(client, 2, "Dark Wood");
-                    client.Click("InGameHudPanel/AutoButton");
-                    client.WaitFor("[DeathPanel/FieldDeathPanel]");
-                    client.Click("InGameHudPanel/AutoButton");
+                    // a dead character's potion is refused and kept
                     client.Click("InGameHudPanel/PotionButton/PotionButton_0");
                     for (var watch = Stopwatch.StartNew(); !client.Log.Contains("Error - DieStateWrongAction"); Thread.Sleep(200))
                         Assert.True(watch.Elapsed.TotalSeconds < 30, "no refusal:\n" + client.Log);
                     Assert.Contains("HpValueLbl: 0/100", client.WaitFor("PotionButton/PotionButton_0/Label: 20"));
+                    client.Click("FieldDeathPanel/go_BtnReviveThisPos");
+                    string revived = client.WaitFor("HpValueLbl: 100/100");
+                    Assert.Contains("label_MinimapName: Dark Wood Ch.1", revived);
+                    Assert.DoesNotContain("[DeathPanel/FieldDeathPanel]", revived);
                 }
             }
 
