@@ -876,9 +876,7 @@ public partial class Game
             uint price = fight.room == RoomType.RT_WorldRaid ? Rows("Contents_WorldBossRaid").Where(x => (uint)x["contentsIdx_ui"] == fight.id).Select(x => (uint)x["respawnPrice_ui"]).FirstOrDefault()
                 : fight.room == RoomType.RT_GuildRaid ? Rows("Contents_Guildraid").Select(x => (uint)x["respawnPrice_ui"]).FirstOrDefault()
                 : Rows("StageInfo_Data").Where(x => (uint)x["stage_ui"] == fight.id).Select(x => (uint)x["respawnPrice_ui"]).FirstOrDefault();
-            if (r.eCostType == CostType.Dia)
-                price *= Config("EmeraldRevivalValue");
-            if (!Pay(account, (int)r.eCostType, price, change))
+            if (!PayRevival(account, r.eCostType, price, change))
                 return new[] { Error(MessageType.res_Revival, NetError.NotEnoughMoney) };
         }
         hero.dead = false;
@@ -888,6 +886,10 @@ public partial class Game
             Push(other, MessageType.noti_Revival, revived);
         return new[] { (MessageType.res_Revival, (object)new ResRevival { infoChangeMoney = change }), (MessageType.noti_Revival, revived) };
     }
+
+    /// <summary>A bought revival's price: in rubies as the row gives it, in dia that times Config EmeraldRevivalValue.</summary>
+    bool PayRevival(Account account, CostType cost, uint price, ChangeMoneyInfo change) =>
+        Pay(account, (int)cost, cost == CostType.Dia ? price * Config("EmeraldRevivalValue") : price, change);
 
     System.Threading.Timer ticker;
 

@@ -32,7 +32,6 @@ public partial class Game
         public HashSet<Account> bids = new HashSet<Account>();
         public HashSet<Account> loaded = new HashSet<Account>();
         public List<NetMonsterInfo> spawns;
-        public Dictionary<uint, DateTime> diedAt = new Dictionary<uint, DateTime>();
     }
 
     readonly Dictionary<Account, PvpFight> pvp = new Dictionary<Account, PvpFight>();
@@ -813,7 +812,7 @@ public partial class Game
             {
                 var d = colosseumScores.GetValueOrDefault(dead.selected.nCuid);
                 colosseumScores[dead.selected.nCuid] = (d.score, d.kills, d.deaths + 1);
-                fight.diedAt[t.nSuid] = DateTime.Now;
+                HeroOf(dead).diedAt = DateTime.Now;
                 if (killer != null) RecordPvp(killer.selected, dead.selected, fight.stage);
                 var died = new NotiColosseumDead { strKillerName = killer?.selected.strNick ?? Locale((uint)Rows("Monster_BaseData").First(x => (uint)x["monsterId_ui"] == fight.monster[noti.nCasterSuid])["monsterName_ui"]) };
                 if (dead == account) replies.Add((MessageType.noti_ColosseumDead, died)); else Tell(dead, MessageType.noti_ColosseumDead, died);
@@ -825,16 +824,15 @@ public partial class Game
         return replies;
     }
 
-    /// <summary>A revival in the room: free once the row's respawnTime (ms) has passed since the death, else for its respawnPrice in rubies or that
-    /// times Config EmeraldRevivalValue in dia. The character stands again with full hit points; everyone in the room sees it.</summary>
+    /// <summary>A revival in the room: free once the row's respawnTime (ms) has passed since the death, else bought for its respawnPrice. The character stands again with full hit points; everyone in the room sees it.</summary>
     IEnumerable<(MessageType, object)> ColosseumRevival(Account account, ReqRevival r)
     {
         JsonNode row = Contest(ColosseumContest);
         uint suid = colosseum.players.First(p => p.Value == account).Key;
-        if (colosseum.hp[suid] > 0 || r.eType == RevivalType.Revival_Free && DateTime.Now < colosseum.diedAt[suid].AddMilliseconds((uint)row["respawnTime_ui"]))
+        if (colosseum.hp[suid] > 0 || r.eType == RevivalType.Revival_Free && DateTime.Now < HeroOf(account).diedAt.AddMilliseconds((uint)row["respawnTime_ui"]))
             return new[] { Error(MessageType.res_Revival, NetError.WrongData) };
         var change = new ChangeMoneyInfo();
-        if (r.eType == RevivalType.Revival_Cost && !Pay(account, (int)r.eCostType, (uint)row["respawnPrice_ui"] * (r.eCostType == CostType.Dia ? Config("EmeraldRevivalValue") : 1), change))
+        if (r.eType == RevivalType.Revival_Cost && !PayRevival(account, r.eCostType, (uint)row["respawnPrice_ui"], change))
             return new[] { Error(MessageType.res_Revival, NetError.NotEnoughMoney) };
         colosseum.hp[suid] = PvpHp(account.selected);
         var revived = new NotiRevival { infoRevivalChar = ColosseumChar(colosseum, suid).infoBaseChar };
