@@ -369,13 +369,18 @@ namespace Tests
             {
                 Found(client, "G" + Client.NewName());
                 client.Click("INFO/go_Btn_EmblemChange");
-                Assert.DoesNotContain("Opens at guild Lv.1.", client.WaitFor("grid/1/2/go_Lock/ICON/label_Lv: Opens at guild Lv.2."));
+                // each tab lists only its own slots
+                string icons = client.WaitFor("scrollView/ICON/Grid/2/go_Lock/ICON/label_Lv: Opens at guild Lv.2.");
+                Assert.DoesNotContain("Opens at guild Lv.1.", icons);
+                Assert.DoesNotContain("scrollView/BACKGROUND/", icons);
                 client.Click("emblemSettingPage/go_TabBtn/2");
-                Assert.DoesNotContain("Opens at guild Lv.1.", client.WaitFor("grid/2/2/go_Lock/BACKGROUND/label_Lv: Opens at guild Lv.2."));
+                string backgrounds = client.WaitFor("scrollView/BACKGROUND/Grid/2/go_Lock/BACKGROUND/label_Lv: Opens at guild Lv.2.");
+                Assert.DoesNotContain("Opens at guild Lv.1.", backgrounds);
+                Assert.DoesNotContain("scrollView/ICON/", backgrounds);
                 client.Click("emblemSettingPage/go_TabBtn/1");
-                client.Click("emblemSettingPage/grid/1/2");
+                client.Click("scrollView/ICON/Grid/2");
                 client.WaitFor("[ToastMessagePanel]");
-                client.Click("emblemSettingPage/grid/1/1");
+                client.Click("scrollView/ICON/Grid/1");
                 client.Click("emblemSettingPage/go_Btn_Apply");
                 client.WaitFor("InfoLabel: 길드 아이콘을 변경 하였습니다.");
                 client.Click("PopupPanel/Button/1");

@@ -213,15 +213,20 @@ namespace Tests
             using (var one = Client.InTown(30))
             using (var two = Client.InTown(30))
             {
-                foreach (Client c in new[] { one, two })
-                {
+                // the two enter together and go on auto together
+                var both = new[] { one, two };
+                foreach (Client c in both)
                     c.Click("InGameHudPanel/go_btn_Battle");
+                foreach (Client c in both)
                     c.Click("RealTimePvpPanel/ColoseumBase");
+                foreach (Client c in both)
                     c.WaitFor("InfoLabel: Enter Colosseum?");
+                foreach (Client c in both)
                     c.Click("PopupPanel/Button/1");
+                foreach (Client c in both)
                     c.WaitFor("PlayTimeLbl: ");
+                foreach (Client c in both)
                     c.Click("InGameHudPanel/AutoButton");
-                }
                 // on auto the two fight until one falls; both stop, and the fallen one stands again with full hit points after the panel's wait
                 var watch = System.Diagnostics.Stopwatch.StartNew();
                 while (!one.Show().Contains("[DeathPanel/DeathPanel]") && !two.Show().Contains("[DeathPanel/DeathPanel]"))
@@ -230,6 +235,9 @@ namespace Tests
                     System.Threading.Thread.Sleep(500);
                 }
                 Client fallen = one.LastShow.Contains("[DeathPanel/DeathPanel]") ? one : two;
+                // the fallen one lands no hit: the other still stands
+                System.Threading.Thread.Sleep(2000);
+                Assert.DoesNotContain("[DeathPanel/DeathPanel]", (fallen == one ? two : one).Show());
                 foreach (Client c in new[] { one, two })
                     c.Click("InGameHudPanel/AutoButton");
                 Assert.DoesNotContain("[DeathPanel/DeathPanel]", fallen.WaitFor("HpValueLbl: 300/300", 30));

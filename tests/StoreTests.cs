@@ -56,12 +56,16 @@ namespace Tests
                 client.Click("StorePanel/SubTab/2");
                 Assert.Contains("StorePanel/SubTab/1/Label: Packages", client.WaitFor("PremGrid/0/Center/TitleLbl: 100 Ruby"));
                 Assert.Contains("StorePanel/SubTab/2/Label: Ruby", client.LastShow);
+                Assert.DoesNotContain("NormGrid/", client.LastShow); // each tab lists only its own rows
                 client.Click("PremGrid/0/Center/BuyBtn");
                 client.WaitFor("InfoLabel: 100 Ruby");
                 client.Click("PopupPanel/Button/1");
                 string shown = client.WaitFor("InfoLabel: The payment was not completed.");
                 Assert.Contains("label_Value/2: 0", shown);
                 Assert.DoesNotContain("[RecvItemList/RecvItemListPanel]", shown);
+                client.Click("PopupPanel/Button/1");
+                client.Click("StorePanel/MainTab/1");
+                Assert.DoesNotContain("PremGrid/", client.WaitFor("NormGrid/0/ItemName: Health potion"));
             }
         }
 

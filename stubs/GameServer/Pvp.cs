@@ -417,6 +417,9 @@ public partial class Game
     /// <summary>A hit in a PvP fight: the caster's class strength and equipped attack times the skill's rate, against the hit points the fight keeps.</summary>
     IEnumerable<(MessageType, object)> PvpSkill(Account account, PvpFight fight, ReqUseSkill r)
     {
+        // a fighter already fallen lands no hit, as in a dungeon
+        if (fight.hp.GetValueOrDefault(r.nCasterSuid, 1) == 0)
+            return new (MessageType, object)[0];
         JsonNode ability = Rows("SkillTables_Ability").FirstOrDefault(x => (uint)x["skillIdx_ui"] == r.nSkillId && (uint)x["notiIdx_ui"] == r.nNotiId);
         float rate = ability != null ? (float)ability["factorRate_f"] : 1f;
         Account caster = fight.players.GetValueOrDefault(r.nCasterSuid) ?? (r.nCasterSuid == 1 || fight.mode != BridgeContest ? account : OwnerOf(fight.target));
