@@ -265,7 +265,7 @@ namespace Tests
             {
                 client.Click("InGameHudPanel/go_btn_Store");
                 string shop = client.WaitFor("ItemName: Old blade");
-                client.Click("StorePanel/NormGrid/" + Regex.Match(shop, @"NormGrid/(\d+)/ItemName: Old blade").Groups[1].Value);
+                client.Click("NormScrollView/NormGrid/" + Regex.Match(shop, @"NormGrid/(\d+)/ItemName: Old blade").Groups[1].Value);
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("Grid_recvItemList/0/label_Name: Old blade");

@@ -36,7 +36,7 @@ namespace Tests
             {
                 client.Click("InGameHudPanel/go_btn_Store");
                 client.WaitFor("NormGrid/1/ItemName: Weapon enchant scroll");
-                client.Click("StorePanel/NormGrid/1");
+                client.Click("NormScrollView/NormGrid/1");
                 foreach (int i in Enumerable.Range(0, 6))
                     client.Click("StorePanel/PlusBtn/1");
                 client.WaitFor("label_TotalCost_Value: 350");
@@ -135,7 +135,7 @@ namespace Tests
             foreach (var (name, count) in runes)
             {
                 string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: " + name), @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value;
-                client.Click("StorePanel/NormGrid/" + row);
+                client.Click("NormScrollView/NormGrid/" + row);
                 foreach (int i in Enumerable.Range(1, count - 1))
                     client.Click("StorePanel/PlusBtn/1");
                 Assert.Matches(@"StorePanel/ItemDescLbl: Raises \w+ by 5%\.", client.WaitFor("label_TotalCost_Value: " + count * 100));

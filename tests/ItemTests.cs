@@ -298,7 +298,7 @@ namespace Tests
         {
             client.Click("InGameHudPanel/go_btn_Store");
             string shown = client.WaitFor("ItemName: " + name);
-            client.Click("StorePanel/NormGrid/" + Regex.Match(shown, @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value);
+            client.Click("NormScrollView/NormGrid/" + Regex.Match(shown, @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value);
             client.Click("StorePanel/BuyBtn");
             client.Click("PopupBuyPanel/Button/1");
             client.WaitFor("Grid_recvItemList/0/label_Name: " + name);
