@@ -126,12 +126,13 @@ namespace Tests
         /// <summary>
         /// The day's attendance board, which the town opens over its bare HUD (when the HUD shows with no guide to run, the loading screen
         /// gone), closed by its back button; the HUD shown again offers the day's recommended packages a moment later, closed by their button.
+        /// opens: the board is sure to open (a new character's first day), however long the machine's load makes it take.
         /// </summary>
-        public void CloseAttendanceBoard(bool packagesLeft = false)
+        public void CloseAttendanceBoard(bool packagesLeft = false, bool opens = false)
         {
             for (var watch = Stopwatch.StartNew(); Show().Contains("[LoadingPanel]") && watch.Elapsed.TotalSeconds < 60; Thread.Sleep(200)) { }
             for (var watch = Stopwatch.StartNew(); !Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
-                if (watch.Elapsed.TotalSeconds > 4) return;
+                if (watch.Elapsed.TotalSeconds > (opens ? 60 : 4)) return;
             Click("EventPanel/BackBtn");
             for (var watch = Stopwatch.StartNew(); Show().Contains("[Event/EventPanel]"); Thread.Sleep(200))
                 if (watch.Elapsed.TotalSeconds > 30) throw new TimeoutException("the board stays:\n" + LastShow);
@@ -228,7 +229,7 @@ namespace Tests
             client.Click("InGameHudPanel/go_btn_Inven");
             client.WaitFor("invenGrid/0/label_Count");
             client.Send("key Escape");
-            client.CloseAttendanceBoard(packagesLeft);
+            client.CloseAttendanceBoard(packagesLeft, opens: true);
             return client;
         }
 
