@@ -264,8 +264,7 @@ namespace Tests
             using (var client = Client.InTown())
             {
                 client.Click("InGameHudPanel/go_btn_Store");
-                string shop = client.WaitFor("ItemName: Old blade");
-                client.Click("NormScrollView/NormGrid/" + Regex.Match(shop, @"NormGrid/(\d+)/ItemName: Old blade").Groups[1].Value);
+                StoreTests.SelectRow(client, "Old blade");
                 client.Click("StorePanel/BuyBtn");
                 client.Click("PopupBuyPanel/Button/1");
                 client.WaitFor("Grid_recvItemList/0/label_Name: Old blade");

@@ -134,8 +134,7 @@ namespace Tests
             client.Click("InGameHudPanel/go_btn_Store");
             foreach (var (name, count) in runes)
             {
-                string row = System.Text.RegularExpressions.Regex.Match(client.WaitFor("ItemName: " + name), @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value;
-                client.Click("NormScrollView/NormGrid/" + row);
+                StoreTests.SelectRow(client, name);
                 foreach (int i in Enumerable.Range(1, count - 1))
                     client.Click("StorePanel/PlusBtn/1");
                 Assert.Matches(@"StorePanel/ItemDescLbl: Raises \w+ by 5%\.", client.WaitFor("label_TotalCost_Value: " + count * 100));

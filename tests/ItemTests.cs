@@ -297,13 +297,13 @@ namespace Tests
         static string BuyAndPick(Client client, string name)
         {
             client.Click("InGameHudPanel/go_btn_Store");
-            string shown = client.WaitFor("ItemName: " + name);
-            client.Click("NormScrollView/NormGrid/" + Regex.Match(shown, @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value);
+            StoreTests.SelectRow(client, name);
             client.Click("StorePanel/BuyBtn");
             client.Click("PopupBuyPanel/Button/1");
             client.WaitFor("Grid_recvItemList/0/label_Name: " + name);
             client.LeaveStore();
             client.Click("InGameHudPanel/go_btn_Inven");
+            string shown = "";
             for (int i = 0; !shown.Contains(Detail + "label_Name: " + name) && i < 20; i++)
             {
                 client.Click("m_InfoGroup/1/invenGrid/" + i);

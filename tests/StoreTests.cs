@@ -7,7 +7,7 @@ namespace Tests
     public class StoreTests
     {
         /// <summary>In the store, selects the row of the named item.</summary>
-        static void SelectRow(Client client, string name) =>
+        internal static void SelectRow(Client client, string name) =>
             client.Click("NormGrid/" + Regex.Match(client.WaitFor("ItemName: " + name), @"NormGrid/(\d+)/ItemName: " + name).Groups[1].Value);
 
         [Fact]
