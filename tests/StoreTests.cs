@@ -23,6 +23,15 @@ namespace Tests
                 string shown = client.WaitFor("Grid_recvItemList/0/label_Name: Health potion");
                 Assert.Contains("label_MainTitle: Items received", shown);
                 Assert.Contains("label_Value/1: 950", shown);
+                // the Growth tab's rows sell to any class, and a row of its Accessories group is no VIP pack
+                client.Click("RecvItemListPanel/go_OkBtn");
+                client.Click("StorePanel/MainTab/3");
+                client.WaitFor("PremGrid/0/Center/TitleLbl: Health potion");
+                client.Click("StorePanel/SubTab/2");
+                client.WaitFor("PremGrid/0/Center/TitleLbl: Coat");
+                client.Click("PremGrid/0/Center/BuyBtn");
+                client.Click("PopupPanel/Button/1");
+                Assert.Contains("label_Value/1: 650", client.WaitFor("Grid_recvItemList/0/label_Name: Coat"));
             }
         }
 

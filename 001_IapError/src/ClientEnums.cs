@@ -64,7 +64,7 @@ public enum _STATE { NONE, LOGIN, SELECTCHAR, PROLOGUE, TOWN, GAME, OPENSTAGE, S
 public enum eCharacterAwakeStatusType { ATTACK, CRI, DEFENSE, EXP, GIVEDMG, GOLD, HP, MAGIC, RECVDMG, RESIST }
 public enum eUnitSubType { ST_SWORDMAN = 1000, ST_ARCHER = 2000, ST_MAGICIAN = 3000 }
 public enum eEventTutorial { INVEN_INGAME_USE_ITEM, INVEN_PAGE_ALL_PAGE, INVENTORY_TOUCH, MENU_BTN_TOUCH, PORTAL_BTN_TOUCH, PRODUCTION_BTN_TOUCH, QUICK_SLOT_TOUCH_SHORT, QUICK_SLOT_USE, SKILL_POINT_ADD }
-public enum eStoreGroup { VIPPACK, COSTUME, ETRNLPET, GAMECOINPACK, MULTIGACHA, PACK }
+public enum eStoreGroup { COSTUME = 1, ETRNLPET, GAMECOINPACK, MULTIGACHA, PACK, VIPPACK }
 public enum eExchangeType { None, History_Buy, History_Sell, MyItemList, Search }
 public enum NPCState { Idle, MoveEnd, Move }
 public enum ePassiveGroup { Carve, Grace, Training, MAX }
