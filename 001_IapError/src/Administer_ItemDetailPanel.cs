@@ -286,7 +286,7 @@ public class Administer_ItemDetailPanel : MonoBehaviour
 			}
 			else
 			{
-				btn_Use.SetActive(true);
+				btn_Use.SetActive(!_isViewMode);
 			}
 			// Only hides the quick-slot button. It is never re-shown here, because setObjActive
 			// has already set it from the view mode.
@@ -405,7 +405,7 @@ public class Administer_ItemDetailPanel : MonoBehaviour
 			label_sellValue.text = string.Format(instance.GetLocale(15014u).title, itemSlot.InData.ItemData.ItemTable.sellValue.ToString("N0"));
 			// Sell is shown only with a parent panel to switch to and a nonzero sell value.
 			// callbackSell still rejects values of zero or less.
-			btn_Sell.SetActive(parentPanel != null && itemSlot.InData.ItemData.ItemTable.sellValue != 0);
+			btn_Sell.SetActive(parentPanel != null && !m_isExchangeMode && !_isViewMode && itemSlot.InData.ItemData.ItemTable.sellValue != 0);
 		}
 		if (m_isExchangeMode)
 		{
