@@ -38,8 +38,8 @@ public class AssetbundleLoader : Immortal<AssetbundleLoader>
 	List<AssetSaveData> Disposablebundles = new List<AssetSaveData>();
 
 	/// <summary>
-	/// Unloading with true also destroys objects already created from these bundles. The model
-	/// cache entries are removed as well, so the next request loads from disk again.
+	/// Unloading with true also destroys objects already created from these bundles. The model,
+	/// texture and sound cache entries are removed as well, so the next request loads from disk again.
 	/// </summary>
 	public void ClearAssetList()
 	{
@@ -79,6 +79,11 @@ public class AssetbundleLoader : Immortal<AssetbundleLoader>
 		if(LoadedAssetbundleDic.ContainsKey(data.assetname) == true)
 		{
 			LoadedAssetbundleDic.Remove(data.assetname);
+		}
+		LoadedTextureAssetbundleDic.Remove(data.assetname);
+		lock(SoundBundleLockObject)
+		{
+			LoadedSoundAssetbundleDic.Remove(data.assetname);
 		}
 		if(data.asset != null)
 		{
@@ -145,15 +150,15 @@ public class AssetbundleLoader : Immortal<AssetbundleLoader>
 				// check true, so the model gets loaded again.
 				LoadedAssetbundleDic.Remove(assetName);
 
-				if (loadedCallback != null && LoadingAssetbundleList.ContainsKey(assetName))
+				if (LoadingAssetbundleList.ContainsKey(assetName))
 				{
-					LoadingAssetbundleList[assetName].list.Add(loadedCallback);
+					if (loadedCallback != null) LoadingAssetbundleList[assetName].list.Add(loadedCallback);
 					return;
 				}
 				else
 				{
 					LoadingAssetbundleList.Add(assetName, new AssetbundData());
-					LoadingAssetbundleList[assetName].list.Add(loadedCallback);
+					if (loadedCallback != null) LoadingAssetbundleList[assetName].list.Add(loadedCallback);
 				}
 			}
 		}
@@ -187,9 +192,7 @@ public class AssetbundleLoader : Immortal<AssetbundleLoader>
 
 				www.Dispose();
 
-				// Waiting callbacks get null only when LoginState.GameEnter is true. Otherwise
-				// they stay listed and later requests for this name keep waiting.
-				if(LoginState.GameEnter == true)
+				// Waiting callbacks get null and the name is no longer marked as loading.
 				{
 					lock(LockObject)
 					{
@@ -245,12 +248,20 @@ public class AssetbundleLoader : Immortal<AssetbundleLoader>
 				object[] tem = www.assetBundle.LoadAllAssets(typeof(GameObject));
 
 				object mainAsset = tem.Length > 0 ? tem[0] : null;
-				// A bundle without a GameObject is unloaded and its waiting callbacks are never
-				// called.
+				// A bundle without a GameObject is unloaded, and its waiting callbacks get null.
 				if (mainAsset == null)
 				{
 					if (www.assetBundle != null) www.assetBundle.Unload(true); 
 					www.Dispose();
+					lock(LockObject)
+					{
+						if(LoadingAssetbundleList.ContainsKey(_assetbundlename))
+						{
+							for( var i = 0 ; i < LoadingAssetbundleList[_assetbundlename].list.Count; ++i)
+								LoadingAssetbundleList[_assetbundlename].list[i](null);
+							LoadingAssetbundleList.Remove(_assetbundlename);
+						}
+					}
 					yield break;
 				}
 				
@@ -304,19 +315,19 @@ public class AssetbundleLoader : Immortal<AssetbundleLoader>
 	{
 		if(LoadedTextureAssetbundleDic.ContainsKey(assetName))
 		{
-			loadedCallback(LoadedTextureAssetbundleDic[assetName]);
+			if(loadedCallback != null) loadedCallback(LoadedTextureAssetbundleDic[assetName]);
 		}
 		else
 		{
-			if(loadedCallback != null && LoadingTextureAssetbundleList.ContainsKey(assetName))
+			if(LoadingTextureAssetbundleList.ContainsKey(assetName))
 			{
-				LoadingTextureAssetbundleList[assetName].list.Add(loadedCallback);
+				if(loadedCallback != null) LoadingTextureAssetbundleList[assetName].list.Add(loadedCallback);
 				return;
 			}
 			else
 			{
 				LoadingTextureAssetbundleList.Add(assetName, new TextureAssetbundData());
-				LoadingTextureAssetbundleList[assetName].list.Add(loadedCallback);
+				if(loadedCallback != null) LoadingTextureAssetbundleList[assetName].list.Add(loadedCallback);
 			}
 			
 			AddAssetLoadQueue(() =>
@@ -387,6 +398,12 @@ public class AssetbundleLoader : Immortal<AssetbundleLoader>
 				{
 					if (www.assetBundle != null) www.assetBundle.Unload(true); 
 					www.Dispose();
+					if(LoadingTextureAssetbundleList.ContainsKey(_assetbundlename))
+					{
+						for( var i = 0 ; i < LoadingTextureAssetbundleList[_assetbundlename].list.Count; ++i)
+							LoadingTextureAssetbundleList[_assetbundlename].list[i](null);
+						LoadingTextureAssetbundleList.Remove(_assetbundlename);
+					}
 					yield break;
 				}
 				
