@@ -43,9 +43,9 @@ public class AttackState : UnitStateBase
             }
             if (parent.UnitType == eUnitType.Self)
             {
-                // Time.time appears on both sides, so this is NextAttackTime > AttackDelay: it
-                // caps the cooldown at AttackDelay from now when the state is left early.
-                if (Time.time + parent.NextAttackTime > Time.time + parent.CharInfo.AttackDelay)
+                // NextAttackTime is an absolute time; this caps the cooldown at AttackDelay from
+                // now when the state is left early.
+                if (parent.NextAttackTime > Time.time + parent.CharInfo.AttackDelay)
                 {
                     parent.NextAttackTime = Time.time + parent.CharInfo.AttackDelay;
                 }
