@@ -333,6 +333,8 @@ public class BoxOpenPanel : UIBasePanel
 			go_BoxOpen.SetActive (false);
 		}
 
+		goItemInfo.SetActive (true);
+
 		twScale.ResetToBeginning ();
 		twScale.PlayForward ();
 		CompleteAnimation ();
