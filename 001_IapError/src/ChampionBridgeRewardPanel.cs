@@ -150,9 +150,11 @@ public class ChampionBridgeRewardPanel : UIBasePanel
 	private void CreateRankList ()
 	{
 		// 기존 슬롯들 삭제
-		for(int i = 0; i < RankGrid.transform.childCount; i++)
+		for(int i = RankGrid.transform.childCount - 1; i >= 0; i--)
 		{
-			Destroy(RankGrid.transform.GetChild (i).gameObject);
+			Transform child = RankGrid.transform.GetChild (i);
+			child.parent = null;
+			Destroy(child.gameObject);
 		}
 
 		//모든 계급을 만들어 줌.(운영 기획)
@@ -170,7 +172,7 @@ public class ChampionBridgeRewardPanel : UIBasePanel
 				slotData.Init (brideInfos[i]);
 		}
 
-		// Reposition lays out the new slots; the destroyed ones are still children in this frame.
+		// Reposition lays out the new slots; the destroyed ones were detached from the grid above.
 		RankGrid.Reposition ();
 	}
 
