@@ -465,7 +465,11 @@ public class CharacterMgr : Immortal<CharacterMgr>
 
         for (int i = 0; i < TargetLeaders.Count; i++)
         {
-            if (TargetLeaders[i] == null || TargetLeaders[i].nSuid == _unit.nSuid)
+            if (TargetLeaders[i] == null)
+            {
+                TargetLeaders.RemoveAt(i--);
+            }
+            else if (TargetLeaders[i].nSuid == _unit.nSuid)
             {
                 TargetLeaders.RemoveAt(i);
                 break;
