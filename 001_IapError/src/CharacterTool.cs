@@ -13,6 +13,7 @@ public class CharacterTool : MonoBehaviour
 
 	private bool bInit = false;
 	private bool bAttackStart = false;
+	private bool bPanelOpened = false;
 	private Unit _MainUnit;
 	private Unit _TargetUnit;
 	
@@ -88,6 +89,13 @@ public class CharacterTool : MonoBehaviour
 			yield return null;
 		}
 		
+		if (bStart == true && bPanelOpened == false)
+		{
+			GameObject panelObj = UIMgr.Open("CharacterTool/CharacterToolPanel", ListMonsterResourceId);
+			panelObj.GetComponent<CharacterToolPanel>()._CharTool = this;
+			bPanelOpened = true;
+		}
+		
 		// On an empty resource table no model is created, and _MainUnit stays null, which leaves
 		// Update inactive.
 		if (ListModelId.Count > 0)
@@ -131,12 +139,13 @@ public class CharacterTool : MonoBehaviour
 		// coroutine first returns.
 		StartCoroutine(_Init());
 		
-		// The panel opens only when assets are already loaded at Start; in any other case nothing
-		// here opens it.
+		// The panel opens here only when assets are already loaded at Start; otherwise _Init opens
+		// it once loading has finished.
 		if (bStart == true && Singleton<AssetDownLoad>.instance.isLoad && bInit == false)
 		{	
 			GameObject panelObj = UIMgr.Open("CharacterTool/CharacterToolPanel", ListMonsterResourceId);
 			panelObj.GetComponent<CharacterToolPanel>()._CharTool = this;
+			bPanelOpened = true;
 		}
 	}
 	
