@@ -120,13 +120,14 @@ public class ChattingWhisperPanel : UIBasePanel {
 		{
 			chattingWhisperContent.Init( ListUser[idx] );
 			
-			// Only filled rows get a click handler; a blank row can still carry one from an
-			// earlier fill, and OnClickSlot ignores it because the nickname is empty.
+			// Only filled rows get a click handler; a blank row has any handler from an
+			// earlier fill removed.
 			UIEventListener.Get(obj).onClick = OnClickSlot;
 		}
 		else
 		{
 			chattingWhisperContent.Init();
+			UIEventListener.Get(obj).onClick = null;
 		}
 	}
 
