@@ -27,6 +27,8 @@ public class DropItem
     static IEnumerator SpawnPrefab(IntergrationItemInfo _data, Transform _from, Transform _target, float delay)
     {
         var type = (byte)0;
+        // Gold is a Cost drop of group 1; only gold uses the coin pickup.
+        bool isGold = _data.eItemType == ItemType.Cost && _data.nItemGroup == 1u;
         if (_from == null)
             yield break;
 
@@ -52,7 +54,7 @@ public class DropItem
             }
             if (DropItemDic[type][i] != null && DropItemDic[type][i].activeSelf == false)
             {
-                if (_data.eItemType == ItemType.Cost)
+                if (isGold)
                 {
                     // Gold reuses only hidden objects with this name, which is set at creation.
                     if (DropItemDic[type][i].name == "coin_idle_01")
@@ -62,7 +64,7 @@ public class DropItem
                         break;
                     }
                 }
-                else
+                else if (DropItemDic[type][i].name == "DropItem")
                 {
                     coinTrans = DropItemDic[type][i];
                     coinTrans.SetActive(true);
@@ -75,7 +77,7 @@ public class DropItem
         {
             var prefabName = "DropItem";
 
-            if (_data.nItemGroup == 1u)
+            if (isGold)
             {
                 prefabName = "coin_idle_01";
             }
@@ -102,7 +104,7 @@ public class DropItem
 
         coinTrans.transform.position = _Pos;
 
-        if (_data.nItemGroup == 1u) {
+        if (isGold) {
             coinTrans.transform.localScale = Vector3.one * 0.7f;
             coinTrans.transform.localRotation = Quaternion.Euler(new Vector3(0, Random.Range(0, 360), 0));
         }
