@@ -86,15 +86,16 @@ public class EnchantBookObj : MonoBehaviour
                     if(RealEnchantBookData != null)
                     {
                         List<string> valueLabels = GetStatus(RealEnchantBookData);
-                        // One label is centred at y 0. Otherwise the first two labels are shown
-                        // with the first raised to y 15, and any further labels are not displayed.
+                        // One label is centred at y 0. Two or more show the first two labels with
+                        // the first raised to y 15, and any further labels are not displayed; none
+                        // shows no label.
                         if(valueLabels.Count == 1)
                         {
                             ValueLabel_1.gameObject.SetActive(true);
                             ValueLabel_1.text = valueLabels[0];
                             ValueLabel_1.transform.localPosition = new Vector3(202, 0, 0);
                         }
-                        else
+                        else if (valueLabels.Count >= 2)
                         {
                             ValueLabel_1.gameObject.SetActive(true);
                             ValueLabel_2.gameObject.SetActive(true);
