@@ -28,11 +28,14 @@ public class EnchantBookOptionPanel : UIBasePanel
         EnchantBookLowData.DataInfo Data = (EnchantBookLowData.DataInfo)parameters[0];
         EnchantBookLowData.DataInfo RealData = (EnchantBookLowData.DataInfo)parameters[1];
         ItemLowData.EquipmentInfo _EquipmentInfo = (ItemLowData.EquipmentInfo)parameters[2];
-        ItemSprite.spriteName = _EquipmentInfo.icon;
-        ItemSprite.MakePixelPerfect();
-        ItemSprite.transform.localScale = Vector3.one * 0.8f;
-        ItemNameLabel.text = Immortal<LowDataMgr>.instance.GetLocale(_EquipmentInfo.itemName).title;
-        ItemGradeSprite.spriteName = UIMgr.GetTierIcon(_EquipmentInfo.itemTier, false);
+        if (_EquipmentInfo != null)
+        {
+            ItemSprite.spriteName = _EquipmentInfo.icon;
+            ItemSprite.MakePixelPerfect();
+            ItemSprite.transform.localScale = Vector3.one * 0.8f;
+            ItemNameLabel.text = Immortal<LowDataMgr>.instance.GetLocale(_EquipmentInfo.itemName).title;
+            ItemGradeSprite.spriteName = UIMgr.GetTierIcon(_EquipmentInfo.itemTier, false);
+        }
 
         for (int i = 0; i < OptionObjs.Length; i++)
         {
