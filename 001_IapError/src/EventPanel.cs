@@ -252,7 +252,7 @@ public class EventPanel : UIBasePanel
 					}
 					gameObject.transform.FindChild("NewMark").gameObject.SetActive(false);
 					this.eventRepeatQuestPanel.Init();
-					this.eventAlphabetPanel.SetParent(this);
+					this.eventRepeatQuestPanel.SetParent(this);
 					break;
 				}
 				}
