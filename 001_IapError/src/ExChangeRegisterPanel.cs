@@ -553,8 +553,8 @@ public class ExChangeRegisterPanel : MonoBehaviour
 		}
 		// Shown with thousands separators, so "1,000" is what the field holds afterward.
 		InputCostValue.value = SellItemCostValue.ToString("N0");
-		// The count is clamped first to what the player owns, then to TradeMaxCountValue. No lower
-		// bound is applied here.
+		// The count is clamped first to what the player owns, then to TradeMaxCountValue, and is
+		// never below 1.
 		if (SellItemCount > SelectItemData.InData.inInvenCount)
 		{
 			SellItemCount = SelectItemData.InData.inInvenCount;
@@ -562,6 +562,10 @@ public class ExChangeRegisterPanel : MonoBehaviour
 		if (SellItemCount > (int)Immortal<LowDataMgr>.instance.GetConfigValue("TradeMaxCountValue"))
 		{
 			SellItemCount = (int)Immortal<LowDataMgr>.instance.GetConfigValue("TradeMaxCountValue");
+		}
+		if (SellItemCount < 1)
+		{
+			SellItemCount = 1;
 		}
 		InputCountValue.value = SellItemCount.ToString("N0");
 		SelectItemData.SetActiveCountLabel(SellItemCount);
