@@ -396,8 +396,7 @@ public class ExChangeSearchPanel : MonoBehaviour
         }
 
         // The item list is rebuilt on every sub tab change, and DrawDropDownList resets the
-        // selection to index 0. _nItemId and _nEnchantId are not reset here, though, so the next
-        // search may still send the old filters until a dropdown value changes.
+        // selection to index 0, whose callback sets _nItemId to 0 and sends the search.
         MakeDropDownListData();
         MakeDropDownEnchantList();
         DrawDropDownList();
@@ -717,6 +716,9 @@ public class ExChangeSearchPanel : MonoBehaviour
     // 드랍다운 인첸드 리스트 만들기
     void MakeDropDownEnchantList()
     {
+        // Cleared before DrawDropDownList sends the search, so an enchant chosen on another tab
+        // is not sent.
+        _nEnchantId = 0;
         if (eLeftTabType == LeftTabType.Equip)
         {
             DropDownEnchantList.gameObject.SetActive(true);
@@ -734,8 +736,7 @@ public class ExChangeSearchPanel : MonoBehaviour
         }
         else
         {
-            // For Normal tabs the enchant list is left as it was and only hidden, so _nEnchantId
-            // can still hold a value chosen earlier under Equip.
+            // For Normal tabs the enchant list is left as it was and only hidden.
             DropDownEnchantList.gameObject.SetActive(false);
         }
     }
