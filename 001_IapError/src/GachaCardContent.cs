@@ -11,6 +11,7 @@ public class GachaCardContent : MonoBehaviour
 
     ItemGachaPanel parent = null;
     GameObject CardEffectBack = null;
+    GameObject CardRareEffect = null;
     GameObject OpenLineEffect = null;
     public MeshRenderer BackCard;
     
@@ -72,6 +73,9 @@ public class GachaCardContent : MonoBehaviour
     {
         if (CardEffectBack != null)
             Destroy(CardEffectBack);
+
+        if (CardRareEffect != null)
+            Destroy(CardRareEffect);
 
         if (OpenLineEffect != null)
             Destroy(OpenLineEffect);
@@ -150,9 +154,8 @@ public class GachaCardContent : MonoBehaviour
             // Equipment above tier 3 gets the rare glow; runes use a lower bar of tier 2.
             if (EquipItemData.itemTier > 3)
             {
-                // Effects load asynchronously, so queues and CardEffectBack are set in the
-                // callback; when both effects load, the later one holds the reference and the
-                // earlier one is not destroyed by UpdateData or the flip.
+                // Effects load asynchronously, so queues and the effect references are set in the
+                // callback; the rare glow and the opacity effect each keep their own reference.
                 Immortal<UIMgr>.instance.GetEffect("fx_card_rare_01", transform, (effect) => {
                     if (effect != null)
                     {
@@ -165,7 +168,7 @@ public class GachaCardContent : MonoBehaviour
                             if(parent != null && parent.CardBase)
                                 LinQuarry[iCnt].SetQueue(parent.CardBase.GetComponent<UIPanel>().startingRenderQueue + 5);
                         }
-                        CardEffectBack = effect;
+                        CardRareEffect = effect;
                     }
                 });
 
@@ -258,7 +261,7 @@ public class GachaCardContent : MonoBehaviour
                             if(parent != null && parent.CardBase)
                                 LinQuarry[iCnt].SetQueue(parent.CardBase.GetComponent<UIPanel>().startingRenderQueue + 5);
                         }
-                        CardEffectBack = effect;
+                        CardRareEffect = effect;
                     }
                 });
 
@@ -347,6 +350,9 @@ public class GachaCardContent : MonoBehaviour
 
         if (CardEffectBack != null)
             Destroy(CardEffectBack);
+
+        if (CardRareEffect != null)
+            Destroy(CardRareEffect);
 
         if (OpenLineEffect != null)
             Destroy(OpenLineEffect);
