@@ -446,8 +446,8 @@ public class GameInfoBase : MonoBehaviour
 			Immortal<UIMgr>.instance.SetLoadingPanel(false, null);
 		}
 
-		// IsTown is set to true on every game start, in every mode.
-		Immortal<SceneManagerCustom>.instance.IsTown = true;
+		// IsTown is set on every game start, true only in town mode.
+		Immortal<SceneManagerCustom>.instance.IsTown = G_GameInfo.GameMode == GAME_MODE.TOWN;
 	}
 	#endregion
 	#region [ InGame 객체 공통 생성 ]
@@ -635,6 +635,7 @@ public class GameInfoBase : MonoBehaviour
 	{
 		List<NpcLowData.InfoInfo> npcList = Immortal<LowDataMgr>.instance.GetStageNpcInfoList((eSTAGEIDX)Immortal<NetData>.instance.nStageId);
 		List<string> list_strRequestList = new List<string>();
+		int nLoadedCount = 0;
 
 		dic_MinimapDot.Clear();
 		if (npcList != null)
@@ -658,6 +659,7 @@ public class GameInfoBase : MonoBehaviour
 
 				Immortal<AssetbundleLoader>.instance.TextureAssetLoad(strKey, (tex) =>
 				{
+					nLoadedCount++;
 					if (tex != null)
 					{
 						Texture2D texObj = tex as Texture2D;
@@ -670,10 +672,9 @@ public class GameInfoBase : MonoBehaviour
 			}
 		}
 
-		// Waits until every requested texture has come back under a distinct name. A failed load,
-		// a null texture, or a texture whose name differs from its request key keeps the count
-		// short, and the loop then never ends.
-		while(list_strRequestList.Count > dic_MinimapDot.Count)
+		// Waits until every requested texture load has called back. A failed load or a null
+		// texture still counts as done, so the wait ends once all callbacks have run.
+		while(list_strRequestList.Count > nLoadedCount)
 			yield return null;
 	}
 	#endregion
