@@ -177,7 +177,7 @@ public class GoldDungeonContent : MonoBehaviour {
 						if(info.requireIdx > 0 && Immortal<NetData>.instance.nLastClearGoldDungeonId < info.requireIdx){
 							Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(70026u).title);
 						}else{
-							UIMgr.OpenPopup(string.Empty, string.Format(Immortal<LowDataMgr>.instance.GetLocale(70021u).title, Immortal<LowDataMgr>.instance.GetLocale(DungeonData.Id).title), ()=> {
+							UIMgr.OpenPopup(string.Empty, string.Format(Immortal<LowDataMgr>.instance.GetLocale(70021u).title, Immortal<LowDataMgr>.instance.GetLocale(DungeonData.ContentNameId).title), ()=> {
 								SendEnterDungeon(false);
 							}, ()=> {
 								//취소
