@@ -270,13 +270,11 @@ public class Guild_Join : MonoBehaviour
     }
 
     /// <summary>
-    /// The list is cleared first because the rank and recommend handlers append and skip
+    /// The list is cleared when a non-empty reply arrives, because the rank and recommend handlers append and skip
     /// duplicates; stale entries would otherwise mix in.
     /// </summary>
     void SetJoinTab(eGUILDJOIN_TAB eTab)
     {
-        list_GuildList.Clear();
-
         switch (eTab)
         {
             case eGUILDJOIN_TAB.RANK:
@@ -327,7 +325,7 @@ public class Guild_Join : MonoBehaviour
     }
 
     /// <summary>
-    /// Clearing the input and list restarts the current tab from seed 0. The apply tab has no
+    /// Clearing the input restarts the current tab from seed 0; a non-empty reply replaces the list. The apply tab has no
     /// search group, so it has no case here.
     /// </summary>
     void OnClick_Refresh(GameObject go)
@@ -335,7 +333,6 @@ public class Guild_Join : MonoBehaviour
         Single.sound.PlaySound("ui_main");
 
         input_Search.value = string.Empty;
-        list_GuildList.Clear();
 
         switch (eCurrentTab)
         {
@@ -469,6 +466,8 @@ public class Guild_Join : MonoBehaviour
             // The tab switches only once data has arrived, so a failed or empty request keeps the
             // previous tab.
             eCurrentTab = eGUILDJOIN_TAB.RANK;
+            if (isRefresh)
+                list_GuildList.Clear();
 
             refreshTopLabel();
 
@@ -529,6 +528,8 @@ public class Guild_Join : MonoBehaviour
             // Mirrors the rank handler: the tab is set only when the reply is non-empty, and
             // entries are appended without duplicates.
             eCurrentTab = eGUILDJOIN_TAB.RECOMMEND;
+            if (isRefresh)
+                list_GuildList.Clear();
 
             refreshTopLabel();
 
