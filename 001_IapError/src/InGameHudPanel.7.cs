@@ -720,11 +720,11 @@ public partial class InGameHudPanel : UIBasePanel
 	#region [FadeIn, FadeOut]
 	public System.Collections.IEnumerator _FadeIn(float duration, System.Action callback = null, bool OnlyIn = false)
 	{
-		FadeSprite.gameObject.SetActive(true);
 		//강제 타운 이동 종료시 FadeSprite가 파괴되어 예외 방지용 체크  
 		// NullCheck를 여기서 하는 이유 : 정상적인 타운이동일때는 객체가 살아 있어야하기 때문
 		if(FadeSprite != null)
 		{
+			FadeSprite.gameObject.SetActive(true);
 			// duration 시간 동안 알파값이 1이 됨
 			float alpha = 0;
 			while(alpha < 1.0f)
@@ -753,7 +753,8 @@ public partial class InGameHudPanel : UIBasePanel
 				FadeSprite.alpha = 0;
 			}
 		}
-		FadeSprite.gameObject.SetActive(false);
+		if(FadeSprite != null)
+			FadeSprite.gameObject.SetActive(false);
 	}
 
 	void OnBossSpawnPercent(object param)
