@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -451,45 +452,45 @@ public class ItemLowData {
         equipmentInfo.upgradeIdx = (uint)uint.Parse((jsonObject[i]["upgradeIdx_ui"].ToString()));
         equipmentInfo.callEnchantIdx = (uint)uint.Parse((jsonObject[i]["callEnchantIdx_ui"].ToString()));
 
-        // float.Parse without a culture argument uses the current culture. Under a culture whose
-        // decimal separator is a comma, text like "1.5" is read differently or rejected.
-        equipmentInfo.attack = float.Parse((jsonObject[i]["attack_f"].ToString()));
-        equipmentInfo.defense = float.Parse((jsonObject[i]["defense_f"].ToString()));
-        equipmentInfo.magicAttack = float.Parse((jsonObject[i]["magicAttack_f"].ToString()));
-        equipmentInfo.magicDefense = float.Parse((jsonObject[i]["magicDefense_f"].ToString()));
-        equipmentInfo.attackAdd = float.Parse((jsonObject[i]["attackAdd_f"].ToString()));
-        equipmentInfo.decDamage = float.Parse((jsonObject[i]["decDamage_f"].ToString()));
-        equipmentInfo.hit = float.Parse((jsonObject[i]["hit_f"].ToString()));
-        equipmentInfo.addStr = float.Parse((jsonObject[i]["addStr_f"].ToString()));
-        equipmentInfo.addDex = float.Parse((jsonObject[i]["addDex_f"].ToString()));
-        equipmentInfo.addCon = float.Parse((jsonObject[i]["addCon_f"].ToString()));
-        equipmentInfo.addWiz = float.Parse((jsonObject[i]["addWiz_f"].ToString()));
-        equipmentInfo.addInt = float.Parse((jsonObject[i]["addInt_f"].ToString()));
-        equipmentInfo.hpRecover = float.Parse((jsonObject[i]["hpRecover_f"].ToString()));
-        equipmentInfo.maxHpUp = float.Parse((jsonObject[i]["maxHpUp_f"].ToString()));
-        equipmentInfo.mpRecover = float.Parse((jsonObject[i]["mpRecover_f"].ToString()));
-        equipmentInfo.maxMpUp = float.Parse((jsonObject[i]["maxMpUp_f"].ToString()));
-        equipmentInfo.attackPvP = float.Parse((jsonObject[i]["attackPvP_f"].ToString()));
-        equipmentInfo.defensePvP = float.Parse((jsonObject[i]["defensePvP_f"].ToString()));
-        equipmentInfo.magicAttackPvP = float.Parse((jsonObject[i]["magicAttackPvP_f"].ToString()));
-        equipmentInfo.magicDefensePvP = float.Parse((jsonObject[i]["magicDefensePvP_f"].ToString()));
-        equipmentInfo.attackAddPvP = float.Parse((jsonObject[i]["attackAddPvP_f"].ToString()));
-        equipmentInfo.decDamagePvP = float.Parse((jsonObject[i]["decDamagePvP_f"].ToString()));
-        equipmentInfo.hitPvP = float.Parse((jsonObject[i]["hitPvP_f"].ToString()));
-        equipmentInfo.maxHpUpPvP = float.Parse((jsonObject[i]["maxHpUpPvP_f"].ToString()));
-        equipmentInfo.maxMpUpPvP = float.Parse((jsonObject[i]["maxMpUpPvP_f"].ToString()));
-        equipmentInfo.addWeight = float.Parse((jsonObject[i]["addWeight_f"].ToString()));
-        equipmentInfo.potionRecover = float.Parse((jsonObject[i]["potionRecover_f"].ToString()));
-        equipmentInfo.stunResist = float.Parse((jsonObject[i]["stunResist_f"].ToString()));
-        equipmentInfo.holyAttack = float.Parse((jsonObject[i]["holyAttack_f"].ToString()));
-        equipmentInfo.holyDefense = float.Parse((jsonObject[i]["holyDefense_f"].ToString()));
-        equipmentInfo.grassDefense = float.Parse((jsonObject[i]["grassDefense_f"].ToString()));
-        equipmentInfo.poisonDefense = float.Parse((jsonObject[i]["poisonDefense_f"].ToString()));
-        equipmentInfo.waterDefense = float.Parse((jsonObject[i]["waterDefense_f"].ToString()));
-        equipmentInfo.groundDefense = float.Parse((jsonObject[i]["groundDefense_f"].ToString()));
-        equipmentInfo.fireDefense = float.Parse((jsonObject[i]["fireDefense_f"].ToString()));
-        equipmentInfo.blessHolyAttack = float.Parse((jsonObject[i]["blessHolyAttack_f"].ToString()));
-        equipmentInfo.blessHolyDefense = float.Parse((jsonObject[i]["blessHolyDefense_f"].ToString()));
+        // float.Parse is given the invariant culture, so text like "1.5" is read the same under
+        // any device culture.
+        equipmentInfo.attack = float.Parse((jsonObject[i]["attack_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.defense = float.Parse((jsonObject[i]["defense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.magicAttack = float.Parse((jsonObject[i]["magicAttack_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.magicDefense = float.Parse((jsonObject[i]["magicDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.attackAdd = float.Parse((jsonObject[i]["attackAdd_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.decDamage = float.Parse((jsonObject[i]["decDamage_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.hit = float.Parse((jsonObject[i]["hit_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.addStr = float.Parse((jsonObject[i]["addStr_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.addDex = float.Parse((jsonObject[i]["addDex_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.addCon = float.Parse((jsonObject[i]["addCon_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.addWiz = float.Parse((jsonObject[i]["addWiz_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.addInt = float.Parse((jsonObject[i]["addInt_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.hpRecover = float.Parse((jsonObject[i]["hpRecover_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.maxHpUp = float.Parse((jsonObject[i]["maxHpUp_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.mpRecover = float.Parse((jsonObject[i]["mpRecover_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.maxMpUp = float.Parse((jsonObject[i]["maxMpUp_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.attackPvP = float.Parse((jsonObject[i]["attackPvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.defensePvP = float.Parse((jsonObject[i]["defensePvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.magicAttackPvP = float.Parse((jsonObject[i]["magicAttackPvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.magicDefensePvP = float.Parse((jsonObject[i]["magicDefensePvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.attackAddPvP = float.Parse((jsonObject[i]["attackAddPvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.decDamagePvP = float.Parse((jsonObject[i]["decDamagePvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.hitPvP = float.Parse((jsonObject[i]["hitPvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.maxHpUpPvP = float.Parse((jsonObject[i]["maxHpUpPvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.maxMpUpPvP = float.Parse((jsonObject[i]["maxMpUpPvP_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.addWeight = float.Parse((jsonObject[i]["addWeight_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.potionRecover = float.Parse((jsonObject[i]["potionRecover_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.stunResist = float.Parse((jsonObject[i]["stunResist_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.holyAttack = float.Parse((jsonObject[i]["holyAttack_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.holyDefense = float.Parse((jsonObject[i]["holyDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.grassDefense = float.Parse((jsonObject[i]["grassDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.poisonDefense = float.Parse((jsonObject[i]["poisonDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.waterDefense = float.Parse((jsonObject[i]["waterDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.groundDefense = float.Parse((jsonObject[i]["groundDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.fireDefense = float.Parse((jsonObject[i]["fireDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.blessHolyAttack = float.Parse((jsonObject[i]["blessHolyAttack_f"].ToString()), CultureInfo.InvariantCulture);
+        equipmentInfo.blessHolyDefense = float.Parse((jsonObject[i]["blessHolyDefense_f"].ToString()), CultureInfo.InvariantCulture);
 
         equipmentInfo.dissolveValue = (uint)uint.Parse((jsonObject[i]["dissolveValue_ui"].ToString()));
         equipmentInfo.upgradeStoneIdx = (uint)uint.Parse((jsonObject[i]["upgradeStoneIdx_ui"].ToString()));
@@ -502,7 +503,7 @@ public class ItemLowData {
         equipmentInfo.itemCategory = (byte)byte.Parse((jsonObject[i]["itemCategory_b"].ToString()));
         // moveSpd is the only optional column. Rows without it keep the float default of 0.
         if (jsonObject[i]["moveSpd_f"] != null) {
-          equipmentInfo.moveSpd = float.Parse((jsonObject[i]["moveSpd_f"].ToString()));
+          equipmentInfo.moveSpd = float.Parse((jsonObject[i]["moveSpd_f"].ToString()), CultureInfo.InvariantCulture);
         }
 
         // Dictionary.Add throws ArgumentException on a repeated itemId, so each itemId must be
@@ -563,7 +564,7 @@ public class ItemLowData {
         runeInfo.tierVisibleType = (byte)byte.Parse((jsonObject[i]["tierVisibleType_b"].ToString()));
         runeInfo.weight = (short)short.Parse((jsonObject[i]["weight_s"].ToString()));
         runeInfo.attrType = (byte)byte.Parse((jsonObject[i]["attrType_b"].ToString()));
-        runeInfo.attrVal = float.Parse((jsonObject[i]["attrVal_f"].ToString()));
+        runeInfo.attrVal = float.Parse((jsonObject[i]["attrVal_f"].ToString()), CultureInfo.InvariantCulture);
         runeInfo.itemName = (uint)uint.Parse((jsonObject[i]["itemName_ui"].ToString()));
         runeInfo.icon = jsonObject[i]["icon_c"].str;
 
@@ -586,29 +587,29 @@ public class ItemLowData {
         EnchantInfo enchantInfo = new EnchantInfo();
         enchantInfo.enchantId = (uint)uint.Parse((jsonObject[i]["enchantId_ui"].ToString()));
         enchantInfo.enchantValue = (uint)uint.Parse((jsonObject[i]["enchantValue_ui"].ToString()));
-        enchantInfo.attack = float.Parse((jsonObject[i]["attack_f"].ToString()));
-        enchantInfo.defense = float.Parse((jsonObject[i]["defense_f"].ToString()));
-        enchantInfo.magicAttack = float.Parse((jsonObject[i]["magicAttack_f"].ToString()));
-        enchantInfo.magicDefense = float.Parse((jsonObject[i]["magicDefense_f"].ToString()));
-        enchantInfo.attackAdd = float.Parse((jsonObject[i]["attackAdd_f"].ToString()));
-        enchantInfo.decDamage = float.Parse((jsonObject[i]["decDamage_f"].ToString()));
-        enchantInfo.hit = float.Parse((jsonObject[i]["hit_f"].ToString()));
-        enchantInfo.addStr = float.Parse((jsonObject[i]["addStr_f"].ToString()));
-        enchantInfo.addDex = float.Parse((jsonObject[i]["addDex_f"].ToString()));
-        enchantInfo.addCon = float.Parse((jsonObject[i]["addCon_f"].ToString()));
-        enchantInfo.addWiz = float.Parse((jsonObject[i]["addWiz_f"].ToString()));
-        enchantInfo.addInt = float.Parse((jsonObject[i]["addInt_f"].ToString()));
-        enchantInfo.maxHpUp = float.Parse((jsonObject[i]["maxHpUp_f"].ToString()));
-        enchantInfo.hpRecover = float.Parse((jsonObject[i]["hpRecover_f"].ToString()));
-        enchantInfo.maxMpUp = float.Parse((jsonObject[i]["maxMpUp_f"].ToString()));
-        enchantInfo.mpRecover = float.Parse((jsonObject[i]["mpRecover_f"].ToString()));
-        enchantInfo.potionRecover = float.Parse((jsonObject[i]["potionRecover_f"].ToString()));
-        enchantInfo.stunResist = float.Parse((jsonObject[i]["stunResist_f"].ToString()));
-        enchantInfo.grassDefense = float.Parse((jsonObject[i]["grassDefense_f"].ToString()));
-        enchantInfo.poisonDefense = float.Parse((jsonObject[i]["poisonDefense_f"].ToString()));
-        enchantInfo.waterDefense = float.Parse((jsonObject[i]["waterDefense_f"].ToString()));
-        enchantInfo.groundDefense = float.Parse((jsonObject[i]["groundDefense_f"].ToString()));
-        enchantInfo.fireDefense = float.Parse((jsonObject[i]["fireDefense_f"].ToString()));
+        enchantInfo.attack = float.Parse((jsonObject[i]["attack_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.defense = float.Parse((jsonObject[i]["defense_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.magicAttack = float.Parse((jsonObject[i]["magicAttack_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.magicDefense = float.Parse((jsonObject[i]["magicDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.attackAdd = float.Parse((jsonObject[i]["attackAdd_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.decDamage = float.Parse((jsonObject[i]["decDamage_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.hit = float.Parse((jsonObject[i]["hit_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.addStr = float.Parse((jsonObject[i]["addStr_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.addDex = float.Parse((jsonObject[i]["addDex_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.addCon = float.Parse((jsonObject[i]["addCon_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.addWiz = float.Parse((jsonObject[i]["addWiz_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.addInt = float.Parse((jsonObject[i]["addInt_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.maxHpUp = float.Parse((jsonObject[i]["maxHpUp_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.hpRecover = float.Parse((jsonObject[i]["hpRecover_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.maxMpUp = float.Parse((jsonObject[i]["maxMpUp_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.mpRecover = float.Parse((jsonObject[i]["mpRecover_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.potionRecover = float.Parse((jsonObject[i]["potionRecover_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.stunResist = float.Parse((jsonObject[i]["stunResist_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.grassDefense = float.Parse((jsonObject[i]["grassDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.poisonDefense = float.Parse((jsonObject[i]["poisonDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.waterDefense = float.Parse((jsonObject[i]["waterDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.groundDefense = float.Parse((jsonObject[i]["groundDefense_f"].ToString()), CultureInfo.InvariantCulture);
+        enchantInfo.fireDefense = float.Parse((jsonObject[i]["fireDefense_f"].ToString()), CultureInfo.InvariantCulture);
 
         // Enchant rows go into a list, so duplicates by enchantId are kept. Lookups must scan the
         // list in file order.
