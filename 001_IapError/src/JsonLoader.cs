@@ -303,10 +303,10 @@ public class JsonLoader : Singleton<JsonLoader>
 				}
 				else
 				{
-					// "_Binary" cache files are added without decrypting, unlike the text cache.
+					// "_Binary" cache files hold Base64 of the raw bytes, so they are decoded after decrypting.
 					if (filename.Contains("_Binary"))
 					{
-						LoadedJsonDataDic.Add(filename, www.text);
+						LoadedJsonDataDic.Add(filename, System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(des.Decrypt(www.text))));
 					}
 					else
 					{
