@@ -1911,9 +1911,9 @@ public class LowDataMgr : Immortal<LowDataMgr>
 	}
 	
 	/// <summary>
-	/// If the matched reward has a nonzero takeClass, it is replaced by the first row in the whole
-	/// list whose takeClass passes ClassTypeCheck for the main unit. That row's rewardIndex is not
-	/// checked against id. If none passes, the original match is kept.
+	/// If the matched reward has a nonzero takeClass, it is replaced by the first row with the same
+	/// rewardIndex whose takeClass passes ClassTypeCheck for the main unit.
+	/// If none passes, the original match is kept.
 	/// </summary>
 	public DailyCheckLowData.DailyCheckRewardInfo GetDailyCheckRewardInfo(uint id)
 	{
@@ -1926,7 +1926,7 @@ public class LowDataMgr : Immortal<LowDataMgr>
 				for ( int i = 0; i < _DailyCheckLowData.DailyCheckRewardInfoList.Count; i++ )
 				{
 					// Needs NetData's MainUnit to be set.
-					if (UIHelper.ClassTypeCheck(Immortal<NetData>.instance.MainUnit.nCid, _DailyCheckLowData.DailyCheckRewardInfoList[i].takeClass))
+					if (_DailyCheckLowData.DailyCheckRewardInfoList[i].rewardIndex == id && UIHelper.ClassTypeCheck(Immortal<NetData>.instance.MainUnit.nCid, _DailyCheckLowData.DailyCheckRewardInfoList[i].takeClass))
 					{
                         result = _DailyCheckLowData.DailyCheckRewardInfoList[i];
 						break;
