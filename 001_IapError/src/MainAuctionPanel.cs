@@ -214,6 +214,10 @@ public class MainAuctionPanel : UIBasePanel
 		else
 		{
 			int Count = int.Parse((obj as GameObject).name.Replace("PlusButton_", ""));
+			if(SelectAuctionObject == null)
+			{
+				return;
+			}
 			NowTenderPrice += Count;
 
 			// Only raising the bid is capped by currency; buy type 2 uses ruby, 3 dia, 12
