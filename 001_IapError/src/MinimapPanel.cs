@@ -299,6 +299,7 @@ public class MinimapPanel : UIBasePanel
         if (G_GameInfo.GameMode == GAME_MODE.COLOSSEUM || G_GameInfo.GameMode == GAME_MODE.ARENA || G_GameInfo.GameMode == GAME_MODE.BLIZZARD_FIELD)
         {
             eSelectRightTab = MinimapObjType.Player;
+            initDataList(MinimapObjType.Player);
         }
         else if (G_GameInfo.GameMode == GAME_MODE.TOWN)
         {
