@@ -250,7 +250,8 @@ public class MirrorConditionPanel : UIBasePanel
         StoryLowData.StoryInfoInfo userStory = Immortal<LowDataMgr>.instance.GetStoryInfo(Immortal<NetData>.instance.nLastClearStoryChapterId);
         StoryLowData.StoryInfoInfo tableStory = Immortal<LowDataMgr>.instance.GetStoryInfo(Condition_TableValue[(int)eCondition.StoryChapter]);
 
-        label_Condition[(int)eCondition.StoryChapter].text = string.Format(lowDataMgr.GetLocale(70152u).title, tableStory.Group, tableStory.Array);
+        if (tableStory != null)
+            label_Condition[(int)eCondition.StoryChapter].text = string.Format(lowDataMgr.GetLocale(70152u).title, tableStory.Group, tableStory.Array);
 
         bool isPass = false;
         if (userStory != null && tableStory != null)
