@@ -28,8 +28,8 @@ public class MirrorStoryPanel : UIBasePanel
 
     public void InitStoryInfo()
     {
-        // A tap stops the whole coroutine, so the remaining lines, the finish flag and the hiding
-        // of the text base are all skipped.
+        // A tap cuts the current line short; once the story has finished it also skips the final
+        // wait and hides the text base.
         UIEventListener.Get(BackSprite).onClick = delegate (GameObject sender)
         {
             if (!IsStorySkip)
@@ -37,9 +37,12 @@ public class MirrorStoryPanel : UIBasePanel
                 IsStorySkip = true;
             }
 
-            if (_Cor != null)
+            if (_Cor != null && IsFinish)
+            {
                 StopCoroutine(_Cor);
-            _Cor = null;
+                _Cor = null;
+                StoryTextBase.SetActive(false);
+            }
         };
 
         IsStorySkip = false;
