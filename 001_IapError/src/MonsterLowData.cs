@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 #region Monster_BaseData
 
@@ -62,18 +63,18 @@ public class MonsterLowData
                     newData.eliteExp = short.Parse(jsonList[i]["eliteExp_s"].ToString());
                     newData.itemDrop = uint.Parse(jsonList[i]["itemDrop_ui"].ToString());
                     newData.monsterAttr = uint.Parse(jsonList[i]["monsterAttr_ui"].ToString());
-                    // float.Parse without a culture argument reads the decimal separator of the
-                    // current culture.
-                    newData.monsterAtkSpeed = float.Parse(jsonList[i]["monsterAtkSpeed_f"].ToString());
-                    newData.monsterAtkDeley = float.Parse(jsonList[i]["monsterAtkDeley_f"].ToString());
+                    // float.Parse uses the invariant culture, so the decimal separator is always
+                    // a dot.
+                    newData.monsterAtkSpeed = float.Parse(jsonList[i]["monsterAtkSpeed_f"].ToString(), CultureInfo.InvariantCulture);
+                    newData.monsterAtkDeley = float.Parse(jsonList[i]["monsterAtkDeley_f"].ToString(), CultureInfo.InvariantCulture);
                     newData.monsterRange = uint.Parse(jsonList[i]["monsterRange_ui"].ToString());
                     newData.monsterVision = uint.Parse(jsonList[i]["monsterVision_ui"].ToString());
-                    newData.monsterSpeed = float.Parse(jsonList[i]["monsterSpeed_f"].ToString());
-                    newData.baseHit = float.Parse(jsonList[i]["baseHit_f"].ToString());
-                    newData.baseStun = float.Parse(jsonList[i]["baseStun_f"].ToString());
-                    newData.baseCritical = float.Parse(jsonList[i]["baseCritical_f"].ToString());
+                    newData.monsterSpeed = float.Parse(jsonList[i]["monsterSpeed_f"].ToString(), CultureInfo.InvariantCulture);
+                    newData.baseHit = float.Parse(jsonList[i]["baseHit_f"].ToString(), CultureInfo.InvariantCulture);
+                    newData.baseStun = float.Parse(jsonList[i]["baseStun_f"].ToString(), CultureInfo.InvariantCulture);
+                    newData.baseCritical = float.Parse(jsonList[i]["baseCritical_f"].ToString(), CultureInfo.InvariantCulture);
                     newData.baseMagicCritical = byte.Parse(jsonList[i]["baseMagicCritical_b"].ToString());
-                    newData.sizeRadius = float.Parse(jsonList[i]["sizeRadius_f"].ToString());
+                    newData.sizeRadius = float.Parse(jsonList[i]["sizeRadius_f"].ToString(), CultureInfo.InvariantCulture);
                     newData.callSkillAI = uint.Parse(jsonList[i]["callSkillAI_ui"].ToString());
                     newData.activeRange = byte.Parse(jsonList[i]["activeRange_b"].ToString());
                     // The row is added only after every field has parsed, so a throw above leaves
