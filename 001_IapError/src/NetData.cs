@@ -2676,10 +2676,10 @@ public class NetData : Immortal<NetData>
             }
 
             // The enchant table is reloaded when there is none yet but the item carries an
-            // enchant, or when the stored enchant no longer matches the loaded row. The reload
+            // enchant, or when the incoming enchant no longer matches the loaded row. The reload
             // passes false because SetData recomputes the stats right after.
             if ((null == equipData.EnchantTable && data.nEnchant > 0)
-                || (null != equipData.EnchantTable && equipData.nEnchant != equipData.EnchantTable.enchantValue))
+                || (null != equipData.EnchantTable && data.nEnchant != equipData.EnchantTable.enchantValue))
             {
                 equipData.UpdateEnchantTable(data.nEnchant, false);
             }
@@ -2720,7 +2720,7 @@ public class NetData : Immortal<NetData>
             }
 
             if ((null == equipData.EnchantTable && nData.nEnchant > 0)
-                || (null != equipData.EnchantTable && equipData.nEnchant != equipData.EnchantTable.enchantValue))
+                || (null != equipData.EnchantTable && nData.nEnchant != equipData.EnchantTable.enchantValue))
             {
                 equipData.UpdateEnchantTable(nData.nEnchant, false);
             }
