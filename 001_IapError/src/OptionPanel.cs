@@ -406,6 +406,8 @@ public class OptionPanel : UIBasePanel
 		OtherPlayerSoundValue = GameDefine._GameOptionData.OtherPlayerSound ? 1 : 2;
 		LeaderPetValue = GameDefine._GameOptionData.LeaderPet ? 1 : 2;
 		CriticalValue = GameDefine._GameOptionData.Critical ? 1 : 2;
+		IsCreateUserModel = GameDefine._GameOptionData.IsCreateUserModel ? 1 : 2;
+		OtherUserNameValue = GameDefine._GameOptionData.IsOtherUserName ? 1 : 2;
 
         IsNightAlarm = GameDefine._GameOptionData.NightPush;
 
