@@ -87,13 +87,13 @@ public class PartyDetailInfoPanel : UIBasePanel
     }
 
     /// <summary>
-    /// The entries are sorted by openLevel in ascending order, then the first entry whose openLevel
+    /// The entries are sorted by openLevel in descending order, then the first entry whose openLevel
     /// the score reaches is used.
     /// </summary>
     void SetColoseumSubTitle()
     {
         var story = Immortal<LowDataMgr>.instance.GetContestInfoList(103);
-        story.Sort((ContestLowData.BaseInfoInfo tmp1, ContestLowData.BaseInfoInfo tmp2) => { return tmp1.openLevel.CompareTo(tmp2.openLevel); });
+        story.Sort((ContestLowData.BaseInfoInfo tmp1, ContestLowData.BaseInfoInfo tmp2) => { return tmp2.openLevel.CompareTo(tmp1.openLevel); });
         ContestLowData.BaseInfoInfo info = null;
         for (int i = 0; i < story.Count; i++)
         {
