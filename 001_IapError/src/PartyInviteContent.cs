@@ -19,6 +19,7 @@ public class PartyInviteContent : MonoBehaviour
     private Action<PartyInviteContent> CancelCallBack;
 
     private NetData.PartyInfo PartyInfo;
+    private Coroutine ExpireRoutine;
 
     public NetData.PartyInfo GetPartyInfo
     {
@@ -156,7 +157,11 @@ public class PartyInviteContent : MonoBehaviour
 
     private void OnExpireTime()
     {
-        StartCoroutine(_OnExpireTime());
+        if (ExpireRoutine != null)
+        {
+            StopCoroutine(ExpireRoutine);
+        }
+        ExpireRoutine = StartCoroutine(_OnExpireTime());
     }
 
     /// <summary>
