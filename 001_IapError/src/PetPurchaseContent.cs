@@ -145,6 +145,7 @@ public class PetPurchaseContent : MonoBehaviour
 			RemainTimeBase.SetActive(IsMyHave);
 			// The coroutine ends on its own when the item isn't owned, so petData may be null here
 			// only in that case.
+			StopAllCoroutines();
 			StartCoroutine(_RemainTime(petData));
 		}
 	}
