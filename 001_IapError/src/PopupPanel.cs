@@ -107,7 +107,8 @@ public class PopupPanel : UIBasePanel
             Button[1].gameObject.SetActive(true);
         }
         UseCloseBtn = useclosebtn;
-        CloseBtn.SetActive(UseCloseBtn);
+        if (CloseBtn != null)
+            CloseBtn.SetActive(UseCloseBtn);
         // The position is applied one frame later, after anything that places the panel during
         // opening.
         StartCoroutine(_SetPanelPos());
