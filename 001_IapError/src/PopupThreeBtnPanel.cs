@@ -131,7 +131,8 @@ public class PopupThreeBtnPanel : UIBasePanel
         }
 
         UseCloseBtn = useclosebtn;
-        CloseBtn.SetActive(UseCloseBtn);
+        if (CloseBtn != null)
+            CloseBtn.SetActive(UseCloseBtn);
 
         // The position is applied one frame later, after anything that places the panel during
         // opening.
