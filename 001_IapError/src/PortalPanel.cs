@@ -400,6 +400,10 @@ public class PortalPanel : UIBasePanel
 		// Type 0 gives the list of entry points; nSelectEnterAreaIdx indexes into this list when
 		// entering.
 		ListMonsterInfo = Immortal<LowDataMgr>.instance.GetMonsterInfoList( StageData.stage, 0, true, false );
+		if ( nSelectEnterAreaIdx >= ListMonsterInfo.Count )
+		{
+			nSelectEnterAreaIdx = 0;
+		}
     }
 
 	private void drawMonsterScroll()
@@ -684,7 +688,7 @@ public class PortalPanel : UIBasePanel
 
         Immortal<UIMgr>.instance.ShowIndicatorPanel(true);
         // nSelectEnterAreaIdx must be within ListMonsterInfo, or this throws. A restored
-        // PlayerPrefs index is not range-checked.
+        // PlayerPrefs index past the list is reset to 0 in refreshMonsterInfo.
         Immortal<MClient>.instance.EnterStage(StageData.stage, stageType, 0, ListMonsterInfo[nSelectEnterAreaIdx].monsterId, (System.Object message) =>
               {
                   Immortal<UIMgr>.instance.ShowIndicatorPanel(false);
