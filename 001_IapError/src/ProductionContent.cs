@@ -119,10 +119,9 @@ public class ProductionContent : MonoBehaviour
 
             NameLbl.text = Immortal<LowDataMgr>.instance.GetLocale(ProductionInfo.NameId).title;
             DescLbl.text = Immortal<LowDataMgr>.instance.GetLocale(ProductionInfo.NameId).desc;
-            // Rate is divided by 1,000,000 using the division for its own type before the int
-            // cast, then multiplied by 100. With integer types, 500,000 gives 0% and 1,000,000
-            // gives 100%, so only whole multiples of 100% can be shown.
-            PercentLbl.text = string.Format("{0}%", (int)(ProductionInfo.Rate / 1000000) * 100);
+            // Rate is on a scale of 1,000,000; it is multiplied by 100 before the integer
+            // division, so 500,000 gives 50% and 1,000,000 gives 100%.
+            PercentLbl.text = string.Format("{0}%", ProductionInfo.Rate * 100 / 1000000);
 
             // Compose is checked first, then upgrade, then alchemy. AlchemyTableInfo is read
             // without a null check when the other two are null.
