@@ -296,6 +296,7 @@ public class ProjectTile : MonoBehaviour {
 			{
 				Destroy(Model);
 			}
+			Model = null;
 		}
 	}
 
