@@ -585,8 +585,8 @@ public class PrologueGameinfo : GameInfoBase
 	}
 
     /// <summary>
-    /// This waits for the server to confirm the chapter. On an error reply isComplete stays false,
-    /// so the coroutine, the indicator and the chapter stay waiting. An id already in the cleared
+    /// This waits for the server to reply for the chapter. On an error reply a popup is shown and
+    /// the chapter goes on without the server record. An id already in the cleared
     /// list skips the request.
     /// </summary>
     IEnumerator _TutorialCompleteChapter(uint tutorialIdx)
@@ -599,7 +599,10 @@ public class PrologueGameinfo : GameInfoBase
             {
                 if (message is darkload_common_info.ResError)
                 {
-                    return;
+                    string errMsg = UIHelper.GetNetErrorMessage((message as darkload_common_info.ResError).eError);
+                    UIMgr.OpenPopup(string.Empty, errMsg, delegate()
+                    {
+                    }, null, string.Empty, string.Empty, false, true);
                 }
                 isComplete = true;
             });
@@ -1032,7 +1035,7 @@ public class PrologueGameinfo : GameInfoBase
 		}
 
 		// Entering the lounge stage has to succeed before the tutorial flags are cleared and the
-		// scene changes. On an error only a popup is shown, and IsPrologueEnd stays true.
+		// scene changes. On an error a popup is shown, and closing it tries the end again.
 		Immortal<MClient>.instance.EnterStage( 7001000, landario.StageType.StageType_Town, 0, delegate(object message)
 		{
 			if ( message is darkload_common_info.ResError )
@@ -1040,6 +1043,8 @@ public class PrologueGameinfo : GameInfoBase
 				string errMsg = UIHelper.GetNetErrorMessage( (message as darkload_common_info.ResError).eError );
 				UIMgr.OpenPopup( string.Empty, errMsg, delegate()
 				{
+					IsPrologueEnd = false;
+					PrologueEnd();
 				}, null, string.Empty, string.Empty, false, true );
 			}
 			else
