@@ -66,8 +66,10 @@ public class QuickSlotBtn : MonoBehaviour
                 Lock.SetActive(false);
                 Center.SetActive(true);
 
-                // ItemId is never set in this class, so this empty branch is what runs. IsLock
-                // keeps its previous value here.
+                IsLock = false;
+
+                // ItemId is never set in this class, so this empty branch is what runs. The slot
+                // is unlocked here.
                 if (ItemId == 0)
                 {
                     EmptyIcon.gameObject.SetActive(true);
