@@ -512,13 +512,13 @@ public class RealTimePvpPanel : UIBasePanel
     //격투장 소주제 설정
     private void SetColoseumSubTitle()
     {
-        // The contest list is sorted ascending by openLevel, so the loop stops at the entry with
-        // the smallest openLevel that the current colosseum score reaches. If no entry qualifies,
+        // The contest list is sorted descending by openLevel, so the loop stops at the entry with
+        // the largest openLevel that the current colosseum score reaches. If no entry qualifies,
         // the fallback name from 8003001 is shown and the entry-time label is left unchanged.
         List<ContestLowData.BaseInfoInfo> infoList = Immortal<LowDataMgr>.instance.GetContestInfoList(103);
         infoList.Sort(delegate(ContestLowData.BaseInfoInfo tmp1, ContestLowData.BaseInfoInfo tmp2)
         {
-            return tmp1.openLevel.CompareTo(tmp2.openLevel);
+            return tmp2.openLevel.CompareTo(tmp1.openLevel);
         });
         ContestLowData.BaseInfoInfo info = null;
         //현재 적절한 sinfo를 찾는다
