@@ -688,8 +688,9 @@ public partial class RecvHandler
 		{
 			// HP포션 진행
 			NetData.ItemData data = Immortal<NetData>.instance.GetItem(ptr.nItemId);
-			// GetItem is not null-checked here, so the item must already be in the inventory.
-			data.nCount += ptr.nUseCount;
+			// A potion not in the inventory is skipped, as in OnResponseUsePotion_Game.
+			if (data != null)
+				data.nCount += ptr.nUseCount;
 			Immortal<NetData>.instance._nCurrentWeight = ptr.nCurrentWeight; // 무게 수정
 			// Each of the three dungeon potions is fetched or created, gets its dummy count from
 			// the message, and is then passed to AddItem, including when it already existed.
