@@ -647,7 +647,7 @@ public partial class RecvHandler
         for (int i = 0; i < localUnits.Count; i ++ )
         {
             // Only the first unit with a matching suid is updated. The loop stops there.
-            if( localUnits[i].nSuid == (long)info.nSuid )
+            if( localUnits[i] != null && localUnits[i].nSuid == (long)info.nSuid )
             {
                 localUnits[i].UnitLowID = (int)info.nUpgradeClassId;
                 localUnits[i].MainUnitData.nCid = (int)info.nUpgradeClassId;
