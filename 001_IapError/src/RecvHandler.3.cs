@@ -118,11 +118,11 @@ public partial class RecvHandler
 				
 				Unit unit = Immortal<CharacterMgr>.instance.GetUnit( notiRewardMulti.nDieSuid, false );
 				
-				if( unit != null )
+				if( unit != null && Immortal<CharacterMgr>.instance.Leader != null && Immortal<CharacterMgr>.instance.Leader.Usable )
 				{
 					// Each drop's effect is delayed by its index times 0.2 seconds. For example,
 					// the third drop (i = 2) starts 0.4 seconds after the first. The effect is
-					// skipped when the dead unit is no longer found, but the money still counts.
+					// skipped when the dead unit or the leader is not available, but the money still counts.
 					DropItem.DropAssets( notiRewardMulti.listDropItem[i], unit.cachedTransform, Immortal<CharacterMgr>.instance.Leader.cachedTransform, i * 0.2f );
 				}
 			}
