@@ -77,13 +77,13 @@ public partial class RecvHandler
             _unit.nCid = _data.listMonster[i].nCid;
             _unit.MonsterGroup = _data.listMonster[i].nMonsterGroup;
 
-            var _dic = Immortal<LowDataMgr>.instance.GetMonsterSpawnDic(AbyssState.SelectStageIdx);
+            var _dic = Immortal<LowDataMgr>.instance.GetMonsterSpawnDic(BlizzardFieldGameState.SelectStageIdx);
 
             // A monster whose group is not in the stage spawn table is logged and left out of
             // EnemySpawnInfoDic, so it never spawns from this list.
             if (_dic == null || _dic.ContainsKey(_unit.MonsterGroup) == false)
             {
-                Debug.LogWarning(string.Format("해당 몬스터정보를 찾을수 없습니다. 탑아이디 {0}, 몬스터 아이디 {1}", AbyssState.SelectStageIdx, _unit.nCid));
+                Debug.LogWarning(string.Format("해당 몬스터정보를 찾을수 없습니다. 탑아이디 {0}, 몬스터 아이디 {1}", BlizzardFieldGameState.SelectStageIdx, _unit.nCid));
                 continue;
             }
 
