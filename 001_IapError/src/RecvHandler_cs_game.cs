@@ -56,10 +56,9 @@ public partial class RecvHandler
                         if (mgr.AllUnits[j] == null) continue;
                         if (mgr.AllUnits[j].UnitType != eUNIT_TYPE.UT_USER) continue;
 
-                        // The scan stops at the first player unit outside the resource view, so
-                        // user units later in AllUnits get no speech bubble for this message even
-                        // if one of them is the sender.
-                        if (!Immortal<CharacterMgr>.instance.GetResourcesView(mgr.AllUnits[j].cachedTransform.position)) break;
+                        // Player units outside the resource view are skipped, and the scan goes on
+                        // with the rest of AllUnits.
+                        if (!Immortal<CharacterMgr>.instance.GetResourcesView(mgr.AllUnits[j].cachedTransform.position)) continue;
 
                         // Only the first unit whose name matches the sender shows the bubble; the
                         // break after it keeps one message from appearing over several units.
