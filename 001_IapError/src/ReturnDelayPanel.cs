@@ -79,8 +79,7 @@ public class ReturnDelayPanel : UIBasePanel {
 	}
 
 	/// <summary>
-	/// Checks whether the return may start, then returns at once; fLimitTime and fCurTime are not
-	/// used to wait here.
+	/// Checks whether the return may start, then counts down fLimitTime seconds before returning.
 	/// </summary>
 	IEnumerator updateTime() {
 		strBuilder = new StringBuilder();
@@ -109,6 +108,15 @@ public class ReturnDelayPanel : UIBasePanel {
             {
                 _Leader.ChangeState(UnitState.Idle, false);
             }
+		}
+
+		while (fCurTime < fLimitTime)
+		{
+			strBuilder.Length = 0;
+			strBuilder.AppendFormat(strCurTimeMessageFormat, Mathf.CeilToInt(fLimitTime - fCurTime));
+			label_LimitTime.text = strBuilder.ToString();
+			yield return null;
+			fCurTime += Time.deltaTime;
 		}
 
 		// Colosseum and guild raid must leave the network room first. On error the panel stays
