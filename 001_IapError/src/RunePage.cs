@@ -927,7 +927,7 @@ public class RunePage : UIBasePanel
             // open, and its text depends on whether nFreeOpenGroup is 1.
             if (nPayGroupIdx > slotParent)
             {
-                if (info.nFreeOpenGroup == 1)
+                if (info != null && info.nFreeOpenGroup == 1)
                 {
                     sMessage = _lowData.GetLocale(70047).title;
                 }
