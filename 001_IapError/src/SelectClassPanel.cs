@@ -294,7 +294,7 @@ public class SelectClassPanel : UIBasePanel
                 // The clone suffix is trimmed to build the effect names. For example, "abc(Clone)"
                 // gives "abc", which gives effect "abc_intro_01" at
                 // "Effect/_NPC/abc/abc_intro_01".
-                strModelName = model.name.TrimEnd("(Clone)".ToCharArray());
+                strModelName = model.name.EndsWith("(Clone)") ? model.name.Substring(0, model.name.Length - "(Clone)".Length) : model.name;
                 strEffectName = string.Format("{0}_intro_01", strModelName);
                 strEffectPath = string.Format("Effect/_NPC/{0}/{1}", strModelName, strEffectName);
                 // Any intro effect left from an earlier spawn is removed, so the model never
