@@ -815,6 +815,7 @@ public class SelectDungeonPanel : UIBasePanel
     /// </summary>
     private void InfiniteTopFocussing()
     {
+        LastFloor = 0;
         for (int i = 0; i < ListInfiniteDungeon.Count; i++)
         {
             if (ListInfiniteDungeon[i].RequireId == Immortal<NetData>.instance.nLastClearInfinityId)
