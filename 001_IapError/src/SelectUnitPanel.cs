@@ -198,6 +198,7 @@ public class SelectUnitPanel : UIBasePanel
                                 {
                                     if (message2 is darkload_common_info.ResError)
                                     {
+                                        UIMgr.instance.ShowIndicatorPanel(false);
                                         string Error = UIHelper.GetNetErrorMessage((message2 as darkload_common_info.ResError).eError);
                                         UIMgr.OpenPopup(string.Empty, Error, () => { }, null,string.Empty,string.Empty,false);
                                         return;
