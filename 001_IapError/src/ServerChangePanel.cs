@@ -17,6 +17,7 @@ public class ServerChangePanel : UIBasePanel
 	private ObjectPaging Paging;
 	public GameObject SelectServerContentPref;
 	private SelectServerContent SelectServer;
+	private NetData.ServerInfo SelectServerData;
 	private uint SelectServerIdx = 0;
 	private System.Action SelectServerCallBack;
 	bool _IsRefreshServer = false;
@@ -41,12 +42,12 @@ public class ServerChangePanel : UIBasePanel
 		UIEventListener.Get(SelectBtn).onClick = (GameObject sender)=>{
 			Immortal<SoundHelper>.instance.PlaySound("ui_main", "UI", 1f);
 
-			if (SelectServer == null || SelectServer.GetServerInfo == null)
+			if (SelectServerData == null)
 				return;
 			
 			// The chosen server is stored before the callback runs, so the callback can read it.
 			// The callback is cleared so it fires at most once.
-			Immortal<NetData>.instance.SelectServerInfo = SelectServer.GetServerInfo;//임시 저장
+			Immortal<NetData>.instance.SelectServerInfo = SelectServerData;//임시 저장
 
 			if(SelectServerCallBack != null)
 				SelectServerCallBack();
@@ -87,9 +88,15 @@ public class ServerChangePanel : UIBasePanel
 			ListServerData.Add(Immortal<NetData>.instance._listServerInfo[i]);
 		}
 		
-		// This comparer returns a random order and is not consistent, so the order of servers
+		// The list is shuffled into a random order, so the order of servers
 		// differs on each build.
-		ListServerData.Sort((data1, data2) => { return Random.Range(-1, 2); });
+		for (int i = ListServerData.Count - 1; i > 0; i--)
+		{
+			int j = Random.Range(0, i + 1);
+			NetData.ServerInfo tmp = ListServerData[i];
+			ListServerData[i] = ListServerData[j];
+			ListServerData[j] = tmp;
+		}
 		
 		if (ScrollView.transform.localPosition != Vector3.zero)
 		{
@@ -132,7 +139,10 @@ public class ServerChangePanel : UIBasePanel
 			
 			// The first filled slot becomes the default selection, without a highlight.
 			if(SelectServer == null)
+			{
 				SelectServer = Data;
+				SelectServerData = Data.GetServerInfo;
+			}
 			
 			// SelectServerIdx is never changed from 0, so only a server whose nId is 0 starts
 			// highlighted.
@@ -209,6 +219,7 @@ public class ServerChangePanel : UIBasePanel
 				SelectServer.SetSelect(false);
 			Data.SetSelect(true);
 			SelectServer = Data;
+			SelectServerData = Data.GetServerInfo;
 		}
 	}
 }
