@@ -253,7 +253,7 @@ public class SkillScript_1110 : SkillScriptBase
 					 if (parent._BuffController.GetBuffData(_SkillAbilitys[1].callBuffIdx) != null)
 						  Immortal<MClient>.instance.RemoveBuff(_SkillAbilitys[1].callBuffIdx);
 				 }
-				
+
 				break;
 			}
 			
@@ -263,6 +263,20 @@ public class SkillScript_1110 : SkillScriptBase
 				break;
 			
 			yield return null;
+		}
+
+		// Leaving the skill state early (stunned, killed or another action) skips the finishing
+		// animation and the forced idle, so the new state's animation stays; the effects go.
+		if (parent == null || !parent.Usable || parent.CurrentState != UnitState.Skill)
+		{
+			NotUpdate = false;
+			for (int i = 0; i < Effect.Count; ++i)
+			{
+				if (Effect[i] != null)
+					Destroy(Effect[i].gameObject);
+			}
+			Effect.Clear();
+			yield break;
 		}
 		 
 		parent.Animator.PlayAnim("skill_07_03", eAnimName.Anim_skill7, false, 0.1f);
