@@ -821,7 +821,7 @@ public class StorePanel : UIBasePanel
             }
 
             // 인벤확장갯수 초기화;
-            if (OldSelNormContent.StoreData.sellType == 101)
+            if (_content.StoreData.sellType == 101)
             {
                 BuyCount = BUY_COUNT_DEFAULT;
                 Groups[(int)groupT.EtcCount].SetActive(false);
