@@ -135,7 +135,7 @@ public class StoryLowData
         // 시작 페이드 효과
         tempData.fadeEffect = byte.Parse(JData[i]["fadeEffect_b"].ToString());
         // 다음 단계 딜레이
-        tempData.nextDelay = float.Parse(JData[i]["nextDelay_f"].ToString());
+        tempData.nextDelay = float.Parse(JData[i]["nextDelay_f"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
         // PC 숨기기
         tempData.pcHide = byte.Parse(JData[i]["pcHide_b"].ToString());
         StoryStepInfoList.Add(tempData);
@@ -208,7 +208,7 @@ public class StoryLowData
         // 모션 반복 설정
         tempData.aniLoop = uint.Parse(JData[i]["aniLoop_ui"].ToString());
         // NPC 크기
-        tempData.npcSize = float.Parse(JData[i]["npcSize_f"].ToString());
+        tempData.npcSize = float.Parse(JData[i]["npcSize_f"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
         // Keyed by npcIndex, so a repeated NPC index in the JSON throws.
         StroyNPCInfoDic.Add(tempData.npcIndex, tempData);
       }
