@@ -224,7 +224,7 @@ public class UIDropDownList : MonoBehaviour {
         _isOpen = true;
         OnClickDropDownList(null);
 
-        if (null != onValueCahge && isChangeCallback)
+        if (null != onValueCahge && isChangeCallback && list_strlabelValue.Count > nIdx)
             onValueCahge(nIdx);
     }
 
