@@ -2426,14 +2426,14 @@ public class UIHelper
 
 	public static bool IsGuildNickName(string nickname)
 	{
-		string pattern = "[a-zA-Z0-9ㄱ-ㅎㅏ-ㅣ가-힣]{0,9}$";
+		string pattern = "^[a-zA-Z0-9ㄱ-ㅎㅏ-ㅣ가-힣]{0,9}$";
 		global::System.Text.RegularExpressions.Regex regex = new global::System.Text.RegularExpressions.Regex(pattern);
 		return regex.IsMatch(nickname);
 	}
 
 	public static bool IsNickName(string nickname)
 	{
-		string pattern = "[a-zA-Z0-9ㄱ-ㅎㅏ-ㅣ가-힣]{0,9}$";
+		string pattern = "^[a-zA-Z0-9ㄱ-ㅎㅏ-ㅣ가-힣]{0,9}$";
 		global::System.Text.RegularExpressions.Regex regex = new global::System.Text.RegularExpressions.Regex(pattern);
 		return regex.IsMatch(nickname);
 	}
