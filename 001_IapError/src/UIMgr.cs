@@ -162,7 +162,7 @@ public class UIMgr : Immortal<UIMgr>
             int nextShowIndex = ShowingPanels.FindIndex(hideIndex + 1
                 , (UIBasePanel basePanel) => { return basePanel.ShowOption != UIMgr.ShowOption.Ignore && basePanel.Popup == false; });
 
-            if (ShowingPanels.Count <= hideIndex)
+            if (hideIndex < 0 || ShowingPanels.Count <= hideIndex)
             {
                 continue;
             }
@@ -187,6 +187,8 @@ public class UIMgr : Immortal<UIMgr>
             switch (hidePanel.Prev())
             {
                 case PrevReturnType.None:
+                    if (nextShowIndex < 0)
+                        break;
                     nextShowPanel = ShowingPanels[nextShowIndex];
                     nextShowPanel.Show();
 
@@ -220,6 +222,8 @@ public class UIMgr : Immortal<UIMgr>
                 // Unlike the other cases, the closing panel is removed from the list, through
                 // OnClosePanel, and is not just moved to the back.
                 case PrevReturnType.Close:
+                    if (nextShowIndex < 0)
+                        break;
                     nextShowPanel = ShowingPanels[nextShowIndex];
                     EventDelegate.Add(hidePanel.onClose, OnClosePanel, true);
                     
@@ -467,7 +471,7 @@ public class UIMgr : Immortal<UIMgr>
         {
             if (openIngameHud && !endUI_obj.gameObject.activeSelf)
             {
-                UIMgr.Open("InGameHudpanel");
+                UIMgr.Open("InGameHudPanel");
             }
             else
             {
