@@ -1719,10 +1719,11 @@ public class Unit : MonoBehaviour
 		
 		if (IsMain && UnitType == eUnitType.None)
 		{
-			Singleton<EventListner>.instance.TriggerEvent("OnMyTakeDamage", (uint)attacker.nSuid);
+			if (null != attacker)
+				Singleton<EventListner>.instance.TriggerEvent("OnMyTakeDamage", (uint)attacker.nSuid);
 
 			// PVP이면 공격자를 타겟으로 지정함
-			if(attacker.UnitType == eUnitType.None)
+			if(null != attacker && attacker.UnitType == eUnitType.None)
 			{
 				// A player hit by another player switches target only when PvP targeting is on,
 				// the unit is not moving with no target, the current target is not already a
