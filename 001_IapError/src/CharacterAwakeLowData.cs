@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Awakening cost rows and awakening option draw rows, both kept as lists in file order.
@@ -62,11 +63,10 @@ public class CharacterAwakeLowData
                 gachainfo.gachaIdx = uint.Parse(json[i]["gachaIdx_ui"].ToString());
                 gachainfo.groupRate = uint.Parse(json[i]["groupRate_ui"].ToString());
                 gachainfo.statusType = uint.Parse(json[i]["statusType_ui"].ToString());
-                // float.Parse follows the current culture, so a comma decimal separator on the
-                // device changes how these cells read.
-                gachainfo.minValue = float.Parse(json[i]["minValue_f"].ToString());
+                // float.Parse uses the invariant culture, so these cells read the same on any device.
+                gachainfo.minValue = float.Parse(json[i]["minValue_f"].ToString(), CultureInfo.InvariantCulture);
                 // Nothing checks that minValue <= maxValue.
-                gachainfo.maxValue = float.Parse(json[i]["maxValue_f"].ToString());
+                gachainfo.maxValue = float.Parse(json[i]["maxValue_f"].ToString(), CultureInfo.InvariantCulture);
                 gachainfo.targetvalue = uint.Parse(json[i]["targetvalue_ui"].ToString());
 
                 GachaInfoList.Add(gachainfo);

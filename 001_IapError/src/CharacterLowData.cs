@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Character reference tables. Three are keyed dictionaries (class id, level and transform id), and
@@ -41,21 +42,21 @@ public class CharacterLowData
                 basedatainfo.baseStr = uint.Parse(json[i]["baseStr_ui"].ToString());
                 basedatainfo.baseDex = uint.Parse(json[i]["baseDex_ui"].ToString());
                 basedatainfo.baseCon = uint.Parse(json[i]["baseCon_ui"].ToString());
-                // The HP and MP ranges are parsed with float.Parse under the current culture.
+                // The HP and MP ranges are parsed with float.Parse under the invariant culture.
                 // Nothing checks that min <= max.
-                basedatainfo.hpValueMin = float.Parse(json[i]["hpValueMin_f"].ToString());
-                basedatainfo.hpValueMax = float.Parse(json[i]["hpValueMax_f"].ToString());
+                basedatainfo.hpValueMin = float.Parse(json[i]["hpValueMin_f"].ToString(), CultureInfo.InvariantCulture);
+                basedatainfo.hpValueMax = float.Parse(json[i]["hpValueMax_f"].ToString(), CultureInfo.InvariantCulture);
                 basedatainfo.baseWiz = uint.Parse(json[i]["baseWiz_ui"].ToString());
-                basedatainfo.mpValueMin = float.Parse(json[i]["mpValueMin_f"].ToString());
-                basedatainfo.mpValueMax = float.Parse(json[i]["mpValueMax_f"].ToString());
+                basedatainfo.mpValueMin = float.Parse(json[i]["mpValueMin_f"].ToString(), CultureInfo.InvariantCulture);
+                basedatainfo.mpValueMax = float.Parse(json[i]["mpValueMax_f"].ToString(), CultureInfo.InvariantCulture);
                 basedatainfo.baseInt = uint.Parse(json[i]["baseInt_ui"].ToString());
                 basedatainfo.attackRange = uint.Parse(json[i]["attackRange_ui"].ToString());
-                basedatainfo.attackSpeed = float.Parse(json[i]["attackSpeed_f"].ToString());
-                basedatainfo.moveSpeed = float.Parse(json[i]["moveSpeed_f"].ToString());
+                basedatainfo.attackSpeed = float.Parse(json[i]["attackSpeed_f"].ToString(), CultureInfo.InvariantCulture);
+                basedatainfo.moveSpeed = float.Parse(json[i]["moveSpeed_f"].ToString(), CultureInfo.InvariantCulture);
                 basedatainfo.maxWeight = uint.Parse(json[i]["maxWeight_ui"].ToString());
-                basedatainfo.baseHit = float.Parse(json[i]["baseHit_f"].ToString());
-                basedatainfo.baseStun = float.Parse(json[i]["baseStun_f"].ToString());
-                basedatainfo.baseCritical = float.Parse(json[i]["baseCritical_f"].ToString());
+                basedatainfo.baseHit = float.Parse(json[i]["baseHit_f"].ToString(), CultureInfo.InvariantCulture);
+                basedatainfo.baseStun = float.Parse(json[i]["baseStun_f"].ToString(), CultureInfo.InvariantCulture);
+                basedatainfo.baseCritical = float.Parse(json[i]["baseCritical_f"].ToString(), CultureInfo.InvariantCulture);
                 // baseMagicCritical is a byte, unlike the other critical value, so the cell must
                 // be a whole number from 0 to 255.
                 basedatainfo.baseMagicCritical = byte.Parse(json[i]["baseMagicCritical_b"].ToString());

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using System;
+using System.Globalization;
 
 public class ContentsLowData
 {
@@ -84,9 +85,9 @@ public class ContentsLowData
 				info.stageResource = jsonData[i]["stageResource_c"].str;
 				info.level = short.Parse(jsonData[i]["level_s"].ToString());
 				info.requireIdx = uint.Parse(jsonData[i]["requireIdx_ui"].ToString());
-				// float.Parse follows the current culture, so a sheet value such as 1.5 depends on
-				// the decimal separator that culture uses.
-				info.takeGoldValue = float.Parse(jsonData[i]["takeGoldValue_f"].ToString());
+				// float.Parse uses the invariant culture, so a sheet value such as 1.5 reads the
+				// same on any device.
+				info.takeGoldValue = float.Parse(jsonData[i]["takeGoldValue_f"].ToString(), CultureInfo.InvariantCulture);
 				info.clearBonusValue = uint.Parse(jsonData[i]["clearBonusValue_ui"].ToString());
 				info.monsterIcon = jsonData[i]["monsterIcon_c"].str;
 
@@ -221,7 +222,7 @@ public class ContentsLowData
 				info.array = uint.Parse(jsonData[i]["array_ui"].ToString());
 				info.localeIndex = uint.Parse(jsonData[i]["localeIndex_ui"].ToString());
 				// textTime is parsed with the current culture, like takeGoldValue.
-				info.textTime = float.Parse(jsonData[i]["textTime_f"].ToString());
+				info.textTime = float.Parse(jsonData[i]["textTime_f"].ToString(), CultureInfo.InvariantCulture);
 				info.npcIndexSpawn = new JsonCustomData(jsonData[i]["npcIndexSpawn_j"].ToString());
 
 				IllusionlDungeonCutsceneInfoList.Add(info);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Bonus stats of an equipment group, grade and tier at each enchant level (EnchantBook_Data.json).
@@ -21,16 +22,16 @@ public class EnchantBookLowData
         tempData.itemGrade = byte.Parse(JData[i]["itemGrade_b"].ToString());
         tempData.tier = byte.Parse(JData[i]["tier_b"].ToString());
         tempData.enchant = byte.Parse(JData[i]["enchant_b"].ToString());
-        tempData.attack = float.Parse(JData[i]["attack_f"].ToString());
-        tempData.defense = float.Parse(JData[i]["defense_f"].ToString());
-        tempData.attackAdd = float.Parse(JData[i]["attackAdd_f"].ToString());
-        tempData.decDamage = float.Parse(JData[i]["decDamage_f"].ToString());
-        tempData.hit = float.Parse(JData[i]["hit_f"].ToString());
-        tempData.hpRecover = float.Parse(JData[i]["hpRecover_f"].ToString());
-        tempData.maxHpUp = float.Parse(JData[i]["maxHpUp_f"].ToString());
-        tempData.mpRecover = float.Parse(JData[i]["mpRecover_f"].ToString());
-        tempData.maxMpUp = float.Parse(JData[i]["maxMpUp_f"].ToString());
-        tempData.potionRecover = float.Parse(JData[i]["potionRecover_f"].ToString());
+        tempData.attack = float.Parse(JData[i]["attack_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.defense = float.Parse(JData[i]["defense_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.attackAdd = float.Parse(JData[i]["attackAdd_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.decDamage = float.Parse(JData[i]["decDamage_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.hit = float.Parse(JData[i]["hit_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.hpRecover = float.Parse(JData[i]["hpRecover_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.maxHpUp = float.Parse(JData[i]["maxHpUp_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.mpRecover = float.Parse(JData[i]["mpRecover_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.maxMpUp = float.Parse(JData[i]["maxMpUp_f"].ToString(), CultureInfo.InvariantCulture);
+        tempData.potionRecover = float.Parse(JData[i]["potionRecover_f"].ToString(), CultureInfo.InvariantCulture);
 
         DataInfoList.Add(tempData);
       }

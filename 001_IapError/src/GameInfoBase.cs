@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 using PathologicalGames;
 
@@ -558,14 +559,13 @@ public class GameInfoBase : MonoBehaviour
 				continue;
 			}
 
-			// float.Parse uses the current culture. Position and rotation strings written with '.'
-			// decimals can fail or misread on devices whose locale uses ','.
-			float px = float.Parse(npcList[i].createpos.list[0].ToString());
-			float py = float.Parse(npcList[i].createpos.list[1].ToString());
-			float pz = float.Parse(npcList[i].createpos.list[2].ToString());
-			float rx = float.Parse(npcList[i].createrot.list[0].ToString());
-			float ry = float.Parse(npcList[i].createrot.list[1].ToString());
-			float rz = float.Parse(npcList[i].createrot.list[2].ToString());
+			// float.Parse uses the invariant culture, so '.' decimals read the same on any device.
+			float px = float.Parse(npcList[i].createpos.list[0].ToString(), CultureInfo.InvariantCulture);
+			float py = float.Parse(npcList[i].createpos.list[1].ToString(), CultureInfo.InvariantCulture);
+			float pz = float.Parse(npcList[i].createpos.list[2].ToString(), CultureInfo.InvariantCulture);
+			float rx = float.Parse(npcList[i].createrot.list[0].ToString(), CultureInfo.InvariantCulture);
+			float ry = float.Parse(npcList[i].createrot.list[1].ToString(), CultureInfo.InvariantCulture);
+			float rz = float.Parse(npcList[i].createrot.list[2].ToString(), CultureInfo.InvariantCulture);
 
 			GameObject objParent = Instantiate(Resources.Load("Units/NpcControl")) as GameObject;
 			objParent.name = "NPC_"+i;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 public class MinimapPanel : UIBasePanel
 {
@@ -507,10 +508,10 @@ public class MinimapPanel : UIBasePanel
                 // its area to the existing entry, so the list shows each monster once.
                 MinimapConvertedData monsterConvertedData = dicMiniampConvertedData[MinimapObjType.Monster].Find(indata => indata.Idx == enumerrator.Current.Value.monsterId);
                 MinimapArea monsterArea = new MinimapArea();
-                float nX = float.Parse(enumerrator.Current.Value.spawnRange[0].ToString());
-                float nZ = float.Parse(enumerrator.Current.Value.spawnRange[1].ToString());
-                float nHalfWidth = float.Parse(enumerrator.Current.Value.spawnRange[2].ToString()) / 2;
-                float nHalfHeight = float.Parse(enumerrator.Current.Value.spawnRange[3].ToString()) / 2;
+                float nX = float.Parse(enumerrator.Current.Value.spawnRange[0].ToString(), CultureInfo.InvariantCulture);
+                float nZ = float.Parse(enumerrator.Current.Value.spawnRange[1].ToString(), CultureInfo.InvariantCulture);
+                float nHalfWidth = float.Parse(enumerrator.Current.Value.spawnRange[2].ToString(), CultureInfo.InvariantCulture) / 2;
+                float nHalfHeight = float.Parse(enumerrator.Current.Value.spawnRange[3].ToString(), CultureInfo.InvariantCulture) / 2;
 
                 monsterArea.vCenter = new Vector3(nX, 10, nZ);
                 monsterArea.vMoveDest = new Vector3(nX, 10, nZ);
@@ -641,10 +642,10 @@ public class MinimapPanel : UIBasePanel
                 npcConvertedData.areaList.Clear();
 
                 MinimapArea npcArea = new MinimapArea();
-                float nX = float.Parse(npcList[i].createpos[0].ToString());
+                float nX = float.Parse(npcList[i].createpos[0].ToString(), CultureInfo.InvariantCulture);
                 // Index 2 of createpos is taken as z, and the height is fixed at 10, the same as
                 // the monster areas.
-                float nZ = float.Parse(npcList[i].createpos[2].ToString());
+                float nZ = float.Parse(npcList[i].createpos[2].ToString(), CultureInfo.InvariantCulture);
                 npcArea.vCenter = new Vector3(nX, 10f, nZ);
                 npcArea.vMoveDest = new Vector3(nX, 10f, nZ);
                 // NPCs get a fixed 10×10 marker centred on their spawn position.

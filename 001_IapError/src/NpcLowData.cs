@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 #region Npc_Info
 
@@ -85,8 +86,8 @@ public class NpcLowData
                     newData.greetings = jsonList[i]["greetings_c"].str;
                     newData.startani = jsonList[i]["startani_c"].str;
                     newData.aniLoop = uint.Parse(jsonList[i]["aniLoop_ui"].ToString());
-                    // float.Parse uses the current culture's decimal separator.
-                    newData.npcSize = float.Parse(jsonList[i]["npcSize_f"].ToString());
+                    // float.Parse uses the invariant culture's decimal separator.
+                    newData.npcSize = float.Parse(jsonList[i]["npcSize_f"].ToString(), CultureInfo.InvariantCulture);
                     IllusionlDungeonNPCInfoDic.Add(newData.npcIndex, newData);
                 }
             }
@@ -115,7 +116,7 @@ public class NpcLowData
                     newData.greetings = jsonList[i]["greetings_c"].str;
                     newData.startani = jsonList[i]["startani_c"].str;
                     newData.aniLoop = uint.Parse(jsonList[i]["aniLoop_ui"].ToString());
-                    newData.npcSize = float.Parse(jsonList[i]["npcSize_f"].ToString());
+                    newData.npcSize = float.Parse(jsonList[i]["npcSize_f"].ToString(), CultureInfo.InvariantCulture);
                     GoldDungeonNPCInfoDic.Add(newData.npcIndex, newData);
                 }
             }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 #region PvPRules_PvPTendency
 
@@ -29,8 +30,8 @@ public class PvPRulesLowData
                     // other levels.
                     newData.tendencyMin = uint.Parse(jsonList[i]["tendencyMin_ui"].ToString());
                     newData.tendencyMax = uint.Parse(jsonList[i]["tendencyMax_ui"].ToString());
-                    newData.bonusPvP = float.Parse(jsonList[i]["bonusPvP_f"].ToString());
-                    newData.bonusPvE = float.Parse(jsonList[i]["bonusPvE_f"].ToString());
+                    newData.bonusPvP = float.Parse(jsonList[i]["bonusPvP_f"].ToString(), CultureInfo.InvariantCulture);
+                    newData.bonusPvE = float.Parse(jsonList[i]["bonusPvE_f"].ToString(), CultureInfo.InvariantCulture);
                     PvPTendencyInfoDic.Add(newData.tendencyLv, newData);
                 }
             }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Quest list screen. The left list shows quests of the selected tab, the right side shows the
@@ -1454,11 +1455,11 @@ public class QuestPanel : UIBasePanel
                 // Parse failures leave the axis at 0.
                 if (respawnInfo.spawnRange.list.Count > 2)
                 {
-                    if (float.TryParse(respawnInfo.spawnRange.list[0], out xPos))
+                    if (float.TryParse(respawnInfo.spawnRange.list[0], NumberStyles.Float, CultureInfo.InvariantCulture, out xPos))
                     {
                     }
 
-                    if (float.TryParse(respawnInfo.spawnRange.list[1], out zPos))
+                    if (float.TryParse(respawnInfo.spawnRange.list[1], NumberStyles.Float, CultureInfo.InvariantCulture, out zPos))
                     {
                     }
                 }
@@ -1646,11 +1647,11 @@ public class QuestPanel : UIBasePanel
             float zPos = 0;
             if (listQuick.Count > 3)
             {
-                if (float.TryParse(listQuick[1], out xPos))
+                if (float.TryParse(listQuick[1], NumberStyles.Float, CultureInfo.InvariantCulture, out xPos))
                 {
                 }
 
-                if (float.TryParse(listQuick[3], out zPos))
+                if (float.TryParse(listQuick[3], NumberStyles.Float, CultureInfo.InvariantCulture, out zPos))
                 {
                 }
             }
@@ -1755,11 +1756,11 @@ public class QuestPanel : UIBasePanel
             float zPos = 0;
             if (listQuick.Count > 3)
             {
-                if (float.TryParse(listQuick[1], out xPos))
+                if (float.TryParse(listQuick[1], NumberStyles.Float, CultureInfo.InvariantCulture, out xPos))
                 {
                 }
 
-                if (float.TryParse(listQuick[3], out zPos))
+                if (float.TryParse(listQuick[3], NumberStyles.Float, CultureInfo.InvariantCulture, out zPos))
                 {
                 }
             }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Holds the unit and NPC resource tables, each keyed by resourceId, filled either from JSON rows
@@ -45,9 +46,9 @@ public class ResourceLowData
                 infoUI.sndDie = jsonObject[i]["sndDie_c"].str; /// 사운드죽음
                 infoUI.sndClick = jsonObject[i]["sndClick_c"].str; /// 사운드클릭
                 infoUI.sndStun = jsonObject[i]["sndStun_c"].str; /// 사운드기절
-                infoUI.sizeSelect = float.Parse(jsonObject[i]["sizeSelect_f"].ToString()); /// 선택크기
-                infoUI.sizeDetail = float.Parse(jsonObject[i]["sizeDetail_f"].ToString()); /// 정보창크기
-                infoUI.sizeField = float.Parse(jsonObject[i]["sizeField_f"].ToString()); /// 필드크기
+                infoUI.sizeSelect = float.Parse(jsonObject[i]["sizeSelect_f"].ToString(), CultureInfo.InvariantCulture); /// 선택크기
+                infoUI.sizeDetail = float.Parse(jsonObject[i]["sizeDetail_f"].ToString(), CultureInfo.InvariantCulture); /// 정보창크기
+                infoUI.sizeField = float.Parse(jsonObject[i]["sizeField_f"].ToString(), CultureInfo.InvariantCulture); /// 필드크기
                 // Dictionary.Add throws on a repeated resourceId, so the JSON must hold each id
                 // once; the binary path replaces the whole dictionary and does no such check.
                 this.UnitInfoDic.Add(infoUI.resourceId, infoUI);
@@ -69,7 +70,7 @@ public class ResourceLowData
                 NpcInfo infoUI = new NpcInfo();
                 infoUI.resourceId = uint.Parse(jsonObject[i]["resourceId_ui"].ToString()); /// 리소스ID
                 infoUI.modelFile = jsonObject[i]["modelFile_c"].str; /// 모델파일
-                infoUI.sizeField = float.Parse(jsonObject[i]["sizeField_f"].ToString()); /// 필드크기
+                infoUI.sizeField = float.Parse(jsonObject[i]["sizeField_f"].ToString(), CultureInfo.InvariantCulture); /// 필드크기
                 this.NpcInfoDic.Add(infoUI.resourceId, infoUI);
             }
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Holds the rune tables; the Dic tables are keyed by tier or socket number and refuse duplicates,
@@ -117,9 +118,8 @@ public class RuneLowData
                 infoUI.itmeType = byte.Parse(jsonObject[i]["itmeType_b"].ToString()); /// 아이템 타입
                 infoUI.itemGroup = byte.Parse(jsonObject[i]["itemGroup_b"].ToString()); /// 아이템 그룹
                 infoUI.priceVal = uint.Parse(jsonObject[i]["priceVal_ui"].ToString()); /// 재화소모 골드
-                // float.Parse follows the current culture, so a machine that uses a comma decimal
-                // separator reads "1.5" wrongly or throws.
-                infoUI.statBonus = float.Parse(jsonObject[i]["statBonus_f"].ToString()); /// 추가 스탯 보너스
+                // float.Parse uses the invariant culture, so "1.5" reads the same on any machine.
+                infoUI.statBonus = float.Parse(jsonObject[i]["statBonus_f"].ToString(), CultureInfo.InvariantCulture); /// 추가 스탯 보너스
                 // Keyed by socketNum, not tier; a repeated socket number throws.
                 this.CashSocketInfoDic.Add(infoUI.socketNum, infoUI);
             }

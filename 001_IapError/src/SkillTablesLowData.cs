@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Holds the skill-related data tables: skill info, abilities, projectiles, buffs, passive options
@@ -518,7 +519,7 @@ public class SkillTablesLowData
 				infoInfo.icon = jsonObj[i]["icon_c"].str;
 				infoInfo.needMp = short.Parse(jsonObj[i]["needMp_s"].ToString());
 				infoInfo.cooltime = uint.Parse(jsonObj[i]["cooltime_ui"].ToString());
-				infoInfo.addFactorRate = float.Parse(jsonObj[i]["addFactorRate_f"].ToString());
+				infoInfo.addFactorRate = float.Parse(jsonObj[i]["addFactorRate_f"].ToString(), CultureInfo.InvariantCulture);
 				infoInfo.addBuffDurationTime = uint.Parse(jsonObj[i]["addBuffDurationTime_ui"].ToString());
 				infoInfo.removeSkillCoolTime = uint.Parse(jsonObj[i]["removeSkillCoolTime_ui"].ToString());
 				infoInfo.skillupCostLink = uint.Parse(jsonObj[i]["skillupCostLink_ui"].ToString());
@@ -555,7 +556,7 @@ public class SkillTablesLowData
 				abilityInfo.angle = ushort.Parse(jsonObj[i]["angle_us"].ToString());
 				abilityInfo.radius = ushort.Parse(jsonObj[i]["radius_us"].ToString());
 				abilityInfo.baseFactor = byte.Parse(jsonObj[i]["baseFactor_b"].ToString());
-				abilityInfo.factorRate = float.Parse(jsonObj[i]["factorRate_f"].ToString());
+				abilityInfo.factorRate = float.Parse(jsonObj[i]["factorRate_f"].ToString(), CultureInfo.InvariantCulture);
 				abilityInfo.buffDurationTime = uint.Parse(jsonObj[i]["buffDurationTime_ui"].ToString());
 				abilityInfo.callBuffIdx = uint.Parse(jsonObj[i]["callBuffIdx_ui"].ToString());
 				abilityInfo.callAbilityIdx = uint.Parse(jsonObj[i]["callAbilityIdx_ui"].ToString());
@@ -579,9 +580,9 @@ public class SkillTablesLowData
 				projectileInfo.idx = uint.Parse(jsonObj[i]["idx_ui"].ToString());
 				projectileInfo.prefab = jsonObj[i]["prefab_c"].str;
 				projectileInfo.colideEffect = jsonObj[i]["colideEffect_c"].str;
-				projectileInfo.moveSpeed = float.Parse(jsonObj[i]["moveSpeed_f"].ToString());
-				projectileInfo.maxDistance = float.Parse(jsonObj[i]["maxDistance_f"].ToString());
-				projectileInfo.trueRange = float.Parse(jsonObj[i]["trueRange_f"].ToString());
+				projectileInfo.moveSpeed = float.Parse(jsonObj[i]["moveSpeed_f"].ToString(), CultureInfo.InvariantCulture);
+				projectileInfo.maxDistance = float.Parse(jsonObj[i]["maxDistance_f"].ToString(), CultureInfo.InvariantCulture);
+				projectileInfo.trueRange = float.Parse(jsonObj[i]["trueRange_f"].ToString(), CultureInfo.InvariantCulture);
 				projectileInfo.penetrate = byte.Parse(jsonObj[i]["penetrate_b"].ToString());
 				projectileInfo.targetCount = byte.Parse(jsonObj[i]["targetCount_b"].ToString());
 				projectileInfo.castDummy = jsonObj[i]["castDummy_c"].str;
@@ -614,10 +615,10 @@ public class SkillTablesLowData
 				buffInfo.rate = uint.Parse(jsonObj[i]["rate_ui"].ToString());
 				buffInfo.applyTarget = byte.Parse(jsonObj[i]["applyTarget_b"].ToString());
 				buffInfo.baseFactor = byte.Parse(jsonObj[i]["baseFactor_b"].ToString());
-				buffInfo.factorRate = float.Parse(jsonObj[i]["factorRate_f"].ToString());
+				buffInfo.factorRate = float.Parse(jsonObj[i]["factorRate_f"].ToString(), CultureInfo.InvariantCulture);
 				buffInfo.buffDurationTime = uint.Parse(jsonObj[i]["buffDurationTime_ui"].ToString());
 				buffInfo.tick = uint.Parse(jsonObj[i]["tick_ui"].ToString());
-				buffInfo.trueRange = float.Parse(jsonObj[i]["trueRange_f"].ToString());
+				buffInfo.trueRange = float.Parse(jsonObj[i]["trueRange_f"].ToString(), CultureInfo.InvariantCulture);
 				buffInfo.targetCount = byte.Parse(jsonObj[i]["targetCount_b"].ToString());
 				buffInfo.Icon = jsonObj[i]["Icon_c"].str;
 				buffInfo.effect = jsonObj[i]["effect_c"].str;

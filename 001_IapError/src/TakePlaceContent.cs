@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// One row in the take-place list; it shows where a recipe material can be obtained and jumps the
@@ -147,10 +148,10 @@ public class TakePlaceContent : MonoBehaviour
             // fewer the teleport goes to the origin.
             if (listQuick.Count > 3)
             {
-                if (float.TryParse(listQuick[1], out xPos))
+                if (float.TryParse(listQuick[1], NumberStyles.Float, CultureInfo.InvariantCulture, out xPos))
                 {
                 }
-                if (float.TryParse(listQuick[3], out zPos))
+                if (float.TryParse(listQuick[3], NumberStyles.Float, CultureInfo.InvariantCulture, out zPos))
                 {
                 }
             }
