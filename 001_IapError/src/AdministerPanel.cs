@@ -456,7 +456,7 @@ public class AdministerPanel : UIBasePanel
             return;
 
         // Only item type 5 is handled. Other types are ignored here.
-        if (inData.getItemType != 5)
+        if ((eItemType)inData.getItemType != eItemType.ETC_Usable)
             return;
 
         switch ((eETC_Usable)inData.getItemGroup)

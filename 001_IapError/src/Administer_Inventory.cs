@@ -472,51 +472,51 @@ public class Administer_Inventory : MonoBehaviour
 	{
 		m_inventorySlotDataList.Sort(delegate(InventorySlotInData slot1, InventorySlotInData slot2)
 		{
-			byte b = slot1.getItemType;
-			byte b2 = slot2.getItemType;
+			byte typeRank1 = slot1.getItemType;
+			byte typeRank2 = slot2.getItemType;
 			switch ((eItemType)slot1.getItemType)
 			{
 			case eItemType.Equip:
-				b = 0;
+				typeRank1 = 0;
 				break;
 			case eItemType.ETC_Usable:
-				b = 1;
+				typeRank1 = 1;
 				break;
 			case eItemType.ETC_UnUsable:
-				b = 2;
+				typeRank1 = 2;
 				break;
 			case eItemType.Event:
-				b = 3;
+				typeRank1 = 3;
 				break;
 			default:
-				b = 99;
+				typeRank1 = 99;
 				break;
 			}
 			switch ((eItemType)slot2.getItemType)
 			{
 			case eItemType.Equip:
-				b2 = 0;
+				typeRank2 = 0;
 				break;
 			case eItemType.ETC_Usable:
-				b2 = 1;
+				typeRank2 = 1;
 				break;
 			case eItemType.ETC_UnUsable:
-				b2 = 2;
+				typeRank2 = 2;
 				break;
 			case eItemType.Event:
-				b2 = 3;
+				typeRank2 = 3;
 				break;
 			default:
-				b2 = 99;
+				typeRank2 = 99;
 				break;
 			}
 			// The order is: rank by item type first, with equipment before usable items, then
 			// unusable items, then event items, and unknown types last.
-			if (b < b2)
+			if (typeRank1 < typeRank2)
 			{
 				return -1;
 			}
-			if (b > b2)
+			if (typeRank1 > typeRank2)
 			{
 				return 1;
 			}
@@ -581,63 +581,63 @@ public class Administer_Inventory : MonoBehaviour
 					return 1;
 				}
 			}
-			else if (slot1.getItemType == 5 && slot2.getItemType == 5)
+			else if ((eItemType)slot1.getItemType == eItemType.ETC_Usable && (eItemType)slot2.getItemType == eItemType.ETC_Usable)
 			{
-				byte b3 = slot1.getItemGroup;
-				byte b4 = slot2.getItemGroup;
-				switch ((eETC_Usable)b3)
+				byte usableRank1 = slot1.getItemGroup;
+				byte usableRank2 = slot2.getItemGroup;
+				switch ((eETC_Usable)usableRank1)
 				{
 				case eETC_Usable.GachaTicket:
-					b3 = 0;
+					usableRank1 = 0;
 					break;
 				case eETC_Usable.EllaBless:
-					b3 = 1;
+					usableRank1 = 1;
 					break;
 				case eETC_Usable.HealPotion:
-					b3 = 2;
+					usableRank1 = 2;
 					break;
 				case eETC_Usable.SpeedPotion:
-					b3 = 3;
+					usableRank1 = 3;
 					break;
 				case eETC_Usable.TransPotion:
-					b3 = 4;
+					usableRank1 = 4;
 					break;
 				case eETC_Usable.MakingDesign:
-					b3 = 5;
+					usableRank1 = 5;
 					break;
 				default:
-					b3 = 99;
+					usableRank1 = 99;
 					break;
 				}
-				switch ((eETC_Usable)b4)
+				switch ((eETC_Usable)usableRank2)
 				{
 				case eETC_Usable.GachaTicket:
-					b4 = 0;
+					usableRank2 = 0;
 					break;
 				case eETC_Usable.EllaBless:
-					b4 = 1;
+					usableRank2 = 1;
 					break;
 				case eETC_Usable.HealPotion:
-					b4 = 2;
+					usableRank2 = 2;
 					break;
 				case eETC_Usable.SpeedPotion:
-					b4 = 3;
+					usableRank2 = 3;
 					break;
 				case eETC_Usable.TransPotion:
-					b4 = 4;
+					usableRank2 = 4;
 					break;
 				case eETC_Usable.MakingDesign:
-					b4 = 5;
+					usableRank2 = 5;
 					break;
 				default:
-					b4 = 99;
+					usableRank2 = 99;
 					break;
 				}
-				if (b3 < b4)
+				if (usableRank1 < usableRank2)
 				{
 					return -1;
 				}
-				if (b3 > b4)
+				if (usableRank1 > usableRank2)
 				{
 					return 1;
 				}
@@ -658,51 +658,51 @@ public class Administer_Inventory : MonoBehaviour
 					return 1;
 				}
 			}
-			else if (slot1.getItemType == 4 && slot2.getItemType == 4)
+			else if ((eItemType)slot1.getItemType == eItemType.ETC_UnUsable && (eItemType)slot2.getItemType == eItemType.ETC_UnUsable)
 			{
-				byte b5 = slot1.getItemGroup;
-				byte b6 = slot2.getItemGroup;
-				switch ((eETC_UnUsable)b5)
+				byte unusableRank1 = slot1.getItemGroup;
+				byte unusableRank2 = slot2.getItemGroup;
+				switch ((eETC_UnUsable)unusableRank1)
 				{
 				case eETC_UnUsable.EquipEnchantScroll:
-					b5 = 0;
+					unusableRank1 = 0;
 					break;
 				case eETC_UnUsable.SkillEnchantScroll:
-					b5 = 1;
+					unusableRank1 = 1;
 					break;
 				case eETC_UnUsable.Alchemy_Material:
-					b5 = 2;
+					unusableRank1 = 2;
 					break;
 				case eETC_UnUsable.ETC:
-					b5 = 3;
+					unusableRank1 = 3;
 					break;
 				default:
-					b5 = 99;
+					unusableRank1 = 99;
 					break;
 				}
-				switch ((eETC_UnUsable)b6)
+				switch ((eETC_UnUsable)unusableRank2)
 				{
 				case eETC_UnUsable.EquipEnchantScroll:
-					b6 = 0;
+					unusableRank2 = 0;
 					break;
 				case eETC_UnUsable.SkillEnchantScroll:
-					b6 = 1;
+					unusableRank2 = 1;
 					break;
 				case eETC_UnUsable.Alchemy_Material:
-					b6 = 2;
+					unusableRank2 = 2;
 					break;
 				case eETC_UnUsable.ETC:
-					b6 = 3;
+					unusableRank2 = 3;
 					break;
 				default:
-					b6 = 99;
+					unusableRank2 = 99;
 					break;
 				}
-				if (b5 < b6)
+				if (unusableRank1 < unusableRank2)
 				{
 					return -1;
 				}
-				if (b5 > b6)
+				if (unusableRank1 > unusableRank2)
 				{
 					return 1;
 				}

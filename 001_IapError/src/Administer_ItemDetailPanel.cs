@@ -280,7 +280,7 @@ public class Administer_ItemDetailPanel : MonoBehaviour
 			EtcGuideLbl.gameObject.SetActive(false);
 			// Only item type 5 offers Use. For type 5, group 9, the guide label also shows the
 			// free and paid counts.
-			if (itemSlot.InData.getItemType != 5)
+			if ((eItemType)itemSlot.InData.getItemType != eItemType.ETC_Usable)
 			{
 				btn_Use.SetActive(false);
 			}
@@ -294,7 +294,7 @@ public class Administer_ItemDetailPanel : MonoBehaviour
 			{
 				btn_QuickSlot.SetActive(false);
 			}
-			if (itemSlot.InData.getItemType == 5 && itemSlot.InData.getItemGroup == 9)
+			if ((eItemType)itemSlot.InData.getItemType == eItemType.ETC_Usable && itemSlot.InData.getItemGroup == 9)
 			{
 				EtcGuideLbl.gameObject.SetActive(true);
 				EtcGuideLbl.text = string.Format(Immortal<LowDataMgr>.instance.GetLocale(10025u).title, Immortal<NetData>.instance._scrollQuestManager.FreeCnt.ToString("N0"), Immortal<NetData>.instance._scrollQuestManager.PayCnt.ToString("N0"));

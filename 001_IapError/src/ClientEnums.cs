@@ -24,7 +24,7 @@ public enum eStatusType { PVE, PVP }
 public enum PrevReturnType { Not, None, Hide, Close, HideAndLastDepth, HideEnvetReady }
 public enum eUnitClassType { NONE = 0, Knight = 1000, Paladin = 1110, SwordMaster = 1120, Archer = 2000, Ranger = 2110, BowMaster = 2120, Magician = 3000, Mage = 3110, Priest = 3120, NEUTRAL = 9999, NORMAL = 99999 }
 public enum eTicket { Abyss_Ticket = 1, Colosseum_Ticket = 2, GoldDungeon_Ticket = 3, ChampionBridge_Ticket = 4, StoryDungeon_Ticket = 5, GuildDungeon_Ticket = 6, FantasyDungeon_Ticket = 7, BlizzardField_Ticket = 8, NormalItemBox }
-// Item_Data groups of usable items: potions of group 1 (RecvHandler.3.cs), designs 6 and alchemy 51..100 (ExChangeSearchPanel.cs)
+// Item_Data groups of usable items: potions of group 1 (RecvHandler.Items.cs), designs 6 and alchemy 51..100 (ExChangeSearchPanel.cs)
 public enum eETC_Usable { HealPotion = 1, SpeedPotion = 2, TransPotion = 3, GachaTicket = 4, EllaBless = 5, MakingDesign = 6, GuildNameChange = 11, NickNameChange = 12, QuestScroll = 13, Alchemy_Scroll = 14, PetItemScroll = 15, Alchemy_AttHitPotion = 51, Alchemy_AttPotion, Alchemy_DefPotion, Alchemy_HealPotion, Alchemy_MPTickPotion }
 public enum AbilityType { attack, defense, magicAttack, magicDefense, attackAdd, decDamage, hit, addStr, addDex, addCon, addWiz, addInt, hpRecover, maxHpUp, mpRecover, maxMpUp, attackPvP, defensePvP, magicAttackPvP, magicDefensePvP, attackAddPvP, decDamagePvP, hitPvP, maxHpUpPvP, maxMpUpPvP, addWeight, potionRecover, stunResist, holyAttack, holyDefense, grassDefense, poisonDefense, waterDefense, groundDefense, fireDefense, blessHolyAttack, blessHolyDefense, moveSpd, NUM }
 public enum eGUILD_ALIGN { WEEKPOINT, POSITION, TOTALPOINT, LASTTIME, CONNECT, LEVEL, RAIDDAMAGE, MAX }

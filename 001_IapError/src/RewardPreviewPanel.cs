@@ -442,7 +442,7 @@ public class RewardPreviewPanel : UIBasePanel
 					return 1;
 				}
 			}
-			else if (slot1.getItemType == 5 && slot2.getItemType == 5)
+			else if ((eItemType)slot1.getItemType == eItemType.ETC_Usable && (eItemType)slot2.getItemType == eItemType.ETC_Usable)
 			{
 				byte itemGroup = slot1.getItemGroup;
 				byte itemGroup2 = slot2.getItemGroup;
@@ -519,7 +519,7 @@ public class RewardPreviewPanel : UIBasePanel
 					return 1;
 				}
 			}
-			else if (slot1.getItemType == 4 && slot2.getItemType == 4)
+			else if ((eItemType)slot1.getItemType == eItemType.ETC_UnUsable && (eItemType)slot2.getItemType == eItemType.ETC_UnUsable)
 			{
 				byte itemGroup3 = slot1.getItemGroup;
 				byte itemGroup4 = slot2.getItemGroup;
