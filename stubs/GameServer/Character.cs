@@ -302,7 +302,7 @@ public partial class Game
         if (options.Count == 0)
             return Error(MessageType.res_CharacterAwake, NetError.WrongData);
         var pay = new ChangeMoneyInfo();
-        if (!Pay(account, 1, (uint)row["needGoldValue_ui"], pay))
+        if (!Pay(account, (int)CostType.Gold, (uint)row["needGoldValue_ui"], pay))
             return Error(MessageType.res_CharacterAwake, NetError.NotEnoughMoney);
         bag.equips.Remove(item);
         uint group = (uint)equip["itemGroup_b"];
@@ -352,7 +352,7 @@ public partial class Game
             return Error(MessageType.res_NickNameChange, NetError.DuplicateNickName);
         if (renamedWithRubies.TryGetValue(c.nCuid, out DateTime last) && (DateTime.Now - last).TotalMilliseconds < Config("NicknameChangeDayLimit"))
             return (MessageType.res_NickNameChange, new ResNickNameChange { strChangeNick = c.strNick, nChangeRemainTime = (uint)(DateTime.Now - last).TotalMilliseconds });
-        if (!Pay(account, 2, Config("NicknameChangeRubyValue"), new ChangeMoneyInfo()))
+        if (!Pay(account, (int)CostType.Ruby, Config("NicknameChangeRubyValue"), new ChangeMoneyInfo()))
             return Error(MessageType.res_NickNameChange, NetError.NotEnoughMoney);
         c.strNick = nick;
         renamedWithRubies[c.nCuid] = DateTime.Now;

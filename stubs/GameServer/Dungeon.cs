@@ -409,7 +409,7 @@ public partial class Game
                 var change = new ChangeMoneyInfo();
                 if (row == null || row["mirrorOpen_j"].AsArray().Count < 3)
                     return new[] { Error(type, NetError.WrongData) };
-                if (!Pay(account, 2, (uint)row["mirrorOpen_j"][2], change))
+                if (!Pay(account, (int)CostType.Ruby, (uint)row["mirrorOpen_j"][2], change))
                     return new[] { Error(type, NetError.NotEnoughMoney) };
                 rubyOpened.Add((account, stage));
                 return new[] { (MessageType.res_OpenEliteStageByRuby, (object)new ResOpenEliteStageByRuby { nStageId = stage, infoChangeMoney = change }) };
@@ -421,7 +421,7 @@ public partial class Game
                 var change = new ChangeMoneyInfo();
                 if (now.nPayRemainCount == 0)
                     return new[] { Error(type, NetError.WrongData) };
-                if (!Pay(account, 2, Config("MirrorDungeonChargeTimePrice"), change))
+                if (!Pay(account, (int)CostType.Ruby, Config("MirrorDungeonChargeTimePrice"), change))
                     return new[] { Error(type, NetError.NotEnoughMoney) };
                 var t = mirrorTime[account];
                 mirrorTime[account] = ((t.end > DateTime.Now ? t.end : DateTime.Now).AddMilliseconds(Config("MirrorDungeonChargeTimeValue")), t.charges - 1);
@@ -554,7 +554,7 @@ public partial class Game
             return new[] { Error(MessageType.res_EnterRoom, NetError.NotEnoughMoney) };
         Leave(account);
         var change = new ChangeMoneyInfo();
-        Pay(account, 1, (uint)row["enterCost_ui"], change);
+        Pay(account, (int)CostType.Gold, (uint)row["enterCost_ui"], change);
         Hero hero = HeroOf(account);
         hero.dead = false;
         hero.hp = Math.Max(hero.hp, 1);

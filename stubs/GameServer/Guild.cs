@@ -121,10 +121,10 @@ public partial class Game
     }
 
     /// <summary>An event of the guild's history (Guild_History row id, its tab the row's type).</summary>
-    static void History(Guild g, uint id, string temp1, string temp2 = null, string temp3 = null)
+    static void History(Guild g, uint id, string arg0, string arg1 = null, string arg2 = null)
     {
         uint type = Rows("Guild_History").Where(x => (uint)x["ghistoryIdx_ui"] == id).Select(x => (uint)x["ghistoryType_b"]).FirstOrDefault();
-        g.history.Add(new GuildHistoryInfo { nHistoryId = id, nHistoryType = type, strRegDate = Now(), strTemp1 = temp1, strTemp2 = temp2, strTemp3 = temp3 });
+        g.history.Add(new GuildHistoryInfo { nHistoryId = id, nHistoryType = type, strRegDate = Now(), strTemp1 = arg0, strTemp2 = arg1, strTemp3 = arg2 });
     }
 
     /// <summary>The power of a position in its Guild_Position row (0 when it has none).</summary>

@@ -248,7 +248,7 @@ public partial class Game
                 var change = new ChangeMoneyInfo();
                 if (row == null || QuickSlotsOf(account).ContainsKey(slot))
                     return new[] { Error(type, NetError.WrongData) };
-                if ((account.selected?.nLv ?? 1) < (uint)row["slotOpenLv_us"] && !Pay(account, 2, (uint)row["slotOpenValue_ui"], change))
+                if ((account.selected?.nLv ?? 1) < (uint)row["slotOpenLv_us"] && !Pay(account, (int)CostType.Ruby, (uint)row["slotOpenValue_ui"], change))
                     return new[] { Error(type, NetError.NotEnoughMoney) };
                 QuickSlotsOf(account)[slot] = 0;
                 return new[] { ((MessageType, object))(MessageType.res_QuickSlotAdd, new ResQuickSlotAdd { infoQuickSlot = new QuickSlotInfo { nSlotNum = slot }, infoChangeMoney = change }) };

@@ -27,7 +27,7 @@ public partial class Game
         {
             uint cid = account.chars.Select(c => c.nCid).FirstOrDefault();
             wallets[account] = m = new MoneyInfo { nGold = (uint)Rows("Character_BaseProvide")
-                .Where(r => (uint)r["classId_ui"] == cid && (int)r["itemType_b"] == (int)ItemType.Cost && (int)r["itemGroup_b"] == 1).Sum(r => (int)r["value_i"]) };
+                .Where(r => (uint)r["classId_ui"] == cid && (int)r["itemType_b"] == (int)ItemType.Cost && (int)r["itemGroup_b"] == (int)CostType.Gold).Sum(r => (int)r["value_i"]) };
         }
         return m;
     }
