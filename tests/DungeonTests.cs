@@ -55,6 +55,11 @@ namespace Tests
                 client.Click("ChannelChangePanel/go_Btn_Change");
                 client.WaitFor("label_MinimapName: Green Field Ch.2");
                 client.Click("InGameHudPanel/go_btn_Portal");
+                Assert.Matches(@"label_LimitTime: [1-5]s left", client.WaitFor("ReturnDelayPanel/label_LimitTime: "));
+                client.Click("ReturnDelayPanel/go_BtnCancel");
+                client.Send("wait 200");
+                Assert.DoesNotContain("[ReturnDelayPanel/ReturnDelayPanel]", client.WaitFor("go_btn_Portal/name: Town"));
+                client.Click("InGameHudPanel/go_btn_Portal");
                 Assert.Contains("go_btn_Inven/name: Bag", client.WaitFor("go_btn_Portal/name: Portal"));
             }
         }

@@ -27,6 +27,8 @@ namespace Tests
             client.Click(Register + "Grid/1");
             client.Click("ItemDevidePanel/go_btn_Ok");
             client.WaitFor(Register + "SellItemNameLbl: Skill book");
+            client.Type(Register + "InputCountValue", "-3");
+            client.WaitFor(Register + "InputCountValue/label: 1\n");
             client.Type(Register + "InputCountValue", count.ToString());
             client.Type(Register + "InputCostValue", price.ToString());
             Assert.Contains(Register + "InputCostValue/label: " + price.ToString("N0"), client.WaitFor(Register + "InputCountValue/label: " + count));
