@@ -198,6 +198,7 @@ public class AuctionPanel : UIBasePanel
         }
         else if (AuctionData.infoAuctionItem.eItemType == ItemType.Cost)
         {
+            itemSlot.SetData(new InventorySlotInData((eItemType)AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
         }
 
         // user Asset

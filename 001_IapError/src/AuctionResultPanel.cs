@@ -123,6 +123,7 @@ public class AuctionResultPanel : UIBasePanel
                 itemSlot.SetData(new InventorySlotInData((eItemType)AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
             else if (AuctionData.infoAuctionItem.eItemType == landario.ItemType.Cost)
             {
+                itemSlot.SetData(new InventorySlotInData((eItemType)AuctionData.infoAuctionItem.eItemType, AuctionData.infoAuctionItem.nItemGroup, AuctionData.infoAuctionItem.nItemId, 0, AuctionData.infoAuctionItem.nCount, 0, false));
             }
 
 			// user Asset
@@ -197,7 +198,7 @@ public class AuctionResultPanel : UIBasePanel
 		
 	/// <summary>
 	/// Hides at once, then re-enters the current stage; on success the scene loads and the abyss is
-	/// entered again.
+	/// entered again, and on an error the panel shows again once the popup is closed.
 	/// </summary>
 	void onClickRepeat(GameObject go)
 	{
@@ -210,7 +211,7 @@ public class AuctionResultPanel : UIBasePanel
 				UIMgr.OpenPopup(string.Empty, "ERROR",
 					delegate
 				{
-
+					this.Show();
 				}, null, string.Empty, string.Empty, false, true);
 				return;
 			}
