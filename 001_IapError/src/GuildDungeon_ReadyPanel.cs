@@ -905,16 +905,18 @@ public class GuildDungeon_ReadyPanel : UIBasePanel
         if (leader != null)
         {
             // Entry is refused while the leader is in combat or stunned. Both checks come after
-            // the zero padding above, so an early return leaves the padded zeros in the selection
-            // list.
+            // the zero padding above, so an early return takes the padded zeros out of the
+            // selection list again.
             if (Immortal<CharacterMgr>.instance.Leader.BattleMode())
             {
                 Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(30054).title);
+                list_SelectedMemberList.RemoveAll(nCuid => nCuid == 0);
                 return;
             }
             if (leader.CurrentState == UnitState.Stun)
             {
                 Immortal<UIMgr>.instance.ShowToastMessagePanel(Immortal<LowDataMgr>.instance.GetLocale(30053).title);
+                list_SelectedMemberList.RemoveAll(nCuid => nCuid == 0);
                 return;
             }
 
