@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// One row of the raid contribution list, filled by the paging callback with a member and a 1-based
-/// rank.
+/// One row of the raid contribution list, filled by the paging callback with a member, a 1-based
+/// rank and the detail button's callback.
 /// </summary>
 public class GuildRaidContributionContent : MonoBehaviour
 {
@@ -47,6 +47,7 @@ public class GuildRaidContributionContent : MonoBehaviour
 		if( 0 < _baseData.Length )	{	MemberData = _baseData[0] as NetData.GuildMemberData;			}
 		// Rank must arrive boxed as an int; any other boxed type throws on this unboxing cast.
 		if( 1 < _baseData.Length )	{	Rank = (int)_baseData[1];										}
+		if( 2 < _baseData.Length )	{	detailCallback = _baseData[2] as Action<NetData.GuildMemberData>;	}
 
 		UpdateData();
 	}

@@ -424,7 +424,7 @@ public class GuildRaidReadyPanel : UIBasePanel
 		// Pooled rows past the list end get null so they hide.
 		if( ListContribution.Count > idx )
 		{			
-			tempMemberList.Init( new object[]{ ListContribution[ idx ].GuildMember, idx + 1 } );
+			tempMemberList.Init( new object[]{ ListContribution[ idx ].GuildMember, idx + 1, (Action<NetData.GuildMemberData>)( member => SendProtocall_GuildMemberDetail( member.nCuid ) ) } );
 		}
 		else
 		{
