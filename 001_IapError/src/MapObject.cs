@@ -28,8 +28,6 @@ public class MapObject: MonoBehaviour
             {
                 IsLock = (bool)_baseData[0];
             }
-            // The lock flag is reset after reading, so the tile always shows unlocked.
-            IsLock = false;
             UpdateData();
         }
     }
