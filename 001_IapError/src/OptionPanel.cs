@@ -173,7 +173,7 @@ public class OptionPanel : UIBasePanel
                 }
             };
             _UniWebView.OnWebViewShouldClose += CloseWebview;
-            _UniWebView.url = string.Format("http://203.0.113.10/?member_id={0}&auth_key={1}&character_name={2}&game_version={3}&server_idx={4}", Immortal<NetData>.instance.nAuid, Immortal<NetData>.instance.strAuthKey, Immortal<NetData>.instance.MainNickName, GameDefine.GameVersion, Immortal<NetData>.instance.SelectServerInfo.nId);
+            _UniWebView.url = string.Format("http://203.0.113.10/?member_id={0}&auth_key={1}&character_name={2}&game_version={3}&server_idx={4}", Immortal<NetData>.instance.nAuid, Immortal<NetData>.instance.strAuthKey, Uri.EscapeDataString(Immortal<NetData>.instance.MainNickName), GameDefine.GameVersion, Immortal<NetData>.instance.SelectServerInfo.nId);
             _UniWebView.Load();
         };
 
