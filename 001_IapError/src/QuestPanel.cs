@@ -1778,7 +1778,7 @@ public class QuestPanel : UIBasePanel
 
             if (G_GameInfo.GameMode == GAME_MODE.TOWN)
             {
-                EnterStage(StageData, landario.StageType.StageType_Multi);
+                EnterStage(StageData, landario.StageType.StageType_Single);
             }
             else
             {
