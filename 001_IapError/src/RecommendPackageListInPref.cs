@@ -298,16 +298,14 @@ public class RecommendPackagePanel : UIBasePanel
 
 			Immortal<AssetbundleLoader>.instance.TextureAssetLoad(ListBannerSlotData[i].bannerName + ".texture",
 			                                                  (tex) => {
-																if(tex != null)
+																// A failed load is kept as null so each texture stays at its slot's index.
+																if(ePanelType == PanelType.Banner)
 																{
-																	if(ePanelType == PanelType.Banner)
-																	{
-																		ListBannerTextureImg.Add(tex as Texture);
-																	}
-																	else
-																	{
-																		ListNormalTextureImg.Add(tex as Texture);
-																	}
+																	ListBannerTextureImg.Add(tex as Texture);
+																}
+																else
+																{
+																	ListNormalTextureImg.Add(tex as Texture);
 																}
 																isLoadTex = true;
 															  },
