@@ -113,9 +113,9 @@ public partial class RecvHandler
                 {
                     goodsData.Add((CostType)(int)tep.listItem[i].nItemGroup, tep.listItem[i].nCount);
                 }
-
-                Immortal<NetData>.instance._AssetData.SetChange(goodsData);
             }
+
+            Immortal<NetData>.instance._AssetData.SetChange(goodsData);
 
             Singleton<EventListner>.instance.TriggerEvent("GuildDungeonEnd", true, tep.listItem);
             return;
@@ -132,9 +132,9 @@ public partial class RecvHandler
                 {
                     goodsData.Add((CostType)(int)tep.listItem[i].nItemGroup, tep.listItem[i].nCount);
                 }
-
-                Immortal<NetData>.instance._AssetData.SetChange(goodsData);
             }
+
+            Immortal<NetData>.instance._AssetData.SetChange(goodsData);
 
             // These entries are added only to the list shown in the result screen, after the asset
             // change. The bonus is listed before the result gold.
