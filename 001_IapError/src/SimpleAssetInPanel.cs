@@ -166,7 +166,7 @@ public class SimpleAssetInPanel : MonoBehaviour
         if ((_nShowAssetType & (int)eAsset.GUILDCOIN) > 0)
         {
             spr_Icon[nIconCount].spriteName = UIHelper.GetCostTypeIcon(eCostType.GUILDCOIN);
-            label_Value[nIconCount].text = Immortal<NetData>.instance._AssetData.nGold.ToString("N0");
+            label_Value[nIconCount].text = Immortal<NetData>.instance._AssetData.nGuildCoin.ToString("N0");
 
             nIconCount++;
         }
