@@ -424,6 +424,7 @@ namespace Tests
             {
                 using (var client = Again(GuildFounder()))
                 {
+                    string founder = Regex.Match(client.LastShow, @"label_MainNickName: (\S+)").Groups[1].Value;
                     OpenDungeonTab(client, 6);
                     client.Click("_GuildRaidDungeon/EnterReady");
                     string ready = client.WaitFor("BossNameLbl: Stone Golem");
@@ -446,6 +447,10 @@ namespace Tests
                     OpenDungeonTab(client, 6);
                     client.Click("_GuildRaidDungeon/EnterReady");
                     client.WaitFor("NoticeLbl: The boss is defeated.");
+                    // a contribution row's detail button opens that member's profile
+                    client.Click("GuildRaidReadyPanel/Grid_MemberList/0/DetailBtn");
+                    Assert.Contains("label_Name: " + founder, client.WaitFor("[OtherUserInfo/OtherUserInfoPanel]"));
+                    client.Send("key Escape");
                     client.Click("GuildRaidReadyPanel/RightTabGroup/GuildRank");
                     Assert.Matches(@"RankGrid1/0/ClearTimeLbl: 00h \d\dm \d\ds", client.WaitFor("RankGrid1/0/GuildNameLbl: G"));
                 }
