@@ -411,6 +411,55 @@ namespace Tests
         }
 
         [Fact]
+        public void AGuildmateIsSelectedInTheGuildDungeonAfterAnEntryRefusedInBattle()
+        {
+            string guild = "G" + Client.NewName();
+            Server.FoundGuild(guild, landario.GuildAcceptCaseType.Automatic);
+            string account, mateName;
+            using (var mate = Client.InTown(20))
+            using (var client = Client.InTown(20))
+            {
+                account = client.Account;
+                mateName = mate.LastShow.Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
+                JoinGuild(mate, guild);
+                JoinGuild(client, guild);
+            }
+            using (var client = new Client(account))
+            {
+                client.LogIn();
+                client.EnterTown();
+                client.CloseAttendanceBoard();
+                DungeonTests.EnterField(client, 1, "Green Field");
+                // a wolf that lives through a hit strikes back, and the leader is in battle for 8 s after: fought on auto until, the auto
+                // battle stopped and the fight settled, the way back to town is refused in battle (its countdown otherwise cancelled)
+                for (; ; client.Click("ReturnDelayPanel/go_BtnCancel"))
+                {
+                    string hp = Regex.Match(client.Show(), @"HpValueLbl: \S+").Value;
+                    client.Click("InGameHudPanel/AutoButton");
+                    for (var watch = System.Diagnostics.Stopwatch.StartNew(); Regex.Match(client.Show(), @"HpValueLbl: \S+").Value == hp; System.Threading.Thread.Sleep(100))
+                        Assert.True(watch.Elapsed.TotalSeconds < 60, "no strike:\n" + client.LastShow);
+                    client.Click("InGameHudPanel/AutoButton");
+                    do { hp = Regex.Match(client.Show(), @"HpValueLbl: \S+").Value; System.Threading.Thread.Sleep(1500); }
+                    while (Regex.Match(client.Show(), @"HpValueLbl: \S+").Value != hp);
+                    client.Click("InGameHudPanel/go_btn_Portal");
+                    if (client.WaitForAny("infoLabel: You cannot do that in battle.", "ReturnDelayPanel/label_LimitTime: ").Contains("infoLabel: You cannot"))
+                        break;
+                }
+                client.Click("InGameHudPanel/go_btn_Dungeon");
+                client.Click("SelectDungeonPanel/DungeonGroup/SlotContent5");
+                client.Click("go_GuildModeObj/East");
+                string ready = client.WaitFor("label_NickName: " + mateName);
+                string row = "GuildDungeon_ReadyPanel/" + Regex.Match(ready, @"(Grid_MemberList/\d+)/label_NickName: " + mateName).Groups[1].Value;
+                client.Click("GuildDungeon_ReadyPanel/go_btn_Start");
+                client.WaitFor("ToastMessagePanel/infoLabel: You cannot do that in battle.");
+                client.Click(row);
+                // the row's selected mark is up: a click finds only what is shown
+                client.Send("click " + row + "/go_SelectLine");
+                Assert.DoesNotContain("no object", client.Show());
+            }
+        }
+
+        [Fact]
         public void LoggingOutFromTheTowerEndsTheHudWithoutAFault()
         {
             using (var client = Client.InTown())

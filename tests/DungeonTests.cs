@@ -214,7 +214,7 @@ namespace Tests
         }
 
         /// <summary>From town through the portal into the field of an area button; ends in the field.</summary>
-        static string EnterField(Client client, int area, string name)
+        internal static string EnterField(Client client, int area, string name)
         {
             client.Click("InGameHudPanel/go_btn_Portal");
             client.Click("PortalPanel/go_Area/" + area);
