@@ -380,20 +380,25 @@ namespace Tests
             client.WaitFor("label_GuildNameValue: " + guild);
         }
 
+        /// <summary>Two new characters of level 20 join the named guild, founded to take everyone who applies; returns the second's account, and the first's name as his mate.</summary>
+        static string JoinWithAMate(string guild, out string mateName)
+        {
+            Server.FoundGuild(guild, landario.GuildAcceptCaseType.Automatic);
+            using (var mate = Client.InTown(20))
+            using (var client = Client.InTown(20))
+            {
+                mateName = mate.LastShow.Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
+                JoinGuild(mate, guild);
+                JoinGuild(client, guild);
+                return client.Account;
+            }
+        }
+
         [Fact]
         public void AGuildmatesProfileOpensFromTheGuildDungeon()
         {
             string guild = "G" + Client.NewName();
-            Server.FoundGuild(guild, landario.GuildAcceptCaseType.Automatic);
-            string account, mateName;
-            using (var mate = Client.InTown(20))
-            using (var client = Client.InTown(20))
-            {
-                account = client.Account;
-                mateName = mate.LastShow.Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
-                JoinGuild(mate, guild);
-                JoinGuild(client, guild);
-            }
+            string account = JoinWithAMate(guild, out string mateName);
             using (var client = new Client(account))
             {
                 client.LogIn();
@@ -414,16 +419,7 @@ namespace Tests
         public void AGuildmateIsSelectedInTheGuildDungeonAfterAnEntryRefusedInBattle()
         {
             string guild = "G" + Client.NewName();
-            Server.FoundGuild(guild, landario.GuildAcceptCaseType.Automatic);
-            string account, mateName;
-            using (var mate = Client.InTown(20))
-            using (var client = Client.InTown(20))
-            {
-                account = client.Account;
-                mateName = mate.LastShow.Split("label_MainNickName: ")[1].Split('\n')[0].Trim();
-                JoinGuild(mate, guild);
-                JoinGuild(client, guild);
-            }
+            string account = JoinWithAMate(guild, out string mateName);
             using (var client = new Client(account))
             {
                 client.LogIn();
